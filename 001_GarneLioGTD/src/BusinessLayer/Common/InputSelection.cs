@@ -1,0 +1,621 @@
+namespace GarneLio.GTD.BusinessLayer.Common
+{
+    using System;
+    using System.Collections.Generic;
+    using System.Collections.ObjectModel;
+    using System.Collections.Specialized;
+    using System.Xml.Serialization;
+
+    using GarneLio.GTD.Common.DataObjects;
+    using GarneLio.GTD.Common.Enums;
+    using GarneLio.GTD.Common.Interfaces;
+
+    /// <summary>
+    /// Struct class implementing IInputSelection
+    /// </summary>
+    [Serializable]
+    public class InputSelection : IInputSelection
+    {
+        /// <summary>
+        /// Backing field of ReferenceCondition
+        /// </summary>
+        private AmbientCondition referenceCondition;
+
+        /// <summary>
+        /// Backing field of Iso25Condition
+        /// </summary>
+        private AmbientCondition iso25Condition;
+
+        /// <summary>
+        /// ApplicationRelease used for the project
+        /// </summary>
+        [XmlAttribute("ApplicationRelease")]
+        public string ApplicationRelease { get; set; }
+
+        /// <summary>
+        /// ApplicationReleaseDate used for the project
+        /// </summary>
+        [XmlAttribute("ApplicationReleaseDate")]
+        public string ApplicationReleaseDate { get; set; }
+
+        /// <summary>
+        /// Value about the name of the Project
+        /// </summary>
+        [XmlAttribute("ProjectName")]
+        public string ProjectName { get; set; }
+
+        /// <summary>
+        /// Value about the name of the Owner
+        /// </summary>
+        public string Owner { get; set; }
+
+        /// <summary>
+        /// Value about the name of the Yard
+        /// </summary>
+        public string Yard { get; set; }
+
+        /// <summary>
+        /// Catch all string to add extra info to ouput docs as required by customer
+        /// </summary>
+        public string SpecialOutputInformation { get; set; }
+
+        /// <summary>
+        /// Type or configuration of the engine (e.g. SEII, ME-GI-TS)
+        /// </summary>
+        [XmlElement("EngineType")]
+        public EngineType EngineType
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Engine object
+        /// </summary>
+        [XmlElement("Engine")]
+        public Engine Engine
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Cylinder object
+        /// </summary>
+        [XmlElement("Cylinder")]
+        public Cylinder Cylinder
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Product Status (High Output, Standard, General Specification)
+        /// </summary>
+        public ProductStatus ProductStatus { get; set; }
+
+        /// <summary>
+        /// Fuel type of the Engine
+        /// </summary>
+        [XmlAttribute("FuelType")]
+        public FuelType FuelType { get; set; }
+
+        /// <summary>
+        /// Resulted engine power
+        /// </summary>
+        [XmlElement("Power")]
+        public ValueWithUnit Power
+        {
+            // Null after ClearAllProperties, so readers must check before use.
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Resulted engine speed
+        /// </summary>
+        [XmlElement("Speed")]
+        public ValueWithUnit Speed
+        {
+            // Null after ClearAllProperties, so readers must check before use.
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Ambient condition(s)
+        /// </summary>
+        [XmlArray("AmbientConditions")]
+        [XmlArrayItem("AmbientCondition")]
+        public ObservableCollection<AmbientCondition> Conditions
+        {
+            // Replacing the collection through this setter detaches it from
+            // OnConditionsCollectionChanged. Setting it to null makes ClearAllProperties throw at
+            // Conditions.Clear.
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Reference condition for the project (project preferences settings)
+        /// </summary>
+        [XmlElement("ReferenceCondition")]
+        public AmbientCondition ReferenceCondition
+        {
+            // Returns null after ClearAllProperties, and nothing outside the constructor can set
+            // it again. Being get-only, it is skipped by XmlSerializer despite the XmlElement
+            // attribute.
+            get { return this.referenceCondition; }
+        }
+
+        /// <summary>
+        /// Engine project guide like condition (part load calculation)
+        /// </summary>
+        [XmlElement("Iso25Condition")]
+        public AmbientCondition Iso25Condition
+        {
+            // Returns null after ClearAllProperties, and nothing outside the constructor can set
+            // it again. Being get-only, it is skipped by XmlSerializer despite the XmlElement
+            // attribute.
+            get { return this.iso25Condition; }
+        }
+
+        /// <summary>
+        /// CSR value [%] CSR= McR / Prated * 100
+        /// </summary>
+        public double CsrValue { get; set; }
+
+        /// <summary>
+        /// Collection of part loads used for the simulation
+        /// </summary>
+        [XmlArray("PartLoads")]
+        [XmlArrayItem("PartLoad")]
+        public List<double> PartLoadCurve
+        {
+            // Setting this to null makes ClearAllProperties throw at PartLoadCurve.Clear.
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Selected TurboCharger object
+        /// </summary>
+        [XmlElement("TurboCharger")]
+        public TurboCharger TurboCharger { get; set; }
+
+        /// <summary>
+        /// Selected TurboCharger number object
+        /// </summary>
+        [XmlAttribute("TurbochargerNumber")]
+        public int TurbochargerNumber { get; set; }
+
+        /// <summary>
+        /// Selected ScavengeAirCooler object
+        /// </summary>
+        [XmlElement("ScavengeAirCooler")]
+        public ScavengeAirCooler ScavengeAirCooler { get; set; }
+
+        /// <summary>
+        /// Selected ScavengeAirCooler number object
+        /// </summary>
+        [XmlAttribute("ScavengeAirCoolerNumber")]
+        public int ScavengeAirCoolerNumber { get; set; }
+
+        /// <summary>
+        /// Gets or sets cooling system.
+        /// </summary>
+        [XmlElement("CoolingSystem")]
+        public CoolingSystem CoolingSystem { get; set; }
+
+        /// <summary>
+        /// Gets or sets lubricating oil system.
+        /// </summary>
+        [XmlElement("LubricatingOilSystem")]
+        public LubricatingOilSystem LubricatingOilSystem { get; set; }
+
+        /// <summary>
+        /// Gets or sets fuel oil info.
+        /// </summary>
+        [XmlElement("FuelOilInfo")]
+        public FuelOilInfo FuelOilInfo { get; set; }
+
+        /// <summary>
+        /// Gets or sets exhaust gas info.
+        /// </summary>
+        [XmlElement("ExhaustGasInfo")]
+        public ExhaustGasInfo ExhaustGasInfo { get; set; }
+
+        /// <summary>
+        /// Gets or sets lp scr info.
+        /// </summary>
+        [XmlElement("LpScrInfo")]
+        public LpScrInfo LpScrInfo { get; set; }
+
+        /// <summary>
+        /// Gets or sets scrubber info.
+        /// </summary>
+        [XmlElement("ScrubberInfo")]
+        public ScrubberInfo ScrubberInfo { get; set; }
+
+        /// <summary>
+        /// Gets or sets the starting air info.
+        /// </summary>
+        [XmlElement("StartingAirInfo")]
+        public StartingAirInfo StartingAirInfo { get; set; }
+
+        /// <summary>
+        /// Gets or sets the WHR info.
+        /// </summary>
+        [XmlElement("WasteHeatRecoveryInfo")]
+        public WasteHeatRecoveryInfo WasteHeatRecoveryInfo { get; set; }
+
+        /// <summary>
+        /// Gets or sets GasFuelInfo.
+        /// </summary>
+        [XmlElement("GasFuelInfo")]
+        public GasFuelInfo GasFuelInfo { get; set; }
+
+        /// <summary>
+        /// Gets or sets the Auxiliary Blower.
+        /// </summary>
+        [XmlElement("AuxiliaryBlower")]
+        public AuxiliaryBlower AuxiliaryBlower { get; set; }
+
+        /// <summary>
+        /// Gets or sets the Auxiliary Blower turn on/off load percentage [%].
+        /// </summary>
+        public double AuxBlowerLoadSwitch { get; set; }
+
+        /// <summary>
+        /// Gets or sets the turbocharger cut-off load percentage [%].
+        /// </summary>
+        public double TcCutOffLoadSwitch { get; set; }
+
+        /// <summary>
+        /// Gets or sets the Ventillation info.
+        /// </summary>
+        public VentilationInfo VentilationInfo { get; set; }
+
+        /// <summary>
+        /// Gets or sets the Egr info.
+        /// </summary>
+        public EgrInfo EgrInfo { get; set; }
+
+        /// <summary>
+        /// Constructor of InputSelection
+        /// </summary>
+        public InputSelection()
+        {
+            // A new instance starts with an empty object for every subsystem and both conditions.
+            // ClearAllProperties instead leaves those members null, so readers must handle both
+            // states.
+            this.PartLoadCurve = new List<double>();
+            this.Conditions = new ObservableCollection<AmbientCondition>();
+            // The handler is attached only here, to the collection created on the line above. If
+            // the Conditions setter later assigns another collection, changes to that collection
+            // no longer raise Changed.
+            this.Conditions.CollectionChanged += this.OnConditionsCollectionChanged;
+            this.referenceCondition = new AmbientCondition();
+            this.iso25Condition = new AmbientCondition();
+            this.TurboCharger = new TurboCharger();
+            this.ScavengeAirCooler = new ScavengeAirCooler();
+            this.CoolingSystem = new CoolingSystem();
+            this.LubricatingOilSystem = new LubricatingOilSystem();
+            this.FuelOilInfo = new FuelOilInfo();
+            this.ExhaustGasInfo = new ExhaustGasInfo();
+            this.LpScrInfo = new LpScrInfo();
+            this.ScrubberInfo = new ScrubberInfo();
+            this.StartingAirInfo = new StartingAirInfo();
+            this.WasteHeatRecoveryInfo = new WasteHeatRecoveryInfo();
+            this.GasFuelInfo = new GasFuelInfo();
+            this.AuxiliaryBlower = new AuxiliaryBlower();
+            this.VentilationInfo = new VentilationInfo();
+            this.EgrInfo = new EgrInfo();
+        }
+
+        /// <summary>
+        /// Reset the project to the initial state
+        /// </summary>
+        public void ClearAllProperties()
+        {
+            // Reference-typed selections are set to null here, not to fresh empty objects as in
+            // the constructor.
+            this.EngineType = null;
+            this.Engine = null;
+            this.Cylinder = null;
+            // Default is the enum member whose underlying value is zero.
+            this.ProductStatus = default;
+            // Unlike the other value-typed members, which fall back to default, FuelType is reset
+            // to FO explicitly.
+            this.FuelType = FuelType.FO;
+            this.Power = null;
+            this.Speed = null;
+            // Clear raises a Reset notification even when the collection is already empty, so
+            // Changed fires here. At that moment EngineType, Engine, Cylinder, Power and Speed are
+            // already null, but the fields below still hold their old values. Handlers therefore
+            // see a half-cleared selection.
+            this.Conditions.Clear();
+            // Only the constructor ever assigns this field a new instance. After a reset,
+            // ReferenceCondition stays null for the rest of this object's life.
+            this.referenceCondition = null;
+            this.iso25Condition = null;
+            this.CsrValue = default;
+            // The list is emptied in place rather than replaced. Code still holding a reference to
+            // it sees it become empty.
+            this.PartLoadCurve.Clear();
+            this.TurboCharger = null;
+            // Both counts reset to zero, matching the null selections they belong to.
+            this.TurbochargerNumber = default;
+            this.ScavengeAirCooler = null;
+            this.ScavengeAirCoolerNumber = default;
+            this.CoolingSystem = null;
+            this.LubricatingOilSystem = null;
+            this.FuelOilInfo = null;
+            this.ExhaustGasInfo = null;
+            this.LpScrInfo = null;
+            this.ScrubberInfo = null;
+            this.StartingAirInfo = null;
+            this.WasteHeatRecoveryInfo = null;
+            this.GasFuelInfo = null;
+            this.ProjectName = null;
+            this.Owner = null;
+            this.Yard = null;
+            this.SpecialOutputInformation = null;
+            this.AuxiliaryBlower = null;
+            this.AuxBlowerLoadSwitch = default;
+            this.TcCutOffLoadSwitch = default;
+            this.VentilationInfo = null;
+            this.EgrInfo = null;
+        }
+
+        /// <summary>
+        /// Raises the Changed event.
+        /// </summary>
+        public void RaiseEngineChangedEvent()
+        {
+            // This raises only Changed. Subscribers of EngineChanged are not called by this
+            // method.
+            this.OnChanged(EventArgs.Empty);
+        }
+
+        /// <summary>
+        ///  Occurs when the input selection has finished loading, when the collection changes,
+        ///  an item is added, removed, or changed inside collection, Engine Type changes, Engine changes
+        /// </summary>
+        public event EventHandler Changed;
+
+        /// <summary>
+        /// Raises the Changed event.
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.Changed;
+            // Handlers run synchronously on the caller's thread. An exception thrown by a handler
+            // propagates to the code that triggered the change.
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        ///  Occurs when the interaction between user and GUI is finished and the ProjectPreferencesChanged is fired
+        /// </summary>
+        public event EventHandler ProjectPreferencesChanged;
+
+        /// <summary>
+        /// Raises the ProjectPreferencesChanged event.
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnProjectPreferencesChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.ProjectPreferencesChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when the Csr value changes.
+        /// </summary>
+        public event EventHandler CsrChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of the Csr (used for Nominal Rating to prevent negative results)
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnCsrChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.CsrChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of Cylinder changes.
+        /// </summary>
+        public event EventHandler CylinderChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of the Cylinder
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnCylinderChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.CylinderChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of EngineType changes.
+        /// </summary>
+        public event EventHandler EngineTypeChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of the EngineType
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnEngineTypeChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.EngineTypeChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of Engine changes.
+        /// </summary>
+        public event EventHandler EngineChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of the Engine
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnEngineChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.EngineChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of cooling system changes.
+        /// </summary>
+        public event EventHandler CoolingSystemChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of cooling system
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnCoolingSystemChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.CoolingSystemChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of LubricatingOilSystem changes.
+        /// </summary>
+        public event EventHandler LubricatingOilSystemChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of LubricatingOilSystem
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnLubricatingOilSystemChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.LubricatingOilSystemChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of TurboCharger changes.
+        /// </summary>
+        public event EventHandler TurboChargerChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of TurboCharger
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnTurboChargerChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.TurboChargerChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of WhrSystem changes.
+        /// </summary>
+        public event EventHandler WhrSystemChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of WhrSystem
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnWhrSystemChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.WhrSystemChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of Exhaust Info changes.
+        /// </summary>
+        public event EventHandler ExhaustGasChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of Exhaust system
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnExhaustGasChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.ExhaustGasChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of LpScrInfo changes.
+        /// </summary>
+        public event EventHandler LpScrInfoChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of LpScrInfo system
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnLpScrInfoChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.LpScrInfoChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of ScrubberInfo changes.
+        /// </summary>
+        public event EventHandler ScrubberInfoChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of ScrubberInfo system
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnScrubberInfoChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.ScrubberInfoChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Occurs when value of Power(SelectedPowerString) changes.
+        /// </summary>
+        public event EventHandler PowerChanged;
+
+        /// <summary>
+        /// Marks an updated change of the value of SelectedPowerString
+        /// </summary>
+        /// <param name="a">EventArgs</param>
+        private void OnPowerChanged(EventArgs a)
+        {
+            // Copy to a temporary variable to be thread-safe.
+            var handler = this.PowerChanged;
+            handler?.Invoke(this, a);
+        }
+
+        /// <summary>
+        /// Raises the Changed event when the ambient conditions collection changes
+        /// </summary>
+        /// <param name="sender">object</param>
+        /// <param name="e">NotifyCollectionChangedEventArgs</param>
+        private void OnConditionsCollectionChanged(object sender, NotifyCollectionChangedEventArgs e)
+        {
+            // The argument e is ignored, so an add, remove, replace, move or reset each raises
+            // Changed exactly once. Editing a property of an AmbientCondition already in the
+            // collection raises no collection notification, so it does not reach this handler.
+            this.OnChanged(EventArgs.Empty);
+        }
+    }
+}

@@ -1,0 +1,17 @@
+using System;
+using System.Collections.Generic;
+using System.Xml.Serialization;
+
+namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
+{
+    public class GeneralPerformanceData
+    {
+        private List<PerfData4EngineMode> perfData4EngineMode;
+        /// <summary>
+        /// One PerfData4EngineMode element per item, written directly under this element in list
+        /// order.
+        /// </summary>
+        [XmlElement("PerfData4EngineMode", Type = typeof(PerfData4EngineMode))]
+        public List<PerfData4EngineMode> PerfData4EngineMode { get; set; } = null;
+    }
+}

@@ -1,0 +1,94 @@
+using System.Collections.Generic;
+using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
+using GarneLio.GTD.BusinessLayer.Common.ResultModels.Display;
+using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Interfaces;
+
+namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
+{
+    /// <summary>
+    /// Holds one project's calculated results, with one property per result section.
+    /// </summary>
+    public class Results
+    {
+        public InputSelection InputSelection { get; set; }
+        public GeneralInformation GeneralInformation { get; set; }
+        public InstallationData InstallationData { get; set; }
+        public OilConsumption OilConsumption { get; set; }
+        public LubricationOilSystem LubricationOilSystem { get; set; }
+        public FuelOilSystem FuelOilSystem { get; set; }
+        public WasteHeatRecovery WasteHeatRecovery { get; set; }
+        public Pumps Pumps { get; set; }
+        public CoolingSystem CoolingSystem { get; set; }
+        public AirMassFlow AirMassFlow { get; set; }
+        public StartingAirSystem StartingAirSystem { get; set; }
+        public TankSystem TankSystem { get; set; }
+        public Glossary Glossary { get; set; }
+        public EediCalculation EediCalculation { get; set; }
+        public ThermoDynamicResults ThermoDynamicResults { get; set; }
+        public DisplayData DisplayData { get; set; }
+        public VentilationSystem VentilationSystem { get; set; }
+        public ExhaustGasSystem ExhaustGasSystem { get; set; }
+        /// <summary>
+        /// Emissions and ModeResults are lists, while every other section is a single object.
+        /// </summary>
+        public List<Emission> Emissions { get; set; }
+        public SacLayout SacLayout { get; set; }
+        public CecLayout CecLayout { get; set; }
+        public DualFuelPowerLimitation DualFuelPowerLimitation { get; set; }
+        public EnginePowerLimitation EnginePowerLimitation { get; set; }
+
+        public List<ModeResult> ModeResults { get; set; }
+
+        /// <summary>
+        /// Sets nothing, so every section and both lists stay null until assigned. Check them
+        /// before reading.
+        /// </summary>
+        public Results()
+        {
+            
+        }
+
+        public void InitMode(IInputSelection inputSelection, List<PerformanceData> referenceData, EngineModeItem engineModeItem)
+        {
+        }
+
+        /// <summary>
+        /// A mode is identified either by an EngineModeItem or by a mode name paired with its base
+        /// mode. The load lookups offer the same two forms.
+        /// </summary>
+        public ModeResult GetModeResult(EngineModeItem engineModeItem)
+        {                  
+            return null;
+        }
+
+        public ModeResult GetModeResult(EngineMode modeName, EngineMode modeBase)
+        {            
+            return null;
+        }
+
+        public ConditionResult GetConditionResult(ConditionType conditionType, EngineModeItem engineModeItem)
+        {
+            return null;
+        }
+
+        public LoadResult GetLoadResult(double load, ConditionType conditionType, EngineModeItem engineModeItem)
+        {
+            return null;
+        }
+
+        public LoadResult GetLoadResult(double load, ConditionType conditionType, EngineMode modeName, EngineMode modeBase)
+        {            
+            return null;
+        }
+        /// <summary>
+        /// Unlike GetLoadResult, this lookup also takes an AgeCondition and returns a
+        /// LoadResultWhr.
+        /// </summary>
+        public LoadResultWhr GetLoadResultWhr(double load, ConditionType conditionType, EngineModeItem engineModeItem, AgeCondition ageCondition)
+        {      
+            return null;
+        }
+    }
+}

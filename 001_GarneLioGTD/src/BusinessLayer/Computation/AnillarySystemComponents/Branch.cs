@@ -1,0 +1,102 @@
+namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
+{
+    using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTypes;
+    using GarneLio.GTD.Common.Enums;
+
+    public class Receiver : System.ICloneable
+    {
+        public double Capacity { get; set; }
+        public double Number { get; set; }
+        /// <summary>
+        /// Protected, so only derived classes can create a Receiver without an input selection.
+        /// </summary>
+        protected Receiver() { }
+        public Receiver(GarneLio.GTD.Common.Interfaces.IInputSelection inputSelection) { }
+        public object Clone() => null;
+    }
+
+    public class SteamTurbine : System.ICloneable
+    {
+        public StateGas Before { get; set; }
+        public StateGas After { get; set; }
+        public double IsentropicEfficiency { get; set; }
+        public double MechanicalEfficiency { get; set; }
+        public double EffectivePower { get; set; }
+        /// <summary>
+        /// Private, so code outside the class can neither read nor change the turbine type.
+        /// </summary>
+        private SteamTurbineType Type { get; set; }
+        public SteamTurbine(GarneLio.GTD.Common.Enums.SteamTurbineType steamTurbineType) { }
+        public SteamTurbine(GarneLio.GTD.Common.Enums.SteamTurbineType steamTurbineType, GarneLio.GTD.Common.Interfaces.IInputSelection inputSelection) { }
+        public void Compute(GarneLio.GTD.BusinessLayer.Common.Gas inletGas, double load) { }
+        public object Clone() => null;
+    }
+
+    public class Bypass : System.ICloneable
+    {
+        public OutletManifold Inlet { get; set; }
+        public InletManifold Outlet { get; set; }
+        /// <summary>
+        /// Protected, so only derived classes can create a Bypass without a liquid type or states.
+        /// </summary>
+        protected Bypass() { }
+        public Bypass(LiquidType liquidType) { }
+        public Bypass(StateLiquid inletState, StateLiquid outletState, double branchFlowRate) { }
+        public object Clone() => null;
+        public void SetFlow() { }
+    }
+
+    public class Heater : System.ICloneable
+    {
+        public StateLiquid Before { get; set; }
+        public StateLiquid After { get; set; }
+        public double HeatFlow100 { get; private set; }
+        /// <summary>
+        /// HeatFlow is get-only, so it can be assigned only in a constructor; the Set methods below
+        /// cannot change it afterwards.
+        /// </summary>
+        public double HeatFlow { get; }
+        protected Heater() { }
+        public Heater(double heatFlow100, LiquidType liquidType) { }
+        public Heater(StateLiquid stateBefore, StateLiquid stateAfter) { }
+        public Heater(double heatFlow100, StateLiquid stateBefore) { }
+        public object Clone() => null;
+        public void SetTempAfterFromHeat(double heatFlow) { }
+        public void SetTempBeforeAndFlowFromHeat(double heatFlow, double volumeFlow) { }
+        public void SetFlowFromHeat(double heatFlow) { }
+    }
+
+    /// <summary>
+    /// Unlike the other parts here, HeatExchanger does not implement ICloneable, so it cannot be
+    /// copied through that interface.
+    /// </summary>
+    public class HeatExchanger
+    {
+        public StateLiquidLiquid Before { get; set; }
+        public StateLiquidLiquid After { get; set; }
+        public double HeatFlow { get; set; }
+        /// <summary>
+        /// These private setters mean the rated heat flow, the efficiencies and DtLog100 can be
+        /// changed only from inside this class.
+        /// </summary>
+        public double HeatFlow100 { get; private set; }
+        public double Efficiency { get; private set; }
+        public double Efficiency100 { get; private set; }
+        public double DtLog100 { get; private set; }
+        public HeatExchanger(double heatFlow100, LiquidType liquidTypeHt, LiquidType liquidTypeLt) { }
+        public void Init() { }
+        public void SetTempAfterFromHeat(bool isHtCircuit) { }
+        public void SetFlowFromHeat(bool isHtCircuit) { }
+    }
+
+    public class OutletManifold : System.ICloneable
+    {
+        public StateLiquid Before { get; set; }
+        public StateLiquid After { get; set; }
+        public StateLiquid Branch { get; set; }
+        protected OutletManifold() { }
+        public OutletManifold(LiquidType liquidType) { }
+        public OutletManifold(StateLiquid stateLiquid, double branchFlowRate) { }
+        public object Clone() => null;
+    }
+}

@@ -1,0 +1,281 @@
+using System;
+using System.Linq;
+using System.Collections.Generic;
+using System.Globalization;
+
+using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
+using GarneLio.GTD.BusinessLayer.Common.ResultModels;
+using GarneLio.GTD.BusinessLayer.Common.ResultModels.Display;
+using GarneLio.GTD.Resources.Properties;
+
+namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
+{
+    /// <summary>
+    /// Builds curve points and axis ranges for the result diagrams from the computed load results.
+    /// The dynamic range checks read App.Results, not only the diagrams passed in.
+    /// </summary>
+    public class DisplayDataManager
+    {
+        public const char PerformanceNameSeparator = ',';
+        /// <summary>
+        /// The factor is picked by X axis name below: PaacCurve gives 2.0, PebtCurve gives 2.5, and
+        /// any other name gives 2.0.
+        /// </summary>
+        private static readonly decimal[] ScalingFactors = { 2.0m, 2.5m, 2.0m };
+
+        #region Public
+
+        /// <summary>
+        /// Appends curves to every diagram of every engine mode. The shown code never clears
+        /// Curves, so a second call adds the points again.
+        /// </summary>
+        public static void SetDisplayData(Results results)
+        {
+            foreach (Graphs4EngineMode graphs4EngineMode in results.DisplayData)
+                SetupCurvesForEngineMode(graphs4EngineMode, results);
+        }
+        #endregion
+
+        #region Private
+        private static void SetupCurvesForEngineMode(Graphs4EngineMode graphs4EngineMode, Results resultrs)
+        {
+            foreach (MultiXyDiagram multiXyDiagram in graphs4EngineMode.Cur7)
+                HandleMultiXyDiagramCurves(multiXyDiagram, graphs4EngineMode.PerformanceDataNames);
+        }
+
+        private static void HandleMultiXyDiagramCurves(MultiXyDiagram multiXyDiagram, List<string> performanceDataNames)
+        {
+            String engineModeText = multiXyDiagram.EngineMode.GetDescription();
+
+            // Modes and conditions are matched by their description text, so any two values with
+            // the same description both match.
+            foreach (ModeResult modeResult in multiXyDiagram.ModeResults.ModeResultSet.Where(item => item.Mode.GetDescription() == engineModeText))
+                foreach (ConditionResult conditionResult in modeResult.ConditionResults.ConditionResultSet.Where(item => item.Condition.GetDescription() == multiXyDiagram.CurrentCondition))
+                {
+                    //Calculate Axes
+                    Axis firstXAxis = RetrieveXAxis(multiXyDiagram, multiXyDiagram.FirstXAxisPerformanceDataName, AgeCondition.Undefined, string.Empty);
+                    Axis secondXAxis = RetrieveXAxis(multiXyDiagram, multiXyDiagram.SecondXAxisPerformanceDataName, AgeCondition.Undefined, string.Empty);
+                    Axis firstYAxis = RetrieveYAxis(multiXyDiagram, multiXyDiagram.FirstYAxisPerformanceDataName, AgeCondition.Undefined, firstXAxis.PerformanceDataName);
+                    Axis secondYAxis = RetrieveYAxis(multiXyDiagram, multiXyDiagram.SecondYAxisPerformanceDataName, AgeCondition.Undefined, secondXAxis.PerformanceDataName);
+                    AssignAxesToCurves(firstXAxis, secondXAxis, firstYAxis, secondYAxis, performanceDataNames);
+
+                    foreach (string performanceDataName in performanceDataNames)
+                    {
+                        // First throws InvalidOperationException when a name has no assigned axis
+                        // in that direction. Every name in performanceDataNames therefore needs
+                        // both an X and a Y axis.
+                        Axis equivalentXAxis = multiXyDiagram.AssignedAxes.First(item => item.PerformanceDataName == performanceDataName && item.AxisDirection == AxisDirection.X);
+                        Axis equivalentYAxis = multiXyDiagram.AssignedAxes.First(item => item.PerformanceDataName == performanceDataName && item.AxisDirection == AxisDirection.Y);
+
+                        foreach (LoadResult loadResult in conditionResult.LoadResults.LoadResultSet)
+                        {
+                            double step;
+
+                            decimal scalingFactor;
+                            switch (equivalentXAxis.PerformanceDataName)
+                            {
+                                case PerformanceData.PaacCurve:
+                                    scalingFactor = ScalingFactors[0];
+                                    break;
+                                case PerformanceData.PebtCurve:
+                                    scalingFactor = ScalingFactors[1];
+                                    break;
+                                default:
+                                    scalingFactor = ScalingFactors[2];
+                                    break;
+                            }
+
+                            step = Convert.ToDouble((Convert.ToDecimal(equivalentXAxis.MaxValue) - Convert.ToDecimal(equivalentXAxis.MinValue)) * scalingFactor);
+                            foreach (double x in RetrieveXValues(equivalentXAxis, loadResult))
+                            {
+                                double yValue = loadResult.ReadPerformanceData(x, equivalentYAxis.PerformanceDataName);
+                                // Each Curve holds a single point, so one load result adds one
+                                // curve for every X value.
+                                multiXyDiagram.Curves.Add(new Curve(equivalentXAxis.PerformanceDataName, equivalentYAxis.PerformanceDataName)
+                                {
+                                    Points = new Dictionary<double, double>
+                                    {
+                                        {
+                                            x, yValue
+                                        }
+                                    },
+                                    EngineMode = multiXyDiagram.EngineMode,
+                                    Condition = conditionResult.Condition
+                                });
+                            }
+                        }
+                    }
+                }
+        }
+
+        private static Axis RetrieveYAxis(MultiXyDiagram multiXyDiagram, string yAxisPerformanceDataName, AgeCondition ageCondition, string xAxisPerformanceDataName)
+        {
+            Axis yAxis = new Axis(yAxisPerformanceDataName, AxisDirection.Y, xAxisPerformanceDataName);
+
+            // Only dynamic axes are widened from the results; other range types keep their preset
+            // bounds.
+            if (yAxis.RangeType == YAxisRangeType.Dynamic)
+                CheckYAxis(yAxis, multiXyDiagram.EngineMode.GetDescription(), multiXyDiagram.CurrentCondition, multiXyDiagram.FirstXAxisScalingPerformanceDataName, ageCondition);
+
+            // Axes with the same name and direction are shared. A new range only widens the axis
+            // already assigned, and that assigned instance is returned.
+            if (!multiXyDiagram.AssignedAxes.Any(item => item.PerformanceDataName == yAxisPerformanceDataName && item.AxisDirection == AxisDirection.Y))
+                multiXyDiagram.AssignedAxes.Add(yAxis);
+            else
+            {
+                Axis assignedYAxis = multiXyDiagram.AssignedAxes.First(item => item.PerformanceDataName == yAxisPerformanceDataName && item.AxisDirection == AxisDirection.Y);
+                ExtendByOtherAxis(assignedYAxis, yAxis);
+                yAxis = assignedYAxis;
+            }
+
+            return yAxis;
+        }
+
+        private static Axis RetrieveXAxis(MultiXyDiagram multiXyDiagram, string xAxisPerformanceDataName, AgeCondition ageCondition, string xAxisScalingPerformanceDataName)
+        {
+            Axis xAxis = new Axis(xAxisPerformanceDataName);
+            if (xAxis.RangeType == XAxisRangeType.Dynamic)
+                CheckXAxis(xAxis, multiXyDiagram.EngineMode.GetDescription(), multiXyDiagram.CurrentCondition, xAxisScalingPerformanceDataName, ageCondition);
+
+            if (!multiXyDiagram.AssignedAxes.Any(item => item.PerformanceDataName == xAxis.PerformanceDataName && item.AxisDirection == AxisDirection.X))
+                multiXyDiagram.AssignedAxes.Add(xAxis);
+            else
+            {
+                Axis assignedXAxis = multiXyDiagram.AssignedAxes.First(item => item.PerformanceDataName == xAxisPerformanceDataName && item.AxisDirection == AxisDirection.X);
+                ExtendByOtherAxis(assignedXAxis, xAxis);
+                xAxis = assignedXAxis;
+            }
+
+            return xAxis;
+        }
+
+        private static void CheckYAxis(Axis axis, String engineModeText, String condition, string xAxisPerformanceDataName, AgeCondition ageCondition)
+        {
+            List<ConditionResult> conditionResult = App.Results.ResultModels.ConditionResults.ConditionResultSet.Where(item => item.Condition.GetDescription() == condition).ToList();
+            if (conditionResult.Count > 0)
+            {
+                var loadResults = conditionResult[0].LoadResults.LoadResultSet;
+                foreach (var item in loadResults.Select(loadResult => RetrieveXValues(axis, loadResult)))
+                {
+                    foreach (var line in item)
+                        CheckY(line, axis);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Moves at most one bound per call, testing the minimum first, and marks the moved bound
+        /// as not fixed. Returns true when a bound moved.
+        /// </summary>
+        private static bool CheckY(double y, Axis axis)
+        {
+            if (y < axis.MinValue)
+            {
+                axis.MinValue = y;
+                axis.MinValueFixed = false;
+                return true;
+            }
+            if (y > axis.MaxValue)
+            {
+                axis.MaxValue = y;
+                axis.MaxValueFixed = false;
+                return true;
+            }
+            return false;
+        }
+
+        private static void CheckXAxis(Axis xAxis, String engineModeText, String condition, string xAxisScalingPerformanceDataName, AgeCondition ageCondition)
+        {
+            // Only the first mode and the first condition matching by description are scanned.
+            // When no mode matches it throws. When no condition matches, the axis stays as it is.
+            List<ModeResult> modeResult = App.Results.ResultModels.ModeResults.ModeResultSet.Where(item => item.Mode.GetDescription() == engineModeText).ToList();
+            if (modeResult.Count > 0)
+            {
+                List<ConditionResult> conditionResult = modeResult[0].ConditionResults.ConditionResultSet.Where(item => item.Condition.GetDescription() == condition).ToList();
+                if (conditionResult.Count > 0)
+                {
+                    var loadResults = conditionResult[0].LoadResults.LoadResultSet;
+                    foreach (var item in loadResults.Select(loadResult => RetrieveXValues(xAxis, loadResult)))
+                    {
+                        foreach (var line in item)
+                            CheckValue(line, LoadResult.GetPerformanceDataByName(xAxisScalingPerformanceDataName), ageCondition, xAxis);
+                    }
+                }
+            }
+            else
+            {
+                throw new NullReferenceException("No engine mode found");
+            }
+        }
+
+        /// <summary>
+        /// Moves at most one bound per call, and the minimum test comes first. With an Undefined
+        /// age condition, the minimum also takes any value from axisScalingValue up to 300, even
+        /// one above the current minimum.
+        /// </summary>
+        private static bool CheckValue(double value, double axisScalingValue, AgeCondition ageCondition, Axis axis)
+        {
+            var newMinValue = value;
+            var newMaxValue = value;
+            if (newMinValue < axis.MinValue || (ageCondition == AgeCondition.Undefined && newMinValue >= axisScalingValue && newMinValue <= 300))
+            {
+                axis.MinValue = newMinValue;
+                return true;
+            }
+
+            if (newMaxValue > axis.MaxValue || (ageCondition == AgeCondition.Undefined && newMaxValue >= axisScalingValue && newMaxValue <= 300))
+            {
+                axis.MaxValue = newMaxValue;
+                return true;
+            }
+
+            return false;
+        }
+
+
+        /// <summary>
+        /// Only widens: the bounds of axis never move inward.
+        /// </summary>
+        private static void ExtendByOtherAxis(Axis axis, Axis otherAxis)
+        {
+            if (otherAxis.MinValue < axis.MinValue)
+                axis.MinValue = otherAxis.MinValue;
+            if (otherAxis.MaxValue > axis.MaxValue)
+                axis.MaxValue = otherAxis.MaxValue;
+        }
+
+        /// <summary>
+        /// Returns the digit count of number rounded up, in invariant format. For example, 12.3
+        /// becomes 13, which gives 2. A negative input also counts its minus sign.
+        /// </summary>
+        private static int BaseInRangeFromUInt32(double number)
+        {
+            return (int)Math.Ceiling(number).ToString(CultureInfo.InvariantCulture).Length;
+        }
+
+        private static IEnumerable<double> RetrieveXValues(Axis axis, LoadResult loadResult)
+        {
+            // Pads the range by one thirtieth on each side and steps by the same amount. Example:
+            // min 1000 and max 1600 give step 20 and a range of 980 to 1620. The step has two
+            // digits, so power is 100 and the start is 900, giving 900, 920, ... 1620.
+            double step = Math.Abs(axis.MaxValue - axis.MinValue) / 30;
+            double minValue = axis.MinValue - step;
+            double maxValue = axis.MaxValue + step;
+
+            //rounded down to the lowest number inside the range
+            double power = Math.Pow(10, BaseInRangeFromUInt32(step));
+            // Casting to uint drops the fraction. For a non-negative minValue, the start therefore
+            // lands on a multiple of power at or below minValue.
+            double x = ((uint)(minValue / power)) * power;
+
+            while (x <= maxValue)
+            {
+                yield return x;
+
+                x += step;
+            }
+        }
+        #endregion
+    }
+}

@@ -1,0 +1,810 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using GarneLio.GTD.Common.DataLayerLogic;
+using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.ExtensionClasses;
+using GarneLio.GTD.Common.Factories;
+using GarneLio.GTD.Common.StaticClasses;
+
+namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
+{
+    /// <summary>
+    /// Controller for the auxiliary systems. It holds no settings of its own: every getter and
+    /// setter goes through AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo, so all views
+    /// and controllers share one state.
+    /// </summary>
+    public sealed class AuxiliaryController : BaseController
+    {
+
+        #region Field Definitions
+
+        public readonly double BoilerAuxPowerFractionCmcr;
+        private StartingAir _startingAir;
+        private readonly int _powerIndex;
+        private double _shaftPower;
+        private double _gasShaftPower;
+        #endregion
+
+        #region Event Handler Delegates
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnIShaftPowerUpdated(object sender, EventArgs e)
+        {
+
+
+            try
+            {
+                // Exceptions from GetShaftPower are dropped here without logging. Exceptions
+                // inside SetShaftPower are already logged there.
+                SetShaftPower(PowerCalculator.GetShaftPower(_shaftPower, _gasShaftPower), 3);
+                return;
+            }
+            catch
+            {
+                return;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnGasShaftPowerUpdated(object sender, EventArgs e)
+        {
+            // IsDualFuelGasType always returns true, so this guard does not stop the update at
+            // present.
+            if (!IsDualFuelGasType())
+            {
+                return;
+            }
+
+            try
+            {
+                // Index 2 writes the result back into _gasShaftPower, so the next GetShaftPower
+                // call on any handler sees the new gas figure.
+                SetShaftPower(PowerCalculator.GetShaftPower(_shaftPower, _gasShaftPower), 2);
+                return;
+            }
+            catch
+            {
+                return;
+            }
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnRShaftPowerUpdated(object sender, EventArgs e)
+        {
+            // Each of these handlers computes from the same stored pair and differs only in the
+            // target index. Note that P maps to 7 and Eps to 8.
+            SetShaftPower(PowerCalculator.GetShaftPower(_shaftPower, _gasShaftPower), 4);
+            return;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnDShaftPowerUpdated(object sender, EventArgs e)
+        {
+            SetShaftPower(PowerCalculator.GetShaftPower(_shaftPower, _gasShaftPower), 5);
+            return;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnQShaftPowerUpdated(object sender, EventArgs e)
+        {
+            SetShaftPower(PowerCalculator.GetShaftPower(_shaftPower, _gasShaftPower), 6);
+            return;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnEpsShaftPowerUpdated(object sender, EventArgs e)
+        {
+            SetShaftPower(PowerCalculator.GetShaftPower(_shaftPower, _gasShaftPower), 8);
+            return;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnPShaftPowerUpdated(object sender, EventArgs e)
+        {
+            SetShaftPower(PowerCalculator.GetShaftPower(_shaftPower, _gasShaftPower), 7);
+            return;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void NotifyWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
+            // On a worker error the failure is only logged and CoolingSystemChanged is not raised,
+            // so views keep their previous values.
+            if (e.Error != null)
+            {
+                Logger.LogToFile(e.Error);
+                return;
+            }
+
+            Logger.LogToFile("Dispatcher.PowerCalc Worker Completed");
+            OnCoolingSystemChanged(EventArgs.Empty);
+        }
+
+        #endregion
+
+        #region Events
+        public event EventHandler CoolingSystemChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnCoolingSystemChanged(EventArgs a)
+        {
+            // With no subscribers nothing is raised.
+            if (CoolingSystemChanged != null)
+            {
+                CoolingSystemChanged(this, a);
+            }
+        }
+        public event EventHandler LubricatingOilSystemChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnLubricatingOilSystemChanged(EventArgs a)
+        {
+            if (LubricatingOilSystemChanged != null)
+            {
+                LubricatingOilSystemChanged(this, a);
+            }
+        }
+        public event EventHandler TurboChargerChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnTurboChargerChanged(EventArgs a)
+        {
+            if (TurboChargerChanged != null)
+            {
+                TurboChargerChanged(this, a);
+            }
+        }
+        public event EventHandler StartingAirChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnStartingAirChanged(EventArgs a)
+        {
+            if (StartingAirChanged != null)
+            {
+                StartingAirChanged(this, a);
+            }
+        }
+        public event EventHandler FuelOilChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnFuelOilChanged(EventArgs a)
+        {
+            if (FuelOilChanged != null)
+            {
+                FuelOilChanged(this, a);
+            }
+        }
+        public event EventHandler ExhaustGasChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnExhaustGasChanged(EventArgs a)
+        {
+            if (ExhaustGasChanged != null)
+            {
+                ExhaustGasChanged(this, a);
+            }
+        }
+        public event EventHandler LpScrChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnLpScrChanged(EventArgs a)
+        {
+            if (LpScrChanged != null)
+            {
+                LpScrChanged(this, a);
+            }
+        }
+        public event EventHandler ScrubberChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnScrubberChanged(EventArgs a)
+        {
+            if (ScrubberChanged != null)
+            {
+                ScrubberChanged(this, a);
+            }
+        }
+        public event EventHandler WhrSystemChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnWhrSystemChanged(EventArgs a)
+        {
+            if (WhrSystemChanged != null)
+            {
+                WhrSystemChanged(this, a);
+            }
+        }
+        public event EventHandler VentilationChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnVentilationChanged(EventArgs a)
+        {
+            if (VentilationChanged != null)
+            {
+                VentilationChanged(this, a);
+            }
+        }
+        public event EventHandler IcerChanged;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnIcerChanged(EventArgs a)
+        {
+            if (IcerChanged != null)
+            {
+                IcerChanged(this, a);
+            }
+        }
+        public event EventHandler ActivateWhr;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnActivateWhr(EventArgs a)
+        {
+            if (ActivateWhr != null)
+            {
+                ActivateWhr(this, a);
+            }
+        }
+        public event EventHandler DeactivateWhr;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnDeactivateWhr(EventArgs a)
+        {
+            if (DeactivateWhr != null)
+            {
+                DeactivateWhr(this, a);
+            }
+        }
+        public event EventHandler ActivateScrLp;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnActivateScrLp(EventArgs a)
+        {
+            if (ActivateScrLp != null)
+            {
+                ActivateScrLp(this, a);
+            }
+        }
+        public event EventHandler DeactivateScrLp;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnDeactivateScrLp(EventArgs a)
+        {
+            if (DeactivateScrLp != null)
+            {
+                DeactivateScrLp(this, a);
+            }
+        }
+        public event EventHandler ActivateScrubber;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnActivateScrubber(EventArgs a)
+        {
+            if (ActivateScrubber != null)
+            {
+                ActivateScrubber(this, a);
+            }
+        }
+        public event EventHandler DeactivateScrubber;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnDeactivateScrubber(EventArgs a)
+        {
+            if (DeactivateScrubber != null)
+            {
+                DeactivateScrubber(this, a);
+            }
+        }
+        public event EventHandler ActivateFuelGas;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnActivateFuelGas(EventArgs a)
+        {
+            if (ActivateFuelGas != null)
+            {
+                ActivateFuelGas(this, a);
+            }
+        }
+        public event EventHandler DeactivateFuelGas;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnDeactivateFuelGas(EventArgs a)
+        {
+            if (DeactivateFuelGas != null)
+            {
+                DeactivateFuelGas(this, a);
+            }
+        }
+        public event EventHandler ActivateIcer;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnActivateIcer(EventArgs a)
+        {
+            if (ActivateIcer != null)
+            {
+                ActivateIcer(this, a);
+            }
+        }
+        public event EventHandler DeActivateIcer;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnDeActivateIcer(EventArgs a)
+        {
+            if (DeActivateIcer != null)
+            {
+                DeActivateIcer(this, a);
+            }
+        }
+        public event EventHandler SpcSelected;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnSpcSelected(EventArgs a)
+        {
+            if (SpcSelected != null)
+            {
+                SpcSelected(this, a);
+            }
+        }
+        public event EventHandler SpcNotSelected;
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void OnSpcNotSelected(EventArgs a)
+        {
+            if (SpcNotSelected != null)
+            {
+                SpcNotSelected(this, a);
+            }
+        }
+        #endregion
+
+        #region Methods
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RefreshCoolingSystem()
+        {
+            OnCoolingSystemChanged(EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetExhaustGasInfo(ExhaustGasInfo exhaustGasInfo, bool validated = false)
+        {
+            // The value is stored before the event is raised, so handlers that call the getters
+            // already see the new value.
+            AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.ExhaustGasInfo = exhaustGasInfo;
+            OnExhaustGasChanged(EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetWhrSteamInfo(WasteHeatRecoverySteamInfo whrSteamInfo, bool validated = false)
+        {
+            AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.WhrSteamInfo = whrSteamInfo;
+            OnWhrSystemChanged(EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetLpScrInfo(LpScrInfo lpScrInfo, bool validated = false)
+        {
+            AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.LpScrInfo = lpScrInfo;
+            OnLpScrChanged(EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetScrubberInfo(ScrubberInfo scrubberInfo, bool validated = false)
+        {
+            AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.ScrubberInfo = scrubberInfo;
+            OnScrubberChanged(EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RefreshTurboCharger()
+        {
+            OnTurboChargerChanged(EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void RefreshStartingAir()
+        {
+            OnStartingAirChanged(EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private StartingAirInfo CalculateStartingAirInfo()
+        {
+            var startingAirInfo = new StartingAirInfo();
+            // Any failure, including a null _startingAir or a null ReceiverVolume, OutSidePressure
+            // or OutSideTemperature, is logged. The caller then gets a StartingAirInfo whose
+            // PisMaxAirPressure and Result keep whatever the StartingAirInfo constructor set.
+            try
+            {
+                // Valves without a PIS maximum pressure count as 0, and 1.0 is added to the list
+                // so Max() never throws on an empty valve list. For example, valves of 25, null
+                // and 30 give 30, and no valves give 1.0, so the result is never below 1.0.
+                var maximumAirPressure = (from sav in _startingAir.StartingAirValvesEntity
+                                          let p = sav.PISMaxPressureValue?.Value ?? 0
+                                          select p).Concat(new[] { 1.0 }).Max();
+
+                var result = PowerCalculator.CalculateStartingAirTotalInertia(_startingAir.StartingAirValvesEntity,
+                    _startingAir.ReceiverVolume.Value,
+                    _startingAir.OutSidePressure.Value,
+                    _startingAir.OutSideTemperature.Value,
+                    maximumAirPressure);
+
+                // Both values are assigned only after the inertia calculation succeeds, so a
+                // failure never leaves one set without the other.
+                startingAirInfo.PisMaxAirPressure = maximumAirPressure;
+                startingAirInfo.Result = result;
+            }
+            catch (Exception exception)
+            {
+                Logger.LogToFile(exception);
+            }
+
+            return startingAirInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void SetShaftPower(double shaftPower, int powerIndex)
+        {
+            try
+            {
+                // Indices 1 and 2 overwrite the stored diesel and gas shaft power that every later
+                // GetShaftPower call reads. Indices 3 to 8 only push the value to one
+                // PowerFraction property. Any other index changes nothing here.
+                switch (powerIndex)
+                {
+                    case 1:
+                        _shaftPower = shaftPower;
+                        break;
+                    case 2:
+                        _gasShaftPower = shaftPower;
+                        break;
+                    case 3:
+                        ViewModelLocator.Instance.PowerFraction.IShaftPower = shaftPower;
+                        break;
+                    case 4:
+                        ViewModelLocator.Instance.PowerFraction.RShaftPower = shaftPower;
+                        break;
+                    case 5:
+                        ViewModelLocator.Instance.PowerFraction.DShaftPower = shaftPower;
+                        break;
+                    case 6:
+                        ViewModelLocator.Instance.PowerFraction.QShaftPower = shaftPower;
+                        break;
+                    case 7:
+                        ViewModelLocator.Instance.PowerFraction.PShaftPower = shaftPower;
+                        break;
+                    case 8:
+                        ViewModelLocator.Instance.PowerFraction.EPsShaftPower = shaftPower;
+                        break;
+                }
+
+                // This runs for every index, including unmatched ones, so the shaft generator
+                // figure always uses the stored _shaftPower and _gasShaftPower after the switch.
+                ViewModelLocator.Instance.PowerFraction.UpdateShaftGeneratorPower(_shaftPower, _gasShaftPower);
+            }
+
+            catch (Exception exception)
+            {
+                Logger.LogToFile(exception);
+            }
+        }
+        #endregion
+
+        #region Overrides
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Dispose()
+        {
+        }
+
+        #endregion
+
+        #region Getters
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public CoolingSystem GetActiveCoolingSystem()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.CoolingSystemInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public LubricatingOilSystem GetActiveLubricatingOilSystem()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.LubricatingOilSystem;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public TurboCharger GetActiveTurboCharger()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.TurboCharger;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public FuelOilInfo GetFuelOilInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.FuelOilInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ExhaustGasInfo GetExhaustGasInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.ExhaustGasInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public LpScrInfo GetLpScrInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.LpScrInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public ScrubberInfo GetScrubberInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.ScrubberInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public StartingAirInfo GetStartingAirInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.StartingAirInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public WasteHeatRecoveryInfo GetWasteHeatRecoveryInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.WasteHeatRecoveryInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public GasFuelInfo GetGasFuelInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.GasFuelInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public VentilationInfo GetVentilationInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.VentilationInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public EgrInfo GetEgrInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.EgrInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool GetIcerDieselInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.Icer;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public List<EngineSpecification> GetOptionsInfo()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.EngineSpecification;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public EngineType GetEngineType()
+        {
+            return AuxPropulsionPlantSingleton.Instance.CurrentProjectInfo.EngineType;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public double GetPowerCmcr()
+        {
+            return ViewModelLocator.Instance.EngineLayout.GetPowerCmcr();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public string GetNamePowerTurbine()
+        {
+            // With two power turbines the first turbine's label is used. Otherwise the generic
+            // label is used.
+            if (ViewModelLocator.Instance.EngineLayout.IsTwoPowerTurbine())
+            {
+                return ApplicationConstants.PowerTurbine1;
+            }
+
+            return ApplicationConstants.PowerTurbineText;
+        }
+
+        #endregion
+
+        #region UserPanelAvailability
+
+        /// <summary>
+        /// Each of these availability checks always returns true, so every panel reports itself as
+        /// available.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsWhrPanelAvailable()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsIcerPanelAvailable()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsGasFuelPanelAvailable()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsScrLpAvailable()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsScrHpAvailable()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsIscrAvailable()
+        {
+            return true;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsSpcAvailable()
+        {
+            return true;
+        }
+
+        #endregion
+
+
+        #region DetectedAvailability
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool IsDualFuelGasType()
+        {
+            return true;
+        }
+        #endregion
+
+        #region InformChange
+
+        /// <summary>
+        /// The Inform methods let other parts of the program raise the same events that this class
+        /// raises internally.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void InformCoolingSystemChanged()
+        {
+            CoolingSystemChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void InformLubOilSystemChanged()
+        {
+            LubricatingOilSystemChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void InformFuelOilInfoChanged()
+        {
+            FuelOilChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void InformWasteHeatRecoveryInfoChanged()
+        {
+            WhrSystemChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void InformGasFuelInfoChanged()
+        {
+            // GasFuelInfo must be set before this is called, because it is read for the log line
+            // before the base notification runs.
+            GasFuelInfo gasFuelInfo = AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.GasFuelInfo;
+            Logger.LogToFile("GasFuelInfo Changed GasSupplyPressure = " + gasFuelInfo.GasSupplyPressure + " and " + "GasFuelingTemperature = " + gasFuelInfo.GasFuelingTemperature + ",");
+            base.InformGasFuelInfoChanged();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void InformVentilationChanged()
+        {
+            VentilationChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void InformIcerChanged()
+        {
+            IcerChanged?.Invoke(this, EventArgs.Empty);
+        }
+
+        #endregion
+
+        #region ValidateChanges
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ValidateExhaustGasChanges(ExhaustGasInfo changedExhaustGasInfo)
+        {
+            // The order matters. The new value is stored and the cooling system views are
+            // refreshed before any power update.
+            SetExhaustGasInfo(changedExhaustGasInfo, true);
+            RefreshCoolingSystem();
+
+            // Without SFOC calculation, only the shaft generator power is refreshed from the
+            // stored pair. With it, the full power calculation runs instead.
+            if (ApplicationGlobalSettingsHelper.UseSfocCalc == false)
+            {
+                ViewModelLocator.Instance.PowerFraction.UpdateShaftGeneratorPower(_shaftPower, _gasShaftPower);
+                return;
+            }
+
+            PowerCalculationExecution();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ValidateWhrSteamInfoChanges(WasteHeatRecoverySteamInfo changedWhrSteamInfo)
+        {
+            SetWhrSteamInfo(changedWhrSteamInfo, true);
+            RefreshCoolingSystem();
+
+            if (ApplicationGlobalSettingsHelper.UseSfocCalc == false)
+            {
+                ViewModelLocator.Instance.PowerFraction.UpdateShaftGeneratorPower(_shaftPower, _gasShaftPower);
+                return;
+            }
+
+            PowerCalculationExecution();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ValidateLpScrChanges(LpScrInfo lpScrInfo)
+        {
+            SetLpScrInfo(lpScrInfo, true);
+            RefreshCoolingSystem();
+        }
+
+        /// <summary>
+        /// This stores the current LpScrInfo again, which re-raises LpScrChanged and refreshes
+        /// cooling without needing a new object.
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ValidateLpScrChanges()
+        {
+            LpScrInfo lpScrInfo = AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.LpScrInfo;
+            SetLpScrInfo(lpScrInfo, true);
+            RefreshCoolingSystem();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ValidateScrubberChanges(ScrubberInfo scrubberInfo)
+        {
+            SetScrubberInfo(scrubberInfo, true);
+            RefreshCoolingSystem();
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ValidateScrubberChanges()
+        {
+            ScrubberInfo scrubberInfo = AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.ScrubberInfo;
+            // This overload raises ScrubberChanged only. It does not refresh the cooling system.
+            SetScrubberInfo(scrubberInfo);
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void StartingAirTotalInertiaChanged(double totalInertia)
+        {
+            // _startingAir must be set before this is called. The assignment is outside any try,
+            // so a null _startingAir throws to the caller here.
+            _startingAir.TotalInertia.Value = totalInertia;
+            CalculateStartingAirInfo();
+            // Turbocharger, starting air and cooling views are refreshed in this order after every
+            // starting-air input change.
+            RefreshTurboCharger();
+            RefreshStartingAir();
+            RefreshCoolingSystem();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void StartingAirMaximumAirPressureChanged(double maximumAirPressure)
+        {
+            // This has the same precondition and refresh order as StartingAirTotalInertiaChanged.
+            _startingAir.MaximumAirPressure.Value = maximumAirPressure;
+            CalculateStartingAirInfo();
+            RefreshTurboCharger();
+            RefreshStartingAir();
+            RefreshCoolingSystem();
+        }
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void StartingAirNumberOfStartsChanged(double numberOfStarts)
+        {
+            // This has the same precondition and refresh order as StartingAirTotalInertiaChanged.
+            _startingAir.NumberOfStarts.Value = numberOfStarts;
+            CalculateStartingAirInfo();
+            RefreshTurboCharger();
+            RefreshStartingAir();
+            RefreshCoolingSystem();
+        }
+        #endregion
+    }
+}

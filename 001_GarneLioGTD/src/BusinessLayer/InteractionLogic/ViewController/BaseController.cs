@@ -1,0 +1,60 @@
+using System;
+using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.DataAccessLayer;
+
+namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
+{
+    /// <summary>
+    /// Abstract base for the view controllers, which share an input selection and a repository
+    /// pool.
+    /// </summary>
+    public abstract class BaseController
+    {
+        #region Properties
+
+		/// <summary>
+		/// Derived controllers may change availability, while outside code can only read it.
+		/// </summary>
+		public bool IsControllerAvailable { get; protected set; }
+        /// <summary>
+        /// Only this base class can assign these two, so derived controllers read them and cannot
+        /// replace them.
+        /// </summary>
+        protected InputSelection InputSelection { get; private set; }
+        protected RepositoryPool RepositoryPool { get; private set; }
+
+        #endregion
+
+        #region Constructors
+
+        protected BaseController(
+            InputSelection inputSelection,
+            RepositoryPool dataRepositoryPool)
+        {
+        }
+
+        #endregion
+
+        #region Methods
+
+        protected void Dispose()
+        {
+        }
+
+        #endregion
+
+        #region Events
+
+        /// <summary>
+        /// Raised through OnControllerAvailable, which only derived controllers can call.
+        /// </summary>
+        public event EventHandler ControllerAvailable;
+
+        protected void OnControllerAvailable(
+            EventArgs e)
+        {
+        }
+
+        #endregion
+    }
+}

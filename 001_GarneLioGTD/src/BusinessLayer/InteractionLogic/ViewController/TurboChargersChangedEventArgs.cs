@@ -1,0 +1,22 @@
+using System.Collections.Generic;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
+ 
+namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
+{
+    /// <summary>
+    /// Event args for Turbo chargers items changed
+    /// </summary>
+    public class TurboChargersChangedEventArgs : System.EventArgs
+    {
+        /// <summary>
+        /// Gets the list of Turbo chargers items.
+        /// </summary>
+        public List<TurboChargerItem> TurboChargerItems { get; private set; }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="TurboChargersChangedEventArgs"/> class.
+        /// </summary>
+        /// <param name="turboChargerItems">The list of Turbo chargers items.</param>
+        public TurboChargersChangedEventArgs(List<TurboChargerItem> turboChargerItems) => TurboChargerItems = turboChargerItems;
+    }
+}

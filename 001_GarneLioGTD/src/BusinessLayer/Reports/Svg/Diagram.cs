@@ -1,0 +1,25 @@
+namespace GarneLio.GTD.BusinessLayer.Reports.Svg
+{
+    public class Diagram
+    {
+        private readonly string path;
+        private readonly string fileName;
+
+        public DiagramParameters Parameters { get; set; }
+
+        public Diagram(string relativPath, string fileName)
+        {
+            // DebugAppDir must end with a path separator, because nothing is inserted between it
+            // and ReportTemplates. For example, "C:\App\" and "ReportTemplates" give
+            // "C:\App\ReportTemplates\".
+            path = string.Concat(Properties.Settings.Default.DebugAppDir,
+                                 Properties.Settings.Default.ReportTemplates + @"\");
+            this.fileName = fileName;            
+        }
+
+        public string GetSvgPath()
+        {
+            return string.Concat(path, fileName);
+        }
+    }
+}

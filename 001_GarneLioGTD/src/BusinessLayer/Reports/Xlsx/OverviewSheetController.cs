@@ -1,0 +1,186 @@
+using System;
+using ibex.utilities.extension.text;
+using OS = GarneLio.GTD.BusinessLayer.Common.ResultModels.OperatingSituation;
+using GarneLio.GTD.BusinessLayer.Common.ResultModels;
+using GarneLio.GTD.BusinessLayer.Common.Definitions;
+using Table = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.Columns;
+using Table_MeanEffeciency = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.MeanEffectivePressureColumns;
+using Table_Maximum = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.MaximumColumns;
+using Table_Auxiliary = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.AuxiliaryColumns;
+using Table_Scr = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.ScrColumns;
+using Table_Performance = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.PerformanceColumns;
+using Table_OperationalLimits = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.OperationalLimitsColumns;
+
+namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
+{
+    /// <summary>
+    /// Fills the overview sheet: the project name goes into row 1, and the loads flagged
+    /// ShowInOverview are written from row 7 onward.
+    /// </summary>
+    public class OverviewSheetController : ExcelSheetController
+    {
+        /// <summary>
+        /// Returns false if any step throws. The exception only goes to the console, and cells
+        /// written before the failure stay in the sheet.
+        /// </summary>
+        public bool FillWorksheetInternal(Results results)
+        {
+            FillHeaderFooter(results, false);
+
+            //variables
+            int rowOffset = 0;
+            int currentRowOffset = 0;
+            int mcrCounter = 0;
+
+            //first row
+            //0 10-CONDITION_ID	1 20-PROJECT_NAME 2 30-POSITION 3 40-ENGINE_TYPE 4 50-CYLINDER_COUNT 5 60-NUMBER_OF_VESSELS
+            int row = 1;
+            string cellValue = "";
+
+            try
+            {
+                row += rowOffset + currentRowOffset;
+                // Concatenating with "" turns a null project name into an empty cell instead of
+                // null.
+                cellValue = "" + results.MetaData.Project.Name;
+                ws.GetCell(row, 1).Value = cellValue;
+
+                //second row
+                row = 7;
+                // Goes through every condition, then its modes, then their loads. A null or
+                // non-boolean ShowInOverview is read by Convert.ToBoolean, and a null value counts
+                // as false.
+                foreach (var condition in results.OperatingSituation.ConditionResults)
+                {
+                    foreach (var mode in condition.ModeResults)
+                    {
+                        foreach (var load in mode.Loads)
+                        {
+                            //# 70-PERCENT_MCR	80-NE	90-BMEP	100-IMEP	110-SCAVENGE_AIR_PRESSURE	120-SPEED	130-NPOWER	140-BLOWER_INLET_TEMP
+                            if (Convert.ToBoolean(load.ShowInOverview))
+                            {
+                                row += currentRowOffset;
+
+                                // The first five columns come from the OperationalLimits index
+                                // constants. Columns 11 to 23 are fixed positions in the template,
+                                // so those numbers have to match its layout.
+                                ws.GetCell(row, Table_OperationalLimits.IndexGuarantyMcrPercent)
+                                    .SetValueSafe(load.LoadPercent);
+                                ws.GetCell(row, Table_OperationalLimits.IndexGuarantyMcrkW).SetValueSafe(
+                                    conversionService.ConvertDouble(OV.LoadNormalPower, load.OutputPowerActual.Value));
+                                ws.GetCell(row, Table_OperationalLimits.IndexGuarantyMcrBar).SetValueSafe(
+                                    conversionService.ConvertDouble(OV.LoadMeanEffPressure,
+                                        load.MeanEffectivePressure.Value));
+                                ws.GetCell(row, Table_OperationalLimits.IndexScavengingAirPressureBar).SetValueSafe(
+                                    conversionService.ConvertDouble(OV.LoadScavengingAirReceiverPressure,
+                                        load.ScavengeAirPressure.Value));
+                                ws.GetCell(row, Table_OperationalLimits.IndexEngineRpm).SetValueSafe(
+                                    conversionService.ConvertDouble(OV.LoadSpeed, load.EngineSpeed.Value));
+
+                                ws.Cell(row, 11)
+                                    .SetValueSafe(conversionService.ConvertDouble(OV.CoolantSeawaterInletTemperature,
+                                        condition.EngineState.SeaWaterTemperature.Value));
+                                ws.Cell(row, 12)
+                                    .SetValueSafe(conversionService.ConvertBool(OV.BlowerInletEvaporativeCooling,
+                                        mode.SelectedBlowerAir.BlowerInletHeightAboveSea));
+                                ws.Cell(row, 13)
+                                    .SetValueSafe(conversionService.ConvertDouble(OV.BlowerInletTemperature,
+                                        mode.SelectedBlowerAir.BlowerInletTemperature.Value));
+                                ws.Cell(row, 14)
+                                    .SetValueSafe(conversionService.ConvertDouble(
+                                        OV.RelativeHumidityOfBlowerInletAir, mode.SelectedBlowerAir
+                                            .ReferenceCondition.RelativeHumidity.Value));
+                                ws.Cell(row, 15).SetValueSafe(conversionService.ConvertDouble(OV.AtmosphericPressure,
+                                    mode.SelectedBlowerAir.ReferenceCondition.BarometricPressure.Value));
+                                // Cell 16 is true only when the engine concept's blower air cooler
+                                // state is FwSingleStageSac. The result is cast to bool? because
+                                // ConvertBool takes a nullable value.
+                                ws.Cell(row, 16).SetValueSafe(
+                                    conversionService.ConvertBool(OV.BlowerAirCoolerManufacture,
+                                        (bool?)(GarneLio.GTD.BusinessLayer.Common.Definitions.Data.BlowerAirCooler.States
+                                                    .FwSingleStageSac ==
+                                                results.MetaData.Engine.Concept.BlowerAirCooler.ToState())));
+                                // Approach and range temperature are passed as null, so these
+                                // cells get whatever ConvertDouble returns for a missing value.
+                                ws.Cell(row, 17)
+                                    .SetValueSafe(conversionService.ConvertDouble(OV.ApproachTemperatureDifference,
+                                        null));
+                                ws.Cell(row, 18)
+                                    .SetValueSafe(conversionService.ConvertDouble(OV.RangeTemperature, null));
+
+                                // An SFOC of exactly 0 is written as the literal text "0" without
+                                // unit conversion. Any other value is rounded first. Project
+                                // version 1 converts it as LoadSfoc, and every other version uses
+                                // LoadSfocPlusTol.
+                                ws.Cell(row, 19)
+                                    .SetValueSafe(load.Sfoc.Method1 == 0
+                                        ? "0"
+                                        : conversionService.ConvertDouble(
+                                            results.MetaData.Project.Version == 1
+                                                ? OV.LoadSfoc
+                                                : OV.LoadSfocPlusTol, Math.Round(load.Sfoc.Method1)));
+                                ws.Cell(row, 20).Value =
+                                    conversionService.ConvertDouble(OV.LoadTsfoc, load.Tsfoc.Value);
+
+                                // The TSFOC-plus-tolerance column holds TSFOC minus the fixed
+                                // TsfocPlusTolMaximumAdvantageous. For example, a TSFOC of 180 and
+                                // a constant of 5 give 175.
+                                cellValue = conversionService.ConvertDouble(OV.LoadTsfocPlusTol,
+                                    (load.Tsfoc.Value - Definitions.Engine.Condition.Load
+                                        .TsfocPlusTolMaximumAdvantageous));
+                                ws.Cell(row, 21).Value = cellValue;
+
+                                //Economy Guarantee
+                                ws.Cell(row, 22).SetValueSafe(conversionService.ConvertBool(OV.LoadTheSfocOfscpIs,
+                                    (load.Sfoc.Method1 - load.Guarantee.D1.Sfoc.Value).ConvertZeroIntervalToNaN()));
+                                // This is the same SFOC difference as column 22, written as a
+                                // number. For example, Method1 168.5 against a D1 guarantee of
+                                // 168.0 gives 0.5 before ConvertZeroIntervalToNaN.
+                                ws.Cell(row, 23).SetValueSafe(conversionService.ConvertDouble(
+                                    OV.LoadTheSfocDifferenceBetweenTheGuaranteeSfoc,
+                                    ((double?)load.Sfoc.Method1 - load.Guarantee.D1.Sfoc.Value)
+                                    .ConvertZeroIntervalToNaN()));
+                            }
+                        }
+                    }
+                }
+
+                row += mcrCounter;
+                int compareCount = mcrCounter;
+
+                // Blanks compareCount rows starting one row below row, across the same columns the
+                // load rows use, so template values there do not show.
+                for (int mcrRow = 1; mcrRow <= compareCount; ++mcrRow)
+                {
+                    var resultRow = row + mcrRow;
+                    ws.Cell(resultRow, Table_OperationalLimits.IndexGuarantyMcrPercent).Value = "";
+                    ws.Cell(resultRow, Table_OperationalLimits.IndexGuarantyMcrkW).Value = "";
+                    ws.Cell(resultRow, Table_OperationalLimits.IndexGuarantyMcrBar).Value = "";
+                    ws.Cell(resultRow, Table_OperationalLimits.IndexScavengingAirPressureBar).Value = "";
+                    ws.Cell(resultRow, Table_OperationalLimits.IndexEngineRpm).Value = "";
+                    ws.Cell(resultRow, 11).Value = "";
+                    ws.Cell(resultRow, 12).Value = "";
+                    ws.Cell(resultRow, 13).Value = "";
+                    ws.Cell(resultRow, 14).Value = "";
+                    ws.Cell(resultRow, 15).Value = "";
+                    ws.Cell(resultRow, 16).Value = "";
+                    ws.Cell(resultRow, 17).Value = "";
+                    ws.Cell(resultRow, 18).Value = "";
+                    ws.Cell(resultRow, 19).Value = "";
+                    ws.Cell(resultRow, 20).Value = "";
+                    ws.Cell(resultRow, 21).Value = "";
+                    ws.Cell(resultRow, 22).Value = "";
+                    ws.Cell(resultRow, 23).Value = "";
+                }
+
+                return true;
+            }
+            catch (Exception e)
+            {
+                // Errors are not rethrown. The caller only sees the false return.
+                Console.WriteLine(e);
+                return false;
+            }
+        }
+    }
+}

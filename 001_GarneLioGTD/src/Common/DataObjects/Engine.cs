@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Collections.ObjectModel;
+using System.Xml.Serialization;
+using GarneLio.GTD.Common.Enums;
+
+namespace GarneLio.GTD.Common.DataObjects
+{
+    /// <summary>
+    /// Class describing an engine.
+    /// </summary>
+    [Serializable]
+    [XmlRoot("Engine")]
+    public class Engine
+    {
+        #region Public Properties
+
+        [XmlAttribute("Id")]
+        public int Id { get; set; }
+
+        [XmlAttribute("IdTc")]
+        public int IdTc { get; set; }
+
+        /// <summary>
+        /// Stored as "EngineTypeId", not under the property name. Keep that string when renaming.
+        /// </summary>
+        [XmlAttribute("EngineTypeId")]
+        public int TypeId { get; set; }
+
+        [XmlAttribute("ComputationDataId")]
+        public int ComputationDataId { get; set; }
+
+        [XmlAttribute("ComputationDataIdTc")]
+        public int ComputationDataIdTc { get; set; }
+
+        /// <summary>
+        /// Both specification lists use the same item name and are told apart only by their wrapper
+        /// element. A list whose wrapper is absent stays null after loading.
+        /// </summary>
+        [XmlArrayItem("EngineSpecification")]
+        [XmlArray("Specifications")]
+        public List<EngineSpecification> Specification { get; set; }
+
+        [XmlArray("SpecificationsUnrestricted")]
+        [XmlArrayItem("EngineSpecification")]
+        public ObservableCollection<EngineSpecification> SpecificationUnrestricted { get; set; }
+
+        /// <summary>
+        /// Enums are written by member name, so renaming a member makes older files fail to load.
+        /// </summary>
+        [XmlAttribute("DimensioningMode")]
+        public EngineMode DimensioningMode { get; set; }
+
+        [XmlArray("EngineModeItems")]
+        [XmlArrayItem("EngineModeItem")]
+        public List<EngineModeItem> ModeItems { get; set; }
+
+        [XmlArray("Remainders")]
+        [XmlArrayItem("Remainder")]   
+        public List<Remainder> Remainders { get; set; }
+
+        [XmlAttribute("Status")]
+        public ProductStatus ProductStatus { get; set; }
+
+        [XmlAttribute("Preliminary")]
+        public bool Preliminary { get; set; }
+
+        [XmlElement("TurboChargingData")]
+        public TurboChargingData TurboChargingData { get; set; }
+
+        [XmlAttribute("AirLossesFactor")]
+        public double AirLossesFactor { get; set; }
+
+        #endregion
+    }
+}

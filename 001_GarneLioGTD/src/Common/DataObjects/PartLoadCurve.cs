@@ -1,0 +1,53 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.Serialization;
+using System.Xml.Serialization;
+
+namespace GarneLio.GTD.Common.DataObjects
+{
+    [Serializable]
+    [DataContract(Name = "PartLoadCurve", Namespace = "http://www.garnelio.com/GTD")]
+    [XmlRoot("Curve")]
+    public class PartLoadCurve
+    {
+        [DataMember]
+        [XmlElement("Point", Type = typeof(CurvePoint))]
+        public List<CurvePoint> Points { get; set; }
+
+        /// <summary>
+        /// Points must match pairwise in order, with exact double equality on Speed and Load. The
+        /// same points in a different order are not equal.
+        /// </summary>
+        public bool Equals(PartLoadCurve obj)
+        {
+            if (obj == null) return false;
+            // Both Points lists must be non-null.
+            if (this.Points.Count() != obj.Points.Count()) return false;
+
+            for (int i = 0; i < this.Points.Count; i++)
+            {
+                if (this.Points[i].Speed != obj.Points[i].Speed || this.Points[i].Load != obj.Points[i].Load)
+                    return false;
+            }
+
+            return true;
+        }
+
+        /// <summary>
+        /// Same rule as the instance overload, but both curves and their Points must be non-null.
+        /// </summary>
+        public static bool Equals(PartLoadCurve obj1, PartLoadCurve obj2)
+        {
+            if (obj1.Points.Count() != obj2.Points.Count()) return false;
+
+            for (int i = 0; i < obj1.Points.Count; i++)
+            {
+                if (obj1.Points[i].Speed != obj2.Points[i].Speed || obj1.Points[i].Load != obj2.Points[i].Load)
+                    return false;
+            }
+
+            return true;
+        }
+    }
+}

@@ -1,0 +1,107 @@
+using System;
+using System.Globalization;
+using System.Xml.Serialization;
+using GarneLio.GTD.Common.Units;
+
+namespace GarneLio.GTD.Common.DataObjects
+{
+    /// <summary>
+    /// Represents a value which includes the unit of measure
+    /// </summary>
+    [Serializable]
+    public class ValueWithUnit : ICloneable
+    {
+        [XmlAttribute]
+        public double Value { get; set; }
+
+        [XmlIgnore]
+        public double ValueInUnit
+        {
+            get { return UnitsConverter.ConvertValueFrom(Value, Unit); }
+        }
+
+        /// <summary>
+        /// The XML text is the display string from ToString, built with the current culture and a
+        /// unit symbol. On reading, XmlSerializer takes attributes before text, so the value parsed
+        /// here replaces the "Value" attribute.
+        /// </summary>
+        [XmlText]
+        public string FormattedValue { get => this.ToString(); set => Value = Helper.CDoubleForXml(value); }
+
+        [XmlAttribute]
+        public UnitsOfMeasure Unit { get; set; }
+
+        [XmlAttribute]
+        public bool Visible { get; set; } = true;
+
+        /// <summary>
+        /// FormatPattern and RoundTo are not stored. After loading, formatting falls back to the
+        /// unit's default pattern.
+        /// </summary>
+        [XmlIgnore]
+        public string FormatPattern { get; set; }
+
+        [XmlIgnore]
+        public int RoundTo { get; set; }
+
+        public ValueWithUnit()
+        {
+        }
+        
+        public ValueWithUnit(double value, UnitsOfMeasure unitsOfMeasure, int roundTo = 0 )
+        {
+            Value = value;
+            Unit = unitsOfMeasure;
+            RoundTo = roundTo;
+        }
+
+        public override string ToString()
+        {
+            string formattedValue;
+            string pattern = GetFormatPattern();
+            string unitSymbol = Helper.GetFormattedUnitString(Unit);
+            CultureInfo ci = CultureInfo.CurrentCulture;
+            // A dimensionless value is shown without a unit symbol.
+            if (Unit == UnitsOfMeasure.One)
+            {
+                formattedValue = UnitsConverter.ConvertValueFrom(Value, UnitsOfMeasure.One).ToString(pattern, ci);
+            }
+            else
+            {
+                formattedValue = string.Format("{0} {1}", UnitsConverter.ConvertValueFrom(Value, Unit).ToString(pattern,ci), unitSymbol);
+            }
+
+            return formattedValue;
+        }
+
+        public string GetUnit()
+        {
+            return this.Unit.ToString();
+        }
+
+        public object Clone()
+        {
+            // This is a shallow copy. Every field is a value type or a string, so the copy shares
+            // nothing mutable with the original.
+            return (object)this.MemberwiseClone();
+        }
+
+        public string GetFormatPattern()
+        {
+            string formatPattern;
+            if (FormatPattern != null)
+            {
+                formatPattern = FormatPattern;
+            }
+            else if (RoundTo != 0)
+            {
+                formatPattern = Helper.GetRoundingPattern(RoundTo);
+            }
+            else
+            {
+                formatPattern = Helper.GetFormattingPattern(Unit);
+            }
+            return formatPattern;
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace GarneLio.GTD.Common.Enums
+{
+    /// <summary>
+    /// SteamProduction is value 0, the default when nothing is assigned.
+    /// </summary>
+    public enum BoilerType
+    {
+        SteamProduction,
+
+        SingleStageTurbine,
+
+        DoubleStageTurbine,
+
+        DoubleStageTurbineLp,
+
+        DoubleStageTurbineHp
+    }
+}

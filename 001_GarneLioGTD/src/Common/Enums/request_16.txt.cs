@@ -1,0 +1,57 @@
+using System;
+using System.Xml.Serialization;
+
+namespace GarneLio.GTD.Common.Enums
+{
+    /// <summary>
+    /// Defines the different engine modes.
+    /// </summary>
+    [Serializable]
+    public enum EngineMode
+    {
+        /// <summary>Missing Mode.</summary>
+        [XmlEnum("MissingMode")]
+        MissingMode,
+
+        /// <summary>Engine type Diesel.</summary>
+        [XmlEnum("Diesel")]
+        Diesel,
+
+        /// <summary>Gas MK7.</summary>
+        [XmlEnum("Gas")]
+        Gas,
+
+        /// <summary>
+        /// Read and written in XML as the XmlEnum text. Changing that text stops XML holding the
+        /// old text from deserializing to this member.
+        /// </summary>
+        [XmlEnum("Methanol")]
+        Methanol,
+
+        [XmlEnum("Ammonia")]
+        Ammonia,
+
+        /// <summary> Specified Catalytic Reduction.</summary>
+        [XmlEnum("Scr")]
+        Scr,
+
+        /// <summary> Steam Power Converter.</summary>
+        [XmlEnum("Spc")]
+        Spc,
+
+        /// <summary>Specified Catalytic Reduction and Steam Power Converter.</summary>
+        [XmlEnum("ScrSpc")]
+        ScrSpc,
+        
+        /// <summary>Schnuertl Turbo Compound.</summary>
+        [XmlEnum("Stc")]
+        Stc,
+
+        /// <summary>
+        /// Shares its XML text with EngineSpecification.Icer, but the two enums are separate types
+        /// and do not convert into each other.
+        /// </summary>
+        [XmlEnum("Icer")]
+        Icer,
+    }
+}

@@ -1,0 +1,38 @@
+namespace GarneLio.GTD.Common.Enums
+{
+    /// <summary>
+    /// Defines the different fuel types.
+    /// </summary>
+    public enum FuelType
+    {
+        /// <summary>
+        /// Missing fuel type.
+        /// </summary>
+        MissingType,
+
+        /// <summary>
+        /// Diesel fuel.
+        /// </summary>
+        Diesel,
+
+        /// <summary>
+        /// Dual fuel HFO.
+        /// </summary>
+        DualFuel1,
+
+        /// <summary>
+        /// Dual fuel MDO.
+        /// </summary>
+        DualFuel2,
+
+        /// <summary>
+        /// Dual fuel Advanced mode.
+        /// </summary>
+        DualFuelA,
+
+        /// <summary>
+        /// Dual fuel Multi fuel mode.
+        /// </summary>
+        DualFuelM,
+    }
+}

@@ -1,0 +1,35 @@
+using System.CodeDom.Compiler;
+using System.Runtime.CompilerServices;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Markup;
+
+namespace GarneLio.GTD.PresentationLayer.Controls
+{
+	public partial class GtdCloseButton : UserControl
+	{
+		//Dependency Properties
+		public static readonly DependencyProperty NormalColorProperty = DependencyProperty.Register($"y0EpsHHeGk", typeof(Color),
+			typeof(GtdCloseButton),
+			new PropertyMetadata(Brushes.White.Color));
+
+		/// <summary>
+		/// The default highlight colour is fully opaque (alpha 255) with red 205, green 57 and blue
+		/// 64. The normal colour defaults to white.
+		/// </summary>
+		public static readonly DependencyProperty HighlightedColorProperty = DependencyProperty.Register($"Yc7pB1H3hh", typeof(Color),
+			typeof(GtdCloseButton),
+			new PropertyMetadata(Color.FromArgb(255, 205, 57, 64)));
+
+		//Properties
+		public Color NormalColor { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+
+		public Color HighlightedColor { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+
+
+		//Constructors
+		[MethodImpl(MethodImplOptions.NoInlining)]
+		public GtdCloseButton(){}
+	}
+}

@@ -1,0 +1,136 @@
+using System;
+using System.ComponentModel;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Media.Effects;
+using System.Windows.Threading;
+using GarneLio.GTD.ShipDataAccess.Enums;
+using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Services;
+using GarneLio.GTD.Common.Utility;
+using GarneLio.GTD.PresentationLayer.Utilities;
+using GarneLio.GTD.BusinessLayer.Managers;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
+using GarneLio.GTD.BusinessLayer.Events;
+
+namespace GarneLio.GTD.PresentationLayer.DataControls
+{
+    /// <summary>
+    /// Interaction logic for CoolingSystemPanel.xaml
+    /// </summary>
+    public partial class CoolingSystemPanel : UserControl, INotifyPropertyChanged
+    {
+        /// <summary>
+        /// The temperatures are kept as text, exactly as entered or set; nothing here converts them
+        /// to numbers.
+        /// </summary>
+        private CoolingSystem m_coolingSystem;
+        private string m_cylinderWaterInletTemperature;
+        private string m_cylinderWaterOutletTemperature;
+        private string m_seaWaterTemperatureDifference;
+
+        private EventHandler ChangedEvent;
+
+        #region Public Members
+
+        /// <summary>
+        /// Raises no PropertyChanged, unlike the three temperature properties.
+        /// </summary>
+        public CoolingSystem ActiveCoolingSystem
+        {
+            get
+            {
+                return m_coolingSystem;
+            }
+            set
+            {
+                m_coolingSystem = value;
+            }
+        }
+
+        /// <summary>
+        /// Raises PropertyChanged on every set, even when the value is unchanged. The name passed
+        /// must match the property name for bindings to refresh.
+        /// </summary>
+        public string CylinderWaterInletTemperature
+        {
+            get
+            {
+                return m_cylinderWaterInletTemperature;
+            }
+            set
+            {
+                m_cylinderWaterInletTemperature = value;
+                OnPropertyChanged("CylinderWaterInletTemperature");
+            }
+        }
+
+        public string CylinderWaterOutletTemperature
+        {
+            get
+            {
+                return m_cylinderWaterOutletTemperature;
+            }
+            set
+            {
+                m_cylinderWaterOutletTemperature = value;
+                OnPropertyChanged("CylinderWaterOutletTemperature");
+            }
+        }
+
+        public string SeaWaterTemperatureDifference
+        {
+            get
+            {
+                return m_seaWaterTemperatureDifference;
+            }
+            set
+            {
+                m_seaWaterTemperatureDifference = value;
+                OnPropertyChanged("SeaWaterTemperatureDifference");
+            }
+        }
+        #endregion
+
+        public CoolingSystemPanel()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>
+        /// Same as setting ActiveCoolingSystem, and also sends no change notification.
+        /// </summary>
+        public void ChangeActiveCoolingSystem(CoolingSystem coolingSystem)
+        {
+            m_coolingSystem = coolingSystem;
+        }
+
+        public void Dispose()
+        {
+        }
+
+        public event EventHandler Changed
+        {
+            add { ChangedEvent += value; }
+            remove { ChangedEvent -= value; }
+        }
+
+        private void InvokeChanged(EventArgs args)
+        {
+            ChangedEvent?.Invoke(this, args);
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Does nothing when nothing is bound.
+        /// </summary>
+        private void OnPropertyChanged(string info)
+        {
+            if(PropertyChanged != null)
+            {
+                PropertyChanged(this, new PropertyChangedEventArgs(info));
+            }
+        }
+    }
+}

@@ -1,0 +1,205 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.Windows;
+using System.Windows.Controls;
+using GarneLio.GTD.Common.DataObjects;
+
+namespace GarneLio.GTD.PresentationLayer.DataControls
+{
+    public partial class StartingAirPanel : UserControl, INotifyPropertyChanged
+    {
+        private string numberOfStarts;
+        private string airReceiverCapacity;
+        private string airCompressorCapacity;
+        private string capacityMultiplier;
+        private string totalInertia;
+        private string relativeShaftInertia;
+        private string engineInertia;
+
+        public string NumberOfStarts
+        {
+            get => this.numberOfStarts;
+            set
+            {
+                this.numberOfStarts = value;
+                this.OnPropertyChanged(nameof(NumberOfStarts));
+            }
+        }
+
+        public string AirReceiverCapacity
+        {
+            get => this.airReceiverCapacity;
+            set
+            {
+                this.airReceiverCapacity = value;
+                this.OnPropertyChanged(nameof(AirReceiverCapacity));
+            }
+        }
+
+        public string AirCompressorCapacity
+        {
+            get => this.airCompressorCapacity;
+            set
+            {
+                this.airCompressorCapacity = value;
+                this.OnPropertyChanged(nameof(AirCompressorCapacity));
+            }
+        }
+
+        public string CapacityMultiplier
+        {
+            get => this.capacityMultiplier;
+            set
+            {
+                this.capacityMultiplier = value;
+                this.OnPropertyChanged(nameof(CapacityMultiplier));
+            }
+        }
+
+        public string TotalInertia
+        {
+            get => this.totalInertia;
+            set
+            {
+                this.totalInertia = value;
+                this.OnPropertyChanged(nameof(TotalInertia));
+            }
+        }
+
+        public string RelativeShaftInertia
+        {
+            get => this.relativeShaftInertia;
+            set
+            {
+                this.relativeShaftInertia = value;
+                this.OnPropertyChanged(nameof(RelativeShaftInertia));
+            }
+        }
+
+        public string EngineInertia
+        {
+            get => this.engineInertia;
+            set
+            {
+                this.engineInertia = value;
+                this.OnPropertyChanged(nameof(EngineInertia));
+            }
+        }
+
+        public StartingAirPanel() => InitializeComponent();
+
+        /// <summary>
+        /// startingAirInfo must not be null. Only the exact text "25" selects 25 bar; any other
+        /// value, including null, selects 30 bar.
+        /// </summary>
+        public void ChangeStartingAir(StartingAirInfo startingAirInfo)
+        {
+            if (startingAirInfo.StartingAirPressure == "25")
+            {
+                // Setting IsChecked from code does not raise Click, so loading data does not
+                // report MaxAirPressureChanged.
+                this.TwentyFiveBarButton.IsChecked = new bool?(true);
+                this.ThirtyBarButton.IsChecked = new bool?(false);
+            }
+            else
+            {
+                this.TwentyFiveBarButton.IsChecked = new bool?(false);
+                this.ThirtyBarButton.IsChecked = new bool?(true);
+            }
+            // Values are shown exactly as given. Apart from the starts and total inertia, they are
+            // bound to text blocks and cannot be edited.
+            this.NumberOfStarts = startingAirInfo.NumberOfStarts;
+            this.AirReceiverCapacity = startingAirInfo.AirReceiverCapacity;
+            this.AirCompressorCapacity = startingAirInfo.AirCompressorCapacity;
+            this.CapacityMultiplier = startingAirInfo.CapacityMultiplier;
+            this.TotalInertia = startingAirInfo.TotalInertia;
+            this.RelativeShaftInertia = startingAirInfo.RelativeShaftInertia;
+            this.EngineInertia = startingAirInfo.EngineInertia;
+        }
+
+        /// <summary>
+        /// After this call the panel no longer reports button clicks or edits in the two boxes.
+        /// </summary>
+        public void Dispose()
+        {
+            this.TwentyFiveBarButton.Click -= new RoutedEventHandler(this.AirPressureButton_Click);
+            this.ThirtyBarButton.Click -= new RoutedEventHandler(this.AirPressureButton_Click);
+            this.NumberOfStartsBox.LostFocus -= new RoutedEventHandler(this.NumericBox_LostFocus);
+            this.TotalInertiaBox.LostFocus -= new RoutedEventHandler(this.NumericBox_LostFocus);
+        }
+
+        public event EventHandler<NumericValueChangedEventArgs> MaxAirPressureChanged;
+
+        private void OnMaxAirPressureChanged(NumericValueChangedEventArgs e)
+        {
+            if (this.MaxAirPressureChanged == null)
+            {
+                return;
+            }
+            this.MaxAirPressureChanged((object)this, e);
+        }
+
+        public event EventHandler<NumericValueChangedEventArgs> NumberOfStartsChanged;
+
+        private void OnNumberOfStartsChanged(NumericValueChangedEventArgs e)
+        {
+            if (this.NumberOfStartsChanged == null)
+            {
+                return;
+            }
+            this.NumberOfStartsChanged((object)this, e);
+        }
+
+        public event EventHandler<NumericValueChangedEventArgs> TotalInertiaChanged;
+
+        private void OnTotalInertiaChanged(NumericValueChangedEventArgs e)
+        {
+            if (this.TotalInertiaChanged == null)
+            {
+                return;
+            }
+            this.TotalInertiaChanged((object)this, e);
+        }
+
+        /// <summary>
+        /// Click is raised after the toggle, so IsChecked already reflects the new choice. The
+        /// result is 25 when the 25 bar button is checked, otherwise 30.
+        /// </summary>
+        private void AirPressureButton_Click(object sender, RoutedEventArgs e)
+        => this.OnMaxAirPressureChanged(new NumericValueChangedEventArgs(this.TwentyFiveBarButton.IsChecked == true ? 25.0 : 30.0));
+
+        /// <summary>
+        /// Reports on every loss of focus, even when the text has not changed.
+        /// </summary>
+        private void NumericBox_LostFocus(object sender, RoutedEventArgs e)
+        {
+            double result;
+            // Any sender other than TotalInertiaBox is treated as the starts box.
+            if (sender == this.TotalInertiaBox)
+            {
+                // A failed parse leaves result at 0, so empty or invalid text is reported as 0.
+                // NumberStyles.Any also accepts group separators, so "1,500" gives 1500 in en-US.
+                double.TryParse(this.TotalInertiaBox.Text, NumberStyles.Any, CultureInfo.CurrentCulture, out result);
+                this.OnTotalInertiaChanged(new NumericValueChangedEventArgs(result));
+            }
+            else
+            {
+                // The number of starts is parsed as a double, so "12.5" is passed on unrounded.
+                double.TryParse(this.NumberOfStartsBox.Text, NumberStyles.Any, CultureInfo.CurrentCulture, out result);
+                this.OnNumberOfStartsChanged(new NumericValueChangedEventArgs(result));
+            }
+        }
+
+        public event PropertyChangedEventHandler PropertyChanged;
+
+        private void OnPropertyChanged(string propertyName)
+        {
+            if (this.PropertyChanged == null)
+            {
+                return;
+            }
+            this.PropertyChanged((object)this, new PropertyChangedEventArgs(propertyName));
+        }
+    }
+}

@@ -1,0 +1,14 @@
+using System.Windows;
+using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
+using GarneLio.GTD.Common.Enums;
+using TextAlignment = System.Windows.TextAlignment;
+
+namespace GarneLio.GTD.PresentationLayer.ResultTables
+{
+  /// <summary>
+  /// Dimensions result table. Rows and shading come from BaseTable.
+  /// </summary>
+  public class DimensionsTable : BaseTable
+  {
+  }
+}
