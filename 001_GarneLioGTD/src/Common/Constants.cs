@@ -1,4 +1,4 @@
-namespace GarneLio.GTD.Common
+namespace GarneLio.GTD.Common.Constants
 {
     /// <summary>
     /// All values are in SI base units: kg/mol, K, Pa, J/kg and J/kg/K.
@@ -72,5 +72,18 @@ namespace GarneLio.GTD.Common
         public const double LhvAmmonia = 18.6e06;
         public const double LhvMethanol = 19.9e06;
         public const double LhvLngEedi = 48.0e06;
+
+        public static class ExhaustGas
+        {
+            // Heat flow from enthalpy flow: J/s to kW
+            public const double HeatToEnthalpy = 1.0e-03;
+        }
+
+        // Point of the exhaust gas temperature table read for the boiler inlet: load <%>, air temperature <degC>
+        public static class BoilerExhaustTemperatureExtraCoords
+        {
+            public const double X = 100;
+            public const double Y = 25;
+        }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.DataAccessLayer.DataProvider;
 using GarneLio.GTD.DataAccessLayer.Interfaces;
 using GarneLio.GTD.DataAccessLayer.Repositories;
@@ -13,6 +14,11 @@ namespace GarneLio.GTD.DataAccessLayer
   /// </summary>
   public class RepositoryPool
   {
+    /// <summary>
+    /// The repository pool of the program.
+    /// </summary>
+    public static RepositoryPool Instance { get; } = new RepositoryPool();
+
     /// <summary>
     /// Holds all repositories.
     /// </summary>
@@ -44,7 +50,14 @@ namespace GarneLio.GTD.DataAccessLayer
         { typeof(CrossheadBearingTemperatureMeasurementRepository), new CrossheadBearingTemperatureMeasurementRepository(new CrdDataProvider()) },
         { typeof(GuideShoesTemperatureMeasurementRepository), new GuideShoesTemperatureMeasurementRepository(new CrdDataProvider()) },
         { typeof(MainBearingTemperatureMeasurementRepository), new MainBearingTemperatureMeasurementRepository(new CrdDataProvider()) },
-        { typeof(ReactionRodTemperatureMeasurementRepository), new ReactionRodTemperatureMeasurementRepository(new CrdDataProvider()) }
+        { typeof(ReactionRodTemperatureMeasurementRepository), new ReactionRodTemperatureMeasurementRepository(new CrdDataProvider()) },
+        { typeof(TurboChargerRepository), new TurboChargerRepository() },
+        { typeof(ScavengeAirCoolerRepository), new ScavengeAirCoolerRepository() },
+        { typeof(TurboChargerFieldRepository), new TurboChargerFieldRepository() },
+        { typeof(RestrictedAreaRepository), new RestrictedAreaRepository() },
+        { typeof(R1PerformanceDataRepository), new R1PerformanceDataRepository() },
+        { typeof(SteamTurbineRepository), new SteamTurbineRepository() },
+        { typeof(PowerTurbineRepository), new PowerTurbineRepository() }
       };
     }
 
@@ -55,10 +68,10 @@ namespace GarneLio.GTD.DataAccessLayer
     public void LoadRepositories(string xmlDirectoryPath = null)
     {
       var engineTypeRepository = GetEngineTypeRepository(xmlDirectoryPath);
-      var engineRepository = GetEngineRepository(engineTypeRepository);
+      var engineRepository = GetEngineRepository(engineTypeRepository, xmlDirectoryPath);
 
-      LoadTestBedConfigurationData(engineRepository);
-      LoadFuelValvesTestData(engineRepository);
+      LoadTestBedConfigurationData(engineRepository, xmlDirectoryPath);
+      LoadFuelValvesTestData(engineRepository, xmlDirectoryPath);
 
       LoadIndividualDataRepositories(xmlDirectoryPath);
 
@@ -70,7 +83,47 @@ namespace GarneLio.GTD.DataAccessLayer
       LoadScavengeAirCoolerDesignSelectionData(engineCylinderRepository, xmlDirectoryPath);
       LoadTurboChargerDesignSelectionData(engineCylinderRepository, xmlDirectoryPath);
       LoadAuxiliaryBlowerDesignSelectionData(engineCylinderRepository, xmlDirectoryPath);
+
+      LoadDesignData<TurboChargerRepository>(xmlDirectoryPath);
+      LoadDesignData<ScavengeAirCoolerRepository>(xmlDirectoryPath);
+      GetDataRepository<TurboChargerFieldRepository>().LoadData(engineCylinderRepository, xmlDirectoryPath);
+      LoadDesignData<RestrictedAreaRepository>(xmlDirectoryPath);
+      LoadDesignData<R1PerformanceDataRepository>(xmlDirectoryPath);
+      LoadDesignData<SteamTurbineRepository>(xmlDirectoryPath);
+      LoadDesignData<PowerTurbineRepository>(xmlDirectoryPath);
+
+      RepositoriesSuccessfullyLoaded = _repositories.Any()
+          && _repositories.Values.All(repository => repository.DataSuccessfullyLoaded);
     }
+
+    /// <summary>
+    /// Loads the engine design data (see <see cref="LoadRepositories"/>).
+    /// </summary>
+    /// <param name="xmlDirectoryPath"></param>
+    public void LoadEngineDesignData(string xmlDirectoryPath = null)
+    {
+      LoadRepositories(xmlDirectoryPath);
+    }
+
+    /// <summary>
+    /// Loads the engine design data in a background worker; the result tells if all repositories were loaded.
+    /// </summary>
+    /// <param name="e"></param>
+    public void LoadEngineDesignData(DoWorkEventArgs e)
+    {
+      LoadRepositories();
+      e.Result = RepositoriesSuccessfullyLoaded;
+    }
+
+    /// <summary>
+    /// Gets all turbochargers.
+    /// </summary>
+    public IEnumerable<TurboCharger> AllTurbochargers => GetDataRepository<TurboChargerRepository>().GetAll();
+
+    /// <summary>
+    /// Gets all scavenge air coolers.
+    /// </summary>
+    public IEnumerable<ScavengeAirCooler> AllScavengeAirCoolers => GetDataRepository<ScavengeAirCoolerRepository>().GetAll();
 
     #region LoadRepositories
 
@@ -310,6 +363,21 @@ namespace GarneLio.GTD.DataAccessLayer
       var auxiliaryBlowerRepository = _repositories[repositoryType] as AuxiliaryBlowerRepository;
 
       auxiliaryBlowerRepository?.LoadData(engineCylinderRepository, xmlDirectoryPath);
+    }
+
+    /// <summary>
+    /// Loads a repository that depends on no other one, if it has not been loaded.
+    /// </summary>
+    /// <param name="xmlDirectoryPath"></param>
+    private void LoadDesignData<T>(string xmlDirectoryPath = null)
+        where T : IRepository
+    {
+      var repository = _repositories[typeof(T)];
+
+      if (!repository.DataSuccessfullyLoaded)
+      {
+        repository.LoadData(xmlDirectoryPath);
+      }
     }
     #endregion
 

@@ -22,7 +22,7 @@ namespace GarneLio.GTD.Tools
       // get only valid IBasePoints, sorted
       var validPoints = basePoints
         .OfType<IBasePoint>()
-        .OrderBy(item => item.Index);
+        .OrderBy(item => item.Number);
 
       List<Point> pointsAsList = new List<Point>();
 
@@ -48,10 +48,10 @@ namespace GarneLio.GTD.Tools
     {
       Point point;
 
-      switch (basePoint.Name)
+      switch (basePoint.Number)
       {
         default:
-          point = new Point(basePoint.X, basePoint.Y);
+          point = new Point(basePoint.Speed, basePoint.Power);
           break;
       }
 

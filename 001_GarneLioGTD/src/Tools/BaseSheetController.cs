@@ -3,9 +3,7 @@ namespace GarneLio.GTD.Tools
   using System;
   using System.Windows;
   using SpreadsheetLight;
-  using GarneLio.GTD.Common.Cylinders;
   using GarneLio.GTD.Common.DataObjects;
-  using GarneLio.GTD.Common.Helpers;
   using GarneLio.GTD.Common.Units;
 
   /// <summary>
@@ -156,7 +154,7 @@ namespace GarneLio.GTD.Tools
     /// <returns>A value indicating whether the value was inserted.</returns>
     protected bool InsertNumber(ValueWithUnit value, UnitsOfMeasure targetUnit, int row, int column)
     {
-      bool retVal = this.slDocument.SetCellValue(row, column, value.Value.GetValue(value.Unit, targetUnit));
+      bool retVal = this.slDocument.SetCellValue(row, column, value.ValueInUnit.GetValue(value.Unit, targetUnit));
 
       return retVal;
     }
@@ -172,7 +170,7 @@ namespace GarneLio.GTD.Tools
     /// <returns>A value indicating whether the value was inserted.</returns>
     protected bool InsertNumber(ValueWithUnit value, UnitsOfMeasure targetUnit, int row, int column, int digits)
     {
-      bool retVal = this.slDocument.SetCellValue(row, column, Math.Round(value.Value.GetValue(value.Unit, targetUnit), digits));
+      bool retVal = this.slDocument.SetCellValue(row, column, Math.Round(value.ValueInUnit.GetValue(value.Unit, targetUnit), digits));
 
       return retVal;
     }
@@ -186,7 +184,7 @@ namespace GarneLio.GTD.Tools
     /// <returns>A value indicating whether the value was inserted.</returns>
     protected bool InsertNumber(ValueWithUnit value, int row, int column)
     {
-      bool retVal = this.slDocument.SetCellValue(row, column, value.Value.GetValue(value.Unit, value.Unit));
+      bool retVal = this.slDocument.SetCellValue(row, column, value.ValueInUnit.GetValue(value.Unit, value.Unit));
 
       return retVal;
     }
@@ -270,7 +268,7 @@ namespace GarneLio.GTD.Tools
     /// <param name="endPosition">The worksheet position to end the search at.</param>
     /// <param name="position">The found position.</param>
     /// <returns>Success or not.</returns>
-    private static bool FindValuePositionInRange(SLDocument document, string value, Point startPosition, Point endPosition, out Point position)
+    internal static bool FindValuePositionInRange(SLDocument document, string value, Point startPosition, Point endPosition, out Point position)
     {
       for (var row = (int)startPosition.X; row <= endPosition.X; row++)
       {

@@ -41,9 +41,9 @@ namespace GarneLio.GTD.Tools
     /// <returns>The generated file name.</returns>
     public string GenerateFileName(StringCollection fileNameComponents, IInputSelection inputSelection)
     {
-      var fileExtension = GetFileExtension(inputSelection.EngineSpecificationsCollection);
+      var fileExtension = GetFileExtension(inputSelection.Engine.Specification);
 
-      var engineDescription = GetEngineDescription(inputSelection.EngineSpecificationsCollection);
+      var engineDescription = GetEngineDescription(inputSelection.Engine.Specification);
 
       StringBuilder sb = new StringBuilder();
 
@@ -66,7 +66,7 @@ namespace GarneLio.GTD.Tools
     {
       string fileExtension;
 
-      if (specifications.Contains(EngineSpecification.IMO3TIER))
+      if (specifications.Contains(EngineSpecification.Tier3))
       {
         fileExtension = ".xlsx";
       }

@@ -106,18 +106,18 @@ namespace GarneLio.GTD.Tools
     }
 
     /// <summary>
-    /// Gets the engine fuel mode from the fuel index.
+    /// Gets the engine fuel mode of the mode item.
     /// </summary>
     /// <param name="engineModeItem">The engine mode item.</param>
     /// <returns>The engine fuel mode.</returns>
     public static EngineMode GetEngineFuelMode(EngineModeItem engineModeItem)
     {
-      if (engineModeItem == null || engineModeItem.FuelIndex == -1)
+      if (engineModeItem == null)
       {
-        return EngineMode.Undefined;
+        return EngineMode.MissingMode;
       }
 
-      return (EngineMode)engineModeItem.FuelIndex;
+      return engineModeItem.Name;
     }
 
     /// <summary>

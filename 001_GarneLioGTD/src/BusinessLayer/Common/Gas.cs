@@ -1,6 +1,5 @@
 using GarneLio.GTD.Common;
 using System;
-using GarneLio.GTD.Common.Helpers;
 using GarneLio.GTD.Common.Enums;
 
 namespace GarneLio.GTD.BusinessLayer.Common
@@ -8,9 +7,9 @@ namespace GarneLio.GTD.BusinessLayer.Common
     public partial class Gas : ICloneable
     {
         public Vapor Vapor { get; set; }
-        public double Temperature { get; private set; }
+        public double Temperature { get; set; }
         public double MassFlow { get; private set; }
-        public double Pressure { get; private set; }
+        public double Pressure { get; set; }
         public double Density { get; private set; }
         public double SpecEntropy { get; private set; }
         public double Enthalpy { get; set; }
@@ -29,7 +28,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
         /// <summary>
         /// Skips Init so that Clone can fill in all the values itself.
         /// </summary>
-        protected Gas()
+        public Gas()
         {
 
         }

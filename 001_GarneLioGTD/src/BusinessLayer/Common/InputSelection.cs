@@ -326,8 +326,8 @@ namespace GarneLio.GTD.BusinessLayer.Common
             // Default is the enum member whose underlying value is zero.
             this.ProductStatus = default;
             // Unlike the other value-typed members, which fall back to default, FuelType is reset
-            // to FO explicitly.
-            this.FuelType = FuelType.FO;
+            // to Diesel (fuel oil) explicitly.
+            this.FuelType = FuelType.Diesel;
             this.Power = null;
             this.Speed = null;
             // Clear raises a Reset notification even when the collection is already empty, so

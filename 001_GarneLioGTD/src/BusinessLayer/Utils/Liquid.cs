@@ -4,7 +4,7 @@ using GarneLio.GTD.Common;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 
-namespace GarneLio.GTD.BusinessLayer.Utils
+namespace GarneLio.GTD.BusinessLayer.Common
 {
 	public partial class Liquid : ICloneable
 	{

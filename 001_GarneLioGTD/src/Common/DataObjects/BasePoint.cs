@@ -11,7 +11,7 @@ namespace GarneLio.GTD.Common.DataObjects
     /// </summary>
     [Serializable]
     [DataContract(Name = "BasePoint", Namespace = "http://www.garnelio.com/GTD")]
-    public class BasePoint : IBasePoint
+    public class BasePoint : IBasePoint, ICloneable
     {
         private int number;
 
@@ -91,6 +91,14 @@ namespace GarneLio.GTD.Common.DataObjects
                 obj1.Number == obj2.Number &&
                 obj1.Speed == obj2.Speed &&
                 obj1.Power == obj2.Power;
+        }
+
+        /// <summary>
+        /// A copy of the same type as this point; all fields are values.
+        /// </summary>
+        public object Clone()
+        {
+            return this.MemberwiseClone();
         }
     }
 }

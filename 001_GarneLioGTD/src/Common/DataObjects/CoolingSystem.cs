@@ -41,10 +41,9 @@ namespace GarneLio.GTD.Common.DataObjects
         #region Constructors
 
         /// <summary>
-        /// Code outside the class and its subclasses cannot create an instance directly. Clone can,
-        /// because it is declared inside the class.
+        /// Creates an empty cooling system, filled from XML or by the caller.
         /// </summary>
-        protected CoolingSystem()
+        public CoolingSystem()
         {
         }
 

@@ -54,6 +54,17 @@ namespace GarneLio.GTD.Common.DataObjects
 
         #endregion
 
+        public CurvePoint()
+        {
+        }
+
+        public CurvePoint(CurvePoint curvePoint)
+        {
+            this.number = curvePoint.Number;
+            this.value = curvePoint.Value;
+            this.power = curvePoint.Power;
+        }
+
         #region Public Methods  
 
         public bool Equals(CurvePoint obj)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Xml.Serialization;
+using GarneLio.GTD.Common.DataObjects.Performance;
 using GarneLio.GTD.Common.Enums;
 
 namespace GarneLio.GTD.Common.DataObjects
@@ -70,6 +71,26 @@ namespace GarneLio.GTD.Common.DataObjects
 
         [XmlAttribute("AirLossesFactor")]
         public double AirLossesFactor { get; set; }
+
+        /// <summary>
+        /// The engine type of <see cref="TypeId"/>; linked when the engines are loaded.
+        /// </summary>
+        [XmlIgnore]
+        public EngineType EngineType { get; set; }
+
+        [XmlElement("FullLoadPerformance")]
+        public FullLoadPerformanceSpecification FullLoadPerformanceSpecification { get; set; }
+
+        [XmlElement("PartLoadPerformance")]
+        public PartLoadPerformanceSpecification PartLoadPerformanceSpecification { get; set; }
+
+        /// <summary>
+        /// Gets the specifications as an array; empty when there are none.
+        /// </summary>
+        public EngineSpecification[] GetEngineSpecificationAsArray()
+        {
+            return Specification?.ToArray() ?? new EngineSpecification[0];
+        }
 
         #endregion
     }

@@ -43,6 +43,54 @@ namespace GarneLio.GTD.Common.DataObjects
             }
         }
 
+        [XmlAttribute("FuelType")]
+        public FuelType FuelType { get; set; }
+
+        /// <summary>
+        /// Model type, arrangement and performance type select the performance grids of the mode.
+        /// </summary>
+        [XmlAttribute("ModelType")]
+        public ModelType ModelType { get; set; }
+
+        [XmlAttribute("EngineArrangement")]
+        public EngineArrangement EngineArrangement { get; set; }
+
+        [XmlAttribute("PerformanceType")]
+        public PerformanceBasis PerformanceType { get; set; }
+
+        /// <summary>
+        /// The mode, under the name the computation uses.
+        /// </summary>
+        [XmlIgnore]
+        public EngineMode EngineMode
+        {
+            get { return this.Name; }
+            set { this.Name = value; }
+        }
+
+        public EngineModeItem()
+        {
+        }
+
+        public EngineModeItem(EngineMode engineMode, FuelType fuelType)
+        {
+            this.name = engineMode;
+            this.FuelType = fuelType;
+        }
+
+        /// <summary>
+        /// Items of the same mode and fuel are equal, so an item serves as dictionary key.
+        /// </summary>
+        public override bool Equals(object obj)
+        {
+            return obj is EngineModeItem item && item.Name == this.Name && item.FuelType == this.FuelType;
+        }
+
+        public override int GetHashCode()
+        {
+            return ((int)this.Name * 397) ^ (int)this.FuelType;
+        }
+
         /// <summary>
         /// With no XML attribute, Text is written as a child element, and a null Text is left out.
         /// </summary>

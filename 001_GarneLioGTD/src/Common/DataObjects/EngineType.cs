@@ -166,6 +166,15 @@ namespace GarneLio.GTD.Common.DataObjects
             get { return _governorTypes; }
             set { _governorTypes = value; }
         }
+
+        /// <summary>
+        /// Gets the name without its "M" marker; empty when there is no name.
+        /// </summary>
+        [XmlIgnore]
+        public string NameWithoutM
+        {
+            get { return Name?.Replace("M", string.Empty) ?? string.Empty; }
+        }
         #endregion
     }
 }

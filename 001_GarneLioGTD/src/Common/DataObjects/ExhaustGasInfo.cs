@@ -131,7 +131,7 @@ namespace GarneLio.GTD.Common.DataObjects
             /// <summary>
             /// Standard constructor.
             /// </summary>
-            public ExhaustGasInfo() : this(BoilerType.Double)
+            public ExhaustGasInfo() : this(BoilerType.DoubleStageTurbine)
             {}
 
             /// <summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
-using GarneLio.GTD.Common.Helper;
 
 namespace GarneLio.GTD.Common.DataObjects
 {

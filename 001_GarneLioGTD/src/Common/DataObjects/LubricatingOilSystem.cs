@@ -71,9 +71,9 @@ namespace GarneLio.GTD.Common.DataObjects
         public double TorsVibDamperHeat { get; set; }
 
         /// <summary>
-        /// Protected, so only derived types can be created directly.
+        /// Creates an empty lubricating oil system, filled from XML or by the caller.
         /// </summary>
-        protected LubricatingOilSystem()
+        public LubricatingOilSystem()
         {
         }
 

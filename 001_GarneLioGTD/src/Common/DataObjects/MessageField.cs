@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using GarneLio.GTD.Common.Helper;
 
 namespace GarneLio.GTD.Common.DataObjects
 {

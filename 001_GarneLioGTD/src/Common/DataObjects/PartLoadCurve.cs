@@ -16,7 +16,7 @@ namespace GarneLio.GTD.Common.DataObjects
         public List<CurvePoint> Points { get; set; }
 
         /// <summary>
-        /// Points must match pairwise in order, with exact double equality on Speed and Load. The
+        /// Points must match pairwise in order, with exact double equality on Power and Value. The
         /// same points in a different order are not equal.
         /// </summary>
         public bool Equals(PartLoadCurve obj)
@@ -27,7 +27,7 @@ namespace GarneLio.GTD.Common.DataObjects
 
             for (int i = 0; i < this.Points.Count; i++)
             {
-                if (this.Points[i].Speed != obj.Points[i].Speed || this.Points[i].Load != obj.Points[i].Load)
+                if (this.Points[i].Power != obj.Points[i].Power || this.Points[i].Value != obj.Points[i].Value)
                     return false;
             }
 
@@ -43,7 +43,7 @@ namespace GarneLio.GTD.Common.DataObjects
 
             for (int i = 0; i < obj1.Points.Count; i++)
             {
-                if (obj1.Points[i].Speed != obj2.Points[i].Speed || obj1.Points[i].Load != obj2.Points[i].Load)
+                if (obj1.Points[i].Power != obj2.Points[i].Power || obj1.Points[i].Value != obj2.Points[i].Value)
                     return false;
             }
 

@@ -1,6 +1,8 @@
 namespace GarneLio.GTD.Common.DataObjects
 {
 	using System;
+	using System.Collections.Generic;
+	using System.Linq;
 	using System.Reflection;
 	using System.Xml.Serialization;
 	using GarneLio.GTD.Common.Enums;
@@ -36,6 +38,15 @@ namespace GarneLio.GTD.Common.DataObjects
 		private double qjac;
 		private double qpst;
 		private double qlub;
+
+		[XmlAttribute("Id")]
+		public int DatabaseId { get; set; }
+
+		/// <summary>
+		/// The name of the engine type the record belongs to.
+		/// </summary>
+		[XmlAttribute("EngineName")]
+		public string EngineName { get; set; }
 
 		[XmlAttribute("EngineId")]
 		public int EngineId
@@ -220,6 +231,45 @@ namespace GarneLio.GTD.Common.DataObjects
 		static PerformanceData()
 		{
 			PerformanceData.performanceDataType = typeof(PerformanceData);
+		}
+
+		/// <summary>
+		/// Power [kW] at LoadPercentage of the selected rating; set when the data are read for a
+		/// selection.
+		/// </summary>
+		[XmlIgnore]
+		public double Power { get; set; }
+
+		/// <summary>
+		/// Names of the scavenge air and exhaust gas pressure curves of the result diagrams.
+		/// </summary>
+		public const string PaacCurve = "Paac";
+		public const string PebtCurve = "Pebt";
+
+		[XmlIgnore]
+		public int Index { get; set; }
+
+		[XmlIgnore]
+		public FuelType FuelType { get; set; }
+
+		private List<ResultSet> dataSetList;
+
+		/// <summary>
+		/// The values as result sets, built from the properties on first use; corrections work
+		/// on these.
+		/// </summary>
+		[XmlIgnore]
+		public List<ResultSet> DataSetList
+		{
+			get { return this.dataSetList ?? (this.dataSetList = new List<ResultSet> { new ResultSet(this) }); }
+		}
+
+		/// <summary>
+		/// The value of the first result set that holds the result, or null.
+		/// </summary>
+		public ValueWithUnit FindValue(ResultValue resultValue)
+		{
+			return this.DataSetList.Select(set => set.Data.TryGet(resultValue, out ValueWithUnit value) ? value : null).FirstOrDefault(value => value != null);
 		}
 	}
 }

@@ -84,5 +84,14 @@ namespace GarneLio.GTD.Common.DataObjects
 			get { return this.messages; }
 			set { this.messages = value; }
 		}
+
+		/// <summary>
+		/// The cylinder counts the turbine serves, separated by commas.
+		/// </summary>
+		[XmlAttribute("Cylinder")]
+		public string Cylinder { get; set; }
+
+		[XmlAttribute("PTGName")]
+		public string PTGName { get; set; }
 	}
 }

@@ -50,6 +50,13 @@ namespace GarneLio.GTD.Common.DataObjects
 
             set { this.restrictedAreaPoints = value; }
         }
+
+        /// <summary>
+        /// The engine specifications the area applies to.
+        /// </summary>
+        [XmlArray("EngineSpecifications")]
+        [XmlArrayItem("EngineSpecification")]
+        public List<Enums.EngineSpecification> EngineSpecificationIDs { get; set; }
         #endregion
     }
 }

@@ -258,7 +258,7 @@ namespace GarneLio.GTD.Common.DataObjects
         /// <summary>
         /// Constructor to create a scavenge air cooler with the default values for restoring from xml file.
         /// </summary>
-        protected ScavengeAirCooler() { }
+        public ScavengeAirCooler() { }
 
         #endregion
 
@@ -273,7 +273,7 @@ namespace GarneLio.GTD.Common.DataObjects
             // Always builds a plain ScavengeAirCooler, even when called on a subclass, so subclass
             // fields are not carried over. Numbers and strings are copied as they are, and
             // coolerSurface is assigned directly, not cloned. Each message is rebuilt with only
-            // its Description, so other Message state is dropped. A null message entry throws
+            // its Information, so other Message state is dropped. A null message entry throws
             // NullReferenceException, and a null message list stays null.
             return new ScavengeAirCooler
             {
@@ -298,7 +298,7 @@ namespace GarneLio.GTD.Common.DataObjects
                     null :
                     new List<Message>(this.messages.Select(item => new Message
                     {
-                        Description = item.Description
+                        Information = item.Information
                     }))
             };
         }

@@ -42,6 +42,12 @@ namespace GarneLio.GTD.Common.DataObjects
         [XmlAttribute("InertiaMultiplier")]
         public double RelativeShaftInertia { get; set; }
 
+        [XmlAttribute("MaxAirPressure")]
+        public double MaxAirPressureValue { get; set; }
+
+        [XmlAttribute("NumberOfStarts")]
+        public int NumberOfStartsValue { get; set; }
+
         #endregion
     }
 }

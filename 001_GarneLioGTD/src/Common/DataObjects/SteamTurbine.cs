@@ -32,5 +32,12 @@ namespace GarneLio.GTD.Common.DataObjects
         [XmlArrayItem("Message")]
         [XmlArray("Messages")]
         public List<Message> Messages { get; set; }
+        /// <summary>
+        /// The cylinder counts the turbine serves, separated by commas.
+        /// </summary>
+        [XmlAttribute("Cylinder")]
+        public string Cylinder { get; set; }
+        [XmlAttribute("STGName")]
+        public string STGName { get; set; }
     }
 }

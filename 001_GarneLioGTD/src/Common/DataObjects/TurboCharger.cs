@@ -91,6 +91,6 @@ namespace GarneLio.GTD.Common.DataObjects
 
 		public Producer Producer { get; set; }
 
-		protected TurboCharger() { }
+		public TurboCharger() { }
 	}
 }

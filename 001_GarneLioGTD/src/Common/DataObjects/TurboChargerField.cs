@@ -37,5 +37,21 @@ namespace GarneLio.GTD.Common.DataObjects
 		[XmlArray("FieldPoints")]
 		[XmlArrayItem("TurboChargerFieldPoint")]
 		public List<TurboChargerFieldPoint> Points { get; set; }
+		[XmlAttribute("EngineCylinderId")]
+		public int EngineCylinderId { get; set; }
+		[XmlAttribute("MinPower")]
+		public double MinPower { get; set; }
+		[XmlAttribute("MaxPower")]
+		public double MaxPower { get; set; }
+		[XmlAttribute("MinSpeed")]
+		public double MinSpeed { get; set; }
+		[XmlAttribute("MaxSpeed")]
+		public double MaxSpeed { get; set; }
+		/// <summary>
+		/// The engine cylinder record of <see cref="EngineCylinderId"/>, linked by the data access
+		/// layer, which holds its type.
+		/// </summary>
+		[XmlIgnore]
+		public object EngineCylinder { get; set; }
 	}
 }

@@ -17,16 +17,16 @@ namespace GarneLio.GTD.Common.DataObjects
         [XmlIgnore]
         public double ValueInUnit
         {
-            get { return UnitsConverter.ConvertValueFrom(Value, Unit); }
+            get { return Converter.ConvertFromSi(Unit, Value); }
         }
 
         /// <summary>
         /// The XML text is the display string from ToString, built with the current culture and a
         /// unit symbol. On reading, XmlSerializer takes attributes before text, so the value parsed
-        /// here replaces the "Value" attribute.
+        /// here, converted back to SI from the "Unit" attribute, replaces the "Value" attribute.
         /// </summary>
         [XmlText]
-        public string FormattedValue { get => this.ToString(); set => Value = Helper.CDoubleForXml(value); }
+        public string FormattedValue { get => this.ToString(); set => Value = Converter.ConvertToSi(Unit, Helper.CDoubleForXml(value)); }
 
         [XmlAttribute]
         public UnitsOfMeasure Unit { get; set; }
@@ -62,16 +62,29 @@ namespace GarneLio.GTD.Common.DataObjects
             string unitSymbol = Helper.GetFormattedUnitString(Unit);
             CultureInfo ci = CultureInfo.CurrentCulture;
             // A dimensionless value is shown without a unit symbol.
-            if (Unit == UnitsOfMeasure.One)
+            if (Unit == UnitsOfMeasure.Ratio)
             {
-                formattedValue = UnitsConverter.ConvertValueFrom(Value, UnitsOfMeasure.One).ToString(pattern, ci);
+                formattedValue = Converter.ConvertFromSi(UnitsOfMeasure.Ratio, Value).ToString(pattern, ci);
             }
             else
             {
-                formattedValue = string.Format("{0} {1}", UnitsConverter.ConvertValueFrom(Value, Unit).ToString(pattern,ci), unitSymbol);
+                formattedValue = string.Format("{0} {1}", Converter.ConvertFromSi(Unit, Value).ToString(pattern,ci), unitSymbol);
             }
 
             return formattedValue;
+        }
+
+        /// <summary>
+        /// The value in the given unit.
+        /// </summary>
+        public double ConvertToUnit(UnitsOfMeasure unitsOfMeasure)
+        {
+            return Converter.ConvertFromSi(unitsOfMeasure, Value);
+        }
+
+        public static implicit operator double(ValueWithUnit valueWithUnit)
+        {
+            return valueWithUnit.Value;
         }
 
         public string GetUnit()

@@ -60,10 +60,10 @@ namespace GarneLio.GTD.Common.DataObjects
         /// </summary>
         public void SetSteamRequest(double reqSteamMassFlow)
         {
-            this.BoilerInfoDoubleStageHp.SteamMassFlowRequest= reqSteamMassFlow;
-            this.BoilerInfoDoubleStageLp.SteamMassFlowRequest = reqSteamMassFlow;
-            this.BoilerInfoSingleStage.SteamMassFlowRequest = reqSteamMassFlow;
-            this.BoilerInfoSteam.SteamMassFlowRequest = reqSteamMassFlow;
+            this.BoilerInfoDoubleStageHp.SteamMassFlowReq= reqSteamMassFlow;
+            this.BoilerInfoDoubleStageLp.SteamMassFlowReq = reqSteamMassFlow;
+            this.BoilerInfoSingleStage.SteamMassFlowReq = reqSteamMassFlow;
+            this.BoilerInfoSteam.SteamMassFlowReq = reqSteamMassFlow;
         }
     }
 }

@@ -13,6 +13,12 @@ namespace GarneLio.GTD.Common.Enums
 
         DoubleStageTurbineLp,
 
-        DoubleStageTurbineHp
+        DoubleStageTurbineHp,
+
+        Boiler_1S,
+
+        ExhaustBoiler_1S,
+
+        Boiler_2S
     }
 }

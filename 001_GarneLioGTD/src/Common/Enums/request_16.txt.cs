@@ -53,5 +53,11 @@ namespace GarneLio.GTD.Common.Enums
         /// </summary>
         [XmlEnum("Icer")]
         Icer,
+
+        [XmlEnum("Otto")]
+        Otto,
+
+        [XmlEnum("Cpp")]
+        Cpp,
     }
 }

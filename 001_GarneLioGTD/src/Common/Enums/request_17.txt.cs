@@ -105,5 +105,53 @@ namespace GarneLio.GTD.Common.Enums
         /// </summary>
         [XmlEnum("Scrubber")]
         Scrubber,
+
+        /// <summary>Tuning: NSR.</summary>
+        [XmlEnum("NSR")]
+        NSR,
+
+        /// <summary>Tuning: turbocharger cut-out.</summary>
+        [XmlEnum("TC_Cutout")]
+        TC_Cutout,
+
+        /// <summary>Tuning: ED restricted.</summary>
+        [XmlEnum("EdRestricted")]
+        EdRestricted,
+
+        /// <summary>Tuning: derated by 15 %.</summary>
+        [XmlEnum("Derate")]
+        Derate,
+
+        /// <summary>Tuning: category 1.</summary>
+        [XmlEnum("Cat")]
+        Cat,
+
+        /// <summary>Tuning: MCR restricted by 10 %.</summary>
+        [XmlEnum("MCRrestricted")]
+        MCRrestricted,
+
+        /// <summary>Tuning: eco speed, 10 % lower.</summary>
+        [XmlEnum("ECOspeed")]
+        ECOspeed,
+
+        /// <summary>Tuning: less than 30 % LNG pilot fuel.</summary>
+        [XmlEnum("LessThan30LNGPilotFuel")]
+        LessThan30LNGPilotFuel,
+
+        /// <summary>Option: eco mode.</summary>
+        [XmlEnum("EcoMode")]
+        EcoMode,
+
+        /// <summary>Option: variable injection tuning.</summary>
+        [XmlEnum("VariableInjectionTuning")]
+        VariableInjectionTuning,
+
+        /// <summary>Engine according to Tier 2, low sulphur.</summary>
+        [XmlEnum("IMO2LowSulphur")]
+        IMO2LowSulphur,
+
+        /// <summary>Engine according to Tier 2, not restricted.</summary>
+        [XmlEnum("IMO2NonRestricted")]
+        IMO2NonRestricted,
     }
 }

@@ -34,5 +34,21 @@ namespace GarneLio.GTD.Common.Enums
         /// Dual fuel Multi fuel mode.
         /// </summary>
         DualFuelM,
+        /// <summary>
+        /// Heavy fuel oil.
+        /// </summary>
+        HFO,
+        /// <summary>
+        /// Low sulphur fuel oil.
+        /// </summary>
+        LSFO,
+        /// <summary>
+        /// Marine diesel oil.
+        /// </summary>
+        MDO,
+        /// <summary>
+        /// Marine gas oil.
+        /// </summary>
+        MGO,
     }
 }

@@ -19,6 +19,14 @@ namespace GarneLio.GTD.Common.Enums
 
         /// <summary>Liquid type fuel oil.</summary>
         [XmlEnum("FuelOil")]
-        FuelOil
+        FuelOil,
+
+        /// <summary>Liquid type air.</summary>
+        [XmlEnum("Air")]
+        Air,
+
+        /// <summary>Liquid type ambient.</summary>
+        [XmlEnum("Ambient")]
+        Ambient
     }
 }

@@ -231,8 +231,8 @@ namespace GarneLio.GTD.Common.Units
         public static string Unit2Str(UnitsOfMeasure unit)
         {
             // Labels are display text only and are never used for lookup. Bar and BarG share the
-            // label "bar". Units with no case here, such as Kilogram and Kilowatt, fall through to
-            // the default.
+            // label "bar". Units with no case here, such as Degree and Ton, fall through to the
+            // default.
             switch (unit)
             {
                 case UnitsOfMeasure.Bar:
@@ -280,7 +280,7 @@ namespace GarneLio.GTD.Common.Units
                     return "J/kg/C";
                 case UnitsOfMeasure.Kelvin:
                     return "K";
-                case UnitsOfMeasure.Kg:
+                case UnitsOfMeasure.Kilogram:
                     return "kg";
                 case UnitsOfMeasure.KgPerHour:
                     return "Kg/h";
@@ -300,7 +300,7 @@ namespace GarneLio.GTD.Common.Units
                     return "kJ/kg";
                 case UnitsOfMeasure.KjPerKgK:
                     return "kJ/kg/C";
-                case UnitsOfMeasure.Kw:
+                case UnitsOfMeasure.Kilowatt:
                     return "kw";
                 case UnitsOfMeasure.Kwe:
                     return "kwe";

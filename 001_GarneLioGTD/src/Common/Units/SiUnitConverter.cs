@@ -49,12 +49,12 @@ namespace GarneLio.GTD.Common.Units
                 || unit == UnitsOfMeasure.Meter
                 || unit == UnitsOfMeasure.Pascal
                 || unit == UnitsOfMeasure.Rps
-                || unit == UnitsOfMeasure.MetersPerSecond
-                || unit == UnitsOfMeasure.KilogramPerSecond
-                || unit == UnitsOfMeasure.KiloJoulePerKilogram
+                || unit == UnitsOfMeasure.MeterPerSecond
+                || unit == UnitsOfMeasure.KgPerS
+                || unit == UnitsOfMeasure.KjPerKg
                 || unit == UnitsOfMeasure.Kelvin
-                || unit == UnitsOfMeasure.Kg
-                || unit == UnitsOfMeasure.SquareMeterPerSecond
+                || unit == UnitsOfMeasure.Kilogram
+                || unit == UnitsOfMeasure.SquareMetersPerSecond
                 || unit == UnitsOfMeasure.CubicMeterPerS);
         }
     }

@@ -279,5 +279,9 @@ namespace GarneLio.GTD.Common.Units
         /// <summary>Unit: kJ/kWh.</summary>
         [XmlEnum("kJ/kWh")]
         KjPerKwH,
+
+        /// <summary>Unit: J.</summary>
+        [XmlEnum("J")]
+        Joule,
     }
 }

@@ -141,6 +141,10 @@ namespace GarneLio.GTD.DataAccessLayer.DataObjects
             set { _messageFields = value; }
         }
 
+        // Gets or sets a value indicating whether this <see cref="EngineCylinder" /> is enabled; a missing attribute gives true.
+        [XmlAttribute("Enabled")]
+        public bool Enabled { get; set; } = true;
+
         #endregion Public Properties
 
     }

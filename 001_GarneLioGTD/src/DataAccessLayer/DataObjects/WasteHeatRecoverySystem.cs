@@ -60,6 +60,14 @@ namespace GarneLio.GTD.DataAccessLayer.DataObjects
             set { _hpserStream = value; }
         }
 
+        // Gets or sets the name of the power turbine generator.
+        [XmlAttribute("PTGName")]
+        public string PTGName { get; set; }
+
+        // Gets or sets the name of the steam turbine generator.
+        [XmlAttribute("STGName")]
+        public string STGName { get; set; }
+
         #endregion Public Properties
     }
 

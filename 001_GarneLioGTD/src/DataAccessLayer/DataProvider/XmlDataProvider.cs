@@ -90,6 +90,12 @@ namespace GarneLio.GTD.DataAccessLayer.DataProvider
             return filteredDatas;
         }
 
+        // Gets the data as a list of TItem.
+        public List<TItem> Load<TItem>()
+        {
+            return GetData().Cast<TItem>().ToList();
+        }
+
         #endregion Methods
 
         #region Private Methods
@@ -113,9 +119,9 @@ namespace GarneLio.GTD.DataAccessLayer.DataProvider
                 // enumeration does not depend on the stream.
                 var xml = XElement.Load(stream);
 
-                // The root element itself is skipped; each element below it becomes one
+                // The root element itself is skipped; each child element of the root becomes one
                 // deserialization input.
-                var result = from node in xml.Descendants()
+                var result = from node in xml.Elements()
                              select node.CreateReader();
 
                 var xmlSerializer = new XmlSerializer(typeof(T));

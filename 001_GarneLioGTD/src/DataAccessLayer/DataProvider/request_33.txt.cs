@@ -1,4 +1,5 @@
 using System.Collections;
+using System.Collections.Generic;
 
 namespace GarneLio.GTD.DataAccessLayer.DataProvider
 {
@@ -19,5 +20,12 @@ namespace GarneLio.GTD.DataAccessLayer.DataProvider
         /// <param name="fileName">Name of the file.</param>
         /// <returns>Data found in the local storage.</returns>
         IEnumerable GetData(string fileName);
+
+        /// <summary>
+        /// Gets the data records of the given type from local storage.
+        /// </summary>
+        /// <typeparam name="T">The record type.</typeparam>
+        /// <returns>The records found in the local storage.</returns>
+        List<T> Load<T>();
     }
 }

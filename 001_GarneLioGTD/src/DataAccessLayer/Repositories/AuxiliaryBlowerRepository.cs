@@ -7,7 +7,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
 {
   public partial class AuxiliaryBlowerRepository : BaseRepository<AuxiliaryBlower>
   {
-    private readonly EngineCylinderRepository _engineCylinderRepository;
+    private EngineCylinderRepository _engineCylinderRepository;
 
     private List<AuxiliaryBlower> _auxiliaryBlowerDesignSelections;
 
@@ -36,7 +36,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
     public AuxiliaryBlower GetAuxiliaryBlower(string name, List<EngineSpecification> specification, int cylinder)
     {
       var engineCylinder = _engineCylinderRepository.GetEngineCylinder(name, specification, cylinder);
-      var selectedAuxiliaryBlower = _auxiliaryBlowerDesignSelections.Find(auxiliaryBlower => auxiliaryBlower.EngineCylinderId == engineCylinder?.Id);
+      var selectedAuxiliaryBlower = _auxiliaryBlowerDesignSelections.Find(auxiliaryBlower => auxiliaryBlower.Id == engineCylinder?.AuxiliaryBlowerId);
 
       return selectedAuxiliaryBlower;
     }

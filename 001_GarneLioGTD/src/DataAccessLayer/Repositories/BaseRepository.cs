@@ -43,6 +43,14 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
       _dataProvider = dataProvider;
     }
 
+    /// <summary>
+    /// Initializes the data loader with the <see cref="CrdDataProvider"/>.
+    /// </summary>
+    protected BaseRepository()
+      : this(new CrdDataProvider())
+    {
+    }
+
     #region Public methods
 
     /// <summary>
@@ -99,6 +107,36 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
       var dataObjects = ConvertObjectValues(rawDataObjects);
 
       return dataObjects;
+    }
+
+    /// <summary>
+    /// Gets the raw data objects of the data provider, not converted.
+    /// </summary>
+    /// <returns>List of raw data objects.</returns>
+    protected List<T> FetchAllDataLists()
+    {
+      return _dataProvider.Load<T>();
+    }
+
+    /// <summary>
+    /// Gets the last raw data objects.
+    /// </summary>
+    /// <param name="count">The number of data objects.</param>
+    /// <returns>List of the last <paramref name="count"/> raw data objects.</returns>
+    protected List<T> FetchAllDataLists(int count)
+    {
+      var rawDataObjects = FetchAllDataLists();
+
+      return rawDataObjects.Skip(Math.Max(0, rawDataObjects.Count - count)).ToList();
+    }
+
+    /// <summary>
+    /// Appends data objects to the raw data objects.
+    /// </summary>
+    /// <param name="dataObjects">The data objects.</param>
+    protected void Insert(List<T> dataObjects)
+    {
+      FetchAllDataLists().AddRange(dataObjects);
     }
     #endregion
 

@@ -13,7 +13,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
   {
     #region Fields
 
-    private readonly EngineRepository _engineRepository;
+    private EngineRepository _engineRepository;
 
     private List<EngineCylinder> _engineCylinders;
     #endregion
@@ -35,7 +35,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
     /// <returns>An engine cylinder.</returns>
     public List<EngineCylinder> GetEngineCylinder(string name, List<EngineSpecification> specification)
     {
-      var engine = _engineRepository.GetEngineByName(name, specification);
+      var engine = _engineRepository.GetEngine(name, specification);
       var engineCylinders = _engineCylinders.Where(engineCylinder => engineCylinder.EngineId == engine.Id).ToList();
 
       return engineCylinders;
@@ -46,7 +46,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
     /// </summary>
     public EngineCylinder GetEngineCylinder(string name, List<EngineSpecification> specification, int cylinder)
     {
-      var engine = _engineRepository.GetEngineByName(name, specification);
+      var engine = _engineRepository.GetEngine(name, specification);
       var engineCylinder = _engineCylinders.Find(item => item.EngineId == engine.Id && item.Cylinder == cylinder);
 
       return engineCylinder;

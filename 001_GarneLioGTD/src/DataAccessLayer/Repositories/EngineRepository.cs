@@ -15,6 +15,36 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
         private List<Engine> engineList;
 
         /// <summary>
+        /// Initializes the repository with its data provider.
+        /// </summary>
+        public EngineRepository(DataProvider.IDataProvider dataProvider)
+            : base(dataProvider)
+        {
+        }
+
+        /// <summary>
+        /// Initializes the repository with the <see cref="DataProvider.CrdDataProvider"/>.
+        /// </summary>
+        public EngineRepository()
+        {
+        }
+
+        /// <summary>
+        /// Loads the engines of the specified directory and links each to its engine type.
+        /// </summary>
+        /// <param name="engineTypeRepository"></param>
+        /// <param name="xmlDirectoryPath"></param>
+        public void LoadData(EngineTypeRepository engineTypeRepository, string xmlDirectoryPath)
+        {
+            LoadData(xmlDirectoryPath);
+
+            foreach (var engine in GetAll())
+            {
+                engine.EngineType = engineTypeRepository.GetEngineType(engine.TypeId);
+            }
+        }
+
+        /// <summary>
         /// Get all engines from database and return Product List Object with values
         /// </summary>   
         /// <returns></returns>
@@ -38,7 +68,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
 
             // Engines without a type are skipped. The name lookup only sees types with a cylinder
             // count from 4 to 14.
-            return GetAll().Where(engine => engine.EngineType != null && engine.EngineType.ID == engineType?.ID).ToList();
+            return GetAll().Where(engine => engine.EngineType != null && engine.EngineType.Id == engineType?.Id).ToList();
         }
 
         /// <summary>
@@ -51,9 +81,8 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
         {
             var engineType =  engineTypeRepository.GetEngineType(name);
 
-            // Reads engineList as GetAll last left it on this instance, so before any GetAll or
-            // GetEngines call it returns null.
-            return engineList?.Where(engine => engine.EngineType?.ID == engineType?.ID)?.Select(engine => new {
+            // Fetches the engines through GetAll, as GetEngines does.
+            return GetAll()?.Where(engine => engine.EngineType?.Id == engineType?.Id)?.Select(engine => new {
                 Engine = engine,
                 Specification = engine.GetEngineSpecificationAsArray()
             })?.Where(specificationItem => {

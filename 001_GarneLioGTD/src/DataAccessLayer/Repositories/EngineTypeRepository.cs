@@ -12,6 +12,21 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
         private List<EngineType> engineTypeList;
 
         /// <summary>
+        /// Initializes the repository with its data provider.
+        /// </summary>
+        public EngineTypeRepository(DataProvider.IDataProvider dataProvider)
+            : base(dataProvider)
+        {
+        }
+
+        /// <summary>
+        /// Initializes the repository with the <see cref="DataProvider.CrdDataProvider"/>.
+        /// </summary>
+        public EngineTypeRepository()
+        {
+        }
+
+        /// <summary>
         /// Get all Engine Types from database and return Engine Type List Object with values
         /// </summary>   
         /// <returns></returns>
@@ -23,7 +38,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
 
                 // A type is kept when at least one cylinder count lies from 4 to 14 inclusive. A
                 // type offering only 3 or 16 cylinders is dropped.
-                return engineTypeList.Where(item => (item.Cylinders.Any(cylinder => cylinder.CylinderNumber >= 4 && cylinder.CylinderNumber <= 14))).ToList();
+                return engineTypeList.Where(item => (item.Cylinders.Any(cylinder => cylinder.Number >= 4 && cylinder.Number <= 14))).ToList();
             }
             catch
             {
@@ -59,7 +74,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
         {
             // This searches the unfiltered fetch, so here a type outside the 4 to 14 cylinder
             // range can still be found.
-            return FetchAllDataLists().FirstOrDefault(engineType => engineType.DatabaseId == databaseId);
+            return FetchAllDataLists().FirstOrDefault(engineType => engineType.Id == databaseId);
         }
 
         protected override List<EngineType> ConvertObjectValues(List<EngineType> rawDataObjects)

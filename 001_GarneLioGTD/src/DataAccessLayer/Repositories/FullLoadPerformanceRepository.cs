@@ -13,7 +13,6 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
     public class FullLoadPerformanceRepository : BaseRepository<FullLoadPerformanceGrid>
     {
         private readonly EngineRepository engineRepository = new EngineRepository();
-        private readonly PerformanceType[] performanceArray = { PerformanceType.Mechanical, PerformanceType.Reference };
 
         /// <summary>
         /// Get all engines from database and return Product List Object with values
@@ -27,7 +26,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
             // engineModeItem must not be null, because its members are read directly. A null
             // engine is allowed and leads to a null result below.
             var engine = engineRepository.GetEngine(engineName, engineSpecifications);
-            var engineMode = engineModeItem.EngineMode;
+            var engineMode = engineModeItem.Name;
             var modelType = engineModeItem.ModelType;
             var arrangementType = engineModeItem.EngineArrangement;
             var performanceType = engineModeItem.PerformanceType;
@@ -36,7 +35,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
                 $"Type = {nameof(FullLoadPerformanceRepository)}; " +
                 $"engineName = {engineName}; " +
                 $"fuelType = {fuelType}; " +
-                $"engineMode = {engineModeItem.EngineMode}; " +
+                $"engineMode = {engineModeItem.Name}; " +
                 $"isSpecialTcRef = {isSpecialTcRef}");
 
             // The path goes from the engine's full-load specification to the first fuel entry for

@@ -48,7 +48,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
                                                    List<EngineSpecification> engineSpecifications,
                                                    int cylinderNumber)
         {
-            return GetAll().Where(item => item.Cylinder.Intersect(cylinderNumber.ToString()).Any()).ToList();
+            return GetAll().Where(item => item.Cylinder.Split(',').Contains(cylinderNumber.ToString())).ToList();
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
             // Records are matched by engine type name, not by engine id. When no engine is found,
             // only records with a null EngineName can match.
             return GetAll().FirstOrDefault(performanceData => performanceData.EngineName == engine?.EngineType?.Name
-                                                             && performanceData.EngineMode == engineModeItem.EngineMode);
+                                                             && performanceData.Mode == engineModeItem.Name);
         }
 
         /// <summary>
@@ -42,7 +42,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
             // Both the id and the engine mode must match, so the same id stored under another mode
             // gives null.
             return GetAll().FirstOrDefault(performanceData => performanceData.DatabaseId == id
-                                                             && performanceData.EngineMode == engineModeItem.EngineMode);
+                                                             && performanceData.Mode == engineModeItem.Name);
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.DataAccessLayer.DataObjects;
 
 namespace GarneLio.GTD.DataAccessLayer.Repositories
 {
@@ -44,6 +45,23 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
         {
             // The first cooler with this Id is returned, or null when none matches.
             return GetAll().FirstOrDefault(scavengeAirCooler => scavengeAirCooler.Id == coolerId);
+        }
+
+        /// <summary>
+        /// Get the Scavenge Air Coolers offered for the engines of an engine type with the given cylinder count
+        /// </summary>
+        /// <param name="engineTypeId"></param>
+        /// <param name="cylinders"></param>
+        /// <returns></returns>
+        public IEnumerable<ScavengeAirCooler> GetScavengingCoolersForEngineTypeAndCylinder(int engineTypeId, int cylinders)
+        {
+            var rawDataObjects = RawDataCacheManager.Instance.RawDataObjects;
+            var engineIds = rawDataObjects.Engines.Where(item => item.TypeId == engineTypeId).Select(item => item.Id).ToList();
+            var selectionIds = rawDataObjects.EngineCylinders.Where(item => engineIds.Contains(item.EngineId) && item.Cylinder == cylinders).Select(item => item.SacSelectionId).ToList();
+            var coolerIds = rawDataObjects.Get<ScavengeAirCoolerSelection>().Where(item => selectionIds.Contains(item.Id) && item.ScavengeAirCoolers != null)
+                .SelectMany(item => item.ScavengeAirCoolers).Select(item => item.ScavengeAirCoolerId).ToList();
+
+            return GetAll().Where(scavengeAirCooler => coolerIds.Contains(scavengeAirCooler.Id)).ToList();
         }
 
         /// <summary>

@@ -7,7 +7,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
 {
   public partial class ScavengeAirCoolerSelectionRepository : BaseRepository<ScavengeAirCoolerSelection>
   {
-    private readonly EngineCylinderRepository _engineCylinderRepository;
+    private EngineCylinderRepository _engineCylinderRepository;
 
     private List<ScavengeAirCoolerSelection> _scavengeAirCoolerDesignSelections;
 
@@ -30,7 +30,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
     {
       var selection = _scavengeAirCoolerDesignSelections.FirstOrDefault(scavengeAirCoolerSelection => scavengeAirCoolerSelection.Id == sacSelectionId);
 
-      return selection?.ScavengeAirCoolerSelectionItems;
+      return selection?.ScavengeAirCoolers;
     }
 
     /// <summary>

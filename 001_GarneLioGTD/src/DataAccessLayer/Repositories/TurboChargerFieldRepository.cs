@@ -14,7 +14,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
     {
         #region Private Variables
 
-        private readonly EngineCylinderRepository _engineCylinderRepository;
+        private EngineCylinderRepository _engineCylinderRepository;
         private List<Common.DataObjects.TurboChargerField> _turboChargerFields;
 
         #endregion Private Variables
@@ -35,10 +35,10 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
         public List<Common.DataObjects.TurboChargerField> GetTurboChargerFields(string name, List<EngineSpecification> specification, int cylinder)
         {
             // Zugehörigen EngineId-Wert(e) für den angegebenen Name und die angegebe EngineSpecification ermitteln
-            var engines = RawDataCacheManager.Instance.RawDataObjects.Engines.Where(item => { return item.Name == name && specification.Contains(item.Specification) && item.Series != Common.Constants._500MC_S50_MC_C2_5Series; });
+            var engines = RawDataCacheManager.Instance.RawDataObjects.Engines.Where(item => { return item.EngineType?.Name == name && !specification.Except(item.Specification).Any(); });
 
-            // When several engines share the name and a listed specification, only the first match
-            // is used.
+            // When several engines share the name and hold the listed specifications, only the first
+            // match is used.
             var engine = engines.FirstOrDefault();
 
             var turboCharerFields = new List<Common.DataObjects.TurboChargerField>();
@@ -66,6 +66,16 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
             // untouched; results are ordered by ascending MinSpeed.
             var turboChargerFields = RawDataCacheManager.Instance.RawDataObjects.TurboChargerFields.Where(item => item.EngineCylinderId == engineCylinderId).Select(item => new Common.DataObjects.TurboChargerField
             {
+                Id = item.Id,
+                NumberOfTc = item.NumberOfTc,
+                NumberOfSac = item.NumberOfSac,
+                TurboChargerId = item.TurboChargerId,
+                TurboChargerName = item.TurboChargerName,
+                TurboChargerFamily = item.TurboChargerFamily,
+                TurboChargerProducer = item.TurboChargerProducer,
+                ScavengeAirCoolerId = item.ScavengeAirCoolerId,
+                ScavengeAirCoolerName = item.ScavengeAirCoolerName,
+                Points = item.Points,
                 EngineCylinderId = item.EngineCylinderId,
                 MinPower = item.MinPower,
                 MaxPower = item.MaxPower,
@@ -76,6 +86,14 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
             turboChargerFields = ConvertObjectValues(turboChargerFields);
 
             return turboChargerFields;
+        }
+
+        // Loads the data of the specified directory; the engine cylinder repository links each field to its engine cylinder.
+        public void LoadData(EngineCylinderRepository engineCylinderRepository, string xmlDirectoryPath)
+        {
+            _engineCylinderRepository = engineCylinderRepository;
+            LoadData(xmlDirectoryPath);
+            _turboChargerFields = FetchAllDataLists();
         }
 
         #endregion Public Methods

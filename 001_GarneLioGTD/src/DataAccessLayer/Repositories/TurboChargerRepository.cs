@@ -55,6 +55,18 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
             return turboCharger;
         }
 
+        // Gets the turbo chargers offered for the engines of an engine type with the given cylinder count.
+        public IEnumerable<TurboCharger> GetTurboChargersForEngineTypeAndCylinder(int engineTypeId, int cylinders)
+        {
+            var rawDataObjects = RawDataCacheManager.Instance.RawDataObjects;
+            var engineIds = rawDataObjects.Engines.Where(item => item.TypeId == engineTypeId).Select(item => item.Id).ToList();
+            var selectionIds = rawDataObjects.EngineCylinders.Where(item => engineIds.Contains(item.EngineId) && item.Cylinder == cylinders).Select(item => item.TcSelectionId).ToList();
+            var turboChargerIds = rawDataObjects.Get<TurboChargerSelection>().Where(item => selectionIds.Contains(item.Id) && item.TurboChargers != null)
+                .SelectMany(item => item.TurboChargers).Select(item => item.TurboChargerId).ToList();
+
+            return GetAll().Where(item => turboChargerIds.Contains(item.Id)).ToList();
+        }
+
         #endregion Public Methods
 
         #region Protected Methods   
@@ -65,6 +77,14 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
         protected override List<TurboCharger> ConvertObjectValues(List<TurboCharger> rawDataObjects)
         {
             return rawDataObjects;
+        }
+
+        /// <summary>
+        /// A single turbocharger is likewise returned as it is.
+        /// </summary>
+        private TurboCharger ConvertObjectValues(TurboCharger rawDataObject)
+        {
+            return rawDataObject;
         }
 
         #endregion Protected Methods

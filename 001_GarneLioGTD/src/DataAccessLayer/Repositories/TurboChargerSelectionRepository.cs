@@ -7,7 +7,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
 {
   public partial class TurboChargerSelectionRepository : BaseRepository<TurboChargerSelection>
   {
-    private readonly EngineCylinderRepository _engineCylinderRepository;
+    private EngineCylinderRepository _engineCylinderRepository;
 
     private List<TurboChargerSelection> _turboChargerDesignSelections;
 
@@ -30,7 +30,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
     {
       var selection = _turboChargerDesignSelections.FirstOrDefault(turboChargerSelection => turboChargerSelection.Id == tcSelectionId);
 
-      return selection?.TurboChargerSelectionItems;
+      return selection?.TurboChargers;
     }
 
     /// <summary>

@@ -90,7 +90,7 @@ namespace GarneLio.GTD.DataAccessLayer.Security
         // reading checksum
         var firstLine = fileText.Substring(0, fileText.IndexOf(Environment.NewLine));
         var xmlChecksum = firstLine.Substring(firstLine.IndexOf(':') + 1, firstLine.IndexOf("-->") - 12);
-        var xml = fileText.Substring(fileText.IndexOf(Environment.NewLine, StringComparison.Ordinal) + 2);
+        var xml = fileText.Substring(fileText.IndexOf(Environment.NewLine, StringComparison.Ordinal) + Environment.NewLine.Length);
 
         var checksumVerified = VerifyChecksum(xml, xmlChecksum);
 

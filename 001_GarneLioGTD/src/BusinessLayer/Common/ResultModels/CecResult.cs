@@ -1,4 +1,3 @@
-using GarneLio.GTD.BusinessLayer.Common.UnitConversion;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities;
 
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels

@@ -10,6 +10,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
   /// XmlSerializer reads and writes this class, which needs the implicit public parameterless
   /// constructor and public get and set on every serialized property.
   /// </summary>
+  [XmlType("ResultCoolingSystem")]
   public class CoolingSystem : TextProp
   {
     private List<ValueWithUnit> _seaWaterPump;

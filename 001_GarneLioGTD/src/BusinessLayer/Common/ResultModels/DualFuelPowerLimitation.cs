@@ -1,16 +1,6 @@
 using System.Collections.Generic;
 using GarneLio.GTD.Common.DataObjects;
-using GarneLio.GTD.Common.Model;
-using GarneLio.GTD.Resources;
-using GarneLio.GTD.Common.Rules.Model;
-using GarneLio.GTD.Common.Services.Configuration.Serialisation.ProjectConfiguration;
-using GarneLio.GTD.Common.Services.Constraints.CommonConstraints;
-using GarneLio.GTD.Resources.Constants;
 using System.Windows;
-using GarneLio.GTD.Services.AccessControl;
-using GarneLio.GTD.Common.Utilities;
-using GarneLio.GTD.Common.Rules.Constants;
-using GarneLio.GTD.Common.Rules.DataObjects.Product;
 
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 {

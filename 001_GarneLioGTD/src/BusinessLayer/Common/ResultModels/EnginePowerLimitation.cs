@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using GarneLio.GTD.Common.DataObjects;
-using GarneLio.GTD.Resources;
 using System.Xml.Serialization;
 
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels

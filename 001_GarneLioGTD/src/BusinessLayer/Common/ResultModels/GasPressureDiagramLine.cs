@@ -2,6 +2,7 @@ using System;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 
+using Unit = GarneLio.GTD.Common.Units.UnitsOfMeasure;
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 {
     /// <summary>

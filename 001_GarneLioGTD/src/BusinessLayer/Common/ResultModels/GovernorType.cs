@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 {
+    [XmlType("ResultGovernorType")]
     public class GovernorType : TextProp
     {
         private List<string> textRow;

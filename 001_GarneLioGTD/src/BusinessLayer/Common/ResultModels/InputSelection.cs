@@ -10,6 +10,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 	/// XmlSerializer needs the implicit public parameterless constructor. Unattributed properties
 	/// are written under their own names, so renaming them breaks saved selections.
 	/// </summary>
+	[XmlType("ResultInputSelection")]
 	public class InputSelection
 	{
 		/// <summary>

@@ -1,5 +1,6 @@
 using GarneLio.GTD.Common.DataObjects;
 
+using Unit = GarneLio.GTD.Common.Units.UnitsOfMeasure;
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 {
     public class MethaneNumberDiagramPoint

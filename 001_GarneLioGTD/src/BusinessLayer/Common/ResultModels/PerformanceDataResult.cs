@@ -1,10 +1,5 @@
 using System.Xml.Serialization;
-using GarneLio.GTD.BusinessLayer.Support;
-using GarneLio.GTD.BusinessLayer.ECalc.Models;
-using GarneLio.GTD.BusinessLayer.ECalc.Enumerations;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities;
-using GarneLio.GTD.BusinessLayer.Common.ResultModels.ResultDataModels;
-using GarneLio.GTD.BusinessLayer.Common.ResultModels.ResultDataModels.OperationModes;
 
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 {

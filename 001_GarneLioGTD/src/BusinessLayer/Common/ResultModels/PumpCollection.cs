@@ -22,7 +22,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 		{
 			FobPp = new Pump
 			{
-				Description = "Fuel Oil Booster Pump (FOBP)",
+				TextDescription = "Fuel Oil Booster Pump (FOBP)",
 			};
 		}
 
@@ -33,7 +33,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 		{
 			FofPp = new Pump
 			{
-				Description = descriptionText,
+				TextDescription = descriptionText,
 			};
 		}
 
@@ -41,7 +41,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 		{
 			CloPp = new Pump
 			{
-				Description = "Cylinder Lubricating Oil Pump (CLOP)",
+				TextDescription = "Cylinder Lubricating Oil Pump (CLOP)",
 			};
 		}
 
@@ -49,7 +49,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 		{
 			PofPp = new Pump
 			{
-				Description = "Priming Oil Fuel Pump (POFP)",
+				TextDescription = "Priming Oil Fuel Pump (POFP)",
 			};
 		}
 	}

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using GarneLio.GTD.BusinessLayer.CalculationModels.MainEngine;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities;
 using GarneLio.GTD.Common.Enums;
-using GarneLio.GTD.Common.IO;
 
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 {

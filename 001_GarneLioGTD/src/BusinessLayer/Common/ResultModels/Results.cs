@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.Display;
 using GarneLio.GTD.Common.DataObjects;
@@ -52,6 +53,20 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 
         public void InitMode(IInputSelection inputSelection, List<PerformanceData> referenceData, EngineModeItem engineModeItem)
         {
+            // One mode result per engine mode, with a condition result per ambient condition and a
+            // load result per part load.
+            if (ModeResults == null)
+                ModeResults = new List<ModeResult>();
+            if (GetModeResult(engineModeItem) != null)
+                return;
+            var whr = inputSelection.WasteHeatRecoveryInfo;
+            bool whrAvailable = whr != null && ((whr.PowerTurbineIncluded && whr.PowerTurbine != null) || (whr.SteamTurbineIncluded && whr.SteamTurbine != null));
+            ModeResults.Add(new ModeResult(engineModeItem, inputSelection.Conditions, inputSelection.PartLoadCurve, whrAvailable)
+            {
+                ModeName = engineModeItem.Name,
+                ModeBase = engineModeItem.Base,
+                ModeText = engineModeItem.Text
+            });
         }
 
         /// <summary>
@@ -60,27 +75,27 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
         /// </summary>
         public ModeResult GetModeResult(EngineModeItem engineModeItem)
         {                  
-            return null;
+            return GetModeResult(engineModeItem.Name, engineModeItem.Base);
         }
 
         public ModeResult GetModeResult(EngineMode modeName, EngineMode modeBase)
         {            
-            return null;
+            return ModeResults?.FirstOrDefault(item => item.ModeName == modeName && item.ModeBase == modeBase);
         }
 
         public ConditionResult GetConditionResult(ConditionType conditionType, EngineModeItem engineModeItem)
         {
-            return null;
+            return GetModeResult(engineModeItem)?.GetConditionResult(conditionType);
         }
 
         public LoadResult GetLoadResult(double load, ConditionType conditionType, EngineModeItem engineModeItem)
         {
-            return null;
+            return GetConditionResult(conditionType, engineModeItem)?.GetLoadResult(load);
         }
 
         public LoadResult GetLoadResult(double load, ConditionType conditionType, EngineMode modeName, EngineMode modeBase)
         {            
-            return null;
+            return GetModeResult(modeName, modeBase)?.GetConditionResult(conditionType)?.GetLoadResult(load);
         }
         /// <summary>
         /// Unlike GetLoadResult, this lookup also takes an AgeCondition and returns a
@@ -88,7 +103,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
         /// </summary>
         public LoadResultWhr GetLoadResultWhr(double load, ConditionType conditionType, EngineModeItem engineModeItem, AgeCondition ageCondition)
         {      
-            return null;
+            return GetConditionResult(conditionType, engineModeItem)?.GetLoadResultWhr(load, ageCondition);
         }
     }
 }

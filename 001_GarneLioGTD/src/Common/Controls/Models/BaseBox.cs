@@ -14,7 +14,7 @@ namespace GarneLio.GTD.Common.Controls.Models
         /// allow the header to state it's value.
         /// </summary>
         public static readonly DependencyProperty HeaderProperty =
-        DependencyProperty.Register("Header", typeof(string),
+        DependencyProperty.Register("Header", typeof(object),
             typeof(BaseBox), new PropertyMetadata(("Header")));
 
         /// <summary>
@@ -68,14 +68,14 @@ namespace GarneLio.GTD.Common.Controls.Models
         /// <summary>
         /// Gets or sets the value to display on header of the control.
         /// </summary>
-        public string Header
+        public object Header
         {
             get
             {
                 // The CLR wrappers only forward to GetValue and SetValue. Bindings, styles and
                 // XAML set the dependency property directly and skip these accessors, so logic
                 // added here would not run for them.
-                return ((string)(this.GetValue(HeaderProperty)));
+                return this.GetValue(HeaderProperty);
             }
             set
             {

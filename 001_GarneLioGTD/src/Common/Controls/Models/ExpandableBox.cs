@@ -203,7 +203,7 @@ namespace GarneLio.GTD.Common.Controls.Models
         {
             // The command is built once per instance, so bindings to ResizeCommand always see the
             // same object.
-            _resizeCommand = new RelayCommand(CanExecuteResize, ExpandableBoxCommandHandler);
+            _resizeCommand = new RelayCommand(ExpandableBoxCommandHandler, CanExecuteResize);
         }
 
         /// <summary>

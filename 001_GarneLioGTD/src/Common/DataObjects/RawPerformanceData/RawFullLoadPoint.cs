@@ -8,6 +8,9 @@ namespace GarneLio.GTD.Common.DataObjects.RawPerformanceData
     public class RawFullLoadPoint : BasePoint
     {
         #region Properties
+        [XmlAttribute()]
+        public double LoadPercent { get; set; }
+
         private double _value;
         [XmlAttribute()]
         public double Value

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
+using GarneLio.GTD.Common.Enums;
 
 using System;
 
@@ -46,6 +47,9 @@ namespace GarneLio.GTD.Common.DataObjects.RawPerformanceData
     public class RawCurvePoint : BasePoint
     {
         #region Properties
+        [XmlAttribute()]
+        public double LoadPercent { get; set; }
+
         private List<RawPerformanceCurve> _curve;
         [XmlElement("Curve", typeof(RawPerformanceCurve))]
         public List<RawPerformanceCurve> Curve

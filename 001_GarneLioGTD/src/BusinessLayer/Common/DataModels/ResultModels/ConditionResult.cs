@@ -108,6 +108,26 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
         /// <param name="engineMode">current selected engine mode</param>
         public ConditionResult(List<double> partLoadCurve, AmbientCondition ambientCondition, bool whrAvailable, EngineMode engineMode)
         {
+            AmbientCondition = ambientCondition;
+            ConditionType = ambientCondition.ConditionType;
+            Disclaimer = new List<Disclaimer>();
+            LoadResults = partLoadCurve.Select(load => new LoadResult(load)).ToList();
+            AgeConditionResults = new List<AgeConditionResult>();
+            if (whrAvailable)
+            {
+                // One set of waste heat recovery figures per age condition, each also reachable
+                // from the load result of its load.
+                foreach (AgeCondition ageCondition in new[] { AgeCondition.New, AgeCondition.Seatrial, AgeCondition.AverageAged, AgeCondition.MaximumAged })
+                {
+                    var ageConditionResult = new AgeConditionResult(partLoadCurve, ageCondition);
+                    AgeConditionResults.Add(ageConditionResult);
+                    foreach (LoadResultWhr loadResultWhr in ageConditionResult.LoadResultsWhr)
+                    {
+                        loadResultWhr.AgeCondition = ageCondition;
+                        GetLoadResult(loadResultWhr.Load.ValueInRatio).LoadResultWhrs.Add(loadResultWhr);
+                    }
+                }
+            }
         }
 
         /// <summary>
@@ -164,7 +184,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
             var result = (from item in AgeConditionResults where item.AgeCondition == ageCondition select item).SingleOrDefault();
             if (result == null)
             {
-                result = new AgeConditionResult(ageCondition);
+                result = new AgeConditionResult(new List<double>(), ageCondition);
                 // AgeConditionResults must already be non-null.
                 this.AgeConditionResults.Add(result);
             }

@@ -1,12 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Xml.Serialization;
-using GarneLio.GTD.BusinessLayer.Common.DataModels.EngineModels;
-using GarneLio.GTD.BusinessLayer.Common.DataModels.Utils;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities;
-using GarneLio.GTD.BusinessLayer.Services;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
-using GarneLio.GTD.Common.Utility;
 
 namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
 {
@@ -20,9 +17,22 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
     {
         /// <summary>
         /// XmlSerializer writes only public read/write properties, so the figures with internal
-        /// setters are left out of XML and only Visible is written there.
+        /// setters are left out of XML and only Load and Visible are written there.
         /// </summary>
         public ValueWithUnitWithDisclaimer Power { get; internal set; }
+
+        /// <summary>
+        /// The part load of this point, as given in the part load curve.
+        /// </summary>
+        [XmlAttribute("Load")]
+        public double Load { get; set; }
+
+        /// <summary>
+        /// The waste heat recovery figures of this load, one per age condition. They are written
+        /// with their AgeConditionResult.
+        /// </summary>
+        [XmlIgnore]
+        public List<LoadResultWhr> LoadResultWhrs { get; set; } = new List<LoadResultWhr>();
 
         public ValueWithUnitWithDisclaimer PowerKw { get; internal set; }
 
@@ -166,6 +176,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
 
         public LoadResult(double load)
         {
+            Load = load;
         }
 
         /// <summary>
@@ -175,7 +186,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
         /// </summary>
         public ValueWithUnit GetValueWithUnitByName(string propertyName)
         {
-            object propValue = ReflectionUtils.GetPropValue(this, propertyName);
+            object propValue = GetType().GetProperty(propertyName)?.GetValue(this, null);
 
             return propValue as ValueWithUnit;
         }
@@ -187,7 +198,25 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
         /// </summary>
         public double GetValueInUnitByName(string propName)
         {
-            return GetValueWithUnitByName(propName)?.GetValueInUnit() ?? double.NaN;
+            return GetValueWithUnitByName(propName)?.ValueInUnit ?? double.NaN;
+        }
+
+        /// <summary>
+        /// The named figure of this load point, in its unit, as a curve value at x. A load point
+        /// holds one value per figure, so it is the same for every x.
+        /// </summary>
+        public double ReadPerformanceData(double x, string performanceDataName)
+        {
+            return GetValueInUnitByName(performanceDataName);
+        }
+
+        /// <summary>
+        /// A figure by name that belongs to no load point. Load results hold none, so it is NaN,
+        /// which no range test passes.
+        /// </summary>
+        public static double GetPerformanceDataByName(string performanceDataName)
+        {
+            return double.NaN;
         }
     }
 }

@@ -2,6 +2,7 @@ using System;
 using System.Xml.Serialization;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities;
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
 
 namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
 {
@@ -28,7 +29,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
         private ValueWithUnitWithDisclaimer _byp;
         private ValueWithUnitWithDisclaimer _steam;
 
-        private ValueWithUnitWithDisclaimer _powerTurbinePower;
+        private ShaftResult _powerTurbinePower;
         private ValueWithUnitWithDisclaimer _steamTurbinePower;
 
         private ValueWithUnitWithDisclaimer _spp;
@@ -116,7 +117,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
         }
 
 
-        public ValueWithUnitWithDisclaimer PowerTurbinePower
+        public ShaftResult PowerTurbinePower
         {
             get { return _powerTurbinePower; }
             set { _powerTurbinePower = value; }
@@ -192,6 +193,12 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
             get { return _visible; }
             set { _visible = value; }
         }
+
+        /// <summary>
+        /// The age condition these figures belong to.
+        /// </summary>
+        [XmlAttribute("AgeCondition")]
+        public AgeCondition AgeCondition { get; set; }
 
         #endregion //properties
 

@@ -89,7 +89,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
         {
             ConditionResults =
                 conditions.Select(condition =>
-                    new ConditionResult(engineModeItem, condition, partLoadCurve, whrAvailable)).ToList();
+                    new ConditionResult(partLoadCurve, condition, whrAvailable, engineModeItem.Name)).ToList();
         }
 
 		/// <summary>

@@ -1,3 +1,4 @@
+using System.Xml.Serialization;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities;
 
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels.Diagrams
@@ -5,6 +6,18 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels.Diagrams
     /// <seealso cref="GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities.TextWithName" />
     public class LubricationOilSystemDiagram : TextWithName
     {
+        /// <summary>
+        /// Gets or sets the selection mark 1 of the diagram (0 while not selected).
+        /// </summary>
+        [XmlAttribute]
+        public int Value1 { get; set; }
+
+        /// <summary>
+        /// Gets or sets the selection mark 2 of the diagram (0 while not selected).
+        /// </summary>
+        [XmlAttribute]
+        public int Value2 { get; set; }
+
         /// <summary>
         /// Sets the main lub oil sys pump.
         /// </summary>

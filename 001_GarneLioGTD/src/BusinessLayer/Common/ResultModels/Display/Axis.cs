@@ -77,5 +77,74 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels.Display
         /// </value>
         [XmlIgnore]
         public List<ConditionResult> ConditionResults { get; set; }
+
+        /// <summary>
+        /// Gets or sets the name of the performance data (same as PerformanceName).
+        /// </summary>
+        [XmlIgnore]
+        public string PerformanceDataName { get => PerformanceName; set => PerformanceName = value; }
+
+        /// <summary>
+        /// Gets or sets the direction (same as Direction).
+        /// </summary>
+        [XmlIgnore]
+        public AxisDirection AxisDirection { get => Direction; set => Direction = value; }
+
+        /// <summary>
+        /// Gets or sets the minimum (same as Min).
+        /// </summary>
+        [XmlIgnore]
+        public double MinValue { get => Min; set => Min = value; }
+
+        /// <summary>
+        /// Gets or sets the maximum (same as Max).
+        /// </summary>
+        [XmlIgnore]
+        public double MaxValue { get => Max; set => Max = value; }
+
+        /// <summary>
+        /// Gets or sets whether the minimum is preset rather than taken from the results.
+        /// </summary>
+        [XmlIgnore]
+        public bool MinValueFixed { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the maximum is preset rather than taken from the results.
+        /// </summary>
+        [XmlIgnore]
+        public bool MaxValueFixed { get; set; }
+
+        /// <summary>
+        /// Gets or sets how the range is found; a dynamic range is widened to the results.
+        /// </summary>
+        [XmlIgnore]
+        public YAxisRangeType RangeType { get; set; }
+
+        /// <summary>
+        /// Gets or sets the name of the X axis a Y axis is drawn against.
+        /// </summary>
+        [XmlIgnore]
+        public string XAxisPerformanceDataName { get; set; }
+
+        public Axis()
+        {
+        }
+
+        /// <summary>
+        /// An X axis of the named performance data.
+        /// </summary>
+        public Axis(string performanceDataName) : this(performanceDataName, AxisDirection.X, string.Empty)
+        {
+        }
+
+        /// <summary>
+        /// An axis of the named performance data in the given direction.
+        /// </summary>
+        public Axis(string performanceDataName, AxisDirection axisDirection, string xAxisPerformanceDataName)
+        {
+            PerformanceName = performanceDataName;
+            Direction = axisDirection;
+            XAxisPerformanceDataName = xAxisPerformanceDataName;
+        }
     }
 }

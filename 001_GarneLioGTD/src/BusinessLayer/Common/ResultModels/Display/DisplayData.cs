@@ -42,6 +42,14 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels.Display
         /// The graphs.
         /// </value>
         public Graphs Graphs { get; set; }
+
+        /// <summary>
+        /// Enumerates the graphs of each engine mode.
+        /// </summary>
+        public IEnumerator<Graphs4EngineMode> GetEnumerator()
+        {
+            return (Graphs?.Graphs4EngineMode ?? new List<Graphs4EngineMode>()).GetEnumerator();
+        }
     }
 
     /// <summary>

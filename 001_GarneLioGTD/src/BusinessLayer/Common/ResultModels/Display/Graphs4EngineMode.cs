@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Linq;
 using System.Xml.Serialization;
 using GarneLio.GTD.Common.Enums;
 
@@ -43,6 +44,24 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels.Display
         /// The multi xy diagram.
         /// </value>
         public MultiXyDiagram MultiXyDiagram { get; set; }
+
+        /// <summary>
+        /// Gets the diagrams of the mode.
+        /// </summary>
+        [XmlIgnore]
+        public IEnumerable<MultiXyDiagram> Cur7
+        {
+            get { return MultiXyDiagram == null ? Enumerable.Empty<MultiXyDiagram>() : new[] { MultiXyDiagram }; }
+        }
+
+        /// <summary>
+        /// Gets the names of the performance data drawn as curves in the diagram parts.
+        /// </summary>
+        [XmlIgnore]
+        public List<string> PerformanceDataNames
+        {
+            get { return Cur7.Where(d => d.DiagramParts != null).SelectMany(d => d.DiagramParts).Where(p => p.Curve != null).SelectMany(p => p.Curve).Distinct().ToList(); }
+        }
 
         /// <summary>
         /// Gets or sets the graphs4 age condition.

@@ -19,9 +19,9 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels.ResultComparer
         /// </returns>
         public bool Equals(Disclaimer a, Disclaimer b)
         {
-            // Disclaimers count as equal when their Remark strings match, whatever other members
-            // hold; neither argument may be null, since Remark is read from both.
-            if (a.Remark == b.Remark)
+            // Disclaimers count as equal when their Text strings match, whatever other members
+            // hold; neither argument may be null, since Text is read from both.
+            if (a.Text == b.Text)
                 return true;
             else
                 return false;
@@ -37,7 +37,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels.ResultComparer
         public int GetHashCode(Disclaimer obj)
         {
             // A constant hash puts every disclaimer in one bucket, so Distinct and similar calls
-            // compare each pair by Remark.
+            // compare each pair by Text.
             return 0;
         }
     }

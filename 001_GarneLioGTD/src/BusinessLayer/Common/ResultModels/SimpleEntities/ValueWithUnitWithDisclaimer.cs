@@ -1,5 +1,6 @@
 using System.Xml.Serialization;
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Units;
 
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities
 {
@@ -17,5 +18,26 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities
         /// </value>
         [XmlAttribute]
         public string Disclaimer { get; set; }
+
+        /// <summary>
+        /// Gets the value as a ratio (e.g. a load relative to MCR).
+        /// </summary>
+        [XmlIgnore]
+        public double ValueInRatio
+        {
+            get { return Converter.ConvertFromSi(UnitsOfMeasure.Ratio, this.Value); }
+        }
+
+        public ValueWithUnitWithDisclaimer()
+        {
+        }
+
+        /// <summary>
+        /// A ratio with its disclaimer, e.g. ("MCR", 0.75) for a load of 75 % MCR.
+        /// </summary>
+        public ValueWithUnitWithDisclaimer(string disclaimer, double value) : base(value, UnitsOfMeasure.Ratio)
+        {
+            this.Disclaimer = disclaimer;
+        }
     }
 }

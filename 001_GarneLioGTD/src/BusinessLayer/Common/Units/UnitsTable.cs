@@ -1,0 +1,13 @@
+namespace GarneLio.GTD.BusinessLayer.Common.Units
+{
+    /// <summary>
+    /// Units of the calculation by key; a unit is named by its key.
+    /// </summary>
+    public static class UnitsTable
+    {
+        public static string CJ8ZdgNKc4(string key)
+        {
+            return key;
+        }
+    }
+}
