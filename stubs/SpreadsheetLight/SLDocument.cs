@@ -1,5 +1,5 @@
 // Stand-in for SpreadsheetLight's SLDocument (the library is not served here): only the members
-// this program calls, over a ClosedXML workbook. All calls work on the first worksheet.
+// this program calls, over a ClosedXML workbook. The cell calls work on the selected worksheet.
 using System.IO;
 using ClosedXML.Excel;
 
@@ -12,6 +12,7 @@ namespace SpreadsheetLight
     public class SLDocument
     {
         private readonly XLWorkbook workbook;
+        private IXLWorksheet selected;
 
         /// <summary>A new workbook with one empty worksheet, Sheet1.</summary>
         public SLDocument()
@@ -26,7 +27,67 @@ namespace SpreadsheetLight
             this.workbook = new XLWorkbook(stream);
         }
 
-        private IXLWorksheet Sheet => this.workbook.Worksheet(1);
+        private IXLWorksheet Sheet => this.selected ?? this.workbook.Worksheet(1);
+
+        /// <summary>Adds a worksheet of that name and selects it; false when the name is taken.</summary>
+        public bool AddWorksheet(string worksheetName)
+        {
+            if (this.workbook.Worksheets.Contains(worksheetName))
+            {
+                return false;
+            }
+
+            this.selected = this.workbook.AddWorksheet(worksheetName);
+            return true;
+        }
+
+        /// <summary>Selects the worksheet of that name; false when there is none.</summary>
+        public bool SelectWorksheet(string worksheetName)
+        {
+            if (!this.workbook.Worksheets.TryGetWorksheet(worksheetName, out var sheet))
+            {
+                return false;
+            }
+
+            this.selected = sheet;
+            return true;
+        }
+
+        /// <summary>Renames a worksheet; false when it is missing or the new name is taken.</summary>
+        public bool RenameWorksheet(string worksheetName, string newWorksheetName)
+        {
+            if (!this.workbook.Worksheets.TryGetWorksheet(worksheetName, out var sheet) || this.workbook.Worksheets.Contains(newWorksheetName))
+            {
+                return false;
+            }
+
+            sheet.Name = newWorksheetName;
+            return true;
+        }
+
+        /// <summary>The header and footer texts of the selected worksheet's printed pages.</summary>
+        public SLPageSettings GetPageSettings()
+        {
+            return new SLPageSettings
+            {
+                OddHeaderText = this.Sheet.PageSetup.Header.Center.GetText(XLHFOccurrence.OddPages),
+                OddFooterText = this.Sheet.PageSetup.Footer.Center.GetText(XLHFOccurrence.OddPages)
+            };
+        }
+
+        public void SetPageSettings(SLPageSettings pageSettings)
+        {
+            this.Sheet.PageSetup.Header.Center.Clear();
+            this.Sheet.PageSetup.Header.Center.AddText(pageSettings.OddHeaderText, XLHFOccurrence.OddPages);
+            this.Sheet.PageSetup.Footer.Center.Clear();
+            this.Sheet.PageSetup.Footer.Center.AddText(pageSettings.OddFooterText, XLHFOccurrence.OddPages);
+        }
+
+        /// <summary>The number in the cell, or 0 when it holds none.</summary>
+        public double GetCellValueAsDouble(int rowIndex, int columnIndex)
+        {
+            return IsCell(rowIndex, columnIndex) && this.Sheet.Cell(rowIndex, columnIndex).Value.IsNumber ? this.Sheet.Cell(rowIndex, columnIndex).Value.GetNumber() : 0;
+        }
 
         public void SaveAs(string fileName) => this.workbook.SaveAs(fileName);
 

@@ -194,6 +194,17 @@ namespace GarneLio.GTD.Tools
     }
 
     /// <summary>
+    /// Stores the license the user entered; it is validated when it is read at the next start.
+    /// </summary>
+    /// <param name="license">The license text.</param>
+    public void StoreLicense(string license)
+    {
+      Settings.Default.UserLicense = license;
+
+      Settings.Default.Save();
+    }
+
+    /// <summary>
     /// Lets the user remove the current license.
     /// </summary>
     public void RemoveLicense()

@@ -256,7 +256,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static List<string> GetEngineOverview(InputSelection inputSelection, bool forTxt)
+		private static List<string> GetEngineOverview(ResultModels.InputSelection inputSelection, bool forTxt)
 		{
 			List<string> result = new List<string>
 			{
@@ -269,7 +269,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static List<string> GetCustomMakeupWater(InputSelection inputSelection, bool forTxt)
+		private static List<string> GetCustomMakeupWater(ResultModels.InputSelection inputSelection, bool forTxt)
 		{
 			List<string> result = new List<string>
 			{
@@ -286,7 +286,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		/// block may hold just its title.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static List<string> GetRemainingHeat(InputSelection inputSelection, ConditionType conditionType, bool forTxt)
+		private static List<string> GetRemainingHeat(ResultModels.InputSelection inputSelection, ConditionType conditionType, bool forTxt)
 		{
 			List<string> list = new List<string>
 			{
@@ -428,7 +428,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static List<string> GetLubricatingOilCoolerParameters(InputSelection inputSelection, ConditionType conditionType, bool forTxt)
+		private static List<string> GetLubricatingOilCoolerParameters(ResultModels.InputSelection inputSelection, ConditionType conditionType, bool forTxt)
 		{
 			List<string> result;
 			// Only lower ambient uses the Low values; normal and upper both use the Upper ones.
@@ -508,7 +508,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static List<string> GetSisterEngineOverview(InputSelection inputSelection, bool forTxt)
+		private static List<string> GetSisterEngineOverview(ResultModels.InputSelection inputSelection, bool forTxt)
 		{
 			// The " " entry adds a line holding one space, not an empty line.
 			List<string> result = new List<string>
@@ -524,7 +524,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private static List<string> GetOptionalLines(InputSelection inputSelection, string conditionName, bool forTxt)
+		private static List<string> GetOptionalLines(ResultModels.InputSelection inputSelection, string conditionName, bool forTxt)
 		{
 			// Temperatures come from the static TempCondition, not from inputSelection, so every
 			// call prints the same values until TempCondition changes.

@@ -2,8 +2,11 @@ using System.Runtime.CompilerServices;
 
 using GarneLio.GTD.BusinessLayer.Computation.AncillarySystems;
 using GarneLio.GTD.BusinessLayer.Computation.Calculation.AncillarySystems;
+using GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents;
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Interfaces;
+using CoolingSystem = GarneLio.GTD.BusinessLayer.Computation.AncillarySystems.CoolingSystem;
 
 namespace GarneLio.GTD.BusinessLayer.Computation
 {
@@ -94,6 +97,18 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public AncillarySystem(IInputSelection inputSelection, EngineSystem layoutEngineSystem)
 		{
+			var engine = layoutEngineSystem.Eng;
+			CurrentCondition = layoutEngineSystem.CurrentCondition;
+			CoolingSystem = new CoolingSystem(inputSelection, layoutEngineSystem,
+											  new HeatExchanger(engine.LubOilPistHeatWithMargin + engine.LubOilFricHeatWithMargin, LiquidType.Water, LiquidType.Water));
+			LubricatingOilSystem = inputSelection.LubricatingOilSystem;
+			StartingAirSystem = new StartingAirSystem(inputSelection);
+			ExhaustGasSystem = new ExhaustGasSystem(inputSelection);
+			FuelOilSystem = new FuelOilSystem(inputSelection, layoutEngineSystem);
+			VentilationSystem = new VentilationSystem(inputSelection);
+			WhrSystemAvailable = inputSelection.Engine.Specification.Contains(EngineSpecification.WasteHeatRecovery);
+			if (WhrSystemAvailable)
+				WhrSystem = new WhrSystem(inputSelection);
 		}
 
 		/// <summary>

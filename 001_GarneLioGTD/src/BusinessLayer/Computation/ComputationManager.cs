@@ -1,17 +1,19 @@
+using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 
 using GarneLio.GTD.BusinessLayer.Common;
-using GarneLio.GTD.BusinessLayer.Computation.ComputationResults;
+using GarneLio.GTD.BusinessLayer.Computation.Corrections;
 using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents;
-using GarneLio.GTD.BusinessLayer.Common.DataContainers.Database;
+using GarneLio.GTD.BusinessLayer.Computation.ReferenceCondition;
+using GarneLio.GTD.BusinessLayer.Computation.ResultManagement;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
-using GarneLio.GTD.BusinessLayer.Common.ResultModels.Powering;
 using GarneLio.GTD.Common;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Interfaces;
 using GarneLio.GTD.DataAccessLayer;
-using GarneLio.GTD.DataAccessLayer.Queries;
+using InputSelection = GarneLio.GTD.BusinessLayer.Common.InputSelection;
 
 namespace GarneLio.GTD.BusinessLayer.Computation
 {
@@ -28,13 +30,87 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Results Compute(IInputSelection inputSelection, RepositoryPool dataRepositoryPool)
 		{
-			return null;
+			// Reference performance data of every engine mode, at the loads of the shipped data.
+			var referencePerformanceData = new Dictionary<EngineModeItem, List<PerformanceData>>();
+			foreach (EngineModeItem engineModeItem in inputSelection.Engine.ModeItems)
+			{
+				List<PerformanceData> loadData = ReferenceReader.GetPartLoadPerformanceData(inputSelection, dataRepositoryPool, engineModeItem);
+				if (loadData.Count > 0)
+					referencePerformanceData.Add(engineModeItem, loadData);
+			}
+			if (referencePerformanceData.Count == 0)
+				return null;
+
+			// Corrections of the reference data.
+			if (referencePerformanceData.Keys.Any(item => item.EngineMode == EngineMode.Scr && item.FuelType == FuelType.MissingType))
+				DataShifter.ShiftDataScr(referencePerformanceData, inputSelection.Power.Value, inputSelection.AuxBlowerLoadSwitch);
+			DataShifter.ShiftPilotDataCpp(referencePerformanceData);
+			LoadLimiter.LimitLoads(referencePerformanceData, Default.MaximumLoadLimit);
+
+			var resultsManager = new ResultsManager(inputSelection, referencePerformanceData);
+			resultsManager.SetInputSelection(inputSelection);
+			resultsManager.SetOperatingLines(inputSelection);
+
+			// The ancillary systems are laid out at 100 % load in the reference condition of the
+			// dimensioning mode.
+			EngineModeItem layoutModeItem = referencePerformanceData.Keys.FirstOrDefault(item => item.Name == inputSelection.Engine.DimensioningMode)
+											?? referencePerformanceData.Keys.First();
+			foreach (KeyValuePair<EngineModeItem, List<PerformanceData>> modeData in referencePerformanceData)
+			{
+				EngineModeItem engineModeItem = modeData.Key;
+				EngineSystem layoutEngineSystem = ComputeEngineSystem(inputSelection, engineModeItem, modeData.Value, inputSelection.ReferenceCondition, 100);
+				var layoutAncillarySystem = new AncillarySystem(inputSelection, layoutEngineSystem);
+				layoutAncillarySystem.Compute(layoutEngineSystem);
+				if (engineModeItem == layoutModeItem)
+				{
+					resultsManager.SetGeneralInformation(inputSelection, layoutEngineSystem);
+					resultsManager.SetAncillarySystemLayout(inputSelection, layoutEngineSystem, layoutAncillarySystem);
+				}
+				resultsManager.SetSacLayoutCriterias(inputSelection, layoutEngineSystem, "CMCR", engineModeItem == layoutModeItem);
+				if (layoutEngineSystem.Cec != null)
+					resultsManager.SetCecLayoutCriterias(inputSelection, layoutEngineSystem, "CMCR", engineModeItem == layoutModeItem);
+
+				foreach (AmbientCondition condition in inputSelection.Conditions)
+				{
+					foreach (double load in inputSelection.PartLoadCurve)
+					{
+						EngineSystem engineSystem = ComputeEngineSystem(inputSelection, engineModeItem, modeData.Value, condition, load);
+						var ancillarySystem = new AncillarySystem(inputSelection, layoutEngineSystem);
+						ancillarySystem.Compute(engineSystem);
+						resultsManager.SetLoadResultEngineSystem(engineSystem, engineModeItem, condition.ConditionType, load);
+						resultsManager.SetLoadResultAncillarySystem(engineSystem, ancillarySystem, engineModeItem, condition.ConditionType, load);
+					}
+				}
+				resultsManager.SetTolerances(inputSelection.FuelType, engineModeItem);
+				resultsManager.AddDisclaimer(engineModeItem, inputSelection);
+				resultsManager.SetLoadResultVisibility(engineModeItem);
+			}
+			resultsManager.SetDisplayData();
+			resultsManager.SetEediCalculation();
+			return resultsManager.Results;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Results Compute(InputSelection inputSelection)
 		{
-			return null;
+			if (!DesignInputValidator.ValidateInput(inputSelection))
+				return null;
+			return Compute(inputSelection, RepositoryPool.Instance);
+		}
+
+		/// <summary>
+		/// The engine system of one mode at one load [% CMCR] in one ambient condition; its
+		/// performance data are interpolated between the neighbouring reference loads.
+		/// </summary>
+		private static EngineSystem ComputeEngineSystem(IInputSelection inputSelection, EngineModeItem engineModeItem, List<PerformanceData> referenceData, AmbientCondition condition, double load)
+		{
+			PerformanceData performanceData = ReferenceReader.InterpolatePerformanceData(referenceData, load);
+			var engineSystem = new EngineSystem(performanceData, inputSelection);
+			engineSystem.InitMode(performanceData, inputSelection, engineModeItem);
+			engineSystem.InitLoad(performanceData, inputSelection);
+			engineSystem.InitCondition(condition, inputSelection.ReferenceCondition);
+			engineSystem.Compute(performanceData, inputSelection);
+			return engineSystem;
 		}
 	}
 }

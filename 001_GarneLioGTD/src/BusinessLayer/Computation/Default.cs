@@ -96,5 +96,60 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 
 		// >Rating region max ISO power ratio
 		public const double PtMaxAgeCorrection = 0.9668;
+
+		// ## Engine system
+
+		// Highest load of the reference data, ratio to CMCR (overload)
+		public const double MaximumLoadLimit = 1.1;
+
+		// ### Ambient corrections, relative change per K or Pa
+		public const double BsfcAirTemperatureCorrection = 0.0002;
+		public const double BsfcCoolingWaterCorrection = 0.0006;
+		public const double BsfcBarometricPressureCorrection = -2.0E-7;
+		public const double BsfcBackPressureCorrection = 2.0E-7;
+
+		// ### Exhaust gas temperature change [K] per K of air inlet and scavenge air temperature
+		public const double ExhaustTemperatureAirCorrection = 1.6;
+		public const double ExhaustTemperatureWaterCorrection = 1.0;
+
+		// Heat radiated by boilers and auxiliary engines as share of their power
+		public const double RadiationHeatRatio = 0.01;
+
+		// Compressor isentropic efficiency
+		public const double CompressorEfficiency = 0.82;
+
+		// ### Scavenge air cooler: air outlet above water inlet [K], water temperature rise [K]
+		public const double ScavAirCoolerApproach = 12;
+		public const double ScavAirCoolerWaterTemperatureRise = 10;
+
+		// Charge air extracted for cylinder cooling, share of the scavenge air
+		public const double CecExtractionRate = 0.03;
+
+		// ## Ancillary systems
+
+		// ### Water [kJ/kg K], [kg/m3]; HT and LT circuit temperature rise [K]
+		public const double WaterHeatCapacity = 4.19;
+		public const double WaterDensity = 1000;
+		public const double HtWaterTemperatureRise = 10;
+		public const double LtWaterTemperatureRise = 10;
+
+		public const double Gravity = 9.81;
+
+		// ### Fuel oil density [kg/m3], supply pump capacity over consumption
+		public const double FuelOilDensity = 890;
+		public const double FuelOilPumpMargin = 1.5;
+
+		// ### Exhaust gas pipe velocity [m/s]; saturated steam enthalpy [kJ/kg]; steam turbine work [kJ/kg]
+		public const double ExhaustGasVelocity = 40;
+		public const double SteamEnthalpy = 2763;
+		public const double SteamTurbineSpecificWork = 350;
+
+		// ### Ventilation: air density [kg/m3], heat capacity [kJ/kg K], temperature rise [K]
+		public const double AirDensity = 1.13;
+		public const double AirHeatCapacity = 1.01;
+		public const double VentilationDeltaT = 12.5;
+
+		// Starting air pressure [bar]
+		public const double StartingAirPressure = 30;
 	}
 }

@@ -1,7 +1,6 @@
 using System.Runtime.CompilerServices;
 
 using GarneLio.GTD.BusinessLayer.Common;
-using GarneLio.GTD.BusinessLayer.Common.DataContainers.Database;
 
 namespace GarneLio.GTD.BusinessLayer.Computation
 {
@@ -11,9 +10,15 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 	public static class DesignInputValidator
 	{
 		[MethodImpl(MethodImplOptions.NoInlining)]
+		/// <summary>
+		/// The design input is complete when an engine with its type, cylinder number and rating
+		/// point is selected and there is at least one condition and one part load.
+		/// </summary>
 		public static bool ValidateInput(InputSelection inputSelection)
 		{
-			return true;
+			return inputSelection.Engine != null && inputSelection.EngineType != null && inputSelection.Cylinder != null
+				   && inputSelection.Power != null && inputSelection.Speed != null
+				   && inputSelection.Conditions?.Count > 0 && inputSelection.PartLoadCurve?.Count > 0;
 		}
 	}
 }

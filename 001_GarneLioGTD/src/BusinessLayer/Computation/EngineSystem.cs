@@ -1,5 +1,7 @@
 using System.Runtime.CompilerServices;
+using System.Linq;
 
+using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
@@ -158,6 +160,16 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public EngineSystem(PerformanceData referencePerformanceData, IInputSelection inputSelection)
 		{
+			Eng = new EngineComponent(inputSelection);
+			Tc = new TurbochargerComponent(inputSelection);
+			Sac = new CoolerComponent(inputSelection);
+			Boiler = new BoilerComponent(inputSelection);
+			if (referencePerformanceData.Byp > 0)
+				Byp = new BypassComponent(inputSelection);
+			if (inputSelection.Engine.Specification.Contains(EngineSpecification.Icer) || inputSelection.Engine.Specification.Contains(EngineSpecification.IcerOe))
+				Cec = new CecComponent(inputSelection);
+			UpperLoadLimitation = Default.MaximumLoadLimit;
+			Visible = true;
 		}
 
 		#region init engine system
@@ -169,11 +181,21 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void InitMode(PerformanceData referencePerformanceData, IInputSelection inputSelection, EngineModeItem engModeItem)
 		{
+			Eng.InitMode(engModeItem.Name, engModeItem.Base, inputSelection);
+			IsScrubberMode = inputSelection.Engine.Specification.Contains(EngineSpecification.Scrubber);
+			IsGasModeWithIcer = engModeItem.Name == EngineMode.Icer;
 		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void InitLoad(PerformanceData referencePerformanceData, IInputSelection inputSelection)
 		{
+			PartLoad = referencePerformanceData.LoadPercentage;
+			EgrRate = referencePerformanceData.Xegr / 100.0;
+			EgrRateExh = EgrRate;
+			Eng.InitLoad(referencePerformanceData, Sac, false);
+			Tc.InitLoad(referencePerformanceData);
+			Byp?.InitLoad(referencePerformanceData);
+			Boiler.InitLoad(referencePerformanceData, inputSelection);
 		}
 
 		/// <summary>
@@ -183,6 +205,9 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void InitCondition(AmbientCondition currentCondition, AmbientCondition referenceCondition)
 		{
+			CurrentCondition = currentCondition;
+			ReferenceCondition = referenceCondition;
+			Eng.InitCondition(currentCondition, referenceCondition);
 		}
 
 		#endregion
@@ -193,6 +218,19 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void Compute(PerformanceData enginePerformanceData, IInputSelection inputSelection)
 		{
+			// Air side: compressor, scavenge air cooler, engine; then the exhaust gas side:
+			// bypass, turbine and boiler.
+			Eng.ComputeFuelFromConditionChange(CurrentCondition.WaterTempBeforeSac - ReferenceCondition.WaterTempBeforeSac,
+											   CurrentCondition.ExhaustGasBackPressure - ReferenceCondition.ExhaustGasBackPressure);
+			RematchTurbocharger(enginePerformanceData, ReferenceCondition, CurrentCondition, inputSelection);
+			Sac.Compute(Tc.CompressorOutlet, CurrentCondition);
+			Eng.Compute(Sac.After);
+			Cec?.Compute(Sac.After);
+			Byp?.Compute(Eng.After.Gas);
+			Tc.Compute(CurrentCondition, Byp?.MassFlow ?? 0, Eng.After.Gas);
+			BsacBsfcRatio = Eng.BrakeSpecAirConsumption * 1000.0 / Eng.BrakeSpecFuelConsumptionTot;
+			Boiler.ExhaustBeforeLp = (Gas)Tc.TurbineOutlet.Clone();
+			Boiler.Compute((Gas)Tc.TurbineOutlet.Clone(), 1.0);
 		}
 
 		//  ---------------------------------------------------------------------
@@ -213,6 +251,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public void RematchTurbocharger(PerformanceData referencePerformanceData, AmbientCondition referenceCondition, AmbientCondition currentCondition, IInputSelection inputSelection)
 		{
+			Tc.InitLoad(referencePerformanceData);
+			Tc.ComputeCompressor(currentCondition, referenceCondition, Eng.AirMassFlow);
 		}
 
 		#endregion

@@ -17,9 +17,9 @@ namespace GarneLio.GTD.BusinessLayer.Computation
         #region Member variables
 
         /// <summary>
-        /// Starts as Unknown; Clone copies the value as it is.
+        /// Starts as MissingMode; Clone copies the value as it is.
         /// </summary>
-        private EngineMode iMode = EngineMode.Unknown;
+        private EngineMode iMode = EngineMode.MissingMode;
 
         /// <summary>
         /// Every curve list starts empty rather than null, so a fresh instance can be enumerated

@@ -34,6 +34,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 
         private int _lastProjectId = 0;
 
+        private static ApplicationManager _applicationManager;
+
         #endregion
 
         #region Events
@@ -82,12 +84,60 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
                 _dataSuccessfullyLoaded = value;
             }
         }
+
+        /// <summary>
+        /// The open projects in the order of their ids, which is the order of their tabs.
+        /// </summary>
+        public List<ProjectManager> Projects => GetProjectIds().Select(GetProjectManager).ToList();
+
+        /// <summary>
+        /// True when the last AddOpenedProject could not open its file.
+        /// </summary>
+        public bool HasProjectLoadingError { get; private set; }
+
+        /// <summary>
+        /// The file path of the project last closed or saved with a prompt.
+        /// </summary>
+        public string ProjectNotation { get; set; }
+
+        public int Version { get; set; }
+
+        /// <summary>
+        /// The computation state of all projects.
+        /// </summary>
+        public ApplicationManager CalculationResults => this;
+
+        public bool IsComputationComplete => !AnyComputationsNeeded();
+
+        /// <summary>
+        /// The standard constant speed rating [%] given to new projects.
+        /// </summary>
+        public double StandardCsr { get; set; } = 85;
+
+        /// <summary>
+        /// The standard part loads [%] given to new projects.
+        /// </summary>
+        public List<double> StandardPartloads { get; set; } = new List<double>(ViewController.ConditionsController.StandardPartloadValues);
         #endregion
 
         #region CTOR
 
         public ApplicationManager()
         {
+        }
+
+        /// <summary>
+        /// The one application manager; the engine data is loaded when it is created.
+        /// </summary>
+        public static ApplicationManager GetApplicationManager()
+        {
+            if (_applicationManager == null)
+            {
+                _applicationManager = new ApplicationManager();
+                _applicationManager.LoadData();
+            }
+
+            return _applicationManager;
         }
 
         #endregion
@@ -196,28 +246,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 
             worker.DoWork += (sender, args) =>
             {
-                //set the xDocument for the Project Manager
-
-                //get the project id for the new project manager
-                int projectIdForManager = (_projectManagers.Count > 0 ? _projectManagers.Keys.Max() + 1 : 0);
-
-                // The id here is chosen one past the largest key, as in NewProject.
-                var projectManager = new ProjectManager(projectIdForManager, csr, partloads)
-                {
-                    XmlDocument = XElement.Load(filePath),
-                    FilePath = filePath,
-                    ReadOnly = ((File.GetAttributes(filePath).ToString().Contains("ReadOnly"))) ? true : false
-                };
-
-                _projectManagers.Add(projectIdForManager, projectManager);
-
-                //set the current project manager
-                _currentProjectManager = projectManager;
-
-                _lastProjectId = projectIdForManager;
-                // For an opened file the creation date is taken from the project's LastOpenedTime
-                // rather than the current time.
-                _projectCreationDate = _currentProjectManager.LastOpenedTime;
+                AddProjectFromFile(filePath, csr, partloads);
             };
 
             worker.RunWorkerCompleted += (sender, args) =>
@@ -227,6 +256,90 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 
             worker.RunWorkerAsync();
 
+        }
+
+        /// <summary>
+        /// Creates a new project with the standard CSR and part loads and makes it current.
+        /// </summary>
+        public ProjectManager AddNewProject()
+        {
+            return NewProject(StandardCsr, StandardPartloads);
+        }
+
+        /// <summary>
+        /// Opens a project file and makes it current. Returns null, and sets
+        /// HasProjectLoadingError, when the file is already open or can not be read.
+        /// </summary>
+        public ProjectManager AddOpenedProject(string filePath)
+        {
+            HasProjectLoadingError = false;
+            if (ProjectPathInUse(filePath))
+            {
+                return null;
+            }
+
+            try
+            {
+                return AddProjectFromFile(filePath, StandardCsr, StandardPartloads);
+            }
+            catch (Exception)
+            {
+                HasProjectLoadingError = true;
+                return null;
+            }
+        }
+
+        /// <summary>
+        /// Closes the current project; the last remaining project becomes current.
+        /// </summary>
+        public bool RemoveProject()
+        {
+            return CurrentProjectManager != null && RemoveProject(CurrentProjectManager);
+        }
+
+        /// <summary>
+        /// Closes the project at the given position of Projects (its tab index).
+        /// </summary>
+        public bool RemoveProject(int tabIndex)
+        {
+            return RemoveProject(GetProjectManager(GetProjectIds()[tabIndex]));
+        }
+
+        public bool RemoveProject(ProjectManager projectManager)
+        {
+            var removed = RemoveProjectManager(projectManager.ProjectId);
+            if (CurrentProjectManager == projectManager)
+            {
+                CurrentProjectManager = Projects.LastOrDefault();
+            }
+
+            return removed;
+        }
+
+        /// <summary>
+        /// Writes the project to its file.
+        /// </summary>
+        /// <param name="projectManager">The project.</param>
+        /// <param name="updateLastOpenedTime">Stamps the project with the current time first.</param>
+        public void SaveProject(ProjectManager projectManager, bool updateLastOpenedTime)
+        {
+            if (updateLastOpenedTime)
+            {
+                projectManager.LastOpenedTime = DateTime.Now;
+            }
+
+            projectManager.Save();
+        }
+
+        /// <summary>
+        /// Computes every engine of every project that is not computed since its last change.
+        /// </summary>
+        public void RecomputeAllModels()
+        {
+            foreach (var engineManager in _projectManagers.Values.SelectMany(pm => pm.EngineManagers).Where(em => em.RunSimulationCompleted == false).ToList())
+            {
+                engineManager.ComputeAll();
+            }
         }
 
         public bool AnyComputationsNeeded()
@@ -400,17 +513,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         /// </summary>
         public IInputSelection GetDummyInputSelection()
         {
-            var inputSelection = new InputSelection();
-
-            // Each cylinder gets the first piston rod and the first bore. First throws
-            // InvalidOperationException if either list is empty.
-            foreach (var cylinder in CurrentProjectManager.Engine.Cylinders)
-            {
-                inputSelection.SelectedPistonRod.Add(cylinder, new OptionItem<PistonRodCombination>(CurrentProjectManager.Engine.PistonRods.First()));
-                inputSelection.SelectedBore.Add(cylinder, new OptionItem<Bore>(CurrentProjectManager.Engine.Bores.First()));
-            }
-
-            return inputSelection;
+            return new InputSelection();
         }
         #endregion
 
@@ -429,6 +532,36 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// Reads a project file into a new project manager and makes it current.
+        /// </summary>
+        private ProjectManager AddProjectFromFile(string filePath, double csr, List<double> partloads)
+        {
+            //set the xDocument for the Project Manager
+
+            //get the project id for the new project manager
+            int projectIdForManager = (_projectManagers.Count > 0 ? _projectManagers.Keys.Max() + 1 : 0);
+
+            // The id here is chosen one past the largest key, as in NewProject.
+            var projectManager = new ProjectManager(projectIdForManager, csr, partloads)
+            {
+                XmlDocument = XElement.Load(filePath),
+                FilePath = filePath,
+                ReadOnly = ((File.GetAttributes(filePath).ToString().Contains("ReadOnly"))) ? true : false
+            };
+
+            _projectManagers.Add(projectIdForManager, projectManager);
+
+            //set the current project manager
+            _currentProjectManager = projectManager;
+
+            _lastProjectId = projectIdForManager;
+            // For an opened file the creation date is taken from the project's LastOpenedTime
+            // rather than the current time.
+            _projectCreationDate = _currentProjectManager.LastOpenedTime;
+            return projectManager;
+        }
 
         private void Loaded(object sender, RunWorkerCompletedEventArgs e)
         {

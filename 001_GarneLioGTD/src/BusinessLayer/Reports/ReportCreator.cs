@@ -15,13 +15,11 @@ using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
 using ModeResult = GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels.ModeResult;
 using Results = GarneLio.GTD.BusinessLayer.Common.ResultModels.Results;
 using GarneLio.GTD.BusinessLayer.Common.DataModels;
-using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
 using GarneLio.GTD.BusinessLayer.Common.Interfaces;
 using GarneLio.GTD.BusinessLayer.Reports.Pdf;
 using DiagramConfig = GarneLio.GTD.BusinessLayer.Reports.Svg.DiagramConfig;
 using DiagramParameters = GarneLio.GTD.BusinessLayer.Reports.Svg.DiagramParameters;
 using GarneLio.GTD.BusinessLayer.Reports.Svg;
-using GarneLio.GTD.Tools.PdfStatistics;
 using GarneLio.GTD.GTPaths;
 using GarneLio.GTD.Tools;
 
@@ -81,7 +79,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports
             var svgCreator = new SvgCreator(new XslTransformer(), GTFolder.BASE_FOLDER + Settings.Current.Path_Report_Templates, Errors);
             // A fresh GUID names each diagram, so repeated calls never share a name.
             var filename = Guid.NewGuid().ToString();
-            return svgCreator.Xslt4Diagram(DiagramCaller.Calculation, diagram.RelativeLocation + ".xml", diagram.DiagramParameters, filename);
+            return svgCreator.Xslt4Diagram(DiagramCaller.Calculation, diagram.RelativeLocation, diagram.Parameters, filename);
         }
 
         #region Private PDF helpers
@@ -213,6 +211,8 @@ namespace GarneLio.GTD.BusinessLayer.Reports
         {
             var templates = GetSvgTemplatesPath();
             var creator = new PdfCreator(templates);
+            // The pages show the values of the results, as the XML report holds them.
+            creator.ResultsXml = Serialize(_results);
 
             #region Page 1
 
@@ -388,6 +388,8 @@ namespace GarneLio.GTD.BusinessLayer.Reports
         public void SetResults(Results res)
         {
             _results = res;
+            // The diagrams read the results of the session.
+            SessionManager.Instance.RuntimeSettings.Results = res;
         }
 
         /// <summary>
@@ -568,7 +570,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports
         private string CreateSvg(string fileName, string xsltFileName, string xml)
         {
             var svgCreator = new SvgCreator(new XslTransformer(), GTFolder.BASE_FOLDER + Settings.Current.Path_Report_Templates, Errors);
-            return svgCreator.Xslt4Diagram(fileName, xml);
+            return svgCreator.Xslt4Diagram(fileName, xsltFileName, xml);
         }
 
         #endregion Static helpers

@@ -1,8 +1,6 @@
 using System.IO;
 using System.Xml;
 using System.Xml.Linq;
-using GarneLio.GTD.Common.DataObjects;
-using GarneLio.GTD.Common.DataObjects.PropulsionPlant;
 
 namespace GarneLio.GTD.BusinessLayer.Reports
 {

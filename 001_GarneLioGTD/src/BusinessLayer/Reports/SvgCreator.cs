@@ -33,7 +33,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports
             var diagram = new Svg.Diagram { Caller = diagramCaller, RelativeLocation = Path.GetDirectoryName(relativeFilePath) };
 
             var fileName = Path.GetFileNameWithoutExtension(relativeFilePath);
-            diagram.DiagramParameters = xslTemplateParams;
+            diagram.Parameters = xslTemplateParams;
 
             // The XSLT is found by file name alone in the base folder. The directory part of
             // relativeFilePath only goes into RelativeLocation.
@@ -75,18 +75,17 @@ namespace GarneLio.GTD.BusinessLayer.Reports
             diagram.Name = diagramName;
             try
             {
-                // Legacy mode also copies the SVG rendered beside the data file into the legacy
-                // folder. A PNG is written too when PrintSVG is set.
+                // Legacy mode also copies the rendered SVG into the legacy folder. A PNG is written too when PrintSVG is set.
                 if (Settings.Current.CreateLegacyDiagrams)
                 {
                     var relativePathWithoutExt = Path.Combine(diagram.RelativeLocation, Path.GetFileNameWithoutExtension(relativeFilePath));
                     var legacyPathSVG = $@"{SvgHelper.Instance.GetSaveLocationLegacy(diagramCaller, true, true, false, true)}{relativePathWithoutExt}.svg";
                     _xslTransformer.CreateSvg(diagram, xslTemplateParams);
-                    SvgHelper.SaveImage(diagram.FullLocation.Replace(".xml", ".svg"), legacyPathSVG);
+                    SvgHelper.SaveImage(diagram.OutputLocation, legacyPathSVG);
                     if (Settings.Current.PrintSVG)
                     {
                         var legacyPathPNG = $@"{SvgHelper.Instance.GetSaveLocationLegacy(diagramCaller, true, true, false, false)}{relativePathWithoutExt}.png";
-                        SvgHelper.SaveImageAsPNG(diagram.FullLocation.Replace(".xml", ".svg"), legacyPathPNG);
+                        SvgHelper.SaveImageAsPNG(diagram.OutputLocation, legacyPathPNG);
                     }
                 }
                 else
@@ -101,8 +100,25 @@ namespace GarneLio.GTD.BusinessLayer.Reports
                 _errors.Add(new Exception($"An exception occurred while creating the svg, xsl path = {fullXslPath}. The exception message is:", e));
             }
 
-            // Returns diagramName as passed, not the SVG path.
-            return diagram.Name;
+            // Returns diagramName as passed, or the SVG path when no name was given.
+            return string.IsNullOrEmpty(diagram.Name) ? diagram.OutputLocation : diagram.Name;
+        }
+
+        /// <summary>
+        /// Runs {xsltFileName}.xslt over the XML data given inline, which is kept as
+        /// {fileName}.xml, and writes {fileName}.svg beside it. Returns the SVG path.
+        /// </summary>
+        public string Xslt4Diagram(string fileName, string xsltFileName, string xmlData)
+        {
+            var diagram = new Svg.Diagram
+            {
+                FullLocation = $@"{_baseOutputPath}{fileName}{XMLConstants.XML_EXTENTION}",
+                OutputLocation = $@"{_baseOutputPath}{fileName}{XMLConstants.SVG_EXTENTION}"
+            };
+            File.WriteAllText(diagram.FullLocation, xmlData);
+            diagram.DataNode = _xslTransformer.CreateNodeFromXsltv2($@"{_baseOutputPath}{xsltFileName}{XMLConstants.XSLT_EXTENTION}", diagram.FullLocation);
+            _xslTransformer.CreateSvg(diagram, null);
+            return diagram.OutputLocation;
         }
 
         private static string CreateXmlData(Svg.DiagramParameters parameters)

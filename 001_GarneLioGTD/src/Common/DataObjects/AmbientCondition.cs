@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.CrossCutting.DataLanguageSpecificity;
 
 namespace GarneLio.GTD.Common.DataObjects
 {
@@ -91,6 +92,29 @@ namespace GarneLio.GTD.Common.DataObjects
             set { exhaustGasBackPressure = value; }
         }
 
+        /// <summary>
+        /// Which of the values a one-value view of this condition shows.
+        /// </summary>
+        public ConditionTypes ConditionTypeID { get; set; }
+
+        /// <summary>
+        /// The shown value on the scale of its view's slider.
+        /// </summary>
+        public double NormalizedValue { get; set; }
+
+        /// <summary>
+        /// The unit the pressures are shown in.
+        /// </summary>
+        public LocalizationSettings.Unit Unit { get; set; }
+
+        /// <summary>
+        /// The value of the named property, e.g. "WaterTempBeforeSac".
+        /// </summary>
+        public double GetPropertyValue(string propertyName)
+        {
+            return (double)GetType().GetProperty(propertyName).GetValue(this);
+        }
+
         /// <inheritdoc />
         public object Clone()
         {
@@ -106,7 +130,10 @@ namespace GarneLio.GTD.Common.DataObjects
                 WaterTempBeforeSac= this.WaterTempBeforeSac,
                 BarometricPressure = this.BarometricPressure,
                 AirRelativeHumidity = this.AirRelativeHumidity,
-                ExhaustGasBackPressure = this.ExhaustGasBackPressure
+                ExhaustGasBackPressure = this.ExhaustGasBackPressure,
+                ConditionTypeID = this.ConditionTypeID,
+                NormalizedValue = this.NormalizedValue,
+                Unit = this.Unit
             };
             return ambCondition;
         }

@@ -109,6 +109,18 @@ namespace GarneLio.GTD.Common.DataObjects
         }
 
         /// <summary>
+        /// The three backpressures as last shown, with their unit; not stored.
+        /// </summary>
+        [XmlIgnore]
+        public string IcerAddExhaustGasBackpressureGasString { get; set; }
+
+        [XmlIgnore]
+        public string IcerAddExhaustGasBackpressureDieselString { get; set; }
+
+        [XmlIgnore]
+        public string IcerAddExhaustGasBackpressureDieselIcerString { get; set; }
+
+        /// <summary>
         /// Null, or any object that is not an EgrInfo, gives false.
         /// </summary>
         public override bool Equals(object obj)

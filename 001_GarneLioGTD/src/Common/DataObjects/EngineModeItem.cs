@@ -47,6 +47,13 @@ namespace GarneLio.GTD.Common.DataObjects
         public FuelType FuelType { get; set; }
 
         /// <summary>
+        /// A mode that is not enabled is offered to no output.
+        /// </summary>
+        [XmlAttribute("IsEnabled")]
+        [System.ComponentModel.DefaultValue(true)]
+        public bool IsEnabled { get; set; } = true;
+
+        /// <summary>
         /// Model type, arrangement and performance type select the performance grids of the mode.
         /// </summary>
         [XmlAttribute("ModelType")]

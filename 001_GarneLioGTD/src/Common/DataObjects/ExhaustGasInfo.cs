@@ -125,6 +125,12 @@ namespace GarneLio.GTD.Common.DataObjects
             get { return _superHeaterPressLoss; }
             set { _superHeaterPressLoss = value; }
         }
+
+        /// <summary>
+        /// Gets and sets which point the boiler outlet is specified by.
+        /// </summary>
+        [XmlAttribute("ExhaustGasSettling")]
+        public BoilerOutletTemperatureSetting ExhaustGasSettling { get; set; }
         #endregion
 
             #region Constructor

@@ -62,6 +62,12 @@ namespace GarneLio.GTD.Common.DataObjects
         }
 
         /// <summary>
+        /// Gets and sets whether the HFO settling tank is used.
+        /// </summary>
+        [XmlAttribute("SettlingTankEnabled")]
+        public bool SettlingTankEnabled { get; set; } = true;
+
+        /// <summary>
         /// The HFO, MDO and MGO flags are independent. Nothing here stops all three from being
         /// false or all three true.
         /// </summary>

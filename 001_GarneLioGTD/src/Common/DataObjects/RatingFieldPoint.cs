@@ -13,5 +13,23 @@ namespace GarneLio.GTD.Common.DataObjects
 		/// </summary>
 		[XmlAttribute("PointName")]
 		public string Name { get; set; }
+
+		/// <summary>
+		/// Whether the point may be taken out of a list of points on show.
+		/// </summary>
+		[XmlIgnore]
+		public bool RemoveRatingPointAvailable { get; set; }
+
+		/// <summary>
+		/// Set by the configuration from the rating field; not part of the engine data.
+		/// </summary>
+		[XmlIgnore]
+		public GarneLio.GTD.Common.Enums.RatingFieldPointType PointType { get; set; }
+
+		[XmlIgnore]
+		public double Csr { get; set; }
+
+		[XmlIgnore]
+		public int RatingFieldId { get; set; }
 	}
 }

@@ -75,6 +75,27 @@ namespace GarneLio.GTD.Common.DataObjects
         }
 
         /// <summary>
+        /// The value as shown: in its unit, formatted, without the unit symbol.
+        /// </summary>
+        [XmlIgnore]
+        public string DisplayValue => ValueInUnit.ToString(GetFormatPattern(), CultureInfo.CurrentCulture);
+
+        [XmlIgnore]
+        public string SelectedUnit => Helper.GetFormattedUnitString(Unit);
+
+        /// <summary>
+        /// The value as computed (SI).
+        /// </summary>
+        [XmlIgnore]
+        public double ModelValue => Value;
+
+        /// <summary>
+        /// The value converted to its unit.
+        /// </summary>
+        [XmlIgnore]
+        public ValueWithUnit InSelectedUnit => new ValueWithUnit(ValueInUnit, Unit, RoundTo);
+
+        /// <summary>
         /// The value in the given unit.
         /// </summary>
         public double ConvertToUnit(UnitsOfMeasure unitsOfMeasure)
@@ -115,6 +136,28 @@ namespace GarneLio.GTD.Common.DataObjects
                 formatPattern = Helper.GetFormattingPattern(Unit);
             }
             return formatPattern;
+        }
+
+        /// <summary>
+        /// The value as the text reports print it (DisplayValue).
+        /// </summary>
+        [XmlIgnore]
+        public string ValueRoundedForModule => DisplayValue;
+
+        /// <summary>
+        /// The unit as the text reports print it: ModuleUnit.Unit is the unit symbol.
+        /// </summary>
+        [XmlIgnore]
+        public UnitSymbol ModuleUnit => new UnitSymbol(SelectedUnit);
+
+        public class UnitSymbol
+        {
+            public UnitSymbol(string unit)
+            {
+                Unit = unit;
+            }
+
+            public string Unit { get; }
         }
     }
 }

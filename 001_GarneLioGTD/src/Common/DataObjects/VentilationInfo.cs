@@ -23,5 +23,33 @@ namespace GarneLio.GTD.Common.DataObjects
         /// [K]
         /// </summary>
         public double DeltaT { get; set; }
+        /// <summary>
+        /// True when the boiler's air comes from a forced draft fan.
+        /// </summary>
+        public bool ForceDraftFanControlled { get; set; }
+        /// <summary>
+        /// [%]
+        /// </summary>
+        public double ForceDraftFanBoilerSeaMargin { get; set; }
+        /// <summary>
+        /// [%]
+        /// </summary>
+        public double ForceDraftFanBoilerHarborMargin { get; set; }
+        /// <summary>
+        /// [m3/h]
+        /// </summary>
+        public double ForceDraftFanVolume { get; set; }
+        /// <summary>
+        /// [% of CMCR power]
+        /// </summary>
+        public double DiffBoilerForceDraftFanPowerPercent { get; set; }
+        /// <summary>
+        /// [kW]
+        /// </summary>
+        public double ExtraAirFlowPower { get; set; }
+        /// <summary>
+        /// [kW]
+        /// </summary>
+        public double ExtraAirFlowBoilerAir { get; set; }
     }
 }

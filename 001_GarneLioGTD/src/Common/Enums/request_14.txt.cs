@@ -23,6 +23,29 @@ namespace GarneLio.GTD.Common.Enums
 
         Specified,
 
-        Specified2
+        Specified2,
+
+        NormalCondition,
+
+        ServiceDuty,
+
+        Derated,
+
+        Extreme,
+
+        ThermalEfficiency,
+
+        EcoSpeed,
+
+        // The conditions under the names of the text reports (TxtCreator); not written to XML.
+
+        [System.Xml.Serialization.XmlIgnore]
+        NormalAmbientCondition = Iso,
+
+        [System.Xml.Serialization.XmlIgnore]
+        UpperAmbientCondition = Tropical,
+
+        [System.Xml.Serialization.XmlIgnore]
+        LowerAmbientConditions = Winter
     }
 }

@@ -59,5 +59,30 @@ namespace GarneLio.GTD.Common.Enums
 
         [XmlEnum("Cpp")]
         Cpp,
+
+        // The load programmes of the ESPM test output (TxtCreator.WriteEspmInTxt).
+
+        [XmlEnum("MinimumLoad")]
+        MinimumLoad,
+
+        [XmlEnum("ContractMaximumPower")]
+        ContractMaximumPower,
+
+        [XmlEnum("SCR_Bypass")]
+        SCR_Bypass,
+
+        [XmlEnum("ProjectGuideMethod")]
+        ProjectGuideMethod,
+
+        // The operating points offered by the ESPM output window besides the fuel modes.
+
+        [XmlEnum("Design")]
+        Design,
+
+        [XmlEnum("SpecificMcr")]
+        SpecificMcr,
+
+        [XmlEnum("Iso")]
+        Iso,
     }
 }

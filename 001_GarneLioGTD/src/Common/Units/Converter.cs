@@ -191,6 +191,18 @@ namespace GarneLio.GTD.Common.Units
                 new SiUnitConverter(UnitsOfMeasure.JoulePerWattHour, 1.0 / (3600.0 ), 0),
                 new SiUnitConverter(UnitsOfMeasure.KjPerKwH, 1.0 / (3600.0), 0)
             }));
+
+            // velocity
+            conversionList.Add(new UnitOfMeasureGroup(new[]
+            {
+                new SiUnitConverter(UnitsOfMeasure.MeterPerSecond, 1, 0)
+            }));
+
+            // density
+            conversionList.Add(new UnitOfMeasureGroup(new[]
+            {
+                new SiUnitConverter(UnitsOfMeasure.KgPerCubicMeter, 1, 0)
+            }));
         }
 
         /// <summary>

@@ -1,6 +1,7 @@
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Units;
 using System.Xml.Serialization;
 
 namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
@@ -120,5 +121,63 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
             set { _rh = value; }
         }
         #endregion
+
+        [XmlIgnore]
+        public string Revision { get; set; }
+
+        /// <summary>
+        /// The cooling water temperature of the condition (Cwot).
+        /// </summary>
+        [XmlIgnore]
+        public ValueWithUnit CondCoolingWaterTemperature => Cwot;
+
+        public Condition()
+        {
+        }
+
+        /// <summary>
+        /// The values of an ambient condition: air temperature, barometric pressure, relative
+        /// humidity and cooling water temperature.
+        /// </summary>
+        public Condition(AmbientCondition ambientCondition)
+        {
+            Name = ambientCondition.Name;
+            SystemName = ambientCondition.ConditionType;
+            Tabb = new ValueWithUnit(ambientCondition.AirTemperatureBeforeBlower, UnitsOfMeasure.DegCelsius, 1);
+            Bp = new ValueWithUnit(ambientCondition.BarometricPressure, UnitsOfMeasure.Bar, 3);
+            Rh = new ValueWithUnit(ambientCondition.AirRelativeHumidity, UnitsOfMeasure.Percent);
+            Cwot = new ValueWithUnit(ambientCondition.WaterTempBeforeSac, UnitsOfMeasure.DegCelsius, 1);
+        }
+
+        // The ambient values under the names of the text reports (TxtCreator): T1 and T2 are the
+        // air before the blower, in every condition.
+        [XmlIgnore]
+        public string AmbientCondAcName => Name ?? SystemName.ToString();
+        [XmlIgnore]
+        public ValueWithUnit TempBaro1Value => Tabb;
+        [XmlIgnore]
+        public ValueWithUnit TempBaro2ValueDefault => Bp;
+        [XmlIgnore]
+        public ValueWithUnit TempBaro3ValueDefault => Rh;
+        [XmlIgnore]
+        public ValueWithUnit ScavengeAirCoolCWInTempBaro1Value => Cwot;
+        [XmlIgnore]
+        public ValueWithUnit TempValueDefault => Tabb;
+        [XmlIgnore]
+        public ValueWithUnit PressBaroValueDefault => Bp;
+        [XmlIgnore]
+        public ValueWithUnit HumidityCondValueDefault => Rh;
+        [XmlIgnore]
+        public ValueWithUnit UpperAmbientCondTemperature => Tabb;
+        [XmlIgnore]
+        public ValueWithUnit UpperAmbientCondBarometricPress => Bp;
+        [XmlIgnore]
+        public ValueWithUnit UpperAmbientCondAirRelativeHumidity => Rh;
+        [XmlIgnore]
+        public ValueWithUnit LowerAmbientCondTemperature => Tabb;
+        [XmlIgnore]
+        public ValueWithUnit LowerAmbientCondBarometricPress => Bp;
+        [XmlIgnore]
+        public ValueWithUnit LowerAmbientCondAirRelativeHumidity => Rh;
     }
 }

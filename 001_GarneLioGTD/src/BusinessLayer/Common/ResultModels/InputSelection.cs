@@ -154,5 +154,70 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 		public int TurbochargerNumber { get; set; }
 
 		public string R1Extension { get; set; }
+
+		#region Values of the text reports (TxtCreator)
+
+		// Heat loads and design temperatures of the coolers that the ESPM text report prints;
+		// unset they are 0, and the report leaves out the heat lines that are 0.
+
+		[XmlIgnore]
+		public EngineMode EngineMode { get; set; }
+
+		[XmlIgnore]
+		public int NumberOfCylinders => Cylinder;
+
+		[XmlIgnore]
+		public bool IsSIUnit { get; set; } = true;
+
+		[XmlIgnore]
+		public ValueWithUnit CMWEnthalpy { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit CMWInletTemperature { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit CMWOutletTemperature { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit CAC1HeatRemoval { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit CAC2HeatRemoval { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit OverallCACHeatRemoval { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit MixedChargeAirInfo { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit LubcoolOilHeatLow { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit LubcoolOilHeatUpper { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit WaterJacketCoolingHeat { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit JackWOHeatUpper { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit JackCoolWater_LT_FW_Cooler { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit JackCoolWater_LT_FW_CoolerUpper { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit SWTemperatureLow { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit SWTemperatureUpper { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit LubOilInletTempLow { get; set; } = new ValueWithUnit();
+		[XmlIgnore]
+		public ValueWithUnit LubOilInletTempUpper { get; set; } = new ValueWithUnit();
+
+		[XmlIgnore]
+		public bool CondLubcoolOilHeatUpperValueZero => LubcoolOilHeatUpper.Value == 0;
+		[XmlIgnore]
+		public bool CondJackWOHeatLowerValueZero => WaterJacketCoolingHeat.Value == 0;
+		[XmlIgnore]
+		public bool CondJackWOHeatUpperValueZero => JackWOHeatUpper.Value == 0;
+		[XmlIgnore]
+		public bool CondJacketCoolingWaterHTUpperValueZero => JackCoolWater_LT_FW_CoolerUpper.Value == 0;
+
+		/// <summary>
+		/// The engine this one is a sister of: the engine's own name.
+		/// </summary>
+		public string SisterEngine() => EngineName;
+
+		#endregion
 	}
 }

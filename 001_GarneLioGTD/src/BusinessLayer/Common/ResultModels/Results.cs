@@ -105,5 +105,29 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
         {      
             return GetConditionResult(conditionType, engineModeItem)?.GetLoadResultWhr(load, ageCondition);
         }
+
+        /// <summary>
+        /// TIER3 when a mode result runs in Tier III (see ModeResult.OperationMode).
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public OperationMode OperationMode => ModeResults != null && ModeResults.Exists(m => m.OperationMode == OperationMode.TIER3.GetEnumDescription()) ? OperationMode.TIER3 : OperationMode.TIER2;
+
+        [System.Xml.Serialization.XmlIgnore]
+        public List<string> UniqueManufacturersIDs { get; set; }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public List<ManufacturerInformation> ManufacturerUpdateInformationList { get; set; }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public List<string> AllIncludedPartsIDs { get; set; }
+
+        [System.Xml.Serialization.XmlIgnore]
+        public ProjectPreferencesRuntimeModel ProjectPreferencesRuntimeModel { get; set; }
+
+        /// <summary>
+        /// The service point that the text reports print.
+        /// </summary>
+        [System.Xml.Serialization.XmlIgnore]
+        public ServiceConstraint ServiceConstraint { get; set; } = new ServiceConstraint();
     }
 }

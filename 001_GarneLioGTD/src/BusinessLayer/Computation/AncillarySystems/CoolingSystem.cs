@@ -2,7 +2,6 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
 {
     using GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents;
     using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents;
-    using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.Designators;
     using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTypes;
     using GarneLio.GTD.Common.Enums;
     using GarneLio.GTD.Common.Interfaces;
@@ -51,6 +50,33 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
         /// </summary>
         public CoolingSystem(IInputSelection inputSelection, EngineSystem layoutEngineSystem, HeatExchanger lubOilCooler)
         {
+            // Heat loads of the layout point [kW]: jacket water (HT), scavenge air cooler and
+            // lubricating oil cooler (LT); the central cooler gives all of it to the sea water.
+            var engine = layoutEngineSystem.Eng;
+            var typeSpecification = inputSelection.EngineType.TypeSpecification;
+            Engine = new Heater(engine.CoolWaterJackHeatWithMargin, LiquidType.Water);
+            Sacs = new Heater(layoutEngineSystem.Sac.HeatFlow, LiquidType.Water);
+            Loc = lubOilCooler;
+            Cwc = new HeatExchanger(Engine.HeatFlow, LiquidType.Water, LiquidType.Water);
+            Cc = new HeatExchanger(Engine.HeatFlow + Sacs.HeatFlow + Loc.HeatFlow, LiquidType.Water, LiquidType.Water);
+            hightTempFlow = Engine.HeatFlow / (Default.WaterHeatCapacity * Default.HtWaterTemperatureRise) / Default.WaterDensity;
+            lowTempFlow = Cc.HeatFlow / (Default.WaterHeatCapacity * Default.LtWaterTemperatureRise) / Default.WaterDensity;
+            seaWaterFlow = Cc.HeatFlow / (Default.WaterHeatCapacity * (Default.LayoutSeaWaterOutletTemperature - layoutEngineSystem.CurrentCondition.WaterTempBeforeSac)) / Default.WaterDensity;
+            HighTempSysPump = new Pump(hightTempFlow, LiquidType.Water, Head(typeSpecification.HtWaterCircuitPumpPressure),
+                                       Default.EtaElectricHighTempWaterCircuitPump, Default.EtaHydraulicHighTempWaterCircuitPump);
+            LowTempSysPump = new Pump(lowTempFlow, LiquidType.Water, Head(typeSpecification.LtWaterCircuitPumpPressure),
+                                      Default.EtaElectricLowTempWaterCircuitPump, Default.EtaHydraulicLowTempWaterCircuitPump);
+            SeaWaterPump = new Pump(seaWaterFlow, LiquidType.Water, Head(typeSpecification.SeaWaterPumpPressure),
+                                    Default.EtaElectricSeaWaterPump, Default.EtaHydraulicSeaWaterPump);
+            FreshWaterExpansionTank = new Tank(inputSelection.Cylinder.TankCapacity.FwExpansionTankVolume, LiquidType.Water);
+        }
+
+        /// <summary>
+        /// Delivery head [m] of a water pump for a pump pressure [bar].
+        /// </summary>
+        private static double Head(double pressure)
+        {
+            return pressure * 1e5 / (Default.WaterDensity * Default.Gravity);
         }
     }
 }

@@ -11,7 +11,15 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
         /// Protected, so only derived classes can create a Receiver without an input selection.
         /// </summary>
         protected Receiver() { }
-        public Receiver(GarneLio.GTD.Common.Interfaces.IInputSelection inputSelection) { }
+        /// <summary>
+        /// Receiver volume [m3] for the number of starts, shared by the receivers.
+        /// </summary>
+        public Receiver(GarneLio.GTD.Common.Interfaces.IInputSelection inputSelection)
+        {
+            Number = Default.StartingAirReceiverNumber;
+            double starts = inputSelection.Engine.Specification.Contains(EngineSpecification.Cpp) ? Default.StartsNumberCpp : Default.StartsNumberStandard;
+            Capacity = inputSelection.Cylinder.StartingAir.Volume30Bar * starts / Default.StartsNumberStandard / Number;
+        }
         public object Clone() => null;
     }
 
@@ -57,7 +65,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
         /// </summary>
         public double HeatFlow { get; }
         protected Heater() { }
-        public Heater(double heatFlow100, LiquidType liquidType) { }
+        public Heater(double heatFlow100, LiquidType liquidType)
+        {
+            HeatFlow100 = heatFlow100;
+            HeatFlow = heatFlow100;
+        }
         public Heater(StateLiquid stateBefore, StateLiquid stateAfter) { }
         public Heater(double heatFlow100, StateLiquid stateBefore) { }
         public object Clone() => null;
@@ -83,7 +95,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
         public double Efficiency { get; private set; }
         public double Efficiency100 { get; private set; }
         public double DtLog100 { get; private set; }
-        public HeatExchanger(double heatFlow100, LiquidType liquidTypeHt, LiquidType liquidTypeLt) { }
+        public HeatExchanger(double heatFlow100, LiquidType liquidTypeHt, LiquidType liquidTypeLt)
+        {
+            HeatFlow100 = heatFlow100;
+            HeatFlow = heatFlow100;
+        }
         public void Init() { }
         public void SetTempAfterFromHeat(bool isHtCircuit) { }
         public void SetFlowFromHeat(bool isHtCircuit) { }

@@ -29,7 +29,10 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
 
         public Compressor(IInputSelection inputSelection, Receiver airReceiver) 
         {
-
+            // The compressors fill the receivers from atmospheric to starting air pressure within
+            // one hour; capacity in free air [m3/h] per compressor.
+            Number = airReceiver.Number;
+            Capacity = airReceiver.Capacity * airReceiver.Number * (Default.StartingAirPressure - 1) / Number;
         }
         #endregion Constructor
 
@@ -45,14 +48,5 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
             return compressor;
         }
         #endregion ICloneable
-    }
-
-    /// <summary>
-    /// Air receiver.
-    /// </summary>
-    public class Receiver
-    {
-        #region Public Methods
-        #endregion Public Methods
     }
 }

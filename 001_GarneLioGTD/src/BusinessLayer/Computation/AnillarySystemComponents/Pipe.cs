@@ -34,7 +34,10 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
         /// <param name="volumeFlow">Volume flow.</param>
         public Pipe(double velocity, double volumeFlow)
         {
-
+            Velocity = velocity;
+            VolumeFlow = volumeFlow;
+            Diameter = CalcDiameter(velocity, volumeFlow);
+            Area = Math.PI * Diameter * Diameter / 4;
         }
 
         /// <summary>

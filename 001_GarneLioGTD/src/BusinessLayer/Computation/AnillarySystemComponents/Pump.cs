@@ -2,12 +2,9 @@ using System;
 
 namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
 {
-    using EngineSystemComponents.Designators;
     using EngineSystemComponents.StateTypes;
-    using MathEvalCore;
     using GarneLio.GTD.Common.Enums;
     using GarneLio.GTD.Common.Interfaces;
-    using GarneLio.GTD.Common.Tags;
 
     public class Pump : ICloneable
     {
@@ -51,8 +48,19 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
         {
         }
 
+        /// <summary>
+        /// Volume flow [m3/s], delivery head [m]; the power [kW] follows from rho * g * H * Q and
+        /// both efficiencies.
+        /// </summary>
         public Pump(double volumeFlow0, LiquidType liquidType, double deliveryHead0, double etaElectric0, double etaHydraulic0)
         {
+            VolumeFlow0 = volumeFlow0;
+            DeliveryHead0 = deliveryHead0;
+            EtaElectric0 = etaElectric0;
+            EtaHydraulic0 = etaHydraulic0;
+            double density = liquidType == LiquidType.FuelOil ? Default.FuelOilDensity : Default.WaterDensity;
+            Power0 = density * Default.Gravity * deliveryHead0 * volumeFlow0 / (etaElectric0 * etaHydraulic0) / 1000.0;
+            Power = Power0;
         }
 
         public Pump(StateLiquid initialState, double deliveryHead0)

@@ -1,5 +1,4 @@
 using System;
-using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.Designators;
 using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTypes;
 using GarneLio.GTD.Common.Enums;
 
@@ -20,6 +19,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
 
         public Tank(double volume, LiquidType liquidType)
         {
+            Volume = volume;
         }
 
         public Tank(double volume, StateLiquid initialState)

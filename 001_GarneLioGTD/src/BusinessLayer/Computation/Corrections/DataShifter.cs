@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.Linq;
 
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Units;
 
 namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
 {
@@ -19,8 +21,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
         /// <param name="auxBlowSwitch">Engine aux. blower switch inlet pressure [bar].</param>
         public static void ShiftDataScr(Dictionary<EngineModeItem, List<PerformanceData>> performanceDataDict, double power, double auxBlowSwitch)
         {
-            // Exactly one SCR entry with FuelType.None must exist, or Single throws.
-            EngineModeItem engineModeScr = performanceDataDict.Keys.Single(item => item.EngineMode == EngineMode.SCR && item.FuelType == FuelType.None);
+            // Exactly one SCR entry with FuelType.MissingType must exist, or Single throws.
+            EngineModeItem engineModeScr = performanceDataDict.Keys.Single(item => item.EngineMode == EngineMode.Scr && item.FuelType == FuelType.MissingType);
             List<PerformanceData> loadDataScr = performanceDataDict[engineModeScr];
 
             // Keeping load data at the given power as reference - if not present, take HFO load data at that power.
@@ -35,11 +37,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
 
             // Reference scavenge pressure in bar. Each entry's difference from it decides whether
             // that entry is shifted.
-            double turboSensorpressure = loadDataRef.FindValue(ResultValue.TcAirInPressureScPress).ConvertToUnit(PressureUnit.Bar);
+            double turboSensorpressure = loadDataRef.FindValue(ResultValue.TcAirInPressureScPress).ConvertToUnit(UnitsOfMeasure.Bar);
             for (int i = loadDataScr.Count - 1; i >= 0; i--)
             {
                 PerformanceData loadData = loadDataScr[i];
-                double turboSensorpressureVar = loadData.FindValue(ResultValue.TcAirInPressureScPress).ConvertToUnit(PressureUnit.Bar);
+                double turboSensorpressureVar = loadData.FindValue(ResultValue.TcAirInPressureScPress).ConvertToUnit(UnitsOfMeasure.Bar);
                 // Math.Round defaults to round-half-to-even. A difference of 0.5 bar becomes 0 and
                 // is skipped, and 1.5 bar becomes 2.
                 int turboSensorpressureDif = (int)System.Math.Round(turboSensorpressureVar - turboSensorpressure, 0);
@@ -160,7 +162,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
 
             // Does nothing unless there is an SCR or Otto entry and an entry with one of the four
             // CPP fuels. These need not be the same entry.
-            bool isCppDataAvailable = performanceDataDict.Any(x => x.Key.EngineMode == EngineMode.SCR || x.Key.EngineMode == EngineMode.Otto) &&
+            bool isCppDataAvailable = performanceDataDict.Any(x => x.Key.EngineMode == EngineMode.Scr || x.Key.EngineMode == EngineMode.Otto) &&
                                       performanceDataDict.Any(x => fuelTypesCpp.Contains(x.Key.FuelType));
 
             if (!isCppDataAvailable)
@@ -168,15 +170,15 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                 return;
             }
 
-            // SCR with FuelType.None is preferred. Otherwise Otto with FuelType.None must be a
-            // key, or the dictionary lookup below throws KeyNotFoundException.
-            if (performanceDataDict.ContainsKey(new EngineModeItem(EngineMode.SCR, FuelType.None)))
+            // SCR with FuelType.MissingType is preferred. Otherwise Otto with FuelType.MissingType
+            // must be a key, or the dictionary lookup below throws KeyNotFoundException.
+            if (performanceDataDict.ContainsKey(new EngineModeItem(EngineMode.Scr, FuelType.MissingType)))
             {
-                engineModeScr = new EngineModeItem(EngineMode.SCR, FuelType.None);
+                engineModeScr = new EngineModeItem(EngineMode.Scr, FuelType.MissingType);
             }
             else
             {
-                engineModeScr = new EngineModeItem(EngineMode.Otto, FuelType.None);
+                engineModeScr = new EngineModeItem(EngineMode.Otto, FuelType.MissingType);
             }
 
             List<PerformanceData> loadDataScr = performanceDataDict[engineModeScr];
@@ -186,7 +188,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
             PerformanceData loadDataRef = loadDataScr.FirstOrDefault(data => data.Index == 0);
             if (loadDataRef == null)
             {
-                loadDataRef = loadDataScr.OrderBy(loadData => loadData.FindValue(ResultValue.Power)).FirstOrDefault();
+                loadDataRef = loadDataScr.OrderBy(loadData => loadData.FindValue(ResultValue.Power).Value).FirstOrDefault();
             }
 
             // Rated turbine speed of the reference. CPP entries are shifted by their distance from
@@ -198,7 +200,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
             {
                 // When no key matches, FirstOrDefault yields a default pair whose Key is null, so
                 // that fuel is skipped.
-                EngineModeItem engineModeCpp = performanceDataDict.FirstOrDefault(x => x.Key.EngineMode == EngineMode.CPP && x.Key.FuelType == fuelTypesCpp[fuelCount]).Key;
+                EngineModeItem engineModeCpp = performanceDataDict.FirstOrDefault(x => x.Key.EngineMode == EngineMode.Cpp && x.Key.FuelType == fuelTypesCpp[fuelCount]).Key;
 
                 if (engineModeCpp == null)
                 {
@@ -247,7 +249,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                         {
                             counter++;
 
-                            foreach (ResultValue resultValue in shiftedResult.Data.Keys)
+                            foreach (ResultValue resultValue in shiftedResult.Data.Keys.ToList())
                             {
                                 double valueToCompare = 0;
 

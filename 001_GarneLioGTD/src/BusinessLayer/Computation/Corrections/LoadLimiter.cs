@@ -3,6 +3,8 @@ using System.Data;
 using System.Linq;
 
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Units;
 
 namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
 {
@@ -40,13 +42,13 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
 
                         // Every other result is replaced by its value interpolated over the whole
                         // list at that load. MaximumContinuousRating is left as the lookup key.
-                        foreach (ResultValue property in loadDataResult.Data.Keys)
+                        foreach (ResultValue property in loadDataResult.Data.Keys.ToList())
                         {
                             switch (property)
                             {
                                 case ResultValue.MaximumContinuousRating:
                                     continue;
-                                default: loadDataResult.Data[property] = LoadRatingFields.Interpolate(loadDataList, property, new ValueWithUnit(power)); break;
+                                default: loadDataResult.Data[property] = LoadRatingFields.Interpolate(loadDataList, property, new ValueWithUnit(power, loadDataResult.Data[ResultValue.MaximumContinuousRating].Unit)); break;
                             }
                         }
                     }
@@ -62,7 +64,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
         public static double CppLowerLoadLimit(EngineType engineType, ValueWithUnit cmcrSpeed)
         {
             // Uses the HFO CPP shaft-power rating field.
-            RatingFieldModel ratingFieldModel = new RatingFieldModel(engineType, FuelType.HFO, ResultValue.ShaftPowerCorr, EngineMode.CPP);
+            RatingFieldModel ratingFieldModel = new RatingFieldModel(engineType, FuelType.HFO, ResultValue.ShaftPowerCorr, EngineMode.Cpp);
             RatingFieldPointList ratingFieldPointList = ratingFieldModel.GetFieldPoints();
 
             // An empty rating field yields NaN instead of a limit.
@@ -78,16 +80,16 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
             double loadLimit = Interpolator.GetY(
                 ratingFieldPointList,
                 ResultValue.RpmR1Corr,
-                new ValueWithUnit(cmcrSpeed.ConvertToUnit(SpeedUnit.RPM), SpeedUnit.RPM),
+                new ValueWithUnit(cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Rpm), UnitsOfMeasure.Rpm),
                 ResultValue.PowerZ6r1Corr,
-                maxPointCoefficient * cmcrSpeed.ConvertToUnit(PowerUnit.kW),
+                maxPointCoefficient * cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Kilowatt),
                 ResultValue.ShaftPowerCorr,
-                new ValueWithUnit(cmcrSpeed.ConvertToUnit(PowerUnit.kW), PowerUnit.kW),
+                new ValueWithUnit(cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Kilowatt), UnitsOfMeasure.Kilowatt),
                 out _,
                 out _);
 
             loadLimit /= maxPointCoefficient;
-            double minValue = Interpolator.GetY(ratingFieldPointList, ResultValue.RpmR1Corr, new ValueWithUnit(cmcrSpeed.ConvertToUnit(SpeedUnit.RPM), SpeedUnit.RPM), ResultValue.PowerZ6r1Corr, minPointCoefficient * cmcrSpeed.ConvertToUnit(PowerUnit.kW), ResultValue.ShaftPowerCorr);
+            double minValue = Interpolator.GetY(ratingFieldPointList, ResultValue.RpmR1Corr, new ValueWithUnit(cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Rpm), UnitsOfMeasure.Rpm), ResultValue.PowerZ6r1Corr, minPointCoefficient * cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Kilowatt), ResultValue.ShaftPowerCorr);
             minValue /= maxPointCoefficient;
             // The result is never below the Y=0 value, which is also divided by the Y=100
             // coefficient. With a limit of 0.3 and a minimum of 0.4, the result is 0.4.

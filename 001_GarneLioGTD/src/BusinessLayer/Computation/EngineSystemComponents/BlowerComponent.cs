@@ -9,14 +9,14 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
         public double Number { get; set; }
 
         /// <summary>
-        /// Power and Number stay 0 unless the engine row is IsSEOnly.
+        /// Power and Number stay 0 unless an auxiliary blower is selected.
         /// </summary>
         public BlowerComponent(IInputSelection inputSelection)
         {
-            if (inputSelection.EngineBestMatch.Row.IsSEOnly)
+            if (inputSelection.AuxiliaryBlower != null)
             {
                 var blower = StaticDataHandler.GetBlowerData(inputSelection);
-                Power = blower.BlowerPowerKW;
+                Power = blower.Power;
                 Number = blower.Number;
             }
         }

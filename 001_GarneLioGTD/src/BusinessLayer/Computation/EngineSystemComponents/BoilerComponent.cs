@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
+using GarneLio.GTD.Common.Constants;
 using GarneLio.GTD.Common.Enums;
-using GarneLio.GTD.Common.HelperClasses;
 using GarneLio.GTD.Common.Interfaces;
 using GarneLio.GTD.Common.EngineStaticData;
 using GarneLio.GTD.Common.DataObjects;
@@ -107,17 +107,14 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             // Gas values are cloned, so the copy does not share them with the source.
             if (!(boilerComponent.ExhaustBeforeLp == null))
             {
-                this.ExhaustBeforeLp = new Gas();
                 this.ExhaustBeforeLp = (Gas)boilerComponent.ExhaustBeforeLp.Clone();
             }
             if (!(boilerComponent.SteamAfterEvaporatorLp == null))
             {
-                this.SteamAfterEvaporatorLp = new Gas();
                 this.SteamAfterEvaporatorLp = (Gas)boilerComponent.SteamAfterEvaporatorLp.Clone();
             }
             if (!(boilerComponent.SteamAfterEvaporatorHp == null))
             {
-                this.SteamAfterEvaporatorHp = new Gas();
                 this.SteamAfterEvaporatorHp = (Gas)boilerComponent.SteamAfterEvaporatorHp.Clone();
             }
             this.Type = boilerComponent.Type;
@@ -158,6 +155,35 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
 
             After = new StateGasGas(Before);
             After2S = new StateGasGasGas(Before2S);
+            SteamAfterEvaporatorLp = (Gas)After.process.Clone();
+        }
+
+        /// <summary>LP and HP steam pressure [Pa].</summary>
+        public const double SteamPressureLp = 7e5;
+        public const double SteamPressureHp = 10e5;
+
+        /// <summary>
+        /// Exhaust gas after the turbocharger at the performance data (turbine outlet temperature
+        /// and back pressure of the reference condition).
+        /// </summary>
+        public static Gas ExhaustBeforeBoiler(IInputSelection inputSelection, PerformanceData performanceData)
+        {
+            Gas gas = new Gas(GasType.ExhaustGas);
+            gas.ChangePressure(inputSelection.ReferenceCondition.BarometricPressure + inputSelection.ReferenceCondition.ExhaustGasBackPressure);
+            gas.ChangeTemperature(performanceData.Teat + Constants.T0C);
+            return gas;
+        }
+
+        /// <summary>
+        /// Boiler water at the saturation temperature of the given pressure (Clausius-Clapeyron
+        /// from 100 degC at 1.01325 bar, latent heat 2257 kJ/kg).
+        /// </summary>
+        public static Liquid FeedWater(double pressure)
+        {
+            Liquid water = new Liquid(LiquidType.Water);
+            water.ChangeTemperature(1 / (1 / 373.15 - Constants.Runi / (2.257e6 * Constants.Mh2o) * Math.Log(pressure / 101325)));
+            water.ChangePressure(pressure);
+            return water;
         }
 
         /// <summary>
@@ -172,17 +198,17 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             if (Type == BoilerType.Boiler_1S)
             {
                 if (SteamAfterEvaporatorHp != null)
-                    After.process.Pressure = SteamAfterEvaporatorHp.Pressure * 1.0261158131465514;
+                    After.process.ChangePressure(SteamAfterEvaporatorHp.Pressure * 1.0261158131465514);
                 if (SteamAfterEvaporatorLp != null)
-                    After.exhaustOut.Pressure = SteamAfterEvaporatorLp.Pressure * 1.2687161196878533;
+                    After.exhaustOut.ChangePressure(SteamAfterEvaporatorLp.Pressure * 1.2687161196878533);
             }
 
             // The outlet temperatures are set 10 above the matching steam temperature, so steam at
             // 150 gives 160.
             if (SteamAfterEvaporatorLp != null)
-                After.exhaustOut.Temperature = SteamAfterEvaporatorLp.Temperature + 10;
+                After.exhaustOut.ChangeTemperature(SteamAfterEvaporatorLp.Temperature + 10);
             if (SteamAfterEvaporatorHp != null)
-                After.process.Temperature = SteamAfterEvaporatorHp.Temperature + 10;
+                After.process.ChangeTemperature(SteamAfterEvaporatorHp.Temperature + 10);
 
             // Only ExhaustBoiler_1S and Boiler_2S compute further. ExhaustBoiler_1S reads
             // ExhaustBeforeLp instead of boilerInlet, so that must be set beforehand.
@@ -218,9 +244,9 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             // the other.
             After2S = steamEvaporatorHp.After;
             steamProduction = steamEvaporatorHp.SteamProduction;
-            // For single-pressure engines the water temperature is set 20 below the process
+            // For single-pressure steam systems the water temperature is set 20 below the process
             // temperature.
-            if (inputSelection.EngineBestMatch.Row.IsSinglePress)
+            if (!inputSelection.WasteHeatRecoveryInfo.HasDualPressureSteamTurbine)
                 After2S.waterIo.Temperature = After2S.process.Temperature - 20;
         }
 
@@ -252,7 +278,9 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
         private void ComputeBoiler1S(Gas tempExhaustBoilerInlet, double admissionRate)
         {
             // Needs After and ExhaustBeforeLp to be non-null.
-            ComputeHeatExchangedLp(After);
+            ComputeHeatExchangedLp(After.exhaustOut);
+            // Steam raised from feed water by the heat taken from the exhaust gas.
+            SteamProduction = -HeatExchangedLp / (Default.SteamEnthalpy - Default.WaterHeatCapacity * (Before.Liquid.Temperature - Constants.T0C));
         }
 
         /// <summary>
@@ -264,7 +292,6 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             // The inlet is cloned before it is lowered by 10, so ExhaustBeforeLp keeps the
             // unlowered value. Example: 300 is stored, and the caller's inlet becomes 290.
             After2S.waterIo.Temperature -= 20;
-            ExhaustBeforeLp = new Gas();
             ExhaustBeforeLp = (Gas)tempExhaustBoilerInlet.Clone();
             tempExhaustBoilerInlet.Temperature -= 10;
         }
@@ -277,7 +304,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
         {
             // This is positive when the outlet enthalpy is above the inlet enthalpy, scaled by gas
             // volume, density and the HeatToEnthalpy constant.
-            heatExchangedLp = (outletState.Enthalpy - ExhaustBeforeLp.Enthalpy) * ExhaustBeforeLp.Volume * ExhaustBeforeLp.Density * Constants.ExhaustGas.HeatToEnthalpy;
+            heatExchangedLp = (outletState.SpecEnthalpy - ExhaustBeforeLp.SpecEnthalpy) * ExhaustBeforeLp.Volume * ExhaustBeforeLp.Density * Constants.ExhaustGas.HeatToEnthalpy;
             HeatExchangedLp = heatExchangedLp;
         }
 
@@ -298,19 +325,19 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
         private List<double> CalculateTempLossBeforeBoiler(IInputSelection inputSelection, double admissionRate)
         {
             List<double> tempsAndEnthalpyAvail = new List<double>(2);
-            double r3ExGasTemp = inputSelection.R3ExhaustGasData.ExhaustGasTemperature;
+            double r3ExGasTemp = ExhaustBeforeLp.Temperature - Constants.T0C;
             double r3ExGasTempBoiler = StaticDataHandler.GetExhaustGasTemperature(inputSelection, Constants.BoilerExhaustTemperatureExtraCoords.Y, Constants.BoilerExhaustTemperatureExtraCoords.X);
             // Stores the same value the helper computes on the next line, in the public property.
-            EnthalpyAvail = ((inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyExTCOutlet - inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyBoilerInlet) * volumeGasBeforeBoiler * 0.000001) * admissionRate;
-            double enthalpyAvail = CalculateEnthalpyAvailable(inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyExTCOutlet - inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyBoilerInlet, admissionRate);
+            EnthalpyAvail = ((ExhaustBeforeLp.SpecEnthalpy - Before.exhaustOut.SpecEnthalpy) * volumeGasBeforeBoiler * 0.000001) * admissionRate;
+            double enthalpyAvail = CalculateEnthalpyAvailable(ExhaustBeforeLp.SpecEnthalpy - Before.exhaustOut.SpecEnthalpy, admissionRate);
             double effHeatExchBoiler = CalculateBoilerEfficiency(0.97, enthalpyAvail);
             // The divisor uses load, gas volume, heat capacity, efficiency and heatTransferFactor,
             // so any zero among them gives infinity or NaN.
-            double tempBeforeBoiler = (HeatExchangedLp + HeatExchangedHp) / (inputSelection.MDorMCRLoad.Load * volumeGasBeforeBoiler * inputSelection.R1ExhaustGasData.ExhaustGasSpecificHeatCapacityEmulated * effHeatExchBoiler * heatTransferFactor);
-            // The loss is the R3 temperature at the boiler point minus the R3 exhaust temperature,
-            // plus the temperature from the heat balance.
+            double tempBeforeBoiler = (HeatExchangedLp + HeatExchangedHp) / (admissionRate * volumeGasBeforeBoiler * Before.exhaustOut.HeatCapacity * effHeatExchBoiler * heatTransferFactor);
+            // The loss is the temperature at the boiler point minus the exhaust temperature before
+            // the LP stage, plus the temperature from the heat balance.
             tempLossBeforeBoiler = (r3ExGasTempBoiler - r3ExGasTemp) + tempBeforeBoiler;
-            double convEnthAvailToKw = enthalpyAvail / (inputSelection.MDorMCRLoad.Load * volumeGasBeforeBoiler) / 1000;
+            double convEnthAvailToKw = enthalpyAvail / (admissionRate * volumeGasBeforeBoiler) / 1000;
             // The result order is fixed: the temperature loss first, then the available enthalpy
             // converted to kW.
             tempsAndEnthalpyAvail.Add(tempLossBeforeBoiler);

@@ -1,9 +1,13 @@
+using System;
+using System.Linq;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTypes;
 using GarneLio.GTD.Common;
+using GarneLio.GTD.Common.Constants;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Interfaces;
+using GarneLio.GTD.Common.Units;
 
 namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
 {
@@ -17,8 +21,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public EngineMode   ModeName
     {
-      get { return default(EngineMode); }
-      set { }
+      get { return m_modeName; }
+      set { m_modeName = value; }
     }
 
     //----------------------------------------------------------------
@@ -27,8 +31,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public EngineMode   FuelMode
     {
-      get { return default(EngineMode); }
-      set { }
+      get { return m_fuelMode; }
+      set { m_fuelMode = value; }
     }
 
     //----------------------------------------------------------------
@@ -37,7 +41,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public FuelType     FuelType
     {
-      get { return default(FuelType); }
+      get { return m_fuelType; }
     }
 
     //----------------------------------------------------------------
@@ -46,8 +50,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public StateGas     Before
     {
-      get { return null; }
-      set { }
+      get { return m_beforeState; }
+      set { m_beforeState = value; }
     }
 
     //----------------------------------------------------------------
@@ -56,8 +60,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public StateGas     After
     {
-      get { return null; }
-      set { }
+      get { return m_afterState; }
+      set { m_afterState = value; }
     }
 
     //----------------------------------------------------------------
@@ -66,8 +70,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double Power
     {
-      get { return 0; }
-      set { }
+      get { return m_power; }
+      set { m_power = value; }
     }
 
     //----------------------------------------------------------------
@@ -76,8 +80,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double Speed
     {
-      get { return 0; }
-      set { }
+      get { return m_speed; }
+      set { m_speed = value; }
     }
 
     //----------------------------------------------------------------
@@ -86,49 +90,49 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double BrakeSpecFuelConsumptionTot
     {
-      get { return 0; }
+      get { return m_bsfcTot; }
     }
 
     /// <summary>Gets the brake specific fuel consumption including pillot fuel[g/kWh].
     /// </summary>
     public double BrakeSpecFuelConsumptionTotPol
     {
-      get { return 0; }
+      get { return m_bsfcTotPol; }
     }
 
     /// <summary>Gets the brake specific fuel consumption including pillot fuel[g/kWh].
     /// </summary>
     public double BrakeSpecFuelConsumptionPol
     {
-      get { return 0; }
+      get { return m_bsfcPol; }
     }
 
     /// <summary>Gets the brake specific pilot fuel consumption [g/kWh].
     /// </summary>
     public double BrakeSpecPilotFuelConsumption
     {
-      get { return 0; }
+      get { return m_bspfc; }
     }
 
     /// <summary>Gets the brake specific energy consumption [kW/kW].
     /// </summary>
     public double BrakeSpecEnergyConsumption
     {
-      get { return 0; }
+      get { return m_bsec; }
     }
 
     /// <summary>Gets the brake specific air consumption [kg/kWh].
     /// </summary>
     public double BrakeSpecAirConsumption
     {
-      get { return 0; }
+      get { return m_bsac; }
     }
 
     /// <summary>Gets the brake specific exhaust mass flow [kg/kWh].
     /// </summary>
     public double BrakeSpecExhaustMassFlow
     {
-      get { return 0; }
+      get { return m_besb; }
     }
 
     //----------------------------------------------------------------
@@ -137,8 +141,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double UreaConsumption
     {
-      get { return 0; }
-      set { }
+      get { return m_xu; }
+      set { m_xu = value; }
     }
 
     //----------------------------------------------------------------
@@ -147,7 +151,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double AirMassFlow
     {
-      get { return 0; }
+      get { return m_bsac * m_power / 3600.0; }
     }
 
     //----------------------------------------------------------------
@@ -156,7 +160,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double ExhaustMassFlow
     {
-      get { return 0; }
+      get { return m_besb * m_power / 3600.0; }
     }
 
     //----------------------------------------------------------------
@@ -165,8 +169,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double FuelMassFlowPol
     {
-      get { return 0; }
-      set { }
+      get { return m_xFuelPol; }
+      set { m_xFuelPol = value; }
     }
 
     //----------------------------------------------------------------
@@ -175,8 +179,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double FuelMassFlowIniPol
     {
-      get { return 0; }
-      set { }
+      get { return m_xFuelIniPol; }
+      set { m_xFuelIniPol = value; }
     }
 
     //----------------------------------------------------------------
@@ -185,8 +189,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double PilotFuelMassFlow
     {
-      get { return 0; }
-      set { }
+      get { return m_xPilFuel; }
+      set { m_xPilFuel = value; }
     }
 
     //----------------------------------------------------------------
@@ -195,8 +199,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double FuelMassFlow
     {
-      get { return 0; }
-      set { }
+      get { return m_xFuel; }
+      set { m_xFuel = value; }
     }
 
     //----------------------------------------------------------------
@@ -205,8 +209,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double FuelMassFlowIni
     {
-      get { return 0; }
-      set { }
+      get { return m_xFuelIni; }
+      set { m_xFuelIni = value; }
     }
 
     //----------------------------------------------------------------
@@ -235,8 +239,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public GasFuelInfo GasFuelInfo
     {
-      get { return null; }
-      set { }
+      get { return m_gasFuelInfo; }
+      set { m_gasFuelInfo = value; }
     }
 
     //----------------------------------------------------------------
@@ -245,8 +249,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double ActiveArea
     {
-      get { return 0; }
-      private set { }
+      get { return m_activeArea; }
+      private set { m_activeArea = value; }
     }
 
     //----------------------------------------------------------------
@@ -255,8 +259,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double Power100
     {
-      get { return 0; }
-      set { }
+      get { return m_power100; }
+      set { m_power100 = value; }
     }
 
     //----------------------------------------------------------------
@@ -265,8 +269,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double PowerR1
     {
-      get { return 0; }
-      set { }
+      get { return m_powerR1; }
+      set { m_powerR1 = value; }
     }
 
     //----------------------------------------------------------------
@@ -275,8 +279,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double PowerR4
     {
-      get { return 0; }
-      set { }
+      get { return m_powerR4; }
+      set { m_powerR4 = value; }
     }
 
     //----------------------------------------------------------------
@@ -285,8 +289,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double Speed100
     {
-      get { return 0; }
-      set { }
+      get { return m_speed100; }
+      set { m_speed100 = value; }
     }
 
     //----------------------------------------------------------------
@@ -295,8 +299,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double SpeedR1
     {
-      get { return 0; }
-      set { }
+      get { return m_speedR1; }
+      set { m_speedR1 = value; }
     }
 
     //----------------------------------------------------------------
@@ -305,8 +309,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double SpeedR4
     {
-      get { return 0; }
-      set { }
+      get { return m_speedR4; }
+      set { m_speedR4 = value; }
     }
 
     //----------------------------------------------------------------
@@ -315,8 +319,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double Bore
     {
-      get { return 0; }
-      set { }
+      get { return m_bore; }
+      set { m_bore = value; }
     }
 
     //----------------------------------------------------------------
@@ -325,8 +329,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double Stroke
     {
-      get { return 0; }
-      set { }
+      get { return m_stroke; }
+      set { m_stroke = value; }
     }
 
     //----------------------------------------------------------------
@@ -335,8 +339,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double CylinderNumber
     {
-      get { return 0; }
-      set { }
+      get { return m_cylinderNumber; }
+      set { m_cylinderNumber = value; }
     }
 
     //----------------------------------------------------------------
@@ -345,8 +349,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double MeanEffectivePressure
     {
-      get { return 0; }
-      set { }
+      get { return m_mep; }
+      set { m_mep = value; }
     }
 
     //----------------------------------------------------------------
@@ -356,8 +360,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double MeanEffectivePressure100
     {
-      get { return 0; }
-      set { }
+      get { return m_mep100; }
+      set { m_mep100 = value; }
     }
 
     //----------------------------------------------------------------
@@ -367,8 +371,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double MeanEffectivePressureR1
     {
-      get { return 0; }
-      set { }
+      get { return m_mepR1; }
+      set { m_mepR1 = value; }
     }
 
     //----------------------------------------------------------------
@@ -378,8 +382,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double MeanEffectivePressureR4
     {
-      get { return 0; }
-      set { }
+      get { return m_mepR4; }
+      set { m_mepR4 = value; }
     }
 
     //----------------------------------------------------------------
@@ -388,8 +392,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double MeanPistonSpeed
     {
-      get { return 0; }
-      set { }
+      get { return m_mps; }
+      set { m_mps = value; }
     }
 
     //----------------------------------------------------------------
@@ -398,8 +402,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double RealPoliticalRatio
     {
-      get { return 0; }
-      private set { }
+      get { return m_realThermalRatio; }
+      private set { m_realThermalRatio = value; }
     }
 
     //----------------------------------------------------------------
@@ -409,8 +413,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public bool CppSelected
     {
-      get { return true; }
-      set { }
+      get { return m_cppSelected; }
+      set { m_cppSelected = value; }
     }
 
     //----------------------------------------------------------------
@@ -419,8 +423,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public bool IsDualFuelGasType
     {
-      get { return true; }
-      set { }
+      get { return m_isDualFuelGasType; }
+      set { m_isDualFuelGasType = value; }
     }
 
     //----------------------------------------------------------------
@@ -430,8 +434,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public bool IsVcr
     {
-      get { return true; }
-      set { }
+      get { return m_isVcr; }
+      set { m_isVcr = value; }
     }
 
     //----------------------------------------------------------------
@@ -440,7 +444,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public string Name
     {
-      get { return null; }
+      get { return m_name; }
     }
 
     //----------------------------------------------------------------
@@ -449,8 +453,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double ExAcHeat
     {
-      get { return 0; }
-      private set { }
+      get { return m_q_ex; }
+      private set { m_q_ex = value; }
     }
 
     //----------------------------------------------------------------
@@ -459,8 +463,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double ResidualHeat
     {
-      get { return 0; }
-      private set { }
+      get { return m_q_res; }
+      private set { m_q_res = value; }
     }
 
     //----------------------------------------------------------------
@@ -469,8 +473,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double RadiationHeat
     {
-      get { return 0; }
-      private set { }
+      get { return m_q_rad; }
+      private set { m_q_rad = value; }
     }
 
     //----------------------------------------------------------------
@@ -479,8 +483,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double CoolWaterJackHeat
     {
-      get { return 0; }
-      private set { }
+      get { return m_q_wj; }
+      private set { m_q_wj = value; }
     }
 
     //----------------------------------------------------------------
@@ -489,8 +493,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double CoolWaterJackHeatWithMargin
     {
-      get { return 0; }
-      private set { }
+      get { return m_q_wjM; }
+      private set { m_q_wjM = value; }
     }
 
     //----------------------------------------------------------------
@@ -499,8 +503,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double LubOilPistHeat
     {
-      get { return 0; }
-      private set { }
+      get { return m_q_lo_p; }
+      private set { m_q_lo_p = value; }
     }
 
     //----------------------------------------------------------------
@@ -509,8 +513,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double LubOilPistHeatWithMargin
     {
-      get { return 0; }
-      private set { }
+      get { return m_q_lo_pM; }
+      private set { m_q_lo_pM = value; }
     }
 
     //----------------------------------------------------------------
@@ -519,8 +523,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double LubOilFricHeat
     {
-      get { return 0; }
-      private set { }
+      get { return m_q_lo_f; }
+      private set { m_q_lo_f = value; }
     }
 
     //----------------------------------------------------------------
@@ -529,8 +533,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public double LubOilFricHeatWithMargin
     {
-      get { return 0; }
-      private set { }
+      get { return m_q_lo_fM; }
+      private set { m_q_lo_fM = value; }
     }
 
     #endregion Properties
@@ -611,6 +615,13 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     private double   m_xPilFuel;
     private double   m_xFuel;
     private double   m_xFuelIni;
+    /// <summary>Reference performance data of the current load and the two ambient conditions.
+    /// </summary>
+    private PerformanceData m_referenceData;
+    private AmbientCondition m_currentCondition;
+    private AmbientCondition m_referenceCondition;
+    private double m_heatMarginJacket;
+    private double m_heatMarginLubOil;
 
     #endregion Member data
 
@@ -630,10 +641,10 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     {
       // The name and fuel type are readonly fields, so the constructor is the only place they can
       // be set. A null inputSelection throws here, before any field is assigned.
-      m_name = inputSelection.ModelName;
+      m_name = inputSelection.EngineType.Name;
       // CompatibilityFuel must not be null. The fuel type stored here is read on the next line, so
       // this assignment has to come first.
-      m_fuelType = inputSelection.CompatibilityFuel.Fuel;
+      m_fuelType = inputSelection.FuelType;
       // Gas fuel data is looked up by the fuel type of this instance and is set through the
       // GasFuelInfo property rather than directly on the field.
       GasFuelInfo = XmlAppDataAccessor.ReadGasFuelInfo(m_fuelType);
@@ -648,6 +659,29 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// <param name="engineFuelMode">Selection of fuel to use as default setting</param>
     public void InitMode(EngineMode engineModeName, EngineMode engineFuelMode, IInputSelection inputSelection)
     {
+      m_modeName = engineModeName;
+      m_fuelMode = engineFuelMode;
+      m_cppSelected = inputSelection.Engine.Specification.Contains(EngineSpecification.Cpp);
+      m_isVcr = inputSelection.Engine.Specification.Contains(EngineSpecification.Vcr);
+      // Rating point (CMCR) of the selection, bore and stroke of the type and the cylinder number.
+      m_power100 = Converter.ConvertFromSi(UnitsOfMeasure.Kilowatt, inputSelection.Power.Value);
+      m_speed100 = Converter.ConvertFromSi(UnitsOfMeasure.Rpm, inputSelection.Speed.Value);
+      m_bore = inputSelection.EngineType.TypeSpecification.Bore;
+      m_stroke = inputSelection.EngineType.TypeSpecification.Stroke;
+      m_cylinderNumber = inputSelection.Cylinder.Number;
+      m_mep100 = ComputeMeanEffectivePressure(m_power100, m_speed100);
+      m_heatMarginJacket = inputSelection.EngineType.TypeSpecification.HeatMarginJacket;
+      m_heatMarginLubOil = inputSelection.EngineType.TypeSpecification.HeatMarginLuboil;
+      // Heat radiated by the engine surface [kW].
+      m_q_rad = inputSelection.Cylinder.HeatRadiation;
+    }
+
+    /// <summary>Two-stroke mean effective pressure [bar]: P = pme * Vs * z * n / 60.
+    /// </summary>
+    private double ComputeMeanEffectivePressure(double power, double speed)
+    {
+      double sweptVolume = Math.PI / 4 * m_bore * m_bore * m_stroke;
+      return power * 1000 * 60 / (sweptVolume * m_cylinderNumber * speed) / 1e5;
     }
 
     //----------------------------------------------------------------
@@ -660,6 +694,15 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     public void InitLoad(PerformanceData referencePerformanceData,
       CoolerComponent cooler, bool isActiveAreaCorrection)
     {
+      m_referenceData = referencePerformanceData;
+      double load = referencePerformanceData.LoadPercentage / 100.0;
+      // Fixed pitch propeller: speed follows the propeller law P ~ n^3; CPP runs at constant speed.
+      m_power = load * m_power100;
+      m_speed = m_cppSelected ? m_speed100 : m_speed100 * Math.Pow(load, 1.0 / 3.0);
+      m_mep = ComputeMeanEffectivePressure(m_power, m_speed);
+      m_mps = 2 * m_stroke * m_speed / 60;
+      m_bsfcPol = referencePerformanceData.Bsfcp;
+      m_bspfc = referencePerformanceData.Bspc;
     }
 
     //----------------------------------------------------------------
@@ -670,6 +713,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// <param name="referenceCondition">Ambient condition of reference load</param>
     public void InitCondition(AmbientCondition currentCondition, AmbientCondition referenceCondition)
     {
+      m_currentCondition = currentCondition;
+      m_referenceCondition = referenceCondition;
     }
 
     //----------------------------------------------------------------
@@ -679,6 +724,21 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// <param name="coolerOutletGas">Boundary condition at cooler outlet</param>
     public void Compute(Gas coolerOutletGas)
     {
+      // Scavenge air temperature change against the reference (cooler water inlet plus approach).
+      double dtScav = coolerOutletGas.Temperature - (m_referenceCondition.WaterTempBeforeSac + Default.ScavAirCoolerApproach);
+      double dtAir = m_currentCondition.AirTemperatureBeforeBlower - m_referenceCondition.AirTemperatureBeforeBlower;
+      m_xFuel = m_bsfcTot * m_power / 3.6e6;
+      m_xPilFuel = m_bspfc * m_power / 3.6e6;
+      m_xu = m_referenceData.Urea * m_power / 3600.0;
+      m_bsec = m_bsfcTot / 3.6e6 * Constants.LhvMdo / 1000.0;
+      m_lambda = m_bsac / (m_bsfcTot / 1000.0);
+      m_beforeState = new StateGas((Gas)coolerOutletGas.Clone());
+      m_afterState = new StateGas(GasType.ExhaustGas);
+      m_afterState.Gas.ChangeMassFlow(ExhaustMassFlow);
+      m_afterState.Gas.ChangePressure(m_referenceData.Pebt * 1e5);
+      m_afterState.Gas.ChangeTemperature(m_referenceData.Tebt + Constants.T0C + Default.ExhaustTemperatureAirCorrection * dtAir
+                                                                            + Default.ExhaustTemperatureWaterCorrection * dtScav);
+      ComputeHeatBalance();
     }
 
     //----------------------------------------------------------------
@@ -689,6 +749,18 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// <param name="dpBack">Back pressure change</param>
     public void ComputeFuelFromConditionChange(double dtScav, double dpBack)
     {
+      // Fuel consumption corrected from the reference to the current ambient condition.
+      double dtAir = m_currentCondition.AirTemperatureBeforeBlower - m_referenceCondition.AirTemperatureBeforeBlower;
+      double dpBaro = m_currentCondition.BarometricPressure - m_referenceCondition.BarometricPressure;
+      m_bsfcTot = m_referenceData.Bsfc * (1 + Default.BsfcAirTemperatureCorrection * dtAir
+                                            + Default.BsfcCoolingWaterCorrection * dtScav
+                                            + Default.BsfcBarometricPressureCorrection * dpBaro
+                                            + Default.BsfcBackPressureCorrection * dpBack);
+      m_bsfcTotPol = m_bsfcTot + m_bsfcPol;
+      // The air mass taken in follows the air density at the blower inlet (p/T).
+      m_bsac = m_referenceData.Bsac * (m_currentCondition.BarometricPressure / m_referenceCondition.BarometricPressure)
+                                    * (m_referenceCondition.AirTemperatureBeforeBlower / m_currentCondition.AirTemperatureBeforeBlower);
+      m_besb = m_bsac + m_bsfcTot / 1000.0;
     }
 
     //----------------------------------------------------------------
@@ -717,6 +789,15 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     /// </summary>
     public bool ComputeHeatBalance()
     {
+      // The heat to jacket water, piston cooling oil and lubricating oil (shares of the power in
+      // the reference data) follows the fuel burnt.
+      double fuelRatio = m_bsfcTot / m_referenceData.Bsfc;
+      m_q_wj = m_referenceData.Qjac * m_power * fuelRatio;
+      m_q_lo_p = m_referenceData.Qpst * m_power * fuelRatio;
+      m_q_lo_f = m_referenceData.Qlub * m_power * fuelRatio;
+      m_q_wjM = m_q_wj * (1 + m_heatMarginJacket);
+      m_q_lo_pM = m_q_lo_p * (1 + m_heatMarginLubOil);
+      m_q_lo_fM = m_q_lo_f * (1 + m_heatMarginLubOil);
       return true;
     }
 

@@ -3,17 +3,18 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Globalization;
 
+using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Extensions;
 using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.Display;
-using GarneLio.GTD.Resources.Properties;
 
 namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
 {
     /// <summary>
     /// Builds curve points and axis ranges for the result diagrams from the computed load results.
-    /// The dynamic range checks read App.Results, not only the diagrams passed in.
+    /// The dynamic range checks read all results passed in, not only the diagrams.
     /// </summary>
     public class DisplayDataManager
     {
@@ -41,24 +42,24 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
         private static void SetupCurvesForEngineMode(Graphs4EngineMode graphs4EngineMode, Results resultrs)
         {
             foreach (MultiXyDiagram multiXyDiagram in graphs4EngineMode.Cur7)
-                HandleMultiXyDiagramCurves(multiXyDiagram, graphs4EngineMode.PerformanceDataNames);
+                HandleMultiXyDiagramCurves(multiXyDiagram, graphs4EngineMode.PerformanceDataNames, resultrs);
         }
 
-        private static void HandleMultiXyDiagramCurves(MultiXyDiagram multiXyDiagram, List<string> performanceDataNames)
+        private static void HandleMultiXyDiagramCurves(MultiXyDiagram multiXyDiagram, List<string> performanceDataNames, Results results)
         {
             String engineModeText = multiXyDiagram.EngineMode.GetDescription();
 
             // Modes and conditions are matched by their description text, so any two values with
             // the same description both match.
-            foreach (ModeResult modeResult in multiXyDiagram.ModeResults.ModeResultSet.Where(item => item.Mode.GetDescription() == engineModeText))
-                foreach (ConditionResult conditionResult in modeResult.ConditionResults.ConditionResultSet.Where(item => item.Condition.GetDescription() == multiXyDiagram.CurrentCondition))
+            foreach (ModeResult modeResult in multiXyDiagram.ModeResults.Where(item => item.ModeName.GetDescription() == engineModeText))
+                foreach (ConditionResult conditionResult in modeResult.ConditionResults.Where(item => item.ConditionType.GetDescription() == multiXyDiagram.CurrentCondition))
                 {
                     //Calculate Axes
-                    Axis firstXAxis = RetrieveXAxis(multiXyDiagram, multiXyDiagram.FirstXAxisPerformanceDataName, AgeCondition.Undefined, string.Empty);
-                    Axis secondXAxis = RetrieveXAxis(multiXyDiagram, multiXyDiagram.SecondXAxisPerformanceDataName, AgeCondition.Undefined, string.Empty);
-                    Axis firstYAxis = RetrieveYAxis(multiXyDiagram, multiXyDiagram.FirstYAxisPerformanceDataName, AgeCondition.Undefined, firstXAxis.PerformanceDataName);
-                    Axis secondYAxis = RetrieveYAxis(multiXyDiagram, multiXyDiagram.SecondYAxisPerformanceDataName, AgeCondition.Undefined, secondXAxis.PerformanceDataName);
-                    AssignAxesToCurves(firstXAxis, secondXAxis, firstYAxis, secondYAxis, performanceDataNames);
+                    Axis firstXAxis = RetrieveXAxis(multiXyDiagram, multiXyDiagram.FirstXAxisPerformanceDataName, AgeCondition.None, string.Empty, results);
+                    Axis secondXAxis = RetrieveXAxis(multiXyDiagram, multiXyDiagram.SecondXAxisPerformanceDataName, AgeCondition.None, string.Empty, results);
+                    Axis firstYAxis = RetrieveYAxis(multiXyDiagram, multiXyDiagram.FirstYAxisPerformanceDataName, AgeCondition.None, firstXAxis.PerformanceDataName, results);
+                    Axis secondYAxis = RetrieveYAxis(multiXyDiagram, multiXyDiagram.SecondYAxisPerformanceDataName, AgeCondition.None, secondXAxis.PerformanceDataName, results);
+                    AssignAxesToCurves(firstXAxis, secondXAxis, firstYAxis, secondYAxis, performanceDataNames, multiXyDiagram);
 
                     foreach (string performanceDataName in performanceDataNames)
                     {
@@ -68,7 +69,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                         Axis equivalentXAxis = multiXyDiagram.AssignedAxes.First(item => item.PerformanceDataName == performanceDataName && item.AxisDirection == AxisDirection.X);
                         Axis equivalentYAxis = multiXyDiagram.AssignedAxes.First(item => item.PerformanceDataName == performanceDataName && item.AxisDirection == AxisDirection.Y);
 
-                        foreach (LoadResult loadResult in conditionResult.LoadResults.LoadResultSet)
+                        foreach (LoadResult loadResult in conditionResult.LoadResults)
                         {
                             double step;
 
@@ -101,7 +102,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                                         }
                                     },
                                     EngineMode = multiXyDiagram.EngineMode,
-                                    Condition = conditionResult.Condition
+                                    Condition = conditionResult.ConditionType
                                 });
                             }
                         }
@@ -109,14 +110,14 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                 }
         }
 
-        private static Axis RetrieveYAxis(MultiXyDiagram multiXyDiagram, string yAxisPerformanceDataName, AgeCondition ageCondition, string xAxisPerformanceDataName)
+        private static Axis RetrieveYAxis(MultiXyDiagram multiXyDiagram, string yAxisPerformanceDataName, AgeCondition ageCondition, string xAxisPerformanceDataName, Results results)
         {
             Axis yAxis = new Axis(yAxisPerformanceDataName, AxisDirection.Y, xAxisPerformanceDataName);
 
             // Only dynamic axes are widened from the results; other range types keep their preset
             // bounds.
             if (yAxis.RangeType == YAxisRangeType.Dynamic)
-                CheckYAxis(yAxis, multiXyDiagram.EngineMode.GetDescription(), multiXyDiagram.CurrentCondition, multiXyDiagram.FirstXAxisScalingPerformanceDataName, ageCondition);
+                CheckYAxis(yAxis, multiXyDiagram.EngineMode.GetDescription(), multiXyDiagram.CurrentCondition, multiXyDiagram.FirstXAxisScalingPerformanceDataName, ageCondition, results);
 
             // Axes with the same name and direction are shared. A new range only widens the axis
             // already assigned, and that assigned instance is returned.
@@ -132,11 +133,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
             return yAxis;
         }
 
-        private static Axis RetrieveXAxis(MultiXyDiagram multiXyDiagram, string xAxisPerformanceDataName, AgeCondition ageCondition, string xAxisScalingPerformanceDataName)
+        private static Axis RetrieveXAxis(MultiXyDiagram multiXyDiagram, string xAxisPerformanceDataName, AgeCondition ageCondition, string xAxisScalingPerformanceDataName, Results results)
         {
             Axis xAxis = new Axis(xAxisPerformanceDataName);
-            if (xAxis.RangeType == XAxisRangeType.Dynamic)
-                CheckXAxis(xAxis, multiXyDiagram.EngineMode.GetDescription(), multiXyDiagram.CurrentCondition, xAxisScalingPerformanceDataName, ageCondition);
+            if ((XAxisRangeType)xAxis.RangeType == XAxisRangeType.Dynamic)
+                CheckXAxis(xAxis, multiXyDiagram.EngineMode.GetDescription(), multiXyDiagram.CurrentCondition, xAxisScalingPerformanceDataName, ageCondition, results);
 
             if (!multiXyDiagram.AssignedAxes.Any(item => item.PerformanceDataName == xAxis.PerformanceDataName && item.AxisDirection == AxisDirection.X))
                 multiXyDiagram.AssignedAxes.Add(xAxis);
@@ -150,12 +151,12 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
             return xAxis;
         }
 
-        private static void CheckYAxis(Axis axis, String engineModeText, String condition, string xAxisPerformanceDataName, AgeCondition ageCondition)
+        private static void CheckYAxis(Axis axis, String engineModeText, String condition, string xAxisPerformanceDataName, AgeCondition ageCondition, Results results)
         {
-            List<ConditionResult> conditionResult = App.Results.ResultModels.ConditionResults.ConditionResultSet.Where(item => item.Condition.GetDescription() == condition).ToList();
+            List<ConditionResult> conditionResult = results.ModeResults.SelectMany(item => item.ConditionResults).Where(item => item.ConditionType.GetDescription() == condition).ToList();
             if (conditionResult.Count > 0)
             {
-                var loadResults = conditionResult[0].LoadResults.LoadResultSet;
+                var loadResults = conditionResult[0].LoadResults;
                 foreach (var item in loadResults.Select(loadResult => RetrieveXValues(axis, loadResult)))
                 {
                     foreach (var line in item)
@@ -185,17 +186,17 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
             return false;
         }
 
-        private static void CheckXAxis(Axis xAxis, String engineModeText, String condition, string xAxisScalingPerformanceDataName, AgeCondition ageCondition)
+        private static void CheckXAxis(Axis xAxis, String engineModeText, String condition, string xAxisScalingPerformanceDataName, AgeCondition ageCondition, Results results)
         {
             // Only the first mode and the first condition matching by description are scanned.
             // When no mode matches it throws. When no condition matches, the axis stays as it is.
-            List<ModeResult> modeResult = App.Results.ResultModels.ModeResults.ModeResultSet.Where(item => item.Mode.GetDescription() == engineModeText).ToList();
+            List<ModeResult> modeResult = results.ModeResults.Where(item => item.ModeName.GetDescription() == engineModeText).ToList();
             if (modeResult.Count > 0)
             {
-                List<ConditionResult> conditionResult = modeResult[0].ConditionResults.ConditionResultSet.Where(item => item.Condition.GetDescription() == condition).ToList();
+                List<ConditionResult> conditionResult = modeResult[0].ConditionResults.Where(item => item.ConditionType.GetDescription() == condition).ToList();
                 if (conditionResult.Count > 0)
                 {
-                    var loadResults = conditionResult[0].LoadResults.LoadResultSet;
+                    var loadResults = conditionResult[0].LoadResults;
                     foreach (var item in loadResults.Select(loadResult => RetrieveXValues(xAxis, loadResult)))
                     {
                         foreach (var line in item)
@@ -210,21 +211,21 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
         }
 
         /// <summary>
-        /// Moves at most one bound per call, and the minimum test comes first. With an Undefined
-        /// age condition, the minimum also takes any value from axisScalingValue up to 300, even
+        /// Moves at most one bound per call, and the minimum test comes first. With no age condition
+        /// (None), the minimum also takes any value from axisScalingValue up to 300, even
         /// one above the current minimum.
         /// </summary>
         private static bool CheckValue(double value, double axisScalingValue, AgeCondition ageCondition, Axis axis)
         {
             var newMinValue = value;
             var newMaxValue = value;
-            if (newMinValue < axis.MinValue || (ageCondition == AgeCondition.Undefined && newMinValue >= axisScalingValue && newMinValue <= 300))
+            if (newMinValue < axis.MinValue || (ageCondition == AgeCondition.None && newMinValue >= axisScalingValue && newMinValue <= 300))
             {
                 axis.MinValue = newMinValue;
                 return true;
             }
 
-            if (newMaxValue > axis.MaxValue || (ageCondition == AgeCondition.Undefined && newMaxValue >= axisScalingValue && newMaxValue <= 300))
+            if (newMaxValue > axis.MaxValue || (ageCondition == AgeCondition.None && newMaxValue >= axisScalingValue && newMaxValue <= 300))
             {
                 axis.MaxValue = newMaxValue;
                 return true;
@@ -237,6 +238,26 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
         /// <summary>
         /// Only widens: the bounds of axis never move inward.
         /// </summary>
+        /// <summary>
+        /// Gives every performance data name an X and a Y axis: the names of the two Y axes keep
+        /// their axis pair, any other name is drawn on the first pair. The axes are assigned under
+        /// the name, with the range of the axis they stand for.
+        /// </summary>
+        private static void AssignAxesToCurves(Axis firstXAxis, Axis secondXAxis, Axis firstYAxis, Axis secondYAxis, List<string> performanceDataNames, MultiXyDiagram multiXyDiagram)
+        {
+            foreach (string performanceDataName in performanceDataNames)
+            {
+                bool second = performanceDataName == secondYAxis.PerformanceDataName;
+                foreach (Axis axis in new[] { second ? secondXAxis : firstXAxis, second ? secondYAxis : firstYAxis })
+                {
+                    if (multiXyDiagram.AssignedAxes.Any(item => item.PerformanceDataName == performanceDataName && item.AxisDirection == axis.AxisDirection))
+                        continue;
+                    Axis assigned = new Axis(performanceDataName, axis.AxisDirection, axis.XAxisPerformanceDataName) { MinValue = axis.MinValue, MaxValue = axis.MaxValue };
+                    multiXyDiagram.AssignedAxes.Add(assigned);
+                }
+            }
+        }
+
         private static void ExtendByOtherAxis(Axis axis, Axis otherAxis)
         {
             if (otherAxis.MinValue < axis.MinValue)

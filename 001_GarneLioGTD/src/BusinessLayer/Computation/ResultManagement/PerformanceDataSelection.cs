@@ -150,7 +150,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
         private ValueWithUnit GetAgeConditionValue(PerfData4AgeCondition ageConditionData)
         {
             // Power must match exactly. A stored 99.9999 is not found for a requested 100.
-            return ageConditionData?.PerformanceDataResults?.Where(pdr => pdr.Power == Power)
+            return ageConditionData?.PerformanceDataResults?.Where(pdr => pdr.Power?.Value == Power)
                 .Select(pdr => GetResultValue(pdr)).FirstOrDefault(res => res != null);
         }
 

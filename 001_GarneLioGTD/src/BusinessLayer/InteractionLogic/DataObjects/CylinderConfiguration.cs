@@ -26,5 +26,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         public AuxiliaryBlower AuxiliaryBlower { get; set; }
 
         public ProductStatus ProductStatus { get; set; }
+
+        public EngineTypeItem EngineType { get; set; }
     }
 }

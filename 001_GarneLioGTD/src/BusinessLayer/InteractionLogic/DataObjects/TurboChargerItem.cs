@@ -96,9 +96,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
                 {
                     if ((!TurboChargerStandard.LowerCaseEquals(ContractSpecsLiterals.HIGH_EFFICIENCY_REDUNDANT)) &&
                         (!TurboChargerStandard.LowerCaseEquals(ContractSpecsLiterals.LOW_EFFICIENCY_REDUNDANT)))
-                        return TurboCharger.Number;
+                        return _numberOfTc;
                     if (ScavengeAirCooler != null)
-                        return TurboCharger.Number - 1;
+                        return _numberOfTc - 1;
                 }
                 return 0;
             }
@@ -118,7 +118,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
             get
             {
                 return ((ScavengeAirCooler != null)) ? 
-                    ScavengeAirCooler.Number : 0;
+                    _numberOfSac : 0;
             }
             set 
             { 
@@ -130,6 +130,41 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         {
             get { return _hideThisOnOption; }
             set { _hideThisOnOption = value; }
+        }
+
+        /// <summary>The id of the turbocharger.</summary>
+        public int Id => TurboCharger?.Id ?? 0;
+
+        public string Name => TurboCharger?.Name;
+
+        public bool IsSelected => Selected;
+
+        public int TurboChargerId => Id;
+
+        public int ScavengeAirCoolerId => ScavengeAirCooler?.Id ?? 0;
+
+        /// <summary>The turbocharger as the choice of a configuration.</summary>
+        public OptionConfiguration Configuration => new OptionConfiguration(Id, TurboCharger);
+
+        /// <summary>The scavenge air coolers that can go with the turbocharger.</summary>
+        public List<ScavengeOptionItem> AvailableScavengeOptions { get; set; } = new List<ScavengeOptionItem>();
+
+        /// <summary>
+        /// The corners of the turbocharger field in percent of its greatest speed (X) and power (Y).
+        /// </summary>
+        public List<System.Windows.Point> VisualPoints
+        {
+            get
+            {
+                var visualPoints = new List<System.Windows.Point>();
+                var turboChargerField = TurboChargerField as TurboChargerField;
+                foreach (var point in turboChargerField?.Points ?? new List<TurboChargerFieldPoint>())
+                {
+                    visualPoints.Add(new System.Windows.Point(point.Speed / turboChargerField.MaxSpeed * 100, point.Power / turboChargerField.MaxPower * 100));
+                }
+
+                return visualPoints;
+            }
         }
     }
 }

@@ -3,19 +3,20 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using GarneLio.GTD.Common.DataLayerLogic;
+using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
-using GarneLio.GTD.Common.ExtensionClasses;
-using GarneLio.GTD.Common.Factories;
 using GarneLio.GTD.Common.StaticClasses;
+using GarneLio.GTD.DataAccessLayer;
+using GarneLio.GTD.Infra.Logger;
 
 namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 {
     /// <summary>
     /// Controller for the auxiliary systems. It holds no settings of its own: every getter and
-    /// setter goes through AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo, so all views
-    /// and controllers share one state.
+    /// setter goes through the project's InputSelection, so all views and controllers of the
+    /// project share one state.
     /// </summary>
     public sealed class AuxiliaryController : BaseController
     {
@@ -23,10 +24,25 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         #region Field Definitions
 
         public readonly double BoilerAuxPowerFractionCmcr;
-        private StartingAir _startingAir;
         private readonly int _powerIndex;
         private double _shaftPower;
         private double _gasShaftPower;
+        #endregion
+
+        #region Constructors
+
+        public AuxiliaryController(InputSelection inputSelection, RepositoryPool dataRepositoryPool)
+            : base(inputSelection, dataRepositoryPool)
+        {
+            // The boiler's auxiliary power is taken as 1 % of the CMCR power.
+            BoilerAuxPowerFractionCmcr = 1.0;
+        }
+
+        /// <summary>
+        /// The shaft powers taken off the engine.
+        /// </summary>
+        public PowerFraction PowerFraction { get; } = new PowerFraction();
+
         #endregion
 
         #region Event Handler Delegates
@@ -116,11 +132,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             // so views keep their previous values.
             if (e.Error != null)
             {
-                Logger.LogToFile(e.Error);
+                LoggerHandler.SaveVirtualLog(e.Error.ToString());
                 return;
             }
 
-            Logger.LogToFile("Dispatcher.PowerCalc Worker Completed");
+            LoggerHandler.SaveVirtualLog("Dispatcher.PowerCalc Worker Completed");
             OnCoolingSystemChanged(EventArgs.Empty);
         }
 
@@ -349,28 +365,28 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         {
             // The value is stored before the event is raised, so handlers that call the getters
             // already see the new value.
-            AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.ExhaustGasInfo = exhaustGasInfo;
+            InputSelection.ExhaustGasInfo = exhaustGasInfo;
             OnExhaustGasChanged(EventArgs.Empty);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetWhrSteamInfo(WasteHeatRecoverySteamInfo whrSteamInfo, bool validated = false)
         {
-            AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.WhrSteamInfo = whrSteamInfo;
+            InputSelection.WasteHeatRecoveryInfo.WhrSteamInfo = whrSteamInfo;
             OnWhrSystemChanged(EventArgs.Empty);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetLpScrInfo(LpScrInfo lpScrInfo, bool validated = false)
         {
-            AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.LpScrInfo = lpScrInfo;
+            InputSelection.LpScrInfo = lpScrInfo;
             OnLpScrChanged(EventArgs.Empty);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetScrubberInfo(ScrubberInfo scrubberInfo, bool validated = false)
         {
-            AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.ScrubberInfo = scrubberInfo;
+            InputSelection.ScrubberInfo = scrubberInfo;
             OnScrubberChanged(EventArgs.Empty);
         }
 
@@ -387,38 +403,33 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private StartingAirInfo CalculateStartingAirInfo()
+        private StartingAirInfo CalculateStartingAirInfo(double maximumAirPressure, int numberOfStarts)
         {
-            var startingAirInfo = new StartingAirInfo();
-            // Any failure, including a null _startingAir or a null ReceiverVolume, OutSidePressure
-            // or OutSideTemperature, is logged. The caller then gets a StartingAirInfo whose
-            // PisMaxAirPressure and Result keep whatever the StartingAirInfo constructor set.
+            var startingAirInfo = InputSelection.StartingAirInfo;
+            // Any failure, including no cylinder or engine selected yet, is logged, and the caller
+            // then gets the current StartingAirInfo back.
             try
             {
-                // Valves without a PIS maximum pressure count as 0, and 1.0 is added to the list
-                // so Max() never throws on an empty valve list. For example, valves of 25, null
-                // and 30 give 30, and no valves give 1.0, so the result is never below 1.0.
-                var maximumAirPressure = (from sav in _startingAir.StartingAirValvesEntity
-                                          let p = sav.PISMaxPressureValue?.Value ?? 0
-                                          select p).Concat(new[] { 1.0 }).Max();
-
-                var result = PowerCalculator.CalculateStartingAirTotalInertia(_startingAir.StartingAirValvesEntity,
-                    _startingAir.ReceiverVolume.Value,
-                    _startingAir.OutSidePressure.Value,
-                    _startingAir.OutSideTemperature.Value,
-                    maximumAirPressure);
-
-                // Both values are assigned only after the inertia calculation succeeds, so a
-                // failure never leaves one set without the other.
-                startingAirInfo.PisMaxAirPressure = maximumAirPressure;
-                startingAirInfo.Result = result;
+                // The starting air data of the selected cylinder number, with the engine's
+                // specifications.
+                startingAirInfo = new StartingAirInfo(InputSelection.Cylinder.StartingAir, InputSelection.Engine.Specification, maximumAirPressure, numberOfStarts);
+                startingAirInfo.TotalInertia = InputSelection.StartingAirInfo.TotalInertia;
             }
             catch (Exception exception)
             {
-                Logger.LogToFile(exception);
+                LoggerHandler.SaveVirtualLog(exception.ToString());
             }
 
             return startingAirInfo;
+        }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        private void PowerCalculationExecution()
+        {
+            var worker = new BackgroundWorker();
+            worker.DoWork += (sender, args) => SetShaftPower(PowerCalculator.GetShaftPower(_shaftPower, _gasShaftPower), 3);
+            worker.RunWorkerCompleted += NotifyWorkerCompleted;
+            worker.RunWorkerAsync();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -438,33 +449,33 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                         _gasShaftPower = shaftPower;
                         break;
                     case 3:
-                        ViewModelLocator.Instance.PowerFraction.IShaftPower = shaftPower;
+                        PowerFraction.IShaftPower = shaftPower;
                         break;
                     case 4:
-                        ViewModelLocator.Instance.PowerFraction.RShaftPower = shaftPower;
+                        PowerFraction.RShaftPower = shaftPower;
                         break;
                     case 5:
-                        ViewModelLocator.Instance.PowerFraction.DShaftPower = shaftPower;
+                        PowerFraction.DShaftPower = shaftPower;
                         break;
                     case 6:
-                        ViewModelLocator.Instance.PowerFraction.QShaftPower = shaftPower;
+                        PowerFraction.QShaftPower = shaftPower;
                         break;
                     case 7:
-                        ViewModelLocator.Instance.PowerFraction.PShaftPower = shaftPower;
+                        PowerFraction.PShaftPower = shaftPower;
                         break;
                     case 8:
-                        ViewModelLocator.Instance.PowerFraction.EPsShaftPower = shaftPower;
+                        PowerFraction.EPsShaftPower = shaftPower;
                         break;
                 }
 
                 // This runs for every index, including unmatched ones, so the shaft generator
                 // figure always uses the stored _shaftPower and _gasShaftPower after the switch.
-                ViewModelLocator.Instance.PowerFraction.UpdateShaftGeneratorPower(_shaftPower, _gasShaftPower);
+                PowerFraction.UpdateShaftGeneratorPower(_shaftPower, _gasShaftPower);
             }
 
             catch (Exception exception)
             {
-                Logger.LogToFile(exception);
+                LoggerHandler.SaveVirtualLog(exception.ToString());
             }
         }
         #endregion
@@ -474,6 +485,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Dispose()
         {
+            base.Dispose();
         }
 
         #endregion
@@ -483,105 +495,106 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         [MethodImpl(MethodImplOptions.NoInlining)]
         public CoolingSystem GetActiveCoolingSystem()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.CoolingSystemInfo;
+            return InputSelection.CoolingSystem;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LubricatingOilSystem GetActiveLubricatingOilSystem()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.LubricatingOilSystem;
+            return InputSelection.LubricatingOilSystem;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public TurboCharger GetActiveTurboCharger()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.TurboCharger;
+            return InputSelection.TurboCharger;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public FuelOilInfo GetFuelOilInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.FuelOilInfo;
+            return InputSelection.FuelOilInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ExhaustGasInfo GetExhaustGasInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.ExhaustGasInfo;
+            return InputSelection.ExhaustGasInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public LpScrInfo GetLpScrInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.LpScrInfo;
+            return InputSelection.LpScrInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public ScrubberInfo GetScrubberInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.ScrubberInfo;
+            return InputSelection.ScrubberInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public StartingAirInfo GetStartingAirInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.StartingAirInfo;
+            return InputSelection.StartingAirInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public WasteHeatRecoveryInfo GetWasteHeatRecoveryInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.WasteHeatRecoveryInfo;
+            return InputSelection.WasteHeatRecoveryInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public GasFuelInfo GetGasFuelInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.GasFuelInfo;
+            return InputSelection.GasFuelInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public VentilationInfo GetVentilationInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.VentilationInfo;
+            return InputSelection.VentilationInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public EgrInfo GetEgrInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.EgrInfo;
+            return InputSelection.EgrInfo;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool GetIcerDieselInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.Icer;
+            // The engine is ICE-ready when it has either ICER specification.
+            return InputSelection.Engine?.Specification?.Any(item => item == EngineSpecification.Icer || item == EngineSpecification.IcerOe) == true;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public List<EngineSpecification> GetOptionsInfo()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.EngineSpecification;
+            return InputSelection.Engine?.Specification;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public EngineType GetEngineType()
         {
-            return AuxPropulsionPlantSingleton.Instance.CurrentProjectInfo.EngineType;
+            return InputSelection.EngineType;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public double GetPowerCmcr()
         {
-            return ViewModelLocator.Instance.EngineLayout.GetPowerCmcr();
+            return InputSelection.Power?.Value ?? 0;
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public string GetNamePowerTurbine()
         {
-            // With two power turbines the first turbine's label is used. Otherwise the generic
-            // label is used.
-            if (ViewModelLocator.Instance.EngineLayout.IsTwoPowerTurbine())
+            // With two turbines (a power turbine and a steam turbine in the waste heat recovery)
+            // the first turbine's label is used. Otherwise the generic label is used.
+            if (InputSelection.WasteHeatRecoveryInfo?.PowerTurbine != null && InputSelection.WasteHeatRecoveryInfo.SteamTurbine != null)
             {
                 return ApplicationConstants.PowerTurbine1;
             }
@@ -685,8 +698,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         {
             // GasFuelInfo must be set before this is called, because it is read for the log line
             // before the base notification runs.
-            GasFuelInfo gasFuelInfo = AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.GasFuelInfo;
-            Logger.LogToFile("GasFuelInfo Changed GasSupplyPressure = " + gasFuelInfo.GasSupplyPressure + " and " + "GasFuelingTemperature = " + gasFuelInfo.GasFuelingTemperature + ",");
+            GasFuelInfo gasFuelInfo = InputSelection.GasFuelInfo;
+            LoggerHandler.SaveVirtualLog("GasFuelInfo Changed GasFeedPressure = " + gasFuelInfo.GasFeedPressure + " and " + "MethaneNumber = " + gasFuelInfo.MethaneNumber + ",");
             base.InformGasFuelInfoChanged();
         }
 
@@ -717,7 +730,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             // stored pair. With it, the full power calculation runs instead.
             if (ApplicationGlobalSettingsHelper.UseSfocCalc == false)
             {
-                ViewModelLocator.Instance.PowerFraction.UpdateShaftGeneratorPower(_shaftPower, _gasShaftPower);
+                PowerFraction.UpdateShaftGeneratorPower(_shaftPower, _gasShaftPower);
                 return;
             }
 
@@ -732,7 +745,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 
             if (ApplicationGlobalSettingsHelper.UseSfocCalc == false)
             {
-                ViewModelLocator.Instance.PowerFraction.UpdateShaftGeneratorPower(_shaftPower, _gasShaftPower);
+                PowerFraction.UpdateShaftGeneratorPower(_shaftPower, _gasShaftPower);
                 return;
             }
 
@@ -753,7 +766,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ValidateLpScrChanges()
         {
-            LpScrInfo lpScrInfo = AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.LpScrInfo;
+            LpScrInfo lpScrInfo = InputSelection.LpScrInfo;
             SetLpScrInfo(lpScrInfo, true);
             RefreshCoolingSystem();
         }
@@ -768,17 +781,14 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void ValidateScrubberChanges()
         {
-            ScrubberInfo scrubberInfo = AuxPropulsionPlantSingleton.Instance.CurrentAuxiliaryInfo.ScrubberInfo;
+            ScrubberInfo scrubberInfo = InputSelection.ScrubberInfo;
             // This overload raises ScrubberChanged only. It does not refresh the cooling system.
             SetScrubberInfo(scrubberInfo);
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StartingAirTotalInertiaChanged(double totalInertia)
         {
-            // _startingAir must be set before this is called. The assignment is outside any try,
-            // so a null _startingAir throws to the caller here.
-            _startingAir.TotalInertia.Value = totalInertia;
-            CalculateStartingAirInfo();
+            InputSelection.StartingAirInfo.TotalInertia = (int)totalInertia;
             // Turbocharger, starting air and cooling views are refreshed in this order after every
             // starting-air input change.
             RefreshTurboCharger();
@@ -788,9 +798,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StartingAirMaximumAirPressureChanged(double maximumAirPressure)
         {
-            // This has the same precondition and refresh order as StartingAirTotalInertiaChanged.
-            _startingAir.MaximumAirPressure.Value = maximumAirPressure;
-            CalculateStartingAirInfo();
+            // This has the same refresh order as StartingAirTotalInertiaChanged.
+            InputSelection.StartingAirInfo = CalculateStartingAirInfo(maximumAirPressure, InputSelection.StartingAirInfo.NumberOfStarts);
             RefreshTurboCharger();
             RefreshStartingAir();
             RefreshCoolingSystem();
@@ -798,9 +807,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StartingAirNumberOfStartsChanged(double numberOfStarts)
         {
-            // This has the same precondition and refresh order as StartingAirTotalInertiaChanged.
-            _startingAir.NumberOfStarts.Value = numberOfStarts;
-            CalculateStartingAirInfo();
+            // This has the same refresh order as StartingAirTotalInertiaChanged.
+            InputSelection.StartingAirInfo = CalculateStartingAirInfo(InputSelection.StartingAirInfo.MaxAirPressure, (int)numberOfStarts);
             RefreshTurboCharger();
             RefreshStartingAir();
             RefreshCoolingSystem();

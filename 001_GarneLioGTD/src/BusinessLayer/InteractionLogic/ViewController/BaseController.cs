@@ -18,9 +18,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 		public bool IsControllerAvailable { get; protected set; }
         /// <summary>
         /// Only this base class can assign these two, so derived controllers read them and cannot
-        /// replace them.
+        /// replace them. The views read the input selection too.
         /// </summary>
-        protected InputSelection InputSelection { get; private set; }
+        public InputSelection InputSelection { get; private set; }
         protected RepositoryPool RepositoryPool { get; private set; }
 
         #endregion
@@ -31,6 +31,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             InputSelection inputSelection,
             RepositoryPool dataRepositoryPool)
         {
+            InputSelection = inputSelection;
+            RepositoryPool = dataRepositoryPool;
         }
 
         #endregion
@@ -39,6 +41,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 
         protected void Dispose()
         {
+            IsControllerAvailable = false;
         }
 
         #endregion
@@ -53,6 +56,18 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         protected void OnControllerAvailable(
             EventArgs e)
         {
+            IsControllerAvailable = true;
+            ControllerAvailable?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// Raised when the gas fuel settings of the input selection changed.
+        /// </summary>
+        public event EventHandler GasFuelInfoChanged;
+
+        protected void InformGasFuelInfoChanged()
+        {
+            GasFuelInfoChanged?.Invoke(this, EventArgs.Empty);
         }
 
         #endregion

@@ -3,17 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using System.Windows;
-using GarneLio.GTD.BusinessLayer.InteractionLogic.DataFactory;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
-using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects.Algorithms;
-using GarneLio.GTD.BusinessLayer.InteractionLogic.FacadeLayer;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
-using GarneLio.GTD.Common.Events.EventArgsBase;
-using GarneLio.GTD.Common.Helpers;
 using GarneLio.GTD.Common.Interfaces;
-using GarneLio.GTD.DataAccessLayer.DataAccess;
-using GarneLio.GTD.DataAccessLayer.DataFactory;
 using GarneLio.GTD.DataAccessLayer.Repositories;
 
 namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
@@ -30,7 +23,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         private ConfigurationItem currentConfiguration;
 
         /// <summary>The engine types</summary>
-        private EngineType engineType;
+        private EngineTypeItem engineType;
 
         /// <summary>The turbo charger repository</summary>
         private TurboChargerRepository turboChargerRepository;
@@ -131,6 +124,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             // Views get a final rating field change with an empty name and the flag false before
             // the base releases its resources.
             this.OnRatingFieldChanged(new RatingFieldChangedEventArgs(string.Empty, false));
+            this.InputSelection.Changed -= this.OnInputSelectionChanged;
             base.Dispose();
         }
 
@@ -278,7 +272,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             }
 
             this.polygonPoints = this.currentRatingField.Where(item => item.PointType.HasFlag(RatingFieldPointType.PowerCurve)).ToList();
-            this.liveCylinderItems = this.engineType.AllowedCylinders.Select(item => new CylinderItem { Item = item }).OrderBy(item => item.Item.DisplayOrder).ToList();
+            this.liveCylinderItems = this.engineType.AllowedCylinders.Select(item => new CylinderItem { Item = item }).OrderBy(item => item.Item.Number).ToList();
             var optionsChanged = false;
             var tuningsChanged = false;
             // Cylinders.First().Key is used as a list index, so both configuration lists need an
@@ -327,6 +321,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                 this.OnOptionAvailabilityChange(new SpecificationItemChangedEventArgs(this.currentConfiguration.Engine.Options, this.liveOptionItems));
             }
 
+            this.turboChargerItems = this.CreateTurboChargerItems(this.currentConfiguration.Cylinders.First().Key);
             // Existing turbocharger and cooler ids are kept. Otherwise the first ones offered for
             // this engine type and cylinder count are used, and 0 is passed when none are offered.
             this.ChangeTurboCharger(
@@ -341,7 +336,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         public void ChangeCylinder(int cylinderNumber)
         {
             Debug.WriteLine("\r\n");
-            Debug.WriteLine($"ChangeCSRValue({cylinderNumber}) - !inProcess:{!this.inProcessPreventFlagging}");
+            Debug.WriteLine($"ChangeCylinder({cylinderNumber}) - !inProcess:{!this.inProcessPreventFlagging}");
             Debug.WriteLine("---------------------------------------------------------------");
             // Find the selected cylinder
             var engineCylinder = this.engineType.AllowedCylinders.FirstOrDefault(item => item.Number == cylinderNumber);
@@ -361,7 +356,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                 this.polygonPoints = null;
                 this.ReinitializeCurrentConfiguration();
                 this.CurrentConfiguration = actualConfiguration;
-                this.ChangeLubricatingOilSystem(this.LosItems.First(item => item.LubricatingOilSystem.Key == this.currentConfiguration[ConfigurationOption.LubricatingOilSystem].Id));
+                this.ChangeLubricatingOilSystem(this.LosItems.First(item => item.LubricatingOilSystem.Id == this.currentConfiguration[ConfigurationOption.LubricatingOilSystem].Id).LubricatingOilSystem);
                 this.OnTurboChargersChanged(new TurboChargersChangedEventArgs(lastTc, lastScav, lastTcs, this.turboChargerItems, this.engineType.AllowedCylinders));
                 this.OnShowRestrictedAreas(new ShowRestrictedAreasEventArgs(this.invalidAreasPolygon, 1));
             }
@@ -370,7 +365,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         public void ChangeTuning(EngineSpecification tuning)
         {
             Debug.WriteLine("\r\n");
-            Debug.WriteLine($"ChangeTuning({tuning.Key},manual...) - !inProcess:{!this.inProcessPreventFlagging}");
+            Debug.WriteLine($"ChangeTuning({(int)tuning},manual...) - !inProcess:{!this.inProcessPreventFlagging}");
             Debug.WriteLine("---------------------------------------------------------------");
             var actualConfiguration = this.tuningConfigurations.Last(item => item.Engine.Tunings.Contains(tuning));
             // Reference options come from the first option configuration holding this tuning. They
@@ -386,7 +381,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             }
 
             int i = 1;
-            while (actualConfiguration.Engine.Options.Select(item => item.Key).Reverse().Skip(i - 1).GroupBy(item => item).Select(group => group.Key).Count(item => item == tuning.Key) > 1)
+            while (actualConfiguration.Engine.Options.Select(item => (int)item).Reverse().Skip(i - 1).GroupBy(item => item).Select(group => group.Key).Count(item => item == (int)tuning) > 1)
             {
                 actualConfiguration.Engine.Options.Remove(actualConfiguration.Engine.Options[actualConfiguration.Engine.Options.Count - i++]);
             }
@@ -397,7 +392,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             this.currentConfiguration = actualConfiguration;
             this.polygonPoints = null;
             this.ReinitializeCurrentConfiguration();
-            this.ChangeLubricatingOilSystem(this.LosItems.First(item => item.LubricatingOilSystem.Key == this.currentConfiguration[ConfigurationOption.LubricatingOilSystem].Id));
+            this.ChangeLubricatingOilSystem(this.LosItems.First(item => item.LubricatingOilSystem.Id == this.currentConfiguration[ConfigurationOption.LubricatingOilSystem].Id).LubricatingOilSystem);
             this.CurrentConfiguration = actualConfiguration;
             this.OnShowRestrictedAreas(new ShowRestrictedAreasEventArgs(this.invalidAreasPolygon, 1));
             this.OnTurboChargersChanged(new TurboChargersChangedEventArgs(lastTc, lastScav, lastTcs, this.turboChargerItems, this.engineType.AllowedCylinders));
@@ -407,11 +402,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         public void ChangeOptions(EngineSpecification option, bool selected)
         {
             Debug.WriteLine("\r\n");
-            Debug.WriteLine($"ChangeOptions({option.Key},{selected}) - !inProcess:{!this.inProcessPreventFlagging}");
+            Debug.WriteLine($"ChangeOptions({(int)option},{selected}) - !inProcess:{!this.inProcessPreventFlagging}");
             Debug.WriteLine("---------------------------------------------------------------");
             // An option every current tuning supports is toggled in all cached configurations to
             // keep them aligned.
-            if (this.currentConfiguration.Engine.Tunings.Intersect(option.AvailableFor).IsEquivalentTo(this.currentConfiguration.Engine.Tunings))
+            if (this.currentConfiguration.Engine.Tunings.Intersect(option.AvailableFor()).IsEquivalentTo(this.currentConfiguration.Engine.Tunings))
             {
                 this.tuningConfigurations.ForEach(tcs => tcs.Engine.ToggleOption(option));
                 this.optionConfigurations.ForEach(op => op.Engine.ToggleOption(option));
@@ -420,7 +415,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             {
                 // Otherwise only the first supporting tuning keeps the option, and every other
                 // tuning is removed from the current and cached tuning configurations.
-                var engineSpecification = this.currentConfiguration.Engine.Tunings.Intersect(option.AvailableFor).First();
+                var engineSpecification = this.currentConfiguration.Engine.Tunings.Intersect(option.AvailableFor()).First();
                 var configuration = this.optionConfigurations.Last(item => item.Engine.Tunings.Contains(engineSpecification));
                 configuration.Engine.ToggleOption(option, engineSpecification);
                 foreach (var tuning in this.currentConfiguration.Engine.Tunings.Where(item => !item.Equals(engineSpecification)))
@@ -482,7 +477,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                 {
                     var newCsrValue = this.GetCsrValue();
                     // A non-negative result is a real CSR and rebuilds the curve. The negative
-                    // codes (-2 above or right of the curve's bounds, -3 below or left, -4 above
+                    // codes (-2 above or right of the curve's bounds, -3 below or left, -4 below
                     // the last engine-type power) leave the point as set without rebuilding.
                     switch (newCsrValue)
                     {
@@ -562,8 +557,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                 return;
             }
 
-            this.ChangeLubricatingOilSystem(this.LosItems.FirstOrDefault(item => item.LubricatingOilSystem.Key == cfg[ConfigurationOption.LubricatingOilSystem].Id));
-            this.OnRatingPointChanged(new RatingPointChangedEventArgs(speed, power, lastTcs, this.turboChargerItems, lastTc, lastScav, new IAuxiliarySystem[] { this.LosItems.First(item => item.LubricatingOilSystem.Key == cfg[ConfigurationOption.LubricatingOilSystem].Id), this.liveCoolingSystemItems.First(item => item.Key == cfg[ConfigurationOption.CoolingSystem].Id) }, this.engineType.AllowedCylinders));
+            this.UpdateInputSelection();
+            this.ChangeLubricatingOilSystem(this.LosItems.FirstOrDefault(item => item.LubricatingOilSystem.Id == cfg[ConfigurationOption.LubricatingOilSystem].Id).LubricatingOilSystem);
+            this.OnRatingPointChanged(new RatingPointChangedEventArgs(speed, power, lastTcs, this.turboChargerItems, lastTc, lastScav, new IAuxiliarySystem[] { this.LosItems.First(item => item.LubricatingOilSystem.Id == cfg[ConfigurationOption.LubricatingOilSystem].Id).LubricatingOilSystem, this.liveCoolingSystemItems.First(item => item.Id == cfg[ConfigurationOption.CoolingSystem].Id) }, this.engineType.AllowedCylinders));
             // The rating field for views: VariFuel selects Varylogic. Otherwise the first ICS
             // variant option found in this order wins, and the default field's flag is set for
             // StandardCsr models or a first tuning key of 26.
@@ -611,7 +607,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                                     }
                                     else
                                     {
-                                        this.OnRatingFieldChanged(new RatingFieldChangedEventArgs(string.Empty, this.currentConfiguration.Engine.Model.HasFlag(EngineModel.StandardCsr) || this.currentConfiguration.Engine.Tunings.First().Key == 26));
+                                        this.OnRatingFieldChanged(new RatingFieldChangedEventArgs(string.Empty, this.currentConfiguration.Engine.Model.HasFlag(EngineModel.StandardCsr) || (int)this.currentConfiguration.Engine.Tunings.First() == 26));
                                     }
                                 }
                             }
@@ -650,15 +646,16 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             int j = 1;
             // Later scavenge options of the same turbocharger are tried, starting at index 2,
             // while the chosen cooler is not listed exactly once among several cooler items.
-            while (this.ScavengeAirCoolerItems.Count != 1 && this.ScavengeAirCoolerItems.Count(item => item.Key == scavengeAirCoolerId) != 1 && j < this.turboChargerItems.First(item => item.Id == this.currentConfiguration[ConfigurationOption.TurboCharger].Id).AvailableScavengeOptions.Select(item => item.Id).Count(item => item == this.currentConfiguration[ConfigurationOption.ScavengeAirCooler].Id))
+            while (this.ScavengeAirCoolerItems.Count != 1 && this.ScavengeAirCoolerItems.Count(item => item.Id == scavengeAirCoolerId) != 1 && j < this.turboChargerItems.First(item => item.Id == this.currentConfiguration[ConfigurationOption.TurboCharger].Id).AvailableScavengeOptions.Select(item => item.Id).Count(item => item == this.currentConfiguration[ConfigurationOption.ScavengeAirCooler].Id))
             {
-                this.ChangeTurboCharger(this.currentConfiguration[ConfigurationOption.TurboCharger].Id, this.turboChargerItems.First(item => item.Id == this.currentConfiguration[ConfigurationOption.TurboCharger].Id).AvailableScavengeOptions[++j].Id);
+                this.ChangeTurboCharger(this.currentConfiguration[ConfigurationOption.TurboCharger].Id, this.turboChargerItems.First(item => item.Id == this.currentConfiguration[ConfigurationOption.TurboCharger].Id).AvailableScavengeOptions[j++].Id);
             }
 
             var lastTc = this.currentConfiguration[ConfigurationOption.TurboCharger];
             var lastScav = this.currentConfiguration[ConfigurationOption.ScavengeAirCooler];
             var lastTcs = this.turboChargerItems.ToList();
-            this.ChangeLubricatingOilSystem(this.LosItems.First(item => item.LubricatingOilSystem.Key == this.currentConfiguration[ConfigurationOption.LubricatingOilSystem].Id));
+            this.UpdateInputSelection();
+            this.ChangeLubricatingOilSystem(this.LosItems.First(item => item.LubricatingOilSystem.Id == this.currentConfiguration[ConfigurationOption.LubricatingOilSystem].Id).LubricatingOilSystem);
             this.OnTurboChargersChanged(new TurboChargersChangedEventArgs(lastTc, lastScav, lastTcs, this.turboChargerItems, this.engineType.AllowedCylinders));
         }
 
@@ -682,11 +679,12 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         public void ChangeCoolingSystem(IAuxiliarySystem auxiliarySystem)
         {
             Debug.WriteLine("\r\n");
-            Debug.WriteLine($"ChangeCoolingSystem({auxiliarySystem.Key}) - !inProcess:{!this.inProcessPreventFlagging}");
+            Debug.WriteLine($"ChangeCoolingSystem({auxiliarySystem.Id}) - !inProcess:{!this.inProcessPreventFlagging}");
             Debug.WriteLine("---------------------------------------------------------------");
             // Only the option is set; the rating point and CSR are not recalculated.
-            this.currentConfiguration[ConfigurationOption.CoolingSystem] = auxiliarySystem.Configuration;
-            this.OnCoolingSystemAvailabilityChange(new CoolingSystemChangedEventArgs(auxiliarySystem, this.liveCoolingSystemItems));
+            this.currentConfiguration[ConfigurationOption.CoolingSystem] = new OptionConfiguration(auxiliarySystem.Id, auxiliarySystem);
+            this.UpdateInputSelection();
+            this.OnCoolingSystemAvailabilityChange(new CoolingSystemChangedEventArgs(this.liveCoolingSystemItems, (CoolingSystem)auxiliarySystem));
         }
 
         /// <summary>Changes the lubricating oil system</summary>
@@ -694,10 +692,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         public void ChangeLubricatingOilSystem(IAuxiliarySystem auxiliarySystem)
         {
             Debug.WriteLine("\r\n");
-            Debug.WriteLine($"ChangeLubricatingOilSystem({auxiliarySystem.Key}) - !inProcess:{!this.inProcessPreventFlagging}");
+            Debug.WriteLine($"ChangeLubricatingOilSystem({auxiliarySystem.Id}) - !inProcess:{!this.inProcessPreventFlagging}");
             Debug.WriteLine("---------------------------------------------------------------");
             // No event is raised here; callers raise their own.
-            this.currentConfiguration[ConfigurationOption.LubricatingOilSystem] = auxiliarySystem.Configuration;
+            this.currentConfiguration[ConfigurationOption.LubricatingOilSystem] = new OptionConfiguration(auxiliarySystem.Id, auxiliarySystem);
+            this.UpdateInputSelection();
         }
 
         /// <summary>Gets the CSR value</summary>
@@ -716,9 +715,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                 this.invalidPoint = this.GetNearestPolygonPoint(new Point(this.currentConfiguration.RatingPoint.Speed, this.currentConfiguration.RatingPoint.Power), this.standardPowerCurvePolygonPoints);
             }
 
-            // The -4 check runs before the bounding-box checks, so a power above the last
-            // engine-type point always reports -4, whatever its speed.
-            if (this.currentConfiguration.RatingPointOrSmcr.Power > this.engineType.Point.Last().Power)
+            // The -4 check runs before the bounding-box checks, so a power below the last
+            // engine-type point (the least power of the type) always reports -4, whatever its speed.
+            if (this.currentConfiguration.RatingPointOrSmcr.Power < this.engineType.Point.Last().Power)
             {
                 return -4;
             }
@@ -734,10 +733,18 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                         {
                             // CSR is the point's power divided by the curve's power at the same
                             // speed. For example, power 0.855 against a curve power of 0.9 gives
-                            // 0.95. Polygon points must exist at exactly this speed both at or
-                            // above and at or below the power, otherwise First throws. The range
-                            // test above uses the bounding box only, not the polygon shape.
-                            return this.CurrentConfiguration.RatingPoint.Power / GetPowerCurveIntersection(this.standardPowerCurvePolygonPoints.First(point => Math.Abs(point.X - this.CurrentConfiguration.RatingPoint.Speed) <= 0 && point.Y >= this.CurrentConfiguration.RatingPoint.Power), this.standardPowerCurvePolygonPoints.First(item => Math.Abs(item.X - this.CurrentConfiguration.RatingPoint.Speed) <= 0 && item.Y <= this.CurrentConfiguration.RatingPoint.Power), new Point(this.CurrentConfiguration.RatingPoint.Speed, this.CurrentConfiguration.RatingPoint.Power), this.standardPowerCurvePolygonPoints).Y;
+                            // 0.95. Polygon points at exactly this speed at or above and at or
+                            // below the power bound the field there; a point above or below
+                            // them is outside it (-2 or -3). The range test above uses the
+                            // bounding box only, not the polygon shape.
+                            var upperPoint = this.standardPowerCurvePolygonPoints.FirstOrDefault(point => Math.Abs(point.X - this.CurrentConfiguration.RatingPoint.Speed) <= 0 && point.Y >= this.CurrentConfiguration.RatingPoint.Power);
+                            var lowerPoint = this.standardPowerCurvePolygonPoints.FirstOrDefault(item => Math.Abs(item.X - this.CurrentConfiguration.RatingPoint.Speed) <= 0 && item.Y <= this.CurrentConfiguration.RatingPoint.Power);
+                            if (!this.standardPowerCurvePolygonPoints.Contains(upperPoint) || !this.standardPowerCurvePolygonPoints.Contains(lowerPoint))
+                            {
+                                return this.standardPowerCurvePolygonPoints.Contains(upperPoint) ? -3 : -2;
+                            }
+
+                            return this.CurrentConfiguration.RatingPoint.Power / GetPowerCurveIntersection(upperPoint, lowerPoint, new Point(this.CurrentConfiguration.RatingPoint.Speed, this.CurrentConfiguration.RatingPoint.Power), this.standardPowerCurvePolygonPoints).Y;
                         }
                         else
                         {

@@ -1,3 +1,4 @@
+using GarneLio.GTD.Common.DataObjects;
 using System.Collections.Generic;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
  
@@ -18,5 +19,17 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         /// <param name="cylinderItems">The list of cylinder items.</param>
         public CylinderChangedEventArgs(List<CylinderItem> cylinderItems) => CylidnerItems = cylinderItems;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="CylinderChangedEventArgs"/> class.
+        /// </summary>
+        /// <param name="selectedCylinder">The cylinder selected now.</param>
+        /// <param name="cylinderItems">The list of cylinder items.</param>
+        public CylinderChangedEventArgs(Cylinder selectedCylinder, List<CylinderItem> cylinderItems) : this(cylinderItems) => SelectedCylinder = selectedCylinder;
+
+        /// <summary>
+        /// Gets the cylinder selected now.
+        /// </summary>
+        public Cylinder SelectedCylinder { get; private set; }
     }
 }

@@ -47,5 +47,28 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             // dictionary, an empty one for spreadsheet and XML exports.
             ShowPagesFlags = showPagesFlags;
         }
+
+        /// <summary>
+        /// Gets the kind of report requested.
+        /// </summary>
+        public ReportType ReportType { get; private set; }
+
+        /// <summary>
+        /// Gets the index of the result tab the request is for.
+        /// </summary>
+        public int ResultIndex { get; private set; }
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="RequestFileExportEventArgs"/> class for a
+        /// request of one report of one result tab, without a file path yet.
+        /// </summary>
+        /// <param name="reportType">The kind of report.</param>
+        /// <param name="resultIndex">The index of the result tab.</param>
+        public RequestFileExportEventArgs(ReportType reportType, int resultIndex)
+            : this(null, new Dictionary<string, bool>())
+        {
+            ReportType = reportType;
+            ResultIndex = resultIndex;
+        }
     }
 }

@@ -6,13 +6,13 @@ using System.Linq;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
 using GarneLio.GTD.BusinessLayer.Computation;
-using GarneLio.GTD.BusinessLayer.InteractionLogic.Providers;
 using GarneLio.GTD.BusinessLayer.Logging;
-using GarneLio.GTD.Common.Constants;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Interfaces;
-using GarneLio.GTD.Input.DbHandler;
+using GarneLio.GTD.DataAccessLayer;
+using GarneLio.GTD.Tools.Messaging;
+using InputSelection = GarneLio.GTD.BusinessLayer.Common.InputSelection;
 
 namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 {
@@ -20,8 +20,34 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
     /// The ResultsController class is responsible for controlling the view. It manages the interactions between 
     /// the different Providers and the user interface, allowing the user to interact with the Computation and the results.
     /// </summary>
-    public sealed class ResultsController : BaseController
+    public sealed partial class ResultsController : BaseController
     {
+        /// <summary>
+        /// Runs the asynchronous computation.
+        /// </summary>
+        private readonly BackgroundWorker _calculationExecutor;
+
+        public ResultsController(InputSelection inputSelection, RepositoryPool dataRepositoryPool)
+            : base(inputSelection, dataRepositoryPool)
+        {
+            _calculationExecutor = new BackgroundWorker();
+            _calculationExecutor.DoWork += CalculationExecutorOnDoWork;
+            _calculationExecutor.RunWorkerCompleted += CalculationExecutorOnRunWorkerCompleted;
+            ComputationFinished += OnComputationFinished;
+            InputSelection.ProjectPreferencesChanged += OnResultsNonComputationDataChanged;
+            InputSelection.Changed += (sender, args) => ComputationNeeded = true;
+        }
+
+        /// <summary>
+        /// Gets or sets whether a finished computation replaces the shown <see cref="Results"/>.
+        /// </summary>
+        public bool ShowComputationResult { get; set; } = true;
+
+        /// <summary>
+        /// Occurs when a computation ended with an error or without results.
+        /// </summary>
+        public event EventHandler CalculationFailed;
+
         /// <summary>
         /// Gets a value indicating whether the view needs to trigger a computation to update the <see cref="Results"/>.
         /// </summary>
@@ -95,15 +121,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         public void StartComputationAsync()
         {
-            // Every start method clears the shared power-fuel table and recreates the global
-            // workbook before an Engine runs, in this order; keep the same sequence in any new
-            // entry point.
-            FuelInjectionRatios.Instance.ClearPowerFuelDataTable();
-
-            GlobalWorkBook.CreateInstance();
-            // The input selection is built here on the calling thread and handed to the worker as
-            // its argument; the result is stored in the completed handler, not here.
-            _calculationExecutor.RunWorkerAsync(InputProvider.CreateInputSelection());
+            // The input selection is handed to the worker as its argument; the result is stored in
+            // the completed handler, not here.
+            _calculationExecutor.RunWorkerAsync(InputSelection);
         }
 
         /// <summary>
@@ -111,12 +131,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         public Results StartComputation()
         {
-            FuelInjectionRatios.Instance.ClearPowerFuelDataTable();
-
-            GlobalWorkBook.CreateInstance();
             // Unlike the asynchronous path, this does not assign Results; the caller gets the
             // results as the return value.
-            return new Engine(InputProvider.CreateInputSelection()).StartCalculation();
+            return new Engine(InputSelection).StartCalculation();
         }
 
         /// <summary>
@@ -126,206 +143,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         public Results StartComputation(InputSelection inputSelection)
         {
-            FuelInjectionRatios.Instance.ClearPowerFuelDataTable();
-
-            GlobalWorkBook.CreateInstance();
-            // The given selection is used as is; InputProvider is not consulted.
+            // The given selection is used as is, not the controller's own.
             return new Engine(inputSelection).StartCalculation();
-        }
-
-        /// <summary>
-        /// Generates the ESPM test output.
-        /// </summary>
-        /// <param name="ratingFieldPoints">The rating field points.</param>
-        /// <param name="partloads">The part loads.</param>
-        /// <param name="mode">The mode.</param>
-        /// <param name="conditionType">Type of the condition.</param>
-        /// <param name="filePath">The file path.</param>
-        /// <param name="inputSelection">The input selection.</param>
-        /// <param name="useOriginalPoints">if set to <c>true</c> [use original points].</param>
-        public void GenerateEspmTestOutput(ObservableCollection<RatingFieldPoint> ratingFieldPoints, List<double> partloads,
-            EngineMode mode, ConditionType conditionType, string filePath, IInputSelection inputSelection, bool useOriginalPoints)
-        {
-            // Works on the copy from DeepCopy, so the mode flags set below are not written to the
-            // caller's selection.
-            var inputSelectionEspm = inputSelection.DeepCopy();
-            // These three are switched off for every test output, whatever the mode.
-            inputSelectionEspm.EspmSelected = false;
-            inputSelectionEspm.ScavAirInCooler = false;
-            inputSelectionEspm.CharAirInCooler = false;
-            // Every mode sets all five flags and the exhaust temperature limit. Only TcAuxMax and
-            // TcAuxPtoMax raise the limit from 350 to 520 °C and set EspmOnlyMaxExhaustTemp.
-            switch (mode)
-            {
-                case EngineMode.Tc:
-                // Modes without their own case get the plain Tc settings.
-                default:
-                    inputSelectionEspm.PtoSelected = false;
-                    inputSelectionEspm.HighLowCtrlAtPtoSelected = false;
-                    inputSelectionEspm.Auxblowers = false;
-                    inputSelectionEspm.EspmOnlyMaxExhaustTemp = false;
-                    inputSelectionEspm.EspmIgnoreRestrictedAreaPoints = false;
-                    inputSelectionEspm.MaxExhaustGasTemperature = new Pressure { Value = 350, Unit = Unit.Celsius };
-                    break;
-                // PTO modes differ from their Max variants only in HighLowCtrlAtPtoSelected: on
-                // for the base mode, off for Max.
-                case EngineMode.TcPto:
-                    inputSelectionEspm.PtoSelected = true;
-                    inputSelectionEspm.HighLowCtrlAtPtoSelected = true;
-                    inputSelectionEspm.Auxblowers = false;
-                    inputSelectionEspm.EspmOnlyMaxExhaustTemp = false;
-                    inputSelectionEspm.EspmIgnoreRestrictedAreaPoints = false;
-                    inputSelectionEspm.MaxExhaustGasTemperature = new Pressure { Value = 350, Unit = Unit.Celsius };
-                    break;
-                case EngineMode.TcPtoMax:
-                    inputSelectionEspm.PtoSelected = true;
-                    inputSelectionEspm.HighLowCtrlAtPtoSelected = false;
-                    inputSelectionEspm.Auxblowers = false;
-                    inputSelectionEspm.EspmOnlyMaxExhaustTemp = false;
-                    inputSelectionEspm.EspmIgnoreRestrictedAreaPoints = false;
-                    inputSelectionEspm.MaxExhaustGasTemperature = new Pressure { Value = 350, Unit = Unit.Celsius };
-                    break;
-                case EngineMode.TcAux:
-                    inputSelectionEspm.PtoSelected = false;
-                    inputSelectionEspm.HighLowCtrlAtPtoSelected = false;
-                    inputSelectionEspm.Auxblowers = true;
-                    inputSelectionEspm.EspmOnlyMaxExhaustTemp = false;
-                    inputSelectionEspm.EspmIgnoreRestrictedAreaPoints = false;
-                    inputSelectionEspm.MaxExhaustGasTemperature = new Pressure { Value = 350, Unit = Unit.Celsius };
-                    break;
-                case EngineMode.TcAuxMax:
-                    inputSelectionEspm.PtoSelected = false;
-                    inputSelectionEspm.HighLowCtrlAtPtoSelected = false;
-                    inputSelectionEspm.Auxblowers = true;
-                    inputSelectionEspm.EspmOnlyMaxExhaustTemp = true;
-                    inputSelectionEspm.EspmIgnoreRestrictedAreaPoints = false;
-                    inputSelectionEspm.MaxExhaustGasTemperature = new Pressure { Value = 520, Unit = Unit.Celsius };
-                    break;
-                case EngineMode.TcAuxPto:
-                    inputSelectionEspm.PtoSelected = true;
-                    inputSelectionEspm.HighLowCtrlAtPtoSelected = true;
-                    inputSelectionEspm.Auxblowers = true;
-                    inputSelectionEspm.EspmOnlyMaxExhaustTemp = false;
-                    inputSelectionEspm.EspmIgnoreRestrictedAreaPoints = false;
-                    inputSelectionEspm.MaxExhaustGasTemperature = new Pressure { Value = 350, Unit = Unit.Celsius };
-                    break;
-                case EngineMode.TcAuxPtoMax:
-                    inputSelectionEspm.PtoSelected = true;
-                    inputSelectionEspm.HighLowCtrlAtPtoSelected = false;
-                    inputSelectionEspm.Auxblowers = true;
-                    inputSelectionEspm.EspmOnlyMaxExhaustTemp = true;
-                    inputSelectionEspm.EspmIgnoreRestrictedAreaPoints = false;
-                    inputSelectionEspm.MaxExhaustGasTemperature = new Pressure { Value = 520, Unit = Unit.Celsius };
-                    break;
-            }
-
-            // The same copy is reused for every point; speed and mean effective pressure are
-            // overwritten each pass. An empty collection writes no file.
-            foreach (var ratingPoint in ratingFieldPoints)
-            {
-                inputSelectionEspm.Speed = new Speed { Unit = Unit.RevolutionsPerMinute, Value = ratingPoint.Speed };
-                // Speed is always in rpm, while mean effective pressure takes its unit from _unit.
-                inputSelectionEspm.MeanEffPressure = new Pressure { Unit = _unit.MeanEffPressureUnitType, Value = ratingPoint.MeanEffectivePressure };
-                // Ambient condition
-                inputSelectionEspm.AmbientCondition = conditionType;
-                // Partloads
-                if (partloads.Count > 1)
-                {
-                    // slow down expanded point: multiple test outputs {0 - 100] %
-                    WriteEspmFile(partloads, inputSelectionEspm, useOriginalPoints, filePath);
-                }
-                else
-                {
-                    // slow down main point: one test output
-                    WriteEspmFile(null, inputSelectionEspm, useOriginalPoints, filePath);
-                }
-            }
-        }
-
-        /// <summary>
-        /// Generates the complete output.
-        /// </summary>
-        /// <param name="filePath">The file path.</param>
-        /// <param name="condition">The condition.</param>
-        public void GenerateCompleteOutput(string filePath, ConditionType condition)
-        {
-            // When condition is the enum's default value, both ISO and tropical conditions are
-            // exported instead of that single value.
-            var conditionTypes = new[] { condition };
-            if (condition == default(ConditionType))
-                conditionTypes = new[] { ConditionType.IsoCondition, ConditionType.TropicalCondition };
-
-            // One workbook per handled mode and condition, e.g. seven handled modes times two
-            // conditions gives 14 runs and 14 files.
-            var engineModes = Enum.GetValues(typeof(EngineMode)).Cast<EngineMode>();
-            foreach (var engineMode in engineModes)
-            {
-                foreach (var conditionType in conditionTypes)
-                {
-                    // A new input selection per run keeps flags set for the previous mode out of
-                    // this one.
-                    var inputSelection = InputProvider.CreateInputSelection();
-                    // The name is filePath + designation + mode + condition without spaces +
-                    // .xlsx, e.g. folder\ + designation + "TcPto" + "IsoCondition" + ".xlsx".
-                    // filePath is joined without a separator, so it must end in one.
-                    var selectedFilter = filePath + inputSelection.ProjectGuideIdentification.Designation;
-                    const string ending = ".xlsx";
-                    var match = selectedFilter + engineMode + conditionType.ToString().Replace(" ", "") + ending;
-                    inputSelection.AmbientCondition = conditionType;
-                    // Only the PTO, high/low control and aux blower flags are set; the exhaust
-                    // temperature limit and EspmOnlyMaxExhaustTemp keep their values from the
-                    // input selection.
-                    switch (engineMode)
-                    {
-                        case EngineMode.Tc:
-                            inputSelection.PtoSelected = false;
-                            inputSelection.HighLowCtrlAtPtoSelected = false;
-                            inputSelection.Auxblowers = false;
-                            break;
-                        case EngineMode.TcPto:
-                            inputSelection.PtoSelected = true;
-                            inputSelection.HighLowCtrlAtPtoSelected = true;
-                            inputSelection.Auxblowers = false;
-                            break;
-                        case EngineMode.TcPtoMax:
-                            inputSelection.PtoSelected = true;
-                            inputSelection.HighLowCtrlAtPtoSelected = false;
-                            inputSelection.Auxblowers = false;
-                            break;
-                        case EngineMode.TcAux:
-                            inputSelection.PtoSelected = false;
-                            inputSelection.HighLowCtrlAtPtoSelected = false;
-                            inputSelection.Auxblowers = true;
-                            break;
-                        // TcAuxMax gets the same flags as TcAux in this export.
-                        case EngineMode.TcAuxMax:
-                            inputSelection.PtoSelected = false;
-                            inputSelection.HighLowCtrlAtPtoSelected = false;
-                            inputSelection.Auxblowers = true;
-                            break;
-                        case EngineMode.TcAuxPto:
-                            inputSelection.PtoSelected = true;
-                            inputSelection.HighLowCtrlAtPtoSelected = true;
-                            inputSelection.Auxblowers = true;
-                            break;
-                        case EngineMode.TcAuxPtoMax:
-                            inputSelection.PtoSelected = true;
-                            inputSelection.HighLowCtrlAtPtoSelected = false;
-                            inputSelection.Auxblowers = true;
-                            break;
-                        // Enum values not listed above produce no file.
-                        default:
-                            continue;
-                    }
-
-                    // Results is overwritten on each pass and the export request is raised right
-                    // after, while Results still holds this run; after the loops it holds the last
-                    // mode and condition.
-                    Results = new Engine(inputSelection).StartCalculation();
-                    // Passing false makes OpenFileAfterExport false for every generated workbook.
-                    ExportResultsToXlsx(match, false);
-                }
-            }
         }
 
         /// <summary>
@@ -371,7 +190,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// <returns>The list of all engine modes</returns>
         public List<EngineModeItem> GetModes()
         {
-            return InputProvider.GetEngineMode();
+            return InputSelection.Engine.ModeItems;
         }
 
         /// <summary>
@@ -380,8 +199,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// <returns>The list of all condition types</returns>
         public List<AmbientCondition> GetConditionTypes()
         {
-            // Conditions whose Category is "IgnoredByGTD" are not offered.
-            return InputProvider.GetConditionTypes().Where(item => item.Category != "IgnoredByGTD").ToList();
+            return InputSelection.Conditions.ToList();
         }
 
         /// <summary>
@@ -390,7 +208,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// <returns>List of the available part loads</returns>
         public List<double> GetPartLoads()
         {
-            return ESPMDataExport.PartLoads;
+            return InputSelection.PartLoadCurve;
         }
 
         /// <summary>
@@ -399,7 +217,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// <returns>The tuning</returns>
         public EngineSpecification GetTuning()
         {
-            return InputProvider.Tuning;
+            // The tuning is the first specification of the engine.
+            return InputSelection.Engine.Specification.First();
         }
 
         /// <summary>
@@ -408,7 +227,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// <returns>The selected options</returns>
         public List<EngineSpecification> GetOptions()
         {
-            return InputProvider.Options;
+            return InputSelection.Engine.Specification;
         }
 
         /// <summary>
@@ -417,7 +236,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// <returns>The waste heat recovery info</returns>
         public WasteHeatRecoveryInfo GetWasteHeatInfo()
         {
-            return InputProvider.GetWasteHeatRecoveryInfo();
+            return InputSelection.WasteHeatRecoveryInfo;
         }
 
         /// <summary>
@@ -426,9 +245,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// <returns><c>true</c> if the cooling system has separate HT; <c>false</c> otherwise.</returns>
         public bool HasCoolingSystemSeparateHt()
         {
-            // Compares the selected name to a fixed string; any other name, including null, gives
-            // false.
-            return InputProvider.CoolingSystems.SelectedCoolingSystemName == "SeparateHtLt";
+            return InputSelection.CoolingSystem?.SeparateHt == true;
         }
 
         /// <summary>
@@ -437,7 +254,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// <returns><c>true</c> if the cooling system has separate liner cooling; <c>false</c> otherwise.</returns>
         public bool HasCoolingSystemSeparateLinerCooling()
         {
-            return InputProvider.CoolingSystems.SelectedCoolingSystemName == "SeparateLinerCooling";
+            return InputSelection.CoolingSystem?.SeparateLinerCooling == true;
         }
 
         /// <summary>
@@ -448,7 +265,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </returns>
         public bool IsLubricatingOilSystemInclusivePump()
         {
-            return InputProvider.CheckIfSelectedLubOilSystemIsInclusivePump();
+            return InputSelection.LubricatingOilSystem?.InclusiveCrPump == true;
         }
 
         /// <summary>
@@ -459,7 +276,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </returns>
         public bool IsFuelOilSystemWithHfo()
         {
-            return InputProvider.EngineInput.FuelOilSystemHFO;
+            return InputSelection.FuelOilInfo?.HfoAvailable == true;
         }
 
         #endregion // Getter
@@ -471,6 +288,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         public void Dispose()
         {
+            InputSelection.ProjectPreferencesChanged -= OnResultsNonComputationDataChanged;
+            base.Dispose();
         }
 
         #endregion // Cleaner
@@ -482,8 +301,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         public Results GetResults()
         {
             // Runs synchronously and does not store the outcome in Results.
-            var inputSelection = InputProvider.CreateInputSelection();
-            return new Engine(inputSelection).StartCalculation();
+            return new Engine(InputSelection).StartCalculation();
         }
 
         /// <summary>
@@ -493,16 +311,17 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// <param name="e"></param>
         private void CalculationExecutorOnRunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            // A null result leaves the previous Results in place; ComputationFinished is raised in
-            // both cases.
-            if (e.Result != null)
+            // A failed run or a null result leaves the previous Results in place;
+            // ComputationFinished is raised in both cases.
+            if (e.Error == null && e.Result != null)
             {
                 Results = (Results)e.Result;
-                GtdMessenger.Main("Computation sucessfully finished", MessageType.Info);
+                GtdMessenger.Main("Computation sucessfully finished", MessageType.Information);
             }
             else
             {
                 GtdMessenger.Main("No Results could be produced", MessageType.Warning);
+                CalculationFailed?.Invoke(this, EventArgs.Empty);
             }
 
             OnComputationFinished(e);
@@ -516,8 +335,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             //Do Computation and give out the result to the display
             if (e.Argument == null)
             {
-                // A null argument means the input selection is built here, on the worker thread.
-                e.Result = new Engine(InputProvider.CreateInputSelection()).StartCalculation();
+                // A null argument means the controller's own input selection.
+                e.Result = new Engine(InputSelection).StartCalculation();
             }
             else
             {
@@ -534,17 +353,16 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             // Failures in this handler are only reported through GtdMessenger, not rethrown.
             try
             {
-                // Execution continues after the message box; the steps below still run for a null
+                // Execution continues after the message; the steps below still run for a null
                 // result.
                 if (args.Result == null)
                 {
-                    MessageBox.ShowMessage("Issue with computation. Please contact GarneLio", string.Empty,
-                        MessageBoxButtons.OK, MessageBoxType.Error);
+                    GtdMessenger.Main("Issue with computation. Please contact GarneLio", MessageType.Error);
                 }
 
                 // Results is replaced only when this setting is on, and then a null result also
                 // sets Results to null; when off, the refresh shows the previous Results.
-                if (GtdSettings.Instance.ConfigurationSettings.ShowComputationResult)
+                if (ShowComputationResult)
                 {
                     // New results
                     Results = (Results) args.Result;
@@ -562,6 +380,14 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         }
 
         /// <summary>
+        /// Tells the views that the shown results changed.
+        /// </summary>
+        private void RefreshOutputsChange()
+        {
+            OnResultsNonComputationDataChanged(EventArgs.Empty);
+        }
+
+        /// <summary>
         /// Manage non-computation results updating
         /// </summary>
         private void OnResultsNonComputationDataChanged(object sender, EventArgs args)
@@ -570,7 +396,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             {
                 // Recomputes only the display values, starting from the current Results. A null
                 // outcome still replaces Results but skips the refresh.
-                Results = new Engine(InputProvider.CreateInputSelection()).StartDisplayResultCalculation(Results);
+                Results = new Engine(InputSelection).StartDisplayResultCalculation(Results);
                 if (Results == null)
                 {
                     return;

@@ -2,9 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
+using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.DataAccessLayer;
+using GarneLio.GTD.DataAccessLayer.Repositories;
 
 namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 {
@@ -26,6 +29,29 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         private double _maxEngineSpeed;
         private double _minEnginePower;
         private double _maxEnginePower;
+        #endregion
+
+        #region Constructors
+        /// <summary>
+        /// Builds the engine list: one item per engine type that has engines, numbered from 1.
+        /// </summary>
+        public SelectionController(InputSelection inputSelection, RepositoryPool dataRepositoryPool)
+            : base(inputSelection, dataRepositoryPool)
+        {
+            var engines = RepositoryPool.GetDataRepository<EngineRepository>().GetAll().ToList();
+            _ALLENGINES = (from engineType in RepositoryPool.GetDataRepository<EngineTypeRepository>().GetAll()
+                           let typeEngines = engines.Where(e => e.TypeId == engineType.Id).ToList()
+                           where typeEngines.Count > 0
+                           orderby engineType.OrderNum
+                           select new SelectionItem(engineType, typeEngines)).ToList();
+            for (int i = 0; i < _ALLENGINES.Count; i++)
+            {
+                _ALLENGINES[i].Id = i + 1;
+            }
+
+            _FuelTypes = new List<FuelType>();
+            Engines = _ALLENGINES;
+        }
         #endregion
 
         #region Public Members
@@ -80,6 +106,13 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             if (CurrentSelectedEngine == null || !CurrentSelectedEngine.Equals(selectionItem))
             {
                 CurrentSelectedEngine = selectionItem;
+                // The project takes the engine type with its first engine variant and cylinder
+                // number; the configuration changes them later.
+                InputSelection.EngineType = selectionItem.EngineType;
+                InputSelection.Engine = selectionItem.Engines.FirstOrDefault();
+                InputSelection.Cylinder = selectionItem.EngineType.Cylinders?.FirstOrDefault();
+                InputSelection.FuelType = selectionItem.FuelType;
+                InputSelection.RaiseEngineChangedEvent();
                 return true;
             }
             return false;
@@ -145,7 +178,6 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         public List<SelectionItem> ClearCmcrFilter()
         {
-            // Clearing the flag drops the RT_flex-only restriction applied in GetEngines.
             _IsCmcr = false;
             return GetEngines();
         }
@@ -163,26 +195,20 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                 case "EngineType":
                     // This sorts ascending and then reverses, so items with equal keys come out in
                     // the reverse of their ascending order.
-                    _ENGINES = Engines.OrderBy(i => i.EngineType).Reverse().ToList();
+                    _ENGINES = Engines.OrderBy(i => i.EngineType.OrderNum).Reverse().ToList();
                     break;
                 case "FuelType":
                     _ENGINES = Engines.OrderBy(i => i.FuelType).Reverse().ToList();
                     break;
                 case "Bore":
-                    _ENGINES = Engines.OrderBy(i => i.Bore).Reverse().ToList();
+                    _ENGINES = Engines.OrderBy(i => i.EngineType.TypeSpecification.Bore).Reverse().ToList();
                     break;
                 case "Stroke":
-                    _ENGINES = Engines.OrderBy(i => i.Stroke).Reverse().ToList();
-                    break;
-                case "TCType":
-                    _ENGINES = Engines.OrderBy(i => i.TCType).Reverse().ToList();
-                    break;
-                case "BMEP":
-                    _ENGINES = Engines.OrderByDescending(i => i.MinMCR.Bmep).Reverse().ToList();
+                    _ENGINES = Engines.OrderBy(i => i.EngineType.TypeSpecification.Stroke).Reverse().ToList();
                     break;
                 default:
                     // Unknown or null column names fall back to sorting by engine name.
-                    _ENGINES = Engines.OrderBy(i => i.EngineName).Reverse().ToList();
+                    _ENGINES = Engines.OrderBy(i => i.Name).Reverse().ToList();
                     break;
 
             }
@@ -201,25 +227,19 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             switch (propertyName)
             {
                 case "EngineType":
-                    _ENGINES = Engines.OrderBy(i => i.EngineType).ToList();
+                    _ENGINES = Engines.OrderBy(i => i.EngineType.OrderNum).ToList();
                     break;
                 case "FuelType":
                     _ENGINES = Engines.OrderBy(i => i.FuelType).ToList();
                     break;
                 case "Bore":
-                    _ENGINES = Engines.OrderBy(i => i.Bore).ToList();
+                    _ENGINES = Engines.OrderBy(i => i.EngineType.TypeSpecification.Bore).ToList();
                     break;
                 case "Stroke":
-                    _ENGINES = Engines.OrderBy(i => i.Stroke).ToList();
-                    break;
-                case "TCType":
-                    _ENGINES = Engines.OrderBy(i => i.TCType).ToList();
-                    break;
-                case "BMEP":
-                    _ENGINES = Engines.OrderByDescending(i => i.MinMCR.Bmep).ToList();
+                    _ENGINES = Engines.OrderBy(i => i.EngineType.TypeSpecification.Stroke).ToList();
                     break;
                 default:
-                    _ENGINES = Engines.OrderBy(i => i.EngineName).ToList();
+                    _ENGINES = Engines.OrderBy(i => i.Name).ToList();
                     break;
             }
             return _ENGINES;
@@ -233,7 +253,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             // The range covers the lowest MinMCR and highest MaxMCR of the whole catalogue, not
             // the filtered list. Min and Max throw InvalidOperationException when the catalogue is
             // empty.
-            return _ALLENGINES.Min(i => i.MinMCR.Speed);
+            return _ALLENGINES.Min(i => i.MinSpeed);
         }
 
         /// <summary>
@@ -241,18 +261,18 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         public double GetMaximumEngineSpeed()
         {
-            return _ALLENGINES.Max(i => i.MaxMCR.Speed);
+            return _ALLENGINES.Max(i => i.MaxSpeed);
         }
 
         public double GetMinimumEnginePower()
         {
             // Uses the same catalogue-wide span as speed, here for power.
-            return _ALLENGINES.Min(i => i.MinMCR.Power);
+            return _ALLENGINES.Min(i => i.MinPower);
         }
 
         public double GetMaximumEnginePower()
         {
-            return _ALLENGINES.Max(i => i.MaxMCR.Power);
+            return _ALLENGINES.Max(i => i.MaxPower);
         }
 
         /// <summary>
@@ -275,10 +295,6 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         public void Dispose()
         {
-            // Detaching the handler stops configuration changes from reaching a disposed
-            // controller.
-            Configuration.ConfigChanged -= Configuration_ConfigChanged;
-            _Engines = null;
             _Engines = null;
             CurrentSelectedEngine = null;
             base.Dispose();
@@ -337,30 +353,18 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                           select item).ToList();
             }
 
-            // When the CMCR flag is set, only RT_flex engines are kept.
-            if (_IsCmcr == true)
-            {
-                EngineType currentType = EngineType.RT_flex;
-                result = (from item in result
-                          let engineType = item.EngineType
-                          where engineType == currentType
-                          select item).ToList();
-            }
-
             if (SpeedFilter > 0)
             {
-                EngineType currentType = EngineType.RT_flex;
-                // Only RT_flex engines are checked against the speed limit; all other types pass
-                // regardless of speed.
+                // An engine passes when its MaxMCR speed does not exceed the limit.
                 result = (from item in result
-                          where item.EngineType != currentType || item.MaxMCR.Speed <= SpeedFilter
+                          where item.MaxSpeed <= SpeedFilter
                           select item).ToList();
             }
             if (PowerFilter > 0)
             {
                 // An engine passes when its MaxMCR power does not exceed the limit.
                 result = (from item in result
-                          where item.MaxMCR.Power <= PowerFilter
+                          where item.MaxPower <= PowerFilter
                           select item).ToList();
             }
             Engines = result;

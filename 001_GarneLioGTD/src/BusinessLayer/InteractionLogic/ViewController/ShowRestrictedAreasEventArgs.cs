@@ -19,5 +19,17 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         /// <param name="restrictedAreas">The restricted areas.</param>
         public ShowRestrictedAreasEventArgs(List<List<IRatingFieldPoint>> restrictedAreas) => RestrictedAreas = restrictedAreas;
+
+        /// <summary>
+        /// Initializes a new instance of the <see cref="ShowRestrictedAreasEventArgs"/> class.
+        /// </summary>
+        /// <param name="restrictedAreas">The restricted areas.</param>
+        /// <param name="cylinderNumber">The cylinder number the areas hold for.</param>
+        public ShowRestrictedAreasEventArgs(List<List<IRatingFieldPoint>> restrictedAreas, int cylinderNumber) : this(restrictedAreas) => CylinderNumber = cylinderNumber;
+
+        /// <summary>
+        /// Gets the cylinder number the areas hold for.
+        /// </summary>
+        public int CylinderNumber { get; private set; }
     }
 }

@@ -23,6 +23,19 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
         private MemoryStream _result;
 
         /// <summary>
+        /// The diagram transform and its data, kept by CreateNodeFromXsltv2 for CreateSvg.
+        /// </summary>
+        private XslCompiledTransform _diagramTransform;
+        private XmlDocument _diagramData;
+
+        /// <summary>
+        /// For the diagrams, whose data is named with each call.
+        /// </summary>
+        public XslTransformer()
+        {
+        }
+
+        /// <summary>
         /// Loads the content of the XML file.
         /// </summary>
         /// <param name="xmlDoc">Path to readable XML file.</param>
@@ -55,7 +68,9 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
 
             try
             {
-                xslTransform.Load(xslSourcePath);
+                xslTransform.Load(xslSourcePath, XsltSettings.TrustedXslt, new XmlUrlResolver());
+                _result = new MemoryStream();
+                xslTransform.Transform(_xmlDoc, null, _result);
             }
             catch (Exception ex)
             {
@@ -79,7 +94,9 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
 
             try
             {
-                xslTransform.Load(xslSource);
+                xslTransform.Load(xslSource, XsltSettings.TrustedXslt, new XmlUrlResolver());
+                _result = new MemoryStream();
+                xslTransform.Transform(_xmlDoc, null, _result);
             }
             catch (Exception ex)
             {
@@ -105,7 +122,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
             var doc = new XmlDocument();
             doc.LoadXml(xslStringDoc);
 
-            var xslReader = XmlReader.Create(new StringReader(doc.InnerXml));
+            var xslReader = XmlReader.Create(new StringReader(doc.InnerXml), null, basePath);
 
             using (var _ = XmlReader.Create(new StringReader(doc.InnerXml), xslSettings))
             {
@@ -113,9 +130,9 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
 
                 try
                 {
-                    // TrustedXslt enables the document() function and embedded script. A null
-                    // resolver means xsl:import and xsl:include are not resolved.
-                    xslTransform.Load(xslReader, XsltSettings.TrustedXslt, null);
+                    // TrustedXslt enables the document() function and embedded script; the
+                    // resolver finds xsl:import and xsl:include relative to basePath.
+                    xslTransform.Load(xslReader, XsltSettings.TrustedXslt, new XmlUrlResolver());
                     // _result is created only after the stylesheet loads. A load failure leaves
                     // _result as it was before the call.
                     _result = new MemoryStream();
@@ -135,7 +152,48 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
         }
 
         /// <summary>
-        /// Requires a prior successful string-based Xslt call, otherwise _result is null.
+        /// Runs the diagram XSLT over the data file and returns the root of the SVG it makes.
+        /// document() and xsl:include are resolved relative to the XSLT.
+        /// </summary>
+        public XmlNode CreateNodeFromXsltv2(string xslPath, string xmlPath)
+        {
+            _diagramTransform = new XslCompiledTransform();
+            _diagramTransform.Load(xslPath, XsltSettings.TrustedXslt, new XmlUrlResolver());
+            _diagramData = new XmlDocument();
+            _diagramData.Load(xmlPath);
+            return Transform(null).DocumentElement;
+        }
+
+        /// <summary>
+        /// Runs the diagram transform of CreateNodeFromXsltv2 again with the parameters and writes
+        /// the SVG to the diagram's OutputLocation.
+        /// </summary>
+        public void CreateSvg(Svg.Diagram diagram, Svg.DiagramParameters parameters)
+        {
+            var arguments = new XsltArgumentList();
+            if (parameters != null)
+            {
+                foreach (var parameter in parameters.GetDictionary())
+                    if (parameter.Value != null)
+                        arguments.AddParam(parameter.Key, string.Empty, parameter.Value);
+            }
+            Transform(arguments).Save(diagram.OutputLocation);
+        }
+
+        private XmlDocument Transform(XsltArgumentList arguments)
+        {
+            var svg = new XmlDocument();
+            using (var stream = new MemoryStream())
+            {
+                _diagramTransform.Transform(_diagramData, arguments, stream);
+                stream.Position = 0;
+                svg.Load(stream);
+            }
+            return svg;
+        }
+
+        /// <summary>
+        /// Requires a prior successful Xslt call, otherwise _result is null.
         /// File.Create overwrites an existing file.
         /// </summary>
         public void ResultToDisk(string destination)

@@ -1,17 +1,3 @@
-using System.Diagnostics.CodeAnalysis;
-using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
-using GarneLio.GTD.BusinessLayer.Common.DataModels;
-using MD = GarneLio.GTD.BusinessLayer.Common.Definitions.MachineryDefinitions;
-using ResultModelDefinition = GarneLio.GTD.BusinessLayer.Common.Definitions.MachineryDefinitions.ResultModel;
-using GarneLio.GTD.BusinessLayer.Common.Definitions.Engine.EngineDefinitions;
-using GarneLio.GTD.BusinessLayer.Common.Definitions.Machinery;
-using BC = GarneLio.GTD.BusinessLayer.Common.ResultModels;
-using GarneLio.GTD.BusinessLayer.Common.DataModels.Interfaces;
-using GarneLio.GTD.BusinessLayer.Common.Definitions.Engine;
-using static GarneLio.GTD.BusinessLayer.Common.ResultModels.Condition;
-using Table = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.Columns;
-using GarneLio.GTD.BusinessLayer.Common.Definitions;
-
 namespace GarneLio.GTD.BusinessLayer.Reports.Svg
 {
     /// <summary>
@@ -21,12 +7,12 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Svg
     /// </summary>
     public class Cooler
     {
-        public readonly Diagram FwSingleStageSac;
-        public readonly Diagram FwSingleStageSacIpdlc;
-        public readonly Diagram FwSingleStageSacSepHt;
-        public readonly Diagram FwSingleStageSacSepHtIpdlc;
-        public readonly Diagram FwSingleStageSacSepHtNoCc;
-        public readonly Diagram FwTwoStageSac;
-        public readonly Diagram SwSingleStageSacIpdlc;
+        public readonly Diagram FwSingleStageSac = new Diagram(string.Empty, "Cooler.FwSingleStageSac.Svg");
+        public readonly Diagram FwSingleStageSacIpdlc = new Diagram(string.Empty, "Cooler.FwSingleStageSacIpdlc.Svg");
+        public readonly Diagram FwSingleStageSacSepHt = new Diagram(string.Empty, "Cooler.FwSingleStageSacSepHt.Svg");
+        public readonly Diagram FwSingleStageSacSepHtIpdlc = new Diagram(string.Empty, "Cooler.FwSingleStageSacSepHtIpdlc.Svg");
+        public readonly Diagram FwSingleStageSacSepHtNoCc = new Diagram(string.Empty, "Cooler.FwSingleStageSacSepHtNoCc.Svg");
+        public readonly Diagram FwTwoStageSac = new Diagram(string.Empty, "Cooler.FwTwoStageSac.Svg");
+        public readonly Diagram SwSingleStageSacIpdlc = new Diagram(string.Empty, "Cooler.SwSingleStageSacIpdlc.Svg");
     }
 }

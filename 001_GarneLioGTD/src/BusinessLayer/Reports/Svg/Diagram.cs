@@ -7,6 +7,18 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Svg
 
         public DiagramParameters Parameters { get; set; }
 
+        public string Caller { get; set; }
+        public string RelativeLocation { get; set; }
+        public string FullLocation { get; set; }
+        public System.Xml.XmlNode DataNode { get; set; }
+        public string OutputLocation { get; set; }
+        public PaperSize PaperType { get; set; }
+        public string Name { get; set; }
+
+        public Diagram() : this(string.Empty, string.Empty)
+        {
+        }
+
         public Diagram(string relativPath, string fileName)
         {
             // DebugAppDir must end with a path separator, because nothing is inserted between it
@@ -14,7 +26,8 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Svg
             // "C:\App\ReportTemplates\".
             path = string.Concat(Properties.Settings.Default.DebugAppDir,
                                  Properties.Settings.Default.ReportTemplates + @"\");
-            this.fileName = fileName;            
+            this.fileName = fileName;
+            RelativeLocation = relativPath;
         }
 
         public string GetSvgPath()

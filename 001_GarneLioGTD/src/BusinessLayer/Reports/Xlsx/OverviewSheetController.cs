@@ -1,14 +1,7 @@
 using System;
-using ibex.utilities.extension.text;
-using OS = GarneLio.GTD.BusinessLayer.Common.ResultModels.OperatingSituation;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
 using GarneLio.GTD.BusinessLayer.Common.Definitions;
-using Table = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.Columns;
-using Table_MeanEffeciency = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.MeanEffectivePressureColumns;
-using Table_Maximum = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.MaximumColumns;
-using Table_Auxiliary = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.AuxiliaryColumns;
-using Table_Scr = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.ScrColumns;
-using Table_Performance = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.PerformanceColumns;
+using SpreadsheetLight;
 using Table_OperationalLimits = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.OperationalLimitsColumns;
 
 namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
@@ -19,6 +12,10 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
     /// </summary>
     public class OverviewSheetController : ExcelSheetController
     {
+        public OverviewSheetController(SLDocument document) : base(document)
+        {
+        }
+
         /// <summary>
         /// Returns false if any step throws. The exception only goes to the console, and cells
         /// written before the failure stay in the sheet.
@@ -42,7 +39,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                 row += rowOffset + currentRowOffset;
                 // Concatenating with "" turns a null project name into an empty cell instead of
                 // null.
-                cellValue = "" + results.MetaData.Project.Name;
+                cellValue = "" + results.InputSelection?.Project;
                 ws.GetCell(row, 1).Value = cellValue;
 
                 //second row
@@ -50,14 +47,14 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                 // Goes through every condition, then its modes, then their loads. A null or
                 // non-boolean ShowInOverview is read by Convert.ToBoolean, and a null value counts
                 // as false.
-                foreach (var condition in results.OperatingSituation.ConditionResults)
+                foreach (var mode in results.ModeResults)
                 {
-                    foreach (var mode in condition.ModeResults)
+                    foreach (var condition in mode.ConditionResults)
                     {
-                        foreach (var load in mode.Loads)
+                        foreach (var load in condition.LoadResults)
                         {
                             //# 70-PERCENT_MCR	80-NE	90-BMEP	100-IMEP	110-SCAVENGE_AIR_PRESSURE	120-SPEED	130-NPOWER	140-BLOWER_INLET_TEMP
-                            if (Convert.ToBoolean(load.ShowInOverview))
+                            if (load.Visible)
                             {
                                 row += currentRowOffset;
 
@@ -65,43 +62,37 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                                 // constants. Columns 11 to 23 are fixed positions in the template,
                                 // so those numbers have to match its layout.
                                 ws.GetCell(row, Table_OperationalLimits.IndexGuarantyMcrPercent)
-                                    .SetValueSafe(load.LoadPercent);
+                                    .SetValueSafe(load.Load);
                                 ws.GetCell(row, Table_OperationalLimits.IndexGuarantyMcrkW).SetValueSafe(
-                                    conversionService.ConvertDouble(OV.LoadNormalPower, load.OutputPowerActual.Value));
+                                    conversionService.ConvertDouble(OV.LoadNormalPower, load.Power?.ValueInUnit));
                                 ws.GetCell(row, Table_OperationalLimits.IndexGuarantyMcrBar).SetValueSafe(
                                     conversionService.ConvertDouble(OV.LoadMeanEffPressure,
-                                        load.MeanEffectivePressure.Value));
+                                        load.Bmep?.ValueInUnit));
                                 ws.GetCell(row, Table_OperationalLimits.IndexScavengingAirPressureBar).SetValueSafe(
                                     conversionService.ConvertDouble(OV.LoadScavengingAirReceiverPressure,
-                                        load.ScavengeAirPressure.Value));
+                                        load.Pscav?.ValueInUnit));
                                 ws.GetCell(row, Table_OperationalLimits.IndexEngineRpm).SetValueSafe(
-                                    conversionService.ConvertDouble(OV.LoadSpeed, load.EngineSpeed.Value));
+                                    conversionService.ConvertDouble(OV.LoadSpeed, load.Speed?.ValueInUnit));
 
                                 ws.Cell(row, 11)
                                     .SetValueSafe(conversionService.ConvertDouble(OV.CoolantSeawaterInletTemperature,
-                                        condition.EngineState.SeaWaterTemperature.Value));
+                                        condition.Condition.Cwot.ValueInUnit));
                                 ws.Cell(row, 12)
                                     .SetValueSafe(conversionService.ConvertBool(OV.BlowerInletEvaporativeCooling,
-                                        mode.SelectedBlowerAir.BlowerInletHeightAboveSea));
+                                        (bool?)null));
                                 ws.Cell(row, 13)
                                     .SetValueSafe(conversionService.ConvertDouble(OV.BlowerInletTemperature,
-                                        mode.SelectedBlowerAir.BlowerInletTemperature.Value));
+                                        condition.Condition.Tabb.ValueInUnit));
                                 ws.Cell(row, 14)
                                     .SetValueSafe(conversionService.ConvertDouble(
-                                        OV.RelativeHumidityOfBlowerInletAir, mode.SelectedBlowerAir
-                                            .ReferenceCondition.RelativeHumidity.Value));
+                                        OV.RelativeHumidityOfBlowerInletAir, condition.Condition.Rh.ValueInUnit));
                                 ws.Cell(row, 15).SetValueSafe(conversionService.ConvertDouble(OV.AtmosphericPressure,
-                                    mode.SelectedBlowerAir.ReferenceCondition.BarometricPressure.Value));
-                                // Cell 16 is true only when the engine concept's blower air cooler
-                                // state is FwSingleStageSac. The result is cast to bool? because
-                                // ConvertBool takes a nullable value.
+                                    condition.Condition.Bp.ValueInUnit));
+                                // The results hold no blower inlet evaporative cooling and no blower
+                                // air cooler make, nor approach and range temperature: these are
+                                // passed as null, so these cells are emptied.
                                 ws.Cell(row, 16).SetValueSafe(
-                                    conversionService.ConvertBool(OV.BlowerAirCoolerManufacture,
-                                        (bool?)(GarneLio.GTD.BusinessLayer.Common.Definitions.Data.BlowerAirCooler.States
-                                                    .FwSingleStageSac ==
-                                                results.MetaData.Engine.Concept.BlowerAirCooler.ToState())));
-                                // Approach and range temperature are passed as null, so these
-                                // cells get whatever ConvertDouble returns for a missing value.
+                                    conversionService.ConvertBool(OV.BlowerAirCoolerManufacture, (bool?)null));
                                 ws.Cell(row, 17)
                                     .SetValueSafe(conversionService.ConvertDouble(OV.ApproachTemperatureDifference,
                                         null));
@@ -109,37 +100,43 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                                     .SetValueSafe(conversionService.ConvertDouble(OV.RangeTemperature, null));
 
                                 // An SFOC of exactly 0 is written as the literal text "0" without
-                                // unit conversion. Any other value is rounded first. Project
+                                // unit conversion. Any other value is rounded first. Program
                                 // version 1 converts it as LoadSfoc, and every other version uses
                                 // LoadSfocPlusTol.
                                 ws.Cell(row, 19)
-                                    .SetValueSafe(load.Sfoc.Method1 == 0
+                                    .SetValueSafe(load.BsfcTot.ValueInUnit == 0
                                         ? "0"
                                         : conversionService.ConvertDouble(
-                                            results.MetaData.Project.Version == 1
+                                            results.InputSelection?.GtdVersion == "1"
                                                 ? OV.LoadSfoc
-                                                : OV.LoadSfocPlusTol, Math.Round(load.Sfoc.Method1)));
+                                                : OV.LoadSfocPlusTol, Math.Round(load.BsfcTot.ValueInUnit)));
                                 ws.Cell(row, 20).Value =
-                                    conversionService.ConvertDouble(OV.LoadTsfoc, load.Tsfoc.Value);
+                                    conversionService.ConvertDouble(OV.LoadTsfoc, load.BsfcTotP?.ValueInUnit);
 
                                 // The TSFOC-plus-tolerance column holds TSFOC minus the fixed
                                 // TsfocPlusTolMaximumAdvantageous. For example, a TSFOC of 180 and
                                 // a constant of 5 give 175.
                                 cellValue = conversionService.ConvertDouble(OV.LoadTsfocPlusTol,
-                                    (load.Tsfoc.Value - Definitions.Engine.Condition.Load
-                                        .TsfocPlusTolMaximumAdvantageous));
+                                    (load.BsfcTotP?.ValueInUnit - Definitions.Engine.Condition.Load
+                                        .TsfocPlusTolMaximumAdvantageous)).ToString();
                                 ws.Cell(row, 21).Value = cellValue;
 
                                 //Economy Guarantee
+                                // The results hold no guaranteed SFOC, so the difference to it is
+                                // missing and both cells are emptied.
+                                double? guaranteeSfoc = null;
                                 ws.Cell(row, 22).SetValueSafe(conversionService.ConvertBool(OV.LoadTheSfocOfscpIs,
-                                    (load.Sfoc.Method1 - load.Guarantee.D1.Sfoc.Value).ConvertZeroIntervalToNaN()));
+                                    (load.BsfcTot.ValueInUnit - guaranteeSfoc).ConvertZeroIntervalToNaN()));
                                 // This is the same SFOC difference as column 22, written as a
-                                // number. For example, Method1 168.5 against a D1 guarantee of
-                                // 168.0 gives 0.5 before ConvertZeroIntervalToNaN.
+                                // number. For example, 168.5 against a guarantee of 168.0 gives
+                                // 0.5 before ConvertZeroIntervalToNaN.
                                 ws.Cell(row, 23).SetValueSafe(conversionService.ConvertDouble(
                                     OV.LoadTheSfocDifferenceBetweenTheGuaranteeSfoc,
-                                    ((double?)load.Sfoc.Method1 - load.Guarantee.D1.Sfoc.Value)
+                                    ((double?)load.BsfcTot.ValueInUnit - guaranteeSfoc)
                                     .ConvertZeroIntervalToNaN()));
+
+                                // The next load goes into the next row.
+                                currentRowOffset = 1;
                             }
                         }
                     }

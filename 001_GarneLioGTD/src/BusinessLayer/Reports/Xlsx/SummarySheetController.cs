@@ -5,6 +5,8 @@ using GarneLio.GTD.BusinessLayer.Common.DataModels;
 using GarneLio.GTD.BusinessLayer.Common.Definitions;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
 using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
+using SpreadsheetLight;
+using Load = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.Engine.Condition.Load;
 
 namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 {
@@ -14,6 +16,45 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
     /// </summary>
     public class SummarySheetController : ExcelSheetController
     {
+        public SummarySheetController(SLDocument document) : base(document)
+        {
+        }
+
+        /// <summary>
+        /// The fuel consumptions of the load by method: total (Epm1), pilot oil (IfaVc), total with
+        /// pilot oil (IfaVcr) and of pilot fuel (RateDoll), in g/kWh.
+        /// </summary>
+        private static List<(double? Epm1, double? IfaVc, double? IfaVcr, double? RateDoll)> SfocMethods(LoadResult load)
+        {
+            return new List<(double? Epm1, double? IfaVc, double? IfaVcr, double? RateDoll)>
+            {
+                (load.BsfcTot?.ValueInUnit, load.BsfcP?.ValueInUnit, load.BsfcTotP?.ValueInUnit, load.Bspc?.ValueInUnit)
+            };
+        }
+
+        /// <summary>
+        /// The total SFOC of the load [g/kWh] in the steps of the TSFOC table, null for no load; the
+        /// results hold step 0 only, the others are 0.
+        /// </summary>
+        private static TsfocSteps Tsfoc(LoadResult load)
+        {
+            return load == null ? null : new TsfocSteps { D0 = load.BsfcTotP?.ValueInUnit ?? 0 };
+        }
+
+        /// <summary>
+        /// Tsfoc with the tolerance added to each step given.
+        /// </summary>
+        private static TsfocSteps TsfocPlusTol(LoadResult load)
+        {
+            var tsfoc = Tsfoc(load);
+            return tsfoc == null ? null : new TsfocSteps { D0 = tsfoc.D0 == 0 ? 0 : tsfoc.D0 + Load.TsfocPlusTolMaximumAdvantageous };
+        }
+
+        private class TsfocSteps
+        {
+            public double D0, D3, D6, D10, D15, D20, DCustom;
+        }
+
         /// <summary>
         /// Returns false on any exception after showing it through Functions.ShowEception. Cells
         /// already written stay in the sheet.
@@ -27,7 +68,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
             int currentRowOffset = 0;
             int rowsDrawn = 0;
 
-            AcqRigidsEngine Engine = null;
+            InputSelection Engine = results.InputSelection;
 
             try
             {
@@ -37,15 +78,16 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 
                 // First pass over every load of every condition. Offsets are written as template
                 // row minus 42, so with row 1, "172 - 42" addresses sheet row 131.
-                foreach (ModeResult mode in results.OperatingSituation.ConditionResults.SelectMany(x => x.ModeResults))
+                foreach (ConditionResult mode in results.ModeResults.SelectMany(x => x.ConditionResults))
                 {
-                    foreach (var load in mode.Loads)
+                    foreach (var load in mode.LoadResults)
                     {
-                        ws.Cell(row, 1).Value = conversionService.ConvertDouble(OV.Speed, load.EngineSpeed);
+                        ws.Cell(row, 1).Value = conversionService.ConvertDouble(OV.Speed, load.Speed?.ValueInUnit);
                         // Column 6 uses the MethodResults conversion and column 7 uses the
-                        // GuaranteedSfoc conversion of the same four values: Epm1, IfaVc, IfaVcr
-                        // and RateDoll.
-                        load.MethodResults.Methods.ForEach(m =>
+                        // GuaranteedSfoc conversion of the same four values: the fuel consumptions
+                        // total (Epm1), pilot oil (IfaVc), total with pilot oil (IfaVcr) and of
+                        // pilot fuel (RateDoll).
+                        SfocMethods(load).ForEach(m =>
                         {
                             ws.Cell(row + 172 - 42, 6).Value = conversionService.ConvertDouble(OV.MethodResults, m.Epm1);
                             ws.Cell(row + 173 - 42, 6).Value = conversionService.ConvertDouble(OV.MethodResults, m.IfaVc);
@@ -65,16 +107,16 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 
                 // Second pass: only conditions, and within them only modes, that have at least one
                 // load with ShowNormalPower set.
-                foreach (ConditionResult condition in results.OperatingSituation.ConditionResults
-                    .Where(c => c.ModeResults.SelectMany(m => m.Loads)
-                        .Any(l => l.ShowNormalPower)))
+                foreach (ModeResult mode in results.ModeResults
+                    .Where(m => m.ConditionResults.SelectMany(c => c.LoadResults)
+                        .Any(l => l.Visible)))
                 {
-                    foreach (ModeResult mode in condition.ModeResults.Where(m => m.Loads
-                        .Any(l => l.ShowNormalPower)))
+                    foreach (ConditionResult condition in mode.ConditionResults.Where(c => c.LoadResults
+                        .Any(l => l.Visible)))
                     {
-                        // First() cannot fail here, because the mode filter above guarantees at
-                        // least one load with ShowNormalPower.
-                        var loads = new List<Load>(mode.Loads.Where(l => l.ShowNormalPower == true));
+                        // First() cannot fail here, because the condition filter above guarantees
+                        // at least one visible load.
+                        var loads = new List<LoadResult>(condition.LoadResults.Where(l => l.Visible == true));
                         //Given all loads displays the same details, we can just pick the first for the rows we are filling
                         var load = loads.First();
 
@@ -82,13 +124,13 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 
 
 
-                        // The position row is written only for loads with ShowPosition true. The
-                        // TSFOC rows below are written either way.
-                        if (load.ShowPosition == true)
+                        // The position row is written only for visible loads. The TSFOC rows below
+                        // are written either way.
+                        if (load.Visible == true)
                         {
                             excelRow = ws.GetRows(3, 11, 3)[0].Cells();
 
-                            excelRow.ElementAt(0).Value = load.EngineSpeed;
+                            excelRow.ElementAt(0).Value = load.Speed?.ValueInUnit;
 
                             // These address checks only log the label to the console when the
                             // template layout differs. Filling continues regardless.
@@ -98,18 +140,18 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                             }
 
                             excelRow.ElementAt(1).SetValueSafe(conversionService
-                                .ConvertDouble(OV.NormalPower, load.NormalPower));
+                                .ConvertDouble(OV.NormalPower, load.Power?.ValueInUnit));
 
                             excelRow.ElementAt(2).SetValueSafe(conversionService
-                                .ConvertDouble(OV.NormalPower, load.ShaftPower));
+                                .ConvertDouble(OV.NormalPower, load.PowerKw?.ValueInUnit));
 
                             excelRow.ElementAt(3).SetValueSafe(conversionService
                                 .ConvertDouble(OV.MeanEffectivePressure,
-                                    load.MeanEffectivePressure));
+                                    load.Bmep?.ValueInUnit));
 
                             excelRow.ElementAt(4).SetValueSafe(conversionService
                                 .ConvertDouble(OV.ScavengeAirPressure,
-                                    load.ScavengeAirPressure));
+                                    load.Pscav?.ValueInUnit));
 
                             if (excelRow.ElementAt(5).Address.ToStringLabel() != "F25")
                             {
@@ -118,15 +160,15 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 
                             excelRow.ElementAt(5).SetValueSafe(conversionService
                                 .ConvertDouble(OV.MethodSfoc,
-                                    ((double?)load.Sfoc.Method1)));
+                                    load.BsfcTot?.ValueInUnit));
 
                             excelRow.ElementAt(6).SetValueSafe(conversionService
                                 .ConvertDouble(OV.TsfocPlusTol,
-                                    ((double?)load.Tsfoc.Value)));
+                                    load.BsfcTotP?.ValueInUnit));
 
+                            // The results hold no triangular curve value, so its cell is emptied.
                             excelRow.ElementAt(7).SetValueSafe(conversionService
-                                .ConvertDouble(OV.Triangle,
-                                    (load.Utility.GetSelectedOrDefaultFromChartLimits()?.CalculatedTriangle())));
+                                .ConvertDouble(OV.Triangle, null));
 
                             if (excelRow.ElementAt(8).Address.ToStringLabel() != "I25")
                             {
@@ -136,7 +178,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                             // Extra cells are driven by report entries for the Summary sheet whose
                             // PropertyName starts with "ActiveGroup_". ReportDestinationValue
                             // picks the cell index within the row.
-                            foreach (var report in load.Reports.ExcelReports.Where(i =>
+                            foreach (var report in Definitions.ExcelReports.Where(i =>
                                 i.SheetNoDecider.Contains("Summary") &&
                                 i.PropertyName.StartsWith("ActiveGroup_")))
                             {
@@ -145,7 +187,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                                 // calculator.
                                 excelRow.ElementAt((int)report.ReportDestinationValue).SetValueSafe(
                                     conversionService.ConvertDouble(DataDefinitions.Instance[report.PropertyName],
-                                        load.Calculator.Dynamic.DynamicExcelProperyAccess(report.PropertyName.Substring(12))));
+                                        load.GetValueInUnitByName(report.PropertyName.Substring(12))));
                             }
                         }
 
@@ -153,26 +195,26 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                         excelRow = ws.GetRows(11, 19)[0].Cells();
                         // Each TSFOC step takes the first load with a non-zero value for that
                         // step. When none has one, null is written.
-                        excelRow.ElementAt(0).SetValueSafe(loads.Find(l => l.Tsfoc.D0 != 0)?.Tsfoc.D0);
-                        excelRow.ElementAt(1).SetValueSafe(loads.Find(l => l.Tsfoc.D3 != 0)?.Tsfoc.D3);
-                        excelRow.ElementAt(2).SetValueSafe(loads.Find(l => l.Tsfoc.D6 != 0)?.Tsfoc.D6);
-                        excelRow.ElementAt(3).SetValueSafe(loads.Find(l => l.Tsfoc.D10 != 0)?.Tsfoc.D10);
-                        excelRow.ElementAt(4).SetValueSafe(loads.Find(l => l.Tsfoc.D15 != 0)?.Tsfoc.D15);
-                        excelRow.ElementAt(5).SetValueSafe(loads.Find(l => l.Tsfoc.D20 != 0)?.Tsfoc.D20);
-                        excelRow.ElementAt(6).SetValueSafe(loads.Find(l => l.Tsfoc.DCustom != 0)?.Tsfoc.DCustom);
+                        excelRow.ElementAt(0).SetValueSafe(Tsfoc(loads.Find(l => Tsfoc(l).D0 != 0))?.D0);
+                        excelRow.ElementAt(1).SetValueSafe(Tsfoc(loads.Find(l => Tsfoc(l).D3 != 0))?.D3);
+                        excelRow.ElementAt(2).SetValueSafe(Tsfoc(loads.Find(l => Tsfoc(l).D6 != 0))?.D6);
+                        excelRow.ElementAt(3).SetValueSafe(Tsfoc(loads.Find(l => Tsfoc(l).D10 != 0))?.D10);
+                        excelRow.ElementAt(4).SetValueSafe(Tsfoc(loads.Find(l => Tsfoc(l).D15 != 0))?.D15);
+                        excelRow.ElementAt(5).SetValueSafe(Tsfoc(loads.Find(l => Tsfoc(l).D20 != 0))?.D20);
+                        excelRow.ElementAt(6).SetValueSafe(Tsfoc(loads.Find(l => Tsfoc(l).DCustom != 0))?.DCustom);
                         //# 120 DisplayTSFOC+0Unit	130 E21	131 E22	132 E23	133 E24	134 E25	135 E26	136 E27	140 G21	141 G22	142 G23	143 G24	144 G25	145 G26	146 G27	150 I21	151 I22	152 I23	153 I24	154 I25	155 I26	156 I27	160 K21	161 K22	162 K23	163 K24	164 K25	165 K26	166 K27	180 M21	181 M22	182 M23	183 M24	184 M25	185 M26	186 M27	194 N26	195 N27	196 N28	197 N29	198 N30	199 N31	200 N32
 
                         excelRow = ws.GetRows(11, 22)[0].Cells();
                         // This row selects the load by its non-zero Tsfoc step, not by
                         // TsfocPlusTol. Its cells sit one position to the right of the TSFOC row
                         // above.
-                        excelRow.ElementAt(1).SetValueSafe(loads.Find(l => l.Tsfoc.D0 != 0)?.TsfocPlusTol.D0);
-                        excelRow.ElementAt(2).SetValueSafe(loads.Find(l => l.Tsfoc.D3 != 0)?.TsfocPlusTol.D3);
-                        excelRow.ElementAt(3).SetValueSafe(loads.Find(l => l.Tsfoc.D6 != 0)?.TsfocPlusTol.D6);
-                        excelRow.ElementAt(4).SetValueSafe(loads.Find(l => l.Tsfoc.D10 != 0)?.TsfocPlusTol.D10);
-                        excelRow.ElementAt(5).SetValueSafe(loads.Find(l => l.Tsfoc.D15 != 0)?.TsfocPlusTol.D15);
-                        excelRow.ElementAt(6).SetValueSafe(loads.Find(l => l.Tsfoc.D20 != 0)?.TsfocPlusTol.D20);
-                        excelRow.ElementAt(7).SetValueSafe(loads.Find(l => l.Tsfoc.DCustom != 0)?.TsfocPlusTol.DCustom);
+                        excelRow.ElementAt(1).SetValueSafe(TsfocPlusTol(loads.Find(l => Tsfoc(l).D0 != 0))?.D0);
+                        excelRow.ElementAt(2).SetValueSafe(TsfocPlusTol(loads.Find(l => Tsfoc(l).D3 != 0))?.D3);
+                        excelRow.ElementAt(3).SetValueSafe(TsfocPlusTol(loads.Find(l => Tsfoc(l).D6 != 0))?.D6);
+                        excelRow.ElementAt(4).SetValueSafe(TsfocPlusTol(loads.Find(l => Tsfoc(l).D10 != 0))?.D10);
+                        excelRow.ElementAt(5).SetValueSafe(TsfocPlusTol(loads.Find(l => Tsfoc(l).D15 != 0))?.D15);
+                        excelRow.ElementAt(6).SetValueSafe(TsfocPlusTol(loads.Find(l => Tsfoc(l).D20 != 0))?.D20);
+                        excelRow.ElementAt(7).SetValueSafe(TsfocPlusTol(loads.Find(l => Tsfoc(l).DCustom != 0))?.DCustom);
 
                         // Both fixed values go through the unit conversion of the OV entries they
                         // are paired with below, so the text follows the selected unit system.
@@ -228,13 +270,13 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                                  conversionService.ConvertDouble(OV.RelativePressureAtBlowerInlet,
                                      SumUTILITY_BLOWER_INLET_AIR_PRESSURE_SAC_INLET_FLANGE));
 
-                        excelRow.ElementAt(96).SetValueSafe(Engine.TransferActiveGroup.SelectedTransferActiveEngine.IdCode);
+                        excelRow.ElementAt(96).SetValueSafe(Engine.EngineName);
                     }
 
                     // After each qualifying condition, row becomes its total load count plus 11,
                     // and only the last condition's value is used afterward. For example, 4 loads
                     // give row 15.
-                    row = condition.ModeResults.SelectMany(m => m.Loads).Count() +
+                    row = mode.ConditionResults.SelectMany(c => c.LoadResults).Count() +
                           (12 - 1);
                 }
 

@@ -1,18 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
-using ibex.utilities.extension.text;
-using OS = GarneLio.GTD.BusinessLayer.Common.ResultModels.OperatingSituation;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
-using GarneLio.GTD.BusinessLayer.Common.Definitions;
-using Table = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.Columns;
-using Table_MeanEffeciency = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.MeanEffectivePressureColumns;
-using Table_Maximum = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.MaximumColumns;
-using Table_Auxiliary = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.AuxiliaryColumns;
-using Table_Scr = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.ScrColumns;
-using Table_Performance = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.PerformanceColumns;
-using Table_OperationalLimits = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.OperationalLimitsColumns;
-using GarneLio.GTD.BusinessLayer.Common.DataModels;
 using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
+using SpreadsheetLight;
 
 namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 {
@@ -22,17 +13,44 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
     /// </summary>
     public class WhrSheetController : ExcelSheetController
     {
+        public WhrSheetController(SLDocument document) : base(document)
+        {
+        }
+
+        /// <summary>
+        /// The results by condition, then by mode, as the sheet lists them: condition c of every
+        /// mode, in the order of the modes.
+        /// </summary>
+        private static List<ConditionModes> ConditionsByMode(Results results)
+        {
+            return results.ModeResults[0].ConditionResults
+                .Select((condition, c) => new ConditionModes { ModeResults = results.ModeResults.Select(m => m.ConditionResults[c]).ToList() })
+                .ToList();
+        }
+
+        private class ConditionModes
+        {
+            public List<ConditionResult> ModeResults { get; set; }
+        }
+
+        /// <summary>
+        /// The load the sheet shows of a mode in a condition: the highest.
+        /// </summary>
+        private static LoadResult SelectedLoad(ConditionResult modeCondition)
+        {
+            return modeCondition.LoadResults.OrderBy(l => l.Load).Last();
+        }
         /// <summary>
         /// Each condition owns a block starting at row 42 + 10 × condition index, and rows inside
         /// the block follow the mode index. For example, condition 1, mode 0 lands on row 52.
         /// </summary>
         public bool FillWorkSheetInternalRevised(Results results)
         {
-            AcqRigidsEngine acqRigidsEngine = null;
+            InputSelection acqRigidsEngine = results.InputSelection;
 
             FillHeaderFooter(results,false);
 
-            var conditions = results.OperatingSituation.ConditionResults;
+            var conditions = ConditionsByMode(results);
 
             for (int conCounter = 0; conCounter < conditions.Count; conCounter++)
             {
@@ -42,13 +60,13 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                 const int CONDLASTROW = 56;
                 // A condition that is null, has no mode list, or has fewer than three modes gets
                 // its whole block blanked instead of filled.
-                if (results.OperatingSituation.ConditionResults[conCounter] == null
-                    || results.OperatingSituation.ConditionResults[conCounter].ModeResults == null
-                    || (results.OperatingSituation.ConditionResults[conCounter].ModeResults.Count < 3))
+                if (conditions[conCounter] == null
+                    || conditions[conCounter].ModeResults == null
+                    || (conditions[conCounter].ModeResults.Count < 3))
                 {
                     for (int i = CONDFIRSTROW; i < CONDLASTROW; i++)
                     {
-                        for (int j = 1; j < OverviewColumns.Count; j++)
+                        for (int j = 1; j < map.horizontalWhr.Count; j++)
                         {
                             SheetController.Column column;
                             int index = (conCounter * 10) + i;
@@ -135,91 +153,63 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                     // is only the load selected for the blower air. That index must lie within the
                     // mode's Loads list.
                     engineSpeed.SetValueSafe(conversionService.ConvertDouble(OV.LoadSpeed,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .Loads[results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                                .SelectedBlowerAir.CurrentLoadIndex].EngineSpeed));
+                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).Speed?.ValueInUnit));
 
                     meanEffectiveMBar.SetValueSafe(conversionService.ConvertDouble(OV.LoadMeanEffPressure,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .Loads[results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                                .SelectedBlowerAir.CurrentLoadIndex].MeanEffectivePressure));
+                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).Bmep?.ValueInUnit));
                     //Inlet Scavenge Air
-                    cell44.SetValueSafe(conversionService.ConvertBool(OV.AcqBlowerInletEvaporativeCoolerActive,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .Loads[results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                                .SelectedBlowerAir.CurrentLoadIndex].EngineFlows.IsBlowerInletEvaporativeCoolerActive));
-                    // Blower inlet temperature, height, drain tank pressure and cooler losses come
-                    // from SelectedBlowerAir itself, not from a load.
+                    // The results hold no blower inlet evaporative cooling, no blower inlet height, no
+                    // drain tank pressure, no cooler pressure losses and no SCR shaft power: these
+                    // cells are emptied.
+                    cell44.SetValueSafe(conversionService.ConvertBool(OV.AcqBlowerInletEvaporativeCoolerActive, (bool?)null));
+                    // Blower inlet temperature and pressure and the cooling water temperature come
+                    // from the condition, not from a load.
                     cell45.SetValueSafe(conversionService.ConvertDouble(OV.BlowerInletTemperature,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .SelectedBlowerAir.BlowerInletTemperature));
-                    // Relative humidity comes from job reference condition 1, so every row shows
-                    // the same value.
+                        conditions[conCounter].ModeResults[relativeRow].Condition.Tabb.ValueInUnit));
+                    // Relative humidity comes from the first condition, so every row shows the same
+                    // value.
                     cell46.SetValueSafe(conversionService.ConvertDouble(OV.RelativeHumidityOfBlowerInletAir,
-                        results.MetaData.JobConditions.ReferenceCondition1.RelativeHumidity));
+                        conditions[0].ModeResults[0].Condition.Rh.ValueInUnit));
                     cell47.SetValueSafe(conversionService.ConvertDouble(OV.AtmosphericPressure,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .Loads[results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                                .SelectedBlowerAir.CurrentLoadIndex].EngineFlows.TcInletAirPressure));
+                        conditions[conCounter].ModeResults[relativeRow].Condition.Bp.ValueInUnit));
 
-                    cell48.SetValueSafe(conversionService.ConvertDouble(OV.BlowerInletHeightAboveSea,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .SelectedBlowerAir.BlowerInletHeightAboveSea));
-                    cell49.SetValueSafe(conversionService.ConvertDouble(OV.ScavengeDrainTankPressure,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .SelectedBlowerAir.ScavengeDrainTankPressure));
+                    cell48.SetValueSafe(conversionService.ConvertDouble(OV.BlowerInletHeightAboveSea, null));
+                    cell49.SetValueSafe(conversionService.ConvertDouble(OV.ScavengeDrainTankPressure, null));
 
 
-                    cell50.SetValueSafe(conversionService.ConvertDouble(OV.BlowerAirCoolerGasSideDifferencialPressure,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .SelectedBlowerAir.GasSideCoolerDifferentialPressureLosses));
+                    cell50.SetValueSafe(conversionService.ConvertDouble(OV.BlowerAirCoolerGasSideDifferencialPressure, null));
 
                     cell51.SetValueSafe(conversionService.ConvertDouble(OV.CoolantTemperature,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow].SelectedBlowerAir
-                            .WaterSideCoolerCalculation.LubeOilHeatMode.Cooler.Subwater.CoolingWaterTemperature));
+                        conditions[conCounter].ModeResults[relativeRow].Condition.Cwot.ValueInUnit));
 
                     cell52.SetValueSafe(conversionService.ConvertDouble(OV.CompressorAirFlow,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .SelectedBlowerAir.InterCoolerBlowerAirFlow));
+                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).CompFlow?.ValueInUnit));
 
-                    // Cells 61 and 62 come from the mode's CureentLoad, not from the load at
-                    // CurrentLoadIndex.
                     cell61.SetValueSafe(conversionService.ConvertDouble(OV.LoadNormalPower,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow].CureentLoad
-                            .OutputPower));
+                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).Power?.ValueInUnit));
 
-                    cell62.SetValueSafe(conversionService.ConvertDouble(OV.ScrShaftPower,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow].CureentLoad
-                            .ScrShaftPower));
+                    cell62.SetValueSafe(conversionService.ConvertDouble(OV.ScrShaftPower, null));
 
-                    // Cells 63 to 66 index SelectedBlowerAir.Loads rather than the mode's Loads,
-                    // using the same CurrentLoadIndex.
+                    // Cells 63 to 66: the fuel consumptions of the load, pilot oil, total, total
+                    // with pilot oil and that plus the tolerance.
                     cell63.SetValueSafe(conversionService.ConvertDouble(OV.LoadSfoc,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .SelectedBlowerAir.Loads[results.OperatingSituation.ConditionResults[conCounter]
-                                .ModeResults[relativeRow].SelectedBlowerAir.CurrentLoadIndex].Sfoc.Method0));
+                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).BsfcP?.ValueInUnit));
                     cell64.SetValueSafe(conversionService.ConvertDouble(OV.LoadSfocPlusTol,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .SelectedBlowerAir.Loads[results.OperatingSituation.ConditionResults[conCounter]
-                                .ModeResults[relativeRow].SelectedBlowerAir.CurrentLoadIndex].Sfoc.Method1));
+                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).BsfcTot?.ValueInUnit));
                     cell65.SetValueSafe(conversionService.ConvertDouble(OV.LoadTsfoc,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .SelectedBlowerAir.Loads[results.OperatingSituation.ConditionResults[conCounter]
-                                .ModeResults[relativeRow].SelectedBlowerAir.CurrentLoadIndex].Tsfoc));
+                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).BsfcTotP?.ValueInUnit));
                     cell66.SetValueSafe(conversionService.ConvertDouble(OV.LoadTsfocPlusTol,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .SelectedBlowerAir.Loads[results.OperatingSituation.ConditionResults[conCounter]
-                                .ModeResults[relativeRow].SelectedBlowerAir.CurrentLoadIndex].TsfocPlusTol));
+                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).BsfcTotP?.ValueInUnit
+                            + Common.Definitions.Definitions.Engine.Condition.Load.TsfocPlusTolMaximumAdvantageous));
 
-                    // ActiveCalculation is zero-based and shown one-based, so 0 is written as 1.
+                    // ActiveCalculation is zero-based and shown one-based, so 0 is written as 1. The
+                    // results hold no calculator sheet, so the cell is emptied.
+                    int? activeCalculation = null;
                     cell95.SetValueSafe(conversionService.ConvertDouble(OV.CalculatorsheetActiveCalculation,
-                        results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                            .Loads[results.OperatingSituation.ConditionResults[conCounter].ModeResults[relativeRow]
-                                .SelectedBlowerAir.CurrentLoadIndex].WasteHeatRecovery.OperationConditions
-                            .SacBlowerAirCoolerLimits.ActiveCalculation + 1));
+                        activeCalculation + 1));
 
                     cell96.SetValueSafe(
-                        acqRigidsEngine.TransferActiveGroup.SelectedTransferActiveEngine.ToString1_IdCode());
+                        acqRigidsEngine.EngineName);
                 }
             }
 
@@ -227,8 +217,8 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
         }
 
         /// <summary>
-        /// Returns false before touching the sheet when no load anywhere has ShowForLoadSelection
-        /// set. Otherwise each flagged load writes its values into row 1.
+        /// Returns false before touching the sheet when no load anywhere is visible. Otherwise each
+        /// visible load writes its values into a row of its own from row 1.
         /// </summary>
         public bool FillWorksheetInternal(Results results)
         {
@@ -236,11 +226,11 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 
             //first row row 40 - 50
             //20.0 40-CONDITION_ID	50-NORMAL_POWER	55-SCR_SHAFT_POWER	60-SFOC_GUARANTEE	70-SFOC_METHOD1	80-TSFOC	90-TSFOC_PLUS_TOLERANCE	110-ACTIVE_CALCULATION	120-TRIANGULAR_CURVE
-            var condition_id = results.OperatingSituation.ConditionResults
-                .SelectMany(q => q.ModeResults.SelectMany(m => m.Loads)).Where(item => Convert.ToBoolean(item.ShowForLoadSelection ));
+            var condition_id = results.ModeResults
+                .SelectMany(q => q.ConditionResults.SelectMany(c => c.LoadResults)).Where(item => item.Visible);
 
-            // The LINQ query is lazy. Any() evaluates it here, which fails if a condition's
-            // ModeResults or a mode's Loads is null.
+            // The LINQ query is lazy. Any() evaluates it here, which fails if a mode's
+            // ConditionResults or a condition's LoadResults is null.
             if (!condition_id.Any())
                 return false;
 
@@ -254,43 +244,42 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                 ws.GetCell(row, 47).Value = cellValue;
 
                 //second row
-                foreach (var condition in results.OperatingSituation.ConditionResults)
+                foreach (var mode in results.ModeResults)
                 {
-                    foreach (var mode in condition.ModeResults)
+                    foreach (var condition in mode.ConditionResults)
                     {
-                        foreach (var load in mode.Loads)
+                        foreach (var load in condition.LoadResults)
                         {
-                            if (Convert.ToBoolean(load.ShowForLoadSelection))
+                            if (load.Visible)
                             {
                                 //Step 1:
                                 ws.GetCell(row, 48)
                                     .SetValueSafe(conversionService.ConvertDouble(OV.SfocMethod,
-                                        load.Sfoc.Method1));
+                                        load.BsfcTot?.ValueInUnit));
                                 ws.GetCell(row, 49).SetValueSafe(
-                                    conversionService.ConvertDouble(OV.TsfocPlusTol, load.Tsfoc.Value));
+                                    conversionService.ConvertDouble(OV.TsfocPlusTol, load.BsfcTotP?.ValueInUnit));
 
                                 //Step 2
+                                // The results hold no calculator sheet and no chart limits, so the
+                                // active calculation and the triangle are null.
+                                int? activeCalculation = null;
                                 ws.Cell(row, 51).SetValueSafe(conversionService.ConvertDouble(OV.ActiveCalculationValue,
-                                    load.Utility.ActiveCalculation + 1));
-                                // The triangle is null when the chart limits give neither a
-                                // selected nor a default entry. In that case ConvertDouble gets
-                                // null.
+                                    activeCalculation + 1));
                                 ws.Cell(row, 52)
-                                    .SetValueSafe(conversionService.ConvertDouble(OV.TriangularCurveValue,
-                                        load.Utility.GetSelectedOrDefaultFromChartLimits()?
-                                            .CalculatedTriangle()));
+                                    .SetValueSafe(conversionService.ConvertDouble(OV.TriangularCurveValue, null));
 
                                 //30.0 180-CHARGER_TSFOC	190-CHARGER_TSFOC_PLUS_TOLERANCE	200-GENSET_TSFC	210-GENSET_TSFC_PLUS_TOLERANCE	220-LOAD_PERCENT	240-ELECTRICAL_OUTPUT_ENGINE_LOAD	250-SCR_SHAFT_LOAD
                                 ws.GetCell(row, 58).SetValueSafe(conversionService.ConvertDouble(OV.LoadPercent,
-                                    load.LoadPercent));
-                                // ElectricalOutputEngineLoad is filled from the load's
-                                // NormalPower.
+                                    load.Load));
+                                // ElectricalOutputEngineLoad is filled from the load's power;
+                                // there is no SCR shaft load.
                                 ws.GetCell(row, 59)
                                     .SetValueSafe(conversionService.ConvertDouble(OV.ElectricalOutputEngineLoad,
-                                        load.NormalPower));
+                                        load.Power?.ValueInUnit));
 
                                 ws.GetCell(row, 60).SetValueSafe(
-                                    conversionService.ConvertDouble(OV.ScrShaftLoad, load.ScrShaftPower));
+                                    conversionService.ConvertDouble(OV.ScrShaftLoad, null));
+                                row++;
                             }
                         }
                     }

@@ -207,6 +207,17 @@ namespace GarneLio.GTD.Common.Controls.Models
         }
 
         /// <summary>
+        /// A box showing the elements one below the other.
+        /// </summary>
+        public ExpandableBox(params FrameworkElement[] contentElements) : this()
+        {
+            var contentPanel = new System.Windows.Controls.StackPanel();
+            foreach (FrameworkElement contentElement in contentElements)
+                contentPanel.Children.Add(contentElement);
+            Content = contentPanel;
+        }
+
+        /// <summary>
         /// Handles the Resize Commands.
         /// </summary>
         private void ExpandableBoxCommandHandler(object obj)

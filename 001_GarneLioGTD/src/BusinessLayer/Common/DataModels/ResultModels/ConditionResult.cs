@@ -191,5 +191,24 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
 
             return result;
         }
+
+        [XmlIgnore]
+        public EngineState EngineState { get; set; }
+
+        private Condition condition;
+
+        /// <summary>
+        /// The condition's ambient values as the reports print them, taken from AmbientCondition
+        /// unless set.
+        /// </summary>
+        [XmlIgnore]
+        public Condition Condition
+        {
+            get { return condition ?? (AmbientCondition == null ? null : new Condition(AmbientCondition)); }
+            set { condition = value; }
+        }
+
+        [XmlIgnore]
+        public object ObjectReference { get; set; }
     }
 }

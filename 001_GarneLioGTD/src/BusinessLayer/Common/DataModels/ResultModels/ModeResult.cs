@@ -110,6 +110,12 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
         }
 
         #endregion //methods
+
+        /// <summary>
+        /// The NOx tier of the mode: Tier III for the after-treatment (SCR) modes, else Tier II.
+        /// </summary>
+        [XmlIgnore]
+        public string OperationMode => (ModeName == EngineMode.Scr || ModeBase == EngineMode.Scr ? GarneLio.GTD.Common.DataObjects.OperationMode.TIER3 : GarneLio.GTD.Common.DataObjects.OperationMode.TIER2).GetEnumDescription();
     }
 
 }

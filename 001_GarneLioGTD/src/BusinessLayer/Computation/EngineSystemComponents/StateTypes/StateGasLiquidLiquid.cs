@@ -1,6 +1,8 @@
 using System;
 
 using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Interfaces;
 
 namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTypes
 {
@@ -14,6 +16,23 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTyp
         public Gas Gas { get; set; }
 
         public StateGasLiquidLiquid() { }
+
+        public StateGasLiquidLiquid(StateGasLiquidLiquid state)
+        {
+            LiquidHp = (Liquid)(state.LiquidHp?.Clone() ?? null);
+            LiquidLp = (Liquid)(state.LiquidLp?.Clone() ?? null);
+            Gas = (Gas)(state.Gas?.Clone() ?? null);
+        }
+
+        /// <summary>
+        /// Exhaust gas before the boiler and the feed water of its LP and HP stages.
+        /// </summary>
+        public StateGasLiquidLiquid(IInputSelection inputSelection, PerformanceData performanceData)
+        {
+            Gas = BoilerComponent.ExhaustBeforeBoiler(inputSelection, performanceData);
+            LiquidLp = BoilerComponent.FeedWater(BoilerComponent.SteamPressureLp);
+            LiquidHp = BoilerComponent.FeedWater(BoilerComponent.SteamPressureHp);
+        }
         
         /// <summary>
         /// Copies each member through its own Clone. A member that is null stays null in the copy

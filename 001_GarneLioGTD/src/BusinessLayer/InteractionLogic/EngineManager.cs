@@ -1,0 +1,149 @@
+using System.Collections.Generic;
+using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.BusinessLayer.Common.ResultModels;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
+using GarneLio.GTD.BusinessLayer.Reports;
+using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Interfaces;
+using GarneLio.GTD.DataAccessLayer;
+using InputSelection = GarneLio.GTD.BusinessLayer.Common.InputSelection;
+
+namespace GarneLio.GTD.BusinessLayer.InteractionLogic
+{
+    /// <summary>
+    /// One engine of a project: its input selection, the view controllers working on it and the
+    /// results of its last computation.
+    /// </summary>
+    public class EngineManager
+    {
+        #region Private fields
+
+        private readonly ProjectManager _projectManager;
+        private readonly RepositoryPool _repositoryPool = RepositoryPool.Instance;
+        private SelectionController _selectionController;
+        private ConditionsController _conditionsController;
+        private ConfigurationController _configurationController;
+        private AuxiliaryController _auxiliaryController;
+        private ResultsController _resultsController;
+
+        #endregion
+
+        #region CTOR
+
+        public EngineManager(ProjectManager projectManager, InputSelection inputSelection)
+        {
+            _projectManager = projectManager;
+            InputSelection = inputSelection;
+            InputSelection.Changed += (sender, args) => RunSimulationCompleted = false;
+            // The conditions controller gives the project its standard conditions and part loads.
+            _conditionsController = new ConditionsController(InputSelection, _repositoryPool);
+        }
+
+        #endregion
+
+        #region Properties
+
+        public InputSelection InputSelection { get; private set; }
+
+        /// <summary>True once the engine is computed, until its input changes.</summary>
+        public bool RunSimulationCompleted { get; private set; }
+
+        public Results Results { get; private set; }
+
+        public SelectionController SelectionController => _selectionController ?? (_selectionController = new SelectionController(InputSelection, _repositoryPool));
+
+        public ConditionsController ConditionsController => _conditionsController ?? (_conditionsController = new ConditionsController(InputSelection, _repositoryPool));
+
+        public ConfigurationController ConfigurationController => _configurationController ?? (_configurationController = new ConfigurationController(InputSelection, _repositoryPool));
+
+        public AuxiliaryController AuxiliaryController => _auxiliaryController ?? (_auxiliaryController = new AuxiliaryController(InputSelection, _repositoryPool));
+
+        public ResultsController ResultsController
+        {
+            get
+            {
+                if (_resultsController == null)
+                {
+                    _resultsController = new ResultsController(InputSelection, _repositoryPool);
+                    _resultsController.ComputationFinished += (sender, args) => SetResults(_resultsController.Results);
+                    _resultsController.RequestPdfExport += (sender, args) => CreatePdf(args.FilePath, args.ShowPagesFlags, args.SimplifiedOutput);
+                    _resultsController.RequestXlsxExport += (sender, args) => CreateReportCreator().CreateXlsx(args.FilePath, args.OpenFileAfterExport);
+                    _resultsController.RequestXmlExport += (sender, args) => CreateReportCreator().CreateXml(args.FilePath);
+                }
+
+                return _resultsController;
+            }
+        }
+
+        public int ProjectId => _projectManager.ProjectId;
+
+        public string FilePath => _projectManager.FilePath;
+
+        public string ProjectName => InputSelection.ProjectName;
+
+        public EngineType EngineType => InputSelection.EngineType;
+
+        public bool IsScavengeAirCoolerInstalled => InputSelection.ScavengeAirCooler != null;
+
+        /// <summary>The project preferences are kept in the input selection.</summary>
+        public IInputSelection Preferences => InputSelection;
+
+        /// <summary>The folder reports are written to.</summary>
+        public string TargetDirectory => CreateReportCreator().BaseOutputPath;
+
+        #endregion
+
+        #region Public Methods
+
+        public IInputSelection GetInputSelection()
+        {
+            return InputSelection;
+        }
+
+        /// <summary>
+        /// Computes the engine and keeps its results.
+        /// </summary>
+        public Results ComputeAll()
+        {
+            SetResults(ResultsController.StartComputation(InputSelection));
+            return Results;
+        }
+
+        public string CreatePdf(string filePath, Dictionary<string, bool> showPagesFlags, bool simplified = false)
+        {
+            return CreateReportCreator().CreatePdf(filePath, showPagesFlags, simplified);
+        }
+
+        public string CreatePdf()
+        {
+            return CreateReportCreator().CreatePdf(false);
+        }
+
+        /// <summary>
+        /// No page flags: the report's own default pages.
+        /// </summary>
+        public Dictionary<string, bool> GetPdfDefaultExportFlags()
+        {
+            return new Dictionary<string, bool>();
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        private void SetResults(Results results)
+        {
+            Results = results;
+            RunSimulationCompleted = results != null;
+        }
+
+        private ReportCreator CreateReportCreator()
+        {
+            var reportCreator = new ReportCreator();
+            reportCreator.SetResults(Results);
+            return reportCreator;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
+using GarneLio.GTD.BusinessLayer.Computation;
+using GarneLio.GTD.BusinessLayer.Computation.Corrections;
+using GarneLio.GTD.BusinessLayer.Computation.Corrections.Whr;
+using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents;
+using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Units;
+using GarneLio.GTD.DataAccessLayer;
+using GarneLio.GTD.DataAccessLayer.Repositories;
+using Xunit;
+
+namespace GarneLio.GTD.Tests
+{
+    public class ComputationTests
+    {
+        private static AmbientCondition Condition(ConditionType type, double air, double water) => new AmbientCondition
+        {
+            ConditionType = type, AirTemperatureBeforeBlower = air, EngineRoomAmbientTemp = air, WaterTempBeforeSac = water,
+            BarometricPressure = 100000, AirRelativeHumidity = 0.6, ExhaustGasBackPressure = 3000
+        };
+
+        /// <summary>The 6 cylinder engine 10 of the shipped data at its R1 rating (1650 kW/cyl, 127 rpm).</summary>
+        internal static InputSelection Selection(RepositoryPool pool)
+        {
+            Engine engine = pool.GetDataRepository<EngineRepository>().GetAll().First(item => item.Id == 10);
+            EngineType engineType = pool.GetDataRepository<EngineTypeRepository>().GetEngineType(engine.TypeId);
+            var selection = new InputSelection
+            {
+                EngineType = engineType, Engine = engine, Cylinder = engineType.Cylinders.First(item => item.Number == 6),
+                Power = new ValueWithUnit(6 * 1650e3, UnitsOfMeasure.Kilowatt), Speed = new ValueWithUnit(127 / 60.0, UnitsOfMeasure.Rpm)
+            };
+            foreach (var property in typeof(AmbientCondition).GetProperties().Where(item => item.CanWrite))
+                property.SetValue(selection.ReferenceCondition, property.GetValue(Condition(ConditionType.Iso, 298.15, 298.15)));
+            selection.Conditions.Add(Condition(ConditionType.Iso, 298.15, 298.15));
+            selection.Conditions.Add(Condition(ConditionType.Tropical, 318.15, 305.15));
+            selection.PartLoadCurve.AddRange(new[] { 50.0, 60.0, 100.0 });
+            return selection;
+        }
+
+        [Fact]
+        public void ComputesEngineAndAncillaryResultsFromShippedData()
+        {
+            var pool = RepositoryPool.Instance;
+            pool.LoadEngineDesignData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
+            var results = new ComputationManager().Compute(Selection(pool), pool);
+
+            LoadResult iso60 = results.GetLoadResult(60, ConditionType.Iso, EngineMode.Diesel, EngineMode.Diesel);
+            LoadResult tropical60 = results.GetLoadResult(60, ConditionType.Tropical, EngineMode.Diesel, EngineMode.Diesel);
+            // Reference data: Bsfc 167.2 g/kWh at 50 %, 165.5 g/kWh at 75 %; in the reference
+            // condition 60 % lies 10/25 of the way between them.
+            Assert.Equal(167.2 + (165.5 - 167.2) * 10 / 25, iso60.BsfcTot.ValueInUnit, 6);
+            Assert.Equal(0.6 * 9900, iso60.Power.ValueInUnit, 6);
+            Assert.Equal(246 + (237 - 246) * 0.4, iso60.Teat.ValueInUnit - 273.15, 6);
+            // Hot air and water raise the consumption and the exhaust temperature.
+            Assert.True(tropical60.BsfcTot.Value > iso60.BsfcTot.Value);
+            Assert.True(tropical60.Teat.Value > iso60.Teat.Value);
+            Assert.True(iso60.HeatFlowWaterSac.Value > 0 && iso60.EtaTc.ValueInUnit > 40 && iso60.EtaTc.ValueInUnit < 90);
+            // Layout: pumps, starting air (12.6 m3 for 12 starts in two receivers), exhaust pipe.
+            Assert.True(results.CoolingSystem.SeaWaterPump[2].Value > 0);
+            Assert.Equal(6.3, results.StartingAirSystem.Ar.ValueInUnit, 6);
+            Assert.InRange(results.ExhaustGasSystem.PipeDiamA.ValueInUnit, 0.5, 2.0);
+        }
+
+        private static PerformanceData Load(double load, double bsfc) =>
+            new PerformanceData { Mode = EngineMode.Diesel, LoadPercentage = load, Bsfc = bsfc, Paac = load / 25, Power = load * 100 };
+
+        [Fact]
+        public void LoadLimiterKeepsLoadsWithinTheLimitAndRejectsOthers()
+        {
+            var data = new Dictionary<EngineModeItem, List<PerformanceData>> { { new EngineModeItem(EngineMode.Diesel, FuelType.MissingType), new List<PerformanceData> { Load(50, 170), Load(100, 166) } } };
+            LoadLimiter.LimitLoads(data, 1.1);
+            Assert.Equal(170, data.Values.Single()[0].FindValue(ResultValue.Bsfc).ConvertToUnit(UnitsOfMeasure.GramPerKwH), 9);
+            Assert.Throws<NoNullAllowedException>(() => LoadLimiter.LimitLoads(data, 0.9));
+        }
+
+        [Fact]
+        public void DataShifterFindsTheReferenceModeByValue()
+        {
+            // The CPP pilot data are shifted against the SCR data found by a new key of equal value.
+            var data = new Dictionary<EngineModeItem, List<PerformanceData>>
+            {
+                { new EngineModeItem(EngineMode.Scr, FuelType.MissingType), new List<PerformanceData> { Load(100, 166) } },
+                { new EngineModeItem(EngineMode.Cpp, FuelType.HFO), new List<PerformanceData> { Load(100, 166) } }
+            };
+            data.Values.SelectMany(list => list).ToList().ForEach(item => item.DataSetList[0].Data[ResultValue.TurbineRatedSpeedBlock] = item.DataSetList[0].Data[ResultValue.TurbineSpeedBlock] = new ValueWithUnit(100, UnitsOfMeasure.Rpm));
+            DataShifter.ShiftPilotDataCpp(data);
+            Assert.Equal(2, data.Count);
+            // Without an SCR mode there is no reference to shift against.
+            Assert.Throws<InvalidOperationException>(() => DataShifter.ShiftDataScr(data.Where(item => item.Key.EngineMode == EngineMode.Cpp).ToDictionary(item => item.Key, item => item.Value), 10000, 2));
+        }
+
+        [Fact]
+        public void ExhaustBoilerCoolsTheGasToTheSteamTemperatureAndRaisesSteam()
+        {
+            var selection = new InputSelection { Engine = new Engine { ModeItems = new List<EngineModeItem> { new EngineModeItem(EngineMode.Diesel, FuelType.MissingType) } } };
+            selection.ReferenceCondition.BarometricPressure = 100000;
+            var boiler = new BoilerComponent(selection);
+            boiler.InitLoad(new PerformanceData { Teat = 240 }, selection);
+            Gas inlet = BoilerComponent.ExhaustBeforeBoiler(selection, new PerformanceData { Teat = 240 });
+            inlet.ChangeMassFlow(20);
+            boiler.ExhaustBeforeLp = inlet;
+            boiler.Compute(inlet, 1.0);
+
+            Assert.Equal(BoilerType.ExhaustBoiler_1S, boiler.Type);
+            Assert.Equal(boiler.SteamAfterEvaporatorLp.Temperature + 10, boiler.After.exhaustOut.Temperature, 9);
+            Assert.True(boiler.HeatExchangedLp < 0 && boiler.SteamProduction > 0);
+        }
+
+        [Fact]
+        public void WhrCorrectionAgesThePowerTurbineResult()
+        {
+            var baseResult = new LoadResultWhr { PowerTurbinePower = new ShaftResult(1000, 10, 400, 2, 5, 100, 0.8) };
+            var aged = new LoadResultWhr();
+            new WhrEngineSystemCorrection().SetAgeCorrectedLoadResultWhr(null, null, AgeCondition.AverageAged, baseResult, aged);
+            Assert.Equal(940, aged.PowerTurbinePower.Power, 9);
+            Assert.Equal(8.8, aged.PowerTurbinePower.VolumeFlow, 9);
+            Assert.Equal(412.4, aged.PowerTurbinePower.Temperature, 9);
+            Assert.Equal(5, aged.PowerTurbinePower.Cv, 9);
+            Assert.Equal(0.784, aged.PowerTurbinePower.Efficiency, 9);
+        }
+    }
+}
