@@ -6,6 +6,7 @@ using Xunit;
 
 namespace GarneLio.GTD.Tests
 {
+    [Collection("Workbooks")]
     public class SpreadsheetTests
     {
         private class Sheet : BaseSheetController

@@ -50,6 +50,16 @@ namespace GarneLio.GTD.PresentationLayer
 		{
 			this.Version = version;
 			this.ReleaseDate = releaseDate;
+			OnPropertyChanged(null);
+		}
+
+		/// <summary>
+		/// Shows the version of this program and the date of its build under the given caption.
+		/// </summary>
+		public AboutWindow(String caption) : this(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(),
+			System.IO.File.GetLastWriteTime(System.Reflection.Assembly.GetExecutingAssembly().Location))
+		{
+			this.Title = caption;
 		}
 
 		#endregion

@@ -7,13 +7,15 @@ using System.Windows;
 using System.Windows.Input;
 using System.Windows.Controls;
 using GarneLio.GTD.BusinessLayer;
+using GarneLio.GTD.BusinessLayer.InteractionLogic;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.PresentationLayer.CustomEventArgs;
 using GarneLio.GTD.Common.DataObjects.RawPerformanceData;
-using GarneLio.GTD.Common.Interfaces.DataObjects;
+using GarneLio.GTD.Common.Interfaces;
+using Microsoft.Win32;
 using System.Collections.ObjectModel;
-using GarneLio.GTD.Common.Utilities;
 
 namespace GarneLio.GTD.PresentationLayer
 {
@@ -32,6 +34,8 @@ namespace GarneLio.GTD.PresentationLayer
 		private bool _firstTimeShown;
 		private readonly EngineType _engineType;
 		private readonly EngineSpecification _tuning;
+		private readonly ResultsController _resultsController;
+		private readonly IInputSelection _inputSelection;
 
 		#endregion
 
@@ -116,8 +120,8 @@ namespace GarneLio.GTD.PresentationLayer
 
 			_engineType = engineType;
 			_tuning = tuning;
-			// These defaults stand until a radio button Checked event whose source is a matching
-			// item replaces them.
+			// These defaults stand until a radio button's Checked event brings another value in
+			// its Tag.
 			_chosenMode = EngineMode.Design;
 			_chosenConditionType = ConditionType.Tropical;
 			
@@ -129,16 +133,16 @@ namespace GarneLio.GTD.PresentationLayer
 			//Fill engine mode radio buttons
 			foreach (var item in engineModeItems)
 			{
-				modes.Add(item.Mode);
+				modes.Add(item.Name);
 
 				if (!item.IsEnabled)
 				{
-					disabledModes.Add(item.Mode);
+					disabledModes.Add(item.Name);
 				}
 
 				// Only a SpecificMcr item supplies this text; the leading "|\n" puts the MCR
 				// figures on a new line of the label.
-				if (item.Mode == EngineMode.SpecificMcr)
+				if (item.Name == EngineMode.SpecificMcr)
 				{
 					// Power rounds to whole kW and speed to one decimal, e.g. 7560.4 and 79.96
 					// give "MCR at 7560 kW\n and 80.0 RPM".
@@ -146,7 +150,8 @@ namespace GarneLio.GTD.PresentationLayer
 				}
 			}
 
-			hiddenModes = HashSetOperations.Complement(modes, disabledModes);
+			// Hidden are the modes the engine lacks and those it has disabled.
+			hiddenModes = new HashSet<EngineMode>(Enum.GetValues(typeof(EngineMode)).Cast<EngineMode>().Where(mode => !modes.Contains(mode) || disabledModes.Contains(mode)));
 
 			// Each listed mode button is both disabled and collapsed when its mode is in
 			// hiddenModes; otherwise it keeps its XAML state.
@@ -168,7 +173,7 @@ namespace GarneLio.GTD.PresentationLayer
 				MethanolRadioButton.Visibility = Visibility.Collapsed;
 			}
 
-			if (hiddenModes.Contains(EngineMode.Iceready))
+			if (hiddenModes.Contains(EngineMode.Icer))
 			{
 				IcerRadioButton.IsEnabled = false;
 				IcerRadioButton.Visibility = Visibility.Collapsed;
@@ -189,7 +194,30 @@ namespace GarneLio.GTD.PresentationLayer
 			SpecifiedRadioButton.Visibility = modes.Contains(EngineMode.SpecificMcr) ? Visibility.Visible : Visibility.Collapsed;
 			SpecifiedRadioButton.Content += cmcrText;
 
-			InfoTextBlock.Text = engineType.IsIceregineType ? "Note: Ice class engines are rated at max pitch, LFO, HFO only." : String.Empty;
+			InfoTextBlock.Text = modes.Contains(EngineMode.Icer) ? "Note: Ice class engines are rated at max pitch, LFO, HFO only." : String.Empty;
+		}
+
+		/// <summary>
+		/// Opens the window on the open project at the given position. The chosen settings are written to an ESPM
+		/// test output text file through the project's ResultsController, starting from its CMCR point.
+		/// </summary>
+		public EspmOutputWindow(int projectIndex) : this(ApplicationManager.GetApplicationManager().Projects[projectIndex].Template)
+		{
+		}
+
+		private EspmOutputWindow(EngineManager engineManager)
+			: this(engineManager.EngineType, engineManager.ResultsController.GetModes(),
+				   engineManager.ResultsController.GetConditionTypes().Select(condition => condition.ConditionType).ToList(),
+				   engineManager.ResultsController.GetTuning(), engineManager.InputSelection.Power.ValueInUnit, engineManager.InputSelection.Speed.ValueInUnit)
+		{
+			_resultsController = engineManager.ResultsController;
+			_inputSelection = engineManager.InputSelection;
+			Partloads = _resultsController.GetPartLoads();
+			EspmDataPoints = new ObservableCollection<RatingFieldPoint>
+			{
+				new RatingFieldPoint { Name = "CMCR", Power = engineManager.InputSelection.Power.ValueInUnit, Speed = engineManager.InputSelection.Speed.ValueInUnit }
+			};
+			GenerateTestData += WriteTestData;
 		}
 		
 		#endregion
@@ -225,6 +253,19 @@ namespace GarneLio.GTD.PresentationLayer
 			OnGenerateTestData(espmTestDataSettings);
 		}
 
+		/// <summary>
+		/// Writes the chosen test data to the text file the user names; all part loads only when asked for.
+		/// </summary>
+		private void WriteTestData(object sender, EspmTestDataEventArgs e)
+		{
+			var saveFileDialog = new SaveFileDialog { Filter = "ESPM test data (*.txt)|*.txt" };
+			if (saveFileDialog.ShowDialog(this) == true)
+			{
+				_resultsController.GenerateEspmTestOutput(EspmDataPoints, e.PrintAllPartLoads ? e.Partloads : new List<Double>(),
+					e.Mode, e.ConditionType, saveFileDialog.FileName, _inputSelection, false);
+			}
+		}
+
 		private void RemoveItemMouseDown(object sender, MouseButtonEventArgs e)
 		{
 			// Removal stays offered only while more than one point exists, so at least one point
@@ -252,12 +293,10 @@ namespace GarneLio.GTD.PresentationLayer
 
 		private void ModeRadioButtonChecked(object sender, RoutedEventArgs e)
 		{
-			EngineModeItem item = e.Source as EngineModeItem;
-
-			// If the source is not an EngineModeItem, the previous mode is kept.
-			if (item != null)
+			// Each mode button carries its mode in Tag; without one the previous mode is kept.
+			if ((e.Source as FrameworkElement)?.Tag is EngineMode mode)
 			{
-				ChosenMode = item.Mode;
+				ChosenMode = mode;
 			}
 
 			OnPropertyChanged("GenerateOutputButtonAvailable");
@@ -265,11 +304,9 @@ namespace GarneLio.GTD.PresentationLayer
 
 		private void ConditionTypeRadioButtonChecked(object sender, RoutedEventArgs e)
 		{
-			ConditionTypeItem item = e.Source as ConditionTypeItem;
-
-			if (item != null)
+			if ((e.Source as FrameworkElement)?.Tag is ConditionType conditionType)
 			{
-				ChosenConditionType = item.Type;
+				ChosenConditionType = conditionType;
 			}
 		}
 

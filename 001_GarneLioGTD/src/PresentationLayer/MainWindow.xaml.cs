@@ -14,17 +14,14 @@ using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Interfaces;
 using GarneLio.GTD.PresentationLayer.CustomEventArgs;
+using GarneLio.GTD.PresentationLayer.DataControls;
+using GarneLio.GTD.PresentationLayer.Properties;
 using GarneLio.GTD.PresentationLayer.Views;
 using GarneLio.GTD.Tools.Messaging;
 using GarneLio.GTD.Tools.PathHandling;
-using GarneLio.GTD.Tools.Excel;
 
 namespace GarneLio.GTD.PresentationLayer
 {
-    #region Explicit references
-    using ViewContainerType = TabViewContainer<IInterpreter>;
-    #endregion
-
     /// <summary>
     /// Interaction logic for MainWindow.xaml
     /// </summary>
@@ -83,9 +80,17 @@ namespace GarneLio.GTD.PresentationLayer
             messageBoxManager = MessageBoxManager.GetMessageBoxManager();
 
             this.InitializeComponent();
-            // Placement and project restore wait for Loaded, so they act on a window whose
-            // components already exist.
-            Loaded += OnMainLoaded;
+            this.ApplicationViewHost.Content = applicationView;
+            this.RecentProjects = new List<string>();
+            applicationView.OpenRecentProjectRequested += OpenProjectFromRecentlyUsedHandler;
+            // The engine data loads once the window is loaded. Placement and project restore
+            // wait for it, so they act on a window whose components already exist.
+            Loaded += LoadEngineData;
+            applicationManager.LoadDataIntoDataPoolCompleted += (sender, args) =>
+            {
+                this.LoadingProjectBorder.Visibility = Visibility.Collapsed;
+                OnMainLoaded(sender, null);
+            };
         }
 
         #endregion
@@ -95,7 +100,8 @@ namespace GarneLio.GTD.PresentationLayer
 
         /// <summary>
         /// Every command reports CanExecute true unconditionally, so each Executed handler runs
-        /// whenever its command is invoked.
+        /// whenever its command is invoked; only those acting on the selected project (print,
+        /// project preferences, turbocharger overview, ESPM and special output) wait for one.
         /// </summary>
         private void NewCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
@@ -133,7 +139,7 @@ namespace GarneLio.GTD.PresentationLayer
 
         private void PrintCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = true;
+            e.CanExecute = applicationView.SelectedProjectView != null;
         }
 
         private void ExitCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -148,7 +154,7 @@ namespace GarneLio.GTD.PresentationLayer
 
         private void ShowHintsCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = true;
+            e.CanExecute = applicationView.SelectedProjectView != null;
         }
 
         private void AboutCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -164,7 +170,7 @@ namespace GarneLio.GTD.PresentationLayer
         private void NewCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             // Initial values for new projects are set in the creation process of the project.
-            Project createdProject = applicationManager.AddNewProject();
+            ProjectManager createdProject = applicationManager.AddNewProject();
 
             // The new project gets its own tab, labelled with its shortened name.
             applicationView.AddTab(createdProject, createdProject.ShortendProjectName);
@@ -175,90 +181,47 @@ namespace GarneLio.GTD.PresentationLayer
             OpenProject();
         }
 
+        private void OpenRecentProjectCommand_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            // Each entry of the recent menu carries its path; the handler takes its one-based
+            // position.
+            OpenProjectFromRecentlyUsedHandler(sender, new OpenRecentProjectEventArgs(this.RecentProjects.IndexOf((string)e.Parameter) + 1));
+        }
+
         private void CloseCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            // Closing is refused when no project is open or when the selected tab is the plus tab,
-            // i.e. its URI contains both the plus-tab label and the view-container label.
-            if (applicationManager.Projects.Count == 0 ||
-                (applicationView.SelectedTabUri.Contains(AppConfig.Label.PlusTabLabel) &&
-                applicationView.SelectedTabUri.Contains(AppConfig.UriLabels.ViewContainer)))
+            // Closing is refused when no project is open or when the selected tab holds no
+            // project.
+            if (applicationManager.Projects.Count == 0 || applicationView.SelectedProjectView == null)
             {
                 MessageBox.Show(AppConfig.General.NoProjectSelected, AppConfig.General.ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Information);
             }
             else
             {
-                applicationManager.RemoveProject();
-
-                // But view doesn't react correctly. Event is missing => therfore we remove from the 
-                // application view manually.
+                // The view closes the tab (asking to save a changed project) and removes the
+                // project from the application manager.
                 applicationView.RemoveTab();
             }
         }
 
         private void ExportAllToExcelCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            // save generated document to folder, whereas ESPM_Test_Data.xlsx is saved
+            // save generated documents to folder
             string outputLocation = AppConfig.General.ReadWriteDirectory + @"\GTD_Application\TempData";
             if (!Directory.Exists(outputLocation))
                 Directory.CreateDirectory(outputLocation);
-            // loop through all combustible engine projects
+            // loop through all projects with an engine
             for (int i = 0; i < applicationManager.Projects.Count; i++)
             {
-                // since file copy and read process takes only a short time, BackgroundWorker is not required 
+                // since the export takes only a short time, BackgroundWorker is not required 
                 // --> no freeze -> currently no progress bar for EXCEL export!
 
-                if (applicationManager.Projects[i].Template.EngineType == EngineType.CE)
+                if (applicationManager.Projects[i].Template.EngineType != null)
                 {
-                    // ESPM Test Data
-                    if (applicationManager.Projects[i].Template.IsScavengeAirCoolerInstalled && applicationManager.Projects[i].Template.GTDPhase == "Acceptance")
-                    {
-                        var sPath = PathTools.BuildPath(
-                            applicationManager.Projects[i].Template.FilePath,
-                            AppConfig.General.ProjectTemplateFolderName,
-                            "ESPM_Test_Data", ".xlsx");
-                        string sOutputFilename = applicationManager.Projects[i].Template.TargetDirectory + @"\ESPM_Test_Data.xlsx";
-                        Stream FileStream;
-                        FileStream = File.OpenWrite(sOutputFilename);
-                        FileStream file = File.OpenRead(sPath);
-                        file.CopyTo(FileStream);
-                        file.Close();
-                        FileStream.Close();
-                        XlsxHandler xlsxHandler = new XlsxHandler();
-                        xlsxHandler.ReadXlsxData(sOutputFilename);
-                    }
-
-                    // virtual sensor export
-                    var vsExportPath = PathTools.BuildPath(
-                            applicationManager.Projects[i].Template.FilePath,
-                            AppConfig.General.ProjectTemplateFolderName,
-                            AppConfig.VirtualExport.TemplateFilename, AppConfig.General.ExcelExtensionName);
-                    string vsOutputFilename = applicationManager.Projects[i].Template.TargetDirectory + @"\" + AppConfig.VirtualExport.TemplateFilename + AppConfig.General.ExcelExtensionName;
-                    Stream vsOutputStream;
-                    Stream vsFileStream;
-                    vsOutputStream = File.Create(vsOutputFilename);
-                    vsFileStream = File.OpenRead(vsExportPath);
-                    vsFileStream.CopyTo(vsOutputStream);
-                    vsFileStream.Close();
-                    vsOutputStream.Close();
-                    XlsxHandler referenceData = new XlsxHandler();
-                    referenceData.ReadXlsxData(vsOutputFilename, true);
-                    // the next file has an additional sheet with the gas sensor data
-                    // therefore the export has to be done using the Excel COM interface
-                    ExcelApp excelApp = new ExcelApp(vsOutputFilename);
-                    excelApp.Init();
-
-                    // load virtual sensor data to export sheet and print sheet in corresponding pages
-                    excelApp.WriteVsDataToExportSheet(applicationManager.Projects[i].Template.VirtualSensors);
-                    excelApp.PreparePrintSheet(applicationManager.Projects[i].Template.VirtualSensors, applicationManager.Projects[i].Template.GTDPhase, applicationManager.Projects[i].Template.ProjectName);
-
-                    // The gas sheet is filled only in the Acceptance phase and only when at least
-                    // one gas sensor exists.
-                    if (applicationManager.Projects[i].Template.GTDPhase == "Acceptance")
-                    {
-                        if(applicationManager.Projects[i].Template.GasSensors.Any())
-                            excelApp.PrepareGasSheet(applicationManager.Projects[i].Template.GasSensors, applicationManager.Projects[i].Template.ProjectName);
-                    }
-                    excelApp.Close();
+                    // The project's results workbook, computed first as for the PDF exports.
+                    applicationManager.Projects[i].Template.ComputeAll();
+                    applicationManager.Projects[i].Template.ResultsController.ExportResultsToXlsx(
+                        Path.Combine(outputLocation, applicationManager.Projects[i].ShortendProjectName + AppConfig.General.ExcelExtensionName), false);
                 }
             }
 
@@ -439,7 +402,7 @@ namespace GarneLio.GTD.PresentationLayer
         private void PrintCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
             // The selected tab index is used directly as an index into Projects, so tab order must
-            // match the project list order.
+            // match the project list order (both follow the order the projects were opened in).
             applicationManager.Projects[applicationView.SelectedTabIndex].Template.CreatePdf();
         }
 
@@ -458,59 +421,46 @@ namespace GarneLio.GTD.PresentationLayer
                 this.preferencesWindow.Dispatcher.InvokeAsync(() => this.preferencesWindow.Close());
             }
 
-            // The toggle state is captured before the modal dialog so it can be compared with the
-            // dialog's value afterwards.
-            var currentProjectToggleSwitch = ((ViewContainerType)applicationView.GetViewContainer()).ToggleSwitch;
-
-            var currentProject = applicationManager.Projects[applicationView.SelectedTabIndex];
-            // IsChecked is a bool?, so ToString() gives "True", "False" or an empty string for
-            // null.
-            this.preferencesWindow = new PreferencesWindow(currentProject.Template.Preferences, currentProject.Template.ProjectId, currentProjectToggleSwitch.IsChecked.ToString());
+            // Without an open project the window edits a stand-in selection.
+            var currentProject = applicationView.SelectedProjectView?.ProjectManager.Template;
+            this.preferencesWindow = new PreferencesWindow(currentProject?.Preferences ?? applicationManager.GetDummyInputSelection());
             this.preferencesWindow.ShowDialog();
+        }
 
-            // If user has changed display option, instead of overwriting the current project, open a new project with the selected design
-            if (currentProjectToggleSwitch.IsChecked.ToString() != null && currentProjectToggleSwitch.IsChecked.ToString() != this.preferencesWindow.CurrentProjectToggleSwitch)
-            {
-                MessageBoxResult messageBoxResult = this.messageBoxManager.Compose(
-                        LanguageId.W_DSP_431,
-                        AppConfig.General.ApplicationTitle,
-                        MessageBoxButton.YesNo,
-                        MessageBoxImage.Question,
-                        true);
-
-                if (messageBoxResult == MessageBoxResult.Yes)
-                {
-                    // The template path and tab index are read before the project is removed,
-                    // because the index no longer refers to this project afterwards.
-                    var projectTemplateDir = applicationManager.Projects[applicationView.SelectedTabIndex].Interpreter.FilePath;
-                    var currentProjectTabIndex = applicationView.SelectedTabIndex;
-
-                    applicationManager.RemoveProject(currentProjectTabIndex);
-                    applicationView.RemoveTab();
-
-                    OpenProject(projectTemplateDir);
-
-                    // reset Toggle Switch to specified display option
-                    ((ViewContainerType)applicationView.GetViewContainer()).ToggleSwitch.IsChecked = true;
-
-                    // select opened tab
-                    applicationView.GetTabControl().SelectedIndex = currentProjectTabIndex;
-                }
-                else
-                {
-                    // reset Toggle Switch to intial display option
-                    if (this.preferencesWindow.previousDisplayOption == "True")
-                        ((ViewContainerType)applicationView.GetViewContainer()).ToggleSwitch.IsChecked = true;
-                    else ((ViewContainerType)applicationView.GetViewContainer()).ToggleSwitch.IsChecked = false;
-                }
-            }
+        private void ProjectPreferencesCommand_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            // The project name, owner and yard of the selected project, which its reports show.
+            var inputSelection = applicationView.SelectedProjectView.ProjectManager.Template.InputSelection;
+            var projectPreferencesView = new ProjectPreferencesView(inputSelection.ProjectName, inputSelection.Owner, inputSelection.Yard);
+            projectPreferencesView.ProjectNameChanged += (viewSender, args) => inputSelection.ProjectName = projectPreferencesView.ProjectText;
+            projectPreferencesView.OwnerChanged += (viewSender, args) => inputSelection.Owner = projectPreferencesView.OwnerText;
+            projectPreferencesView.YardChanged += (viewSender, args) => inputSelection.Yard = projectPreferencesView.YardText;
+            new Window { Title = AppConfig.General.ApplicationTitle, Content = projectPreferencesView, SizeToContent = SizeToContent.WidthAndHeight, Owner = this }.ShowDialog();
+            projectPreferencesView.Dispose();
         }
 
         private void ShowHintsCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            // A new non-modal output window is created on every call.
-            this.espmoutputWindow = new EspmOutputWindow(0);
+            // A new non-modal output window is created on every call, for the selected project.
+            this.espmoutputWindow = new EspmOutputWindow(applicationView.SelectedTabIndex);
             this.espmoutputWindow.Show();
+        }
+
+        private void ShowSpecialPrintoutCommand_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            // The special output of the selected project, chosen among all turbochargers and
+            // scavenge air coolers of the engine data.
+            var specialOutputWindow = new SpecialOutputWindow();
+            specialOutputWindow.SetInputSelection(applicationView.SelectedProjectView.ProjectManager.Template.InputSelection);
+            specialOutputWindow.SetAvailableTurbocharger(applicationManager.GetAllTurbochargers());
+            specialOutputWindow.SetAvailableScavengeAirCooler(applicationManager.GetAllScavengeAirCoolers());
+            specialOutputWindow.Show();
+        }
+
+        private void ShowTCOverviewCommand_Executed(object sender, ExecutedRoutedEventArgs e)
+        {
+            // The turbocharger fields of the selected project's configuration.
+            new TurboChargerWindow(applicationView.SelectedProjectView.ProjectManager.Template.ConfigurationController).Show();
         }
 
         private void AboutCommand_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -520,12 +470,29 @@ namespace GarneLio.GTD.PresentationLayer
                 this.aboutWindow.Dispatcher.InvokeAsync(() => this.aboutWindow.Close());
             }
 
-            var aboutWindow = new AboutWindow(this.messageBoxManager.Compose(AppConfig.General.AboutCaption));
-            aboutWindow.ShowDialog();
+            this.aboutWindow = new AboutWindow(this.messageBoxManager.Compose(AppConfig.General.AboutCaption));
+            this.aboutWindow.ShowDialog();
         }
         #endregion
 
         #region Methods (private)
+        /// <summary>
+        /// Loads the engine data in the background, with its progress on the loading view;
+        /// OnMainLoaded follows once it is loaded.
+        /// </summary>
+        private void LoadEngineData(object sender, RoutedEventArgs e)
+        {
+            this.PercentageTextBlock.Text = "0%";
+            this.LoadingView.FillOut(0);
+            this.LoadingProjectBorder.Visibility = Visibility.Visible;
+            applicationManager.LoadDataIntoPoolProgressChanged += (progressSender, args) =>
+            {
+                this.PercentageTextBlock.Text = args.ProgressPercentage + "%";
+                this.LoadingView.FillOut(args.ProgressPercentage / 100.0);
+            };
+            applicationManager.LoadDataAsync();
+        }
+
         /// <summary>
         /// Pop's up a dialog in order to let the user select a chosen project which will be opened afterwards.
         /// Finally creates a new tab in the application view in order to display the opend project.
@@ -559,7 +526,17 @@ namespace GarneLio.GTD.PresentationLayer
         private void OpenProject(string projectFilePath)
         {
             // A null result means no tab is added and only the percentage text is reset.
-            Project openedProject = applicationManager.AddOpenedProject(projectFilePath);
+            ProjectManager openedProject = applicationManager.AddOpenedProject(projectFilePath);
+
+            // check if project was loaded and information is consistent
+            if (applicationManager.HasProjectLoadingError)
+            {
+                MessageBox.Show(string.Format(AppConfig.General.ProjectOpenRelatedErrors,
+                        projectFilePath),
+                        "Open Project",
+                        MessageBoxButton.OK,
+                        MessageBoxImage.Warning);
+            }
 
             // some projects could not be loaded or no corresponding project was found
             if (openedProject == null)
@@ -568,14 +545,10 @@ namespace GarneLio.GTD.PresentationLayer
                 return;
             }
 
-            // check if project was loaded and information is consistent
-            if (applicationManager.HasProjectLoadingError)
+            if (!this.RecentProjects.Contains(projectFilePath))
             {
-                MessageBox.Show(string.Format(AppConfig.General.ProjectOpenRelatedErrors,
-                        openedProject.InvalidProjectModules.Count),
-                        "Open Project",
-                        MessageBoxButton.OK,
-                        MessageBoxImage.Warning);
+                this.RecentProjects = this.RecentProjects.Concat(new[] { projectFilePath }).ToList();
+                RaisePropertyChanged(nameof(RecentProjects));
             }
 
             applicationView.AddTab(openedProject, openedProject.ShortendProjectName);
@@ -678,7 +651,7 @@ namespace GarneLio.GTD.PresentationLayer
                 // Each restored project takes four '|'-separated fields. Record k reads the
                 // component from field k*4+1 and the type from field k*4+3, so fields 0 and 2 of
                 // each record are skipped.
-                int divisions = (compAndType.Count - 1) / 4;
+                int divisions = compAndType.Count / 4;
                 for (int k = 0; k < divisions; k++)
                 {
                     string comp;
@@ -698,7 +671,7 @@ namespace GarneLio.GTD.PresentationLayer
                     // goes on with the next record.
                     if (projectTemplateDir == null && k != 0)
                     {
-                        MessageBox.Show(applicationManager.messageBoxManager.Compose(LanguageId.W_DSP_433));
+                        MessageBox.Show(this.messageBoxManager.Compose(LanguageId.W_DSP_433));
                         continue;
                     }
                     // If the first record cannot be resolved, restoring stops at once, no other
@@ -711,9 +684,14 @@ namespace GarneLio.GTD.PresentationLayer
                     OpenProject(projectTemplateDir);
                 }
 
-                ((ViewContainerType)applicationView.GetViewContainer()).LvProjects.SelectedIndex =
+                applicationView.SelectedIndex =
                    Settings.Default.LastProject;
             }
+
+            // The project file named on the command line opens last, as one chosen in the Open
+            // dialog.
+            if (App.ProjectFilePath != null)
+                OpenProject(App.ProjectFilePath);
 
             WindowState = WindowState.Normal;
         }
@@ -726,12 +704,17 @@ namespace GarneLio.GTD.PresentationLayer
         private void MainWindow_OnClosing(object sender, CancelEventArgs e)
         {
             Settings.Default.Save();
-            Settings.Default.WindowSizeHeight = ((MainWindow)this.Root).ActualHeight;
-            Settings.Default.WindowSizeWidth = ((MainWindow)this.Root).ActualWidth;
+            Settings.Default.WindowHeight = ((MainWindow)this.Root).ActualHeight;
+            Settings.Default.WindowWidth = ((MainWindow)this.Root).ActualWidth;
 
             Settings.Default.WindowLocationX = ((MainWindow)this.Root).Left;
             Settings.Default.WindowLocationY = ((MainWindow)this.Root).Top;
 
+            // Each project with a file is stored as four fields: its id, folder, name and file
+            // name (read back by OnMainLoaded through PathTools.GetPathToXmlCertificateByMsn).
+            Settings.Default.ListProject = string.Join("|", applicationManager.Projects.Where(project => project.FilePath != null)
+                .Select(project => string.Join("|", project.ProjectId, Path.GetDirectoryName(project.FilePath), project.ShortendProjectName, Path.GetFileName(project.FilePath))));
+            Settings.Default.LastProject = applicationView.SelectedIndex;
 
 
             // The second Save persists the placement values assigned above. The first Save only
@@ -745,13 +728,13 @@ namespace GarneLio.GTD.PresentationLayer
 
         private void CheckForTemplateProject(object sender, EspmTestDataEventArgs e)
         {
-            IInputSelection inputSelection = e.Project.Template.GetInputSelection();
-            bool scavAirCoolerInput = Convert.ToBoolean(inputSelection.GetUserInputSetAsObject("ScavAirCoolerInput"));
-            string targetDirectory = e.Project.Template.TargetDirectory;
-            string projectName = e.Project.Template.ProjectName;
-            // A template copy is made only when the scavenge air cooler input is set and the phase
-            // is Acceptance.
-            if (scavAirCoolerInput && e.Project.Template.GTDPhase == "Acceptance")
+            // The test data belongs to the selected project.
+            var project = applicationView.SelectedProjectView.ProjectManager;
+            bool scavAirCoolerInput = project.Template.IsScavengeAirCoolerInstalled;
+            string targetDirectory = project.Template.TargetDirectory;
+            string projectName = project.Template.ProjectName;
+            // Test data is written only when the scavenge air cooler input is set.
+            if (scavAirCoolerInput)
             {
                 SaveFileDialog saveFileDialog = new SaveFileDialog
                 {
@@ -767,19 +750,10 @@ namespace GarneLio.GTD.PresentationLayer
                     return;
                 }
 
-                // The copy is written to the folder named by the text of the preferences file.
-                // Cancelling the dialog above aborts before any file is copied.
-                var targetDir = File.ReadAllText(AppConfig.General.PreferencesPath);
-                string ExcelDataPath = "./Templates/General/ESPM_Test_Data.xlsx";
-                string OutputFilename = targetDir + @"\ESPM_Test_Data";
-                Stream FileStream;
-                FileStream = File.OpenWrite(OutputFilename);
-                FileStream file = File.OpenRead(ExcelDataPath);
-                file.CopyTo(FileStream);
-                file.Close();
-                FileStream.Close();
-                XlsxHandler xlsxHandler = new XlsxHandler();
-                xlsxHandler.ReadXlsxData(OutputFilename);
+                // The test data workbook holds the project's computed results, written to the
+                // chosen file. Cancelling the dialog above aborts before anything is computed.
+                project.Template.ComputeAll();
+                project.Template.ResultsController.ExportResultsToXlsx(saveFileDialog.FileName, false);
             }
         }
 

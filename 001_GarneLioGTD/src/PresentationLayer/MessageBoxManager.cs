@@ -1,6 +1,5 @@
 using System;
-using GarneLio.GTD.Common.Enums;
-using GarneLio.GTD.PresentationLayer.Messaging;
+using GarneLio.GTD.PresentationLayer.Resources.Languages;
 using System.Windows;
 using System.Diagnostics;
 
@@ -22,6 +21,42 @@ namespace GarneLio.GTD.PresentationLayer
 		public MessageBoxManager(Window messageBoxOwner)
 		{
 			_messageBoxOwner = messageBoxOwner;
+		}
+
+		/// <summary>
+		/// A manager whose boxes belong to the main window of the running application.
+		/// </summary>
+		public static MessageBoxManager GetMessageBoxManager()
+		{
+			return new MessageBoxManager(Application.Current?.MainWindow);
+		}
+
+		/// <summary>
+		/// The text of the given resource key, or the given text itself when it is no key, filled with the arguments
+		/// </summary>
+		public String Compose(String textOrId, params String[] args)
+		{
+			String text = Resource.ResourceManager.GetString(textOrId) ?? textOrId;
+			return args.Length == 0 ? text : String.Format(text, args);
+		}
+
+		/// <summary>
+		/// Composes the text and, when show is set, displays it; returns the button pressed, or None when nothing was shown
+		/// </summary>
+		public MessageBoxResult Compose(String textOrId, String title, MessageBoxButton messageBoxButton, MessageBoxImage messageBoxImage, bool show)
+		{
+			if (!show)
+			{
+				return MessageBoxResult.None;
+			}
+
+			return ShowMessageBox(new ApplicationMessage
+			{
+				MessageText = Compose(textOrId),
+				MessageBoxTitle = title,
+				MessageBoxButton = messageBoxButton,
+				MessageBoxImage = messageBoxImage
+			}) ?? MessageBoxResult.None;
 		}
 
 		/// <summary>

@@ -2,6 +2,7 @@ using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
@@ -9,6 +10,8 @@ using System.Windows;
 using System.Windows.Input;
 using GarneLio.GTD.BusinessLayer.InteractionLogic;
 using GarneLio.GTD.Common.Interfaces;
+using GarneLio.GTD.PresentationLayer.DataControls;
+using GarneLio.GTD.Tools;
 
 namespace GarneLio.GTD.PresentationLayer
 {
@@ -129,11 +132,30 @@ namespace GarneLio.GTD.PresentationLayer
 
         public PreferencesWindow(IInputSelection inputSelection)
         {
-            // Assigned before InitializeComponent so the services exist before any handler wired
-            // in XAML can run.
+            // Assigned before InitializeComponent so the selection is there before any handler
+            // wired in XAML can run.
             InputSelection = inputSelection;
+            // The project's names are the components a file name can be built from.
+            AvailableNameComponents = new ObservableCollection<string>(new[] { inputSelection.ProjectName, inputSelection.Yard, inputSelection.Owner }.Where(c => !string.IsNullOrEmpty(c)));
+            SelectedNameComponents = new ObservableCollection<string>();
+            LicenseOk = UserPermissionsManager.Instance.IsLicenseAvailable;
 
             InitializeComponent();
+
+            PartloadConfiguratorControl.AddPartLoads(ApplicationManager.GetApplicationManager().StandardPartloads);
+        }
+
+        /// <summary>
+        /// The file name the selected components give for this project.
+        /// </summary>
+        public string FileName { get; private set; }
+
+        private void UpdateFileName()
+        {
+            var components = new StringCollection();
+            components.AddRange(SelectedNameComponents.ToArray());
+            FileName = GtdFileNameGenerator.Instance.GenerateFileName(components, inputSelection);
+            RaisePropertyChanged("FileName");
         }
 
         /// <summary>
@@ -142,7 +164,7 @@ namespace GarneLio.GTD.PresentationLayer
         /// </summary>
         private void InputCheck()
         {
-            if (inputSelection.LicenseService.ControlLicense(licenseInputText))
+            if (UserPermissionsManager.Instance.ValidateLicense(licenseInputText))
             {
                 LicenseOk = true;
             }
@@ -151,7 +173,7 @@ namespace GarneLio.GTD.PresentationLayer
                 LicenseOk = false;
             }
 
-            inputSelection.MainInputService.LicenseString = licenseInputText;
+            UserPermissionsManager.Instance.StoreLicense(licenseInputText);
 
             ChangeLicenseButtonAvailable = true;
             RemoveLicenseButtonAvailable = true;
@@ -165,16 +187,20 @@ namespace GarneLio.GTD.PresentationLayer
             LicenseInputText = string.Empty;
             LicenseOk = false;
 
-            inputSelection.LicenseService.LicenseString = LicenseInputText;
+            UserPermissionsManager.Instance.RemoveLicense();
         }
 
         private void CsrInputBox_CsrChanged(object sender, EventArgs e)
         {
+            // New projects get this CSR.
+            ApplicationManager.GetApplicationManager().StandardCsr = ((CsrInputBox)sender).CsrValue;
             CallCsrChanged(e);
         }
 
         private void PartloadConfigurator_PartloadChanged(object sender, Common.CustomEventArgs.PartloadChangedEventArgs e)
         {
+            // New projects get the part loads now listed.
+            ApplicationManager.GetApplicationManager().StandardPartloads = ((PartloadConfigurator)sender).PartloadViews.Select(view => view.Value).ToList();
             CallPartloadsChanged(e);
         }
 
@@ -215,10 +241,8 @@ namespace GarneLio.GTD.PresentationLayer
             SelectedNameComponents.Add(k);
             FileNameExample = FileNameExample + Environment.NewLine + k;
 
-            // The full selection is handed over before UpdateFileName is asked to rebuild the
-            // name.
-            inputSelection.FileNameOptionService.SetSelectedNameComponent(SelectedNameComponents);
-            inputSelection.FileNameOptionService.UpdateFileName();
+            // The file name is rebuilt from the full selection.
+            UpdateFileName();
         }
 
         private void ButtonRemove_Click(object sender, RoutedEventArgs e)
@@ -241,8 +265,7 @@ namespace GarneLio.GTD.PresentationLayer
             // gives an empty string.
             FileNameExample = string.Join(Environment.NewLine, SelectedNameComponents);
 
-            inputSelection.FileNameOptionService.SetSelectedNameComponent(SelectedNameComponents);
-            inputSelection.FileNameOptionService.UpdateFileName();
+            UpdateFileName();
         }
     }
 }

@@ -18,15 +18,14 @@ namespace GarneLio.GTD.PresentationLayer
         }
 
         /// <summary>
-        /// Wires each child control to its service. The general information control gets its own
-        /// service, while the turbocharger and lubricating oil controls share OutputSpecialService.
+        /// Hands the input selection on to each child control, which works on it directly.
         /// </summary>
         public void SetInputSelection(InputSelection input)
         {
             this.InputSelection = input;
-            GeneralInformationControl.SetInputSelection(input.OutputSpecialGeneralInformationService);
-            TurboChargerControl.SetInputSelection(input.OutputSpecialService);
-            LubricatingOilSystemControl.SetInputSelection(input.OutputSpecialService);
+            GeneralInformationControl.InputSelection = input;
+            TurboChargerControl.InputSelection = input;
+            LubricatingOilSystemControl.InputSelection = input;
         }
 
         /// <summary>
@@ -39,7 +38,7 @@ namespace GarneLio.GTD.PresentationLayer
 
         public void SetAvailableScavengeAirCooler(IEnumerable<ScavengeAirCooler> scavengeAirCoolers)
         {
-            GeneralInformationControl.SetAvailableScavengeAirCooler(scavengeAirCoolers);
+            TurboChargerControl.ScavengeAirCoolerSelectionBox.ItemsSource = scavengeAirCoolers;
         }
 
         public void SetAvailableLubricatingOilSystem(IEnumerable<LubricatingOilSystem> lubricatingOilSystems)

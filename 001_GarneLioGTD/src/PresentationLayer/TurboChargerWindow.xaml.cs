@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 
 namespace GarneLio.GTD.PresentationLayer
 {
@@ -33,6 +34,15 @@ namespace GarneLio.GTD.PresentationLayer
         public TurboChargerWindow()
         {
             InitializeComponent();
+        }
+
+        /// <summary>
+        /// Shows the turbocharger fields of the configuration. Their points, in percent, are drawn
+        /// on the 400 x 400 canvas with the y axis pointing up.
+        /// </summary>
+        public TurboChargerWindow(ConfigurationController configurationController) : this()
+        {
+            UpdateTurboChargerFields(configurationController.TurboChargerItems, new System.Windows.Media.PathGeometry(), 0, 400, 400, -400);
         }
 
         /// <summary>

@@ -9,12 +9,12 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 	public partial class GtdButton : UserControl, INotifyPropertyChanged
 	{
 		//Dependency Properties
-		public static readonly DependencyProperty TextProperty = DependencyProperty.Register($"RropCV88A0", typeof(string),
+		public static readonly DependencyProperty TextProperty = DependencyProperty.Register(nameof(Text), typeof(string),
 			typeof(GtdButton),
 			new PropertyMetadata(string.Empty));
 
 		//Properties
-		public string Text { [MethodImpl(MethodImplOptions.NoInlining)] get; [MethodImpl(MethodImplOptions.NoInlining)] set; }
+		public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
 
 		/// <summary>
 		/// Only this control can change the pressed state because the setter is private. Other code
@@ -26,20 +26,38 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 
 		//Constructors
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		public GtdButton(){}
+		public GtdButton()
+		{
+			InitializeComponent();
+		}
 
 		/// <summary>
 		/// The XAML wires this to ButtonBorder's MouseDown, and the next two handlers to its
 		/// MouseUp and MouseLeave. Renaming any of the three requires the same change in the XAML.
 		/// </summary>
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ButtonBorder_OnMouseDown(object sender, MouseButtonEventArgs e){}
+		private void ButtonBorder_OnMouseDown(object sender, MouseButtonEventArgs e)
+		{
+			IsMouseDown = true;
+			InvokePropertyChanged(nameof(IsMouseDown));
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ButtonBorder_OnMouseUp(object sender, MouseButtonEventArgs e){}
+		private void ButtonBorder_OnMouseUp(object sender, MouseButtonEventArgs e)
+		{
+			IsMouseDown = false;
+			InvokePropertyChanged(nameof(IsMouseDown));
+		}
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void ButtonBorder_OnMouseLeave(object sender, MouseEventArgs e){}
+		private void ButtonBorder_OnMouseLeave(object sender, MouseEventArgs e)
+		{
+			if (!IsMouseDown)
+				return;
+
+			IsMouseDown = false;
+			InvokePropertyChanged(nameof(IsMouseDown));
+		}
 
 		/// <summary>
 		/// Property changed event.
@@ -47,6 +65,9 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		public event PropertyChangedEventHandler PropertyChanged;
 
 		[MethodImpl(MethodImplOptions.NoInlining)]
-		private void InvokePropertyChanged(string propertyName){}
+		private void InvokePropertyChanged(string propertyName)
+		{
+			PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
+		}
 	}
 }

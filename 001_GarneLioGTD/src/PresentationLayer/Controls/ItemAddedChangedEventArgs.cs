@@ -13,6 +13,7 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public ItemAddedChangedEventArgs(string item)
 		{
+			Item = item;
 		}
 
 		//Properties

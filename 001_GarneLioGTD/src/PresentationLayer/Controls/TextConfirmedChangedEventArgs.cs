@@ -17,6 +17,16 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public TextConfirmedChangedEventArgs(double value)
 		{
+			Value = value;
 		}
+
+		public TextConfirmedChangedEventArgs(double oldValue, double newValue) : this(newValue)
+		{
+			OldValue = oldValue;
+		}
+
+		public double OldValue { get; private set; }
+
+		public double NewValue => Value;
 	}
 }

@@ -18,8 +18,8 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 	public partial class ConditionConfigurator : UserControl
 	{
 		/// <summary>
-		/// Both dictionaries are keyed by DisplayOrder. Adding a second condition with the same
-		/// DisplayOrder makes Dictionary.Add throw.
+		/// Both dictionaries are keyed by condition Id. Adding a second condition with the same
+		/// Id makes Dictionary.Add throw.
 		/// </summary>
 		private readonly Dictionary<int, AmbientCondition> elementList =
 			new Dictionary<int, AmbientCondition>();
@@ -31,7 +31,12 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
 		private int currentManeuveringPointElementID;
 
-		private readonly AddConditionView addConditionView;
+		private readonly AddConditionView addConditionView = new AddConditionView();
+
+		/// <summary>
+		/// Name of the selected condition.
+		/// </summary>
+		public string Value { get; set; }
 
 		#region ctor.
 		/// <summary>
@@ -71,8 +76,16 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
 			// The dictionary entries go in before the view is added, so a duplicate key throws
 			// before the panel changes.
-			elementList.Add(ambientCondition.DisplayOrder, ambientCondition);
-			textBoxList.Add(ambientCondition.DisplayOrder, conditionView.ConditionNumberTextBlock);
+			elementList.Add(ambientCondition.Id, ambientCondition);
+			textBoxList.Add(ambientCondition.Id, conditionView.ConditionNumberTextBlock);
+
+			conditionView.ConditionChanged += ConditionView_ValueChanged;
+			conditionView.ConditionHighlightingChanged += ConditionView_HoverItem;
+			conditionView.RemoveRequested += (sender, e) =>
+			{
+				RemoveCondition(conditionView);
+				OnConditionRemoved(new ConditionChangedEventArgs(conditionView.AmbientCondition));
+			};
 
 			ConditionsPanel.Children.Add(conditionView);
 		}
@@ -247,6 +260,11 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 			}
 		}
 
+		/// <summary>
+		/// Occurs when the recommended conditions are asked for.
+		/// </summary>
+		public event EventHandler ConditionRecommendedPressed;
+
 		#endregion
 
 		#region EventHandler
@@ -271,7 +289,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 		{
 			if (e.IsActive)
 			{
-				// ElementID must be a DisplayOrder key registered by AddCondition, or the indexer
+				// ElementID must be an Id key registered by AddCondition, or the indexer
 				// throws KeyNotFoundException. A hovered entry is shown at size 10 and bold.
 				textBoxList[e.ElementID].Foreground = new SolidColorBrush((Color)ColorConverter.ConvertFromString("#FF004E69"));
 				textBoxList[e.ElementID].FontSize = 10;

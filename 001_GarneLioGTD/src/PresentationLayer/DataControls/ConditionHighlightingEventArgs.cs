@@ -23,6 +23,16 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         public string ConditionName { get; private set; }
 
         /// <summary>
+        /// True while the value box is highlighted or has the keyboard focus.
+        /// </summary>
+        public bool IsActive => Highlighted || KeyboardFocused;
+
+        /// <summary>
+        /// Id of the sending view's condition; the view sets it when it raises the event.
+        /// </summary>
+        public int ElementID { get; set; }
+
+        /// <summary>
         /// All values are set only here, so an instance cannot change after it is raised.
         /// </summary>
         public ConditionHighlightingEventArgs(int conditionPropertyNumber, bool highlighted, bool keyboardFocused, string conditionName) : base()

@@ -7,14 +7,10 @@ using System.Windows.Input;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
-using GarneLio.GTD.BusinessLayer.Managers;
 using GarneLio.GTD.Common.DataObjects;
-using GarneLio.GTD.Common.Services;
-using GarneLio.GTD.Common.Utility;
+using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.ShipDataAccess.Enums;
-using GarneLio.GTD.PresentationLayer.Interfaces;
 using GarneLio.GTD.PresentationLayer.Controls;
-using GarneLio.GTD.ShipDataAccess.DataControls;
 
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
@@ -106,7 +102,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
         private string m_conditionName;
 
-        private readonly AmbientCondition m_ambientCondition;
+        private AmbientCondition m_ambientCondition;
         /// <summary>
         /// These back the explicit add/remove accessors below. The Invoke methods raise them and do
         /// nothing when no one has subscribed.
@@ -138,6 +134,81 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             EnableLimitedManipulation = enableLimited;
 
             Pinned = pinned;
+        }
+
+        /// <summary>
+        /// A view whose manipulation follows the user's permission, with the unit pressures are
+        /// shown in.
+        /// </summary>
+        public ConditionView(AmbientCondition ambientCondition, string unit, int? permission, bool pinned)
+            : this(ambientCondition, permission == (int)PermissionType.AmbientFull, permission == (int)PermissionType.AmbientLimited, pinned)
+        {
+            PressureUnit = unit;
+            ApplyEngineConditionData();
+        }
+
+        /// <summary>
+        /// The condition shown. Setting it shows its values.
+        /// </summary>
+        public AmbientCondition AmbientCondition
+        {
+            get { return m_ambientCondition; }
+            set
+            {
+                m_ambientCondition = value;
+                ApplyEngineConditionData();
+            }
+        }
+
+        public string PressureUnit { get; private set; }
+
+        /// <summary>
+        /// True for the first view of its configurator.
+        /// </summary>
+        public bool IsFirstItem { get; set; }
+
+        /// <summary>
+        /// Name of the condition's property that the slider shows, after its ConditionTypeID.
+        /// </summary>
+        public string ConditionDataProperty
+        {
+            get
+            {
+                switch (m_ambientCondition?.ConditionTypeID)
+                {
+                    case ConditionTypes.AirTemperatureBeforeCompressor: return nameof(AmbientCondition.AirTemperatureBeforeBlower);
+                    case ConditionTypes.AirTemperatureInEngineRoom: return nameof(AmbientCondition.EngineRoomAmbientTemp);
+                    case ConditionTypes.ExhaustGasPressure: return nameof(AmbientCondition.ExhaustGasBackPressure);
+                    case ConditionTypes.WaterTemperatureBeforeSac: return nameof(AmbientCondition.WaterTempBeforeSac);
+                    default: return nameof(AmbientCondition.AirRelativeHumidity);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Shows the name and the five values of the condition.
+        /// </summary>
+        public void ApplyEngineConditionData()
+        {
+            if (m_ambientCondition == null)
+                return;
+
+            m_conditionName = m_ambientCondition.Name;
+            ConditionNameBox.Text = m_ambientCondition.Name;
+            AirTempBeforeCompressor = m_ambientCondition.AirTemperatureBeforeBlower.ToString(CultureInfo.CurrentCulture);
+            AirTempEngineRoom = m_ambientCondition.EngineRoomAmbientTemp.ToString(CultureInfo.CurrentCulture);
+            WaterTempBeforeSac = m_ambientCondition.WaterTempBeforeSac.ToString(CultureInfo.CurrentCulture);
+            ExhaustGasBackPressure = m_ambientCondition.ExhaustGasBackPressure.ToString(CultureInfo.CurrentCulture);
+            AirRelativeHumditiy = m_ambientCondition.AirRelativeHumidity.ToString(CultureInfo.CurrentCulture);
+        }
+
+        /// <summary>
+        /// Removes this view's condition from the configurator's lists, which are keyed by condition id.
+        /// </summary>
+        public void RemoveFromDictionary(System.Collections.Generic.Dictionary<int, AmbientCondition> elementList, System.Collections.Generic.Dictionary<int, TextBlock> textBoxList)
+        {
+            elementList.Remove(m_ambientCondition.Id);
+            textBoxList.Remove(m_ambientCondition.Id);
         }
 
         /// <summary>
@@ -188,6 +259,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
         private void InvokeConditionHighlightingChanged(ConditionHighlightingEventArgs args)
         {
+            args.ElementID = m_ambientCondition?.Id ?? 0;
             ConditionHighlightedEvent?.Invoke(this, args);
         }
 
@@ -201,7 +273,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             string newName = ConditionNameBox.Text;
             m_conditionName = ConditionNameBox.Text;
 
-            m_ambientCondition.ConditionName = ConditionNameBox.Text;
+            m_ambientCondition.Name = ConditionNameBox.Text;
             InvokeConditionChanged(new ConditionChangedEventArgs(newName, EAmbientCondition.ConditionName, ConditionNameBox.Text, false));
         }
 
@@ -229,7 +301,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                 }
 
                 m_conditionName = ConditionNameBox.Text;
-                m_ambientCondition.ConditionName = ConditionNameBox.Text;
+                m_ambientCondition.Name = ConditionNameBox.Text;
                 InvokeConditionChanged(new ConditionChangedEventArgs(newName, EAmbientCondition.ConditionName, ConditionNameBox.Text, false));
             }
         }
@@ -240,7 +312,21 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         /// </summary>
         private void CloseButtonMouseDown(object sender, MouseButtonEventArgs e)
         {
-            InvokeRemoveRequested(new ConditionChangedEventArgs(m_ambientCondition.ConditionName, EAmbientCondition.ConditionCount, "", false));
+            InvokeRemoveRequested(new ConditionChangedEventArgs(m_ambientCondition.Name, EAmbientCondition.ConditionCount, "", false));
+        }
+
+        /// <summary>
+        /// A confirmed value box hands on a copy of the condition that holds the five shown values.
+        /// </summary>
+        private void ValueBoxTextConfirmed(object sender, TextConfirmedChangedEventArgs e)
+        {
+            var changed = (AmbientCondition)m_ambientCondition.Clone();
+            changed.AirTemperatureBeforeBlower = AirTempBeforeCompressorBox.Value ?? changed.AirTemperatureBeforeBlower;
+            changed.EngineRoomAmbientTemp = AirTempEngineRoomBox.Value ?? changed.EngineRoomAmbientTemp;
+            changed.WaterTempBeforeSac = WaterTempBeforeSacBox.Value ?? changed.WaterTempBeforeSac;
+            changed.ExhaustGasBackPressure = ExhaustGasBackPressureBox.Value ?? changed.ExhaustGasBackPressure;
+            changed.AirRelativeHumidity = AirRelativeHumditiyBox.Value ?? changed.AirRelativeHumidity;
+            InvokeConditionChanged(new ConditionChangedEventArgs(changed));
         }
 
         /// <summary>

@@ -4,14 +4,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
-using GarneLio.GTD.ShipDataAccess.Enums;
 using GarneLio.GTD.Common.DataObjects;
-using GarneLio.GTD.Common.Services;
-using GarneLio.GTD.Common.Utility;
-using GarneLio.GTD.PresentationLayer.Utilities;
-using GarneLio.GTD.BusinessLayer.Managers;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
-using GarneLio.GTD.BusinessLayer.Events;
+using System.Globalization;
 
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
@@ -90,6 +85,26 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                 OnPropertyChanged("SeaWaterTemperatureDifference");
             }
         }
+
+        private AuxiliaryController m_panelController;
+
+        /// <summary>
+        /// The controller whose cooling system the panel shows; the panel's changes are reported to it.
+        /// </summary>
+        public AuxiliaryController PanelController
+        {
+            get
+            {
+                return m_panelController;
+            }
+            set
+            {
+                m_panelController = value;
+                m_panelController.CoolingSystemChanged += (sender, e) => ShowCoolingSystem(m_panelController.GetActiveCoolingSystem());
+                Changed += (sender, e) => m_panelController.InformCoolingSystemChanged();
+                ShowCoolingSystem(m_panelController.GetActiveCoolingSystem());
+            }
+        }
         #endregion
 
         public CoolingSystemPanel()
@@ -107,6 +122,14 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
         public void Dispose()
         {
+        }
+
+        private void ShowCoolingSystem(CoolingSystem coolingSystem)
+        {
+            ChangeActiveCoolingSystem(coolingSystem);
+            CylinderWaterInletTemperature = coolingSystem?.CylinderWaterInletTemperature.ToString(CultureInfo.CurrentCulture);
+            CylinderWaterOutletTemperature = coolingSystem?.CylinderWaterOutletTemperature.ToString(CultureInfo.CurrentCulture);
+            SeaWaterTemperatureDifference = coolingSystem?.SeaWaterTemperatureDifference.ToString(CultureInfo.CurrentCulture);
         }
 
         public event EventHandler Changed

@@ -4,12 +4,10 @@ using System.ComponentModel;
 using System.Diagnostics;
 using System.Globalization;
 using System.Windows.Controls;
-using GarneLio.GTD.BusinessLayer.BaseBusinessClasses;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.BusinessLayer.Calculations;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
-using GarneLio.GTD.PresentationLayer.Utils.Interfaces;
-using GarneLio.GTD.WpfFramework.EnumToStringConverters;
 
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
@@ -156,7 +154,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             CurrentExhaustGasInfo.BoilerOutletTemperature = exhaustGasInfo.BoilerOutletTemperature;
             CurrentExhaustGasInfo.PinchPointTempDiffOutlet = exhaustGasInfo.PinchPointTempDiffOutlet;
             CurrentExhaustGasInfo.PipesExhaustGasTemperatureDrop = exhaustGasInfo.PipesExhaustGasTemperatureDrop;
-            CurrentExhaustGasInfo.SteamMassFlowDemand = exhaustGasInfo.SteamMassFlowDemand;
+            CurrentExhaustGasInfo.SteamMassFlowReq = exhaustGasInfo.SteamMassFlowReq;
             CurrentExhaustGasInfo.SteamPressure = exhaustGasInfo.SteamPressure;
             
             // These two are written with the invariant culture. The next three go through the
@@ -165,7 +163,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             BoilerOutletTemperature = exhaustGasInfo.BoilerOutletTemperature.ToString(CultureInfo.InvariantCulture);
             PipesExhaustGasTemperatureDrop = exhaustGasInfo.PipesExhaustGasTemperatureDrop.UnitsToLocalString(Unit.eUnitType.Delta_Temperature, 0, power, -1);
             SteamPressure = exhaustGasInfo.SteamPressure.UnitsToLocalString(Unit.eUnitType.Pressure, 0 , power, -1);
-            SteamMassFlowReq = exhaustGasInfo.SteamMassFlowDemand.UnitsToLocalString(Unit.eUnitType.Mass_Flow, 0, power, -1);
+            SteamMassFlowReq = exhaustGasInfo.SteamMassFlowReq.UnitsToLocalString(Unit.eUnitType.Mass_Flow, 0, power, -1);
             _isBeingUpdated = false;
         }
 
@@ -227,12 +225,36 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         public void Dispose()
         {
         }
+
+        private AuxiliaryController _panelController;
+
+        /// <summary>
+        /// The controller whose exhaust gas settings the panel shows; the panel's changes are validated by it.
+        /// </summary>
+        public AuxiliaryController PanelController
+        {
+            get { return _panelController; }
+            set
+            {
+                _panelController = value;
+                _panelController.ExhaustGasChanged += (sender, e) => ChangeExhaustGasInformation(_panelController.GetExhaustGasInfo(), _panelController.GetPowerCmcr());
+                _panelController.SpcSelected += (sender, e) => EnableSpcField();
+                _panelController.SpcNotSelected += (sender, e) => DisableSpcField();
+                Changed += (sender, e) => _panelController.ValidateExhaustGasChanges(CurrentExhaustGasInfo);
+                ChangeExhaustGasInformation(_panelController.GetExhaustGasInfo(), _panelController.GetPowerCmcr());
+            }
+        }
         #endregion
 
 
         #region events
 
         private EventHandler _changed;
+
+        /// <summary>
+        /// Asks the host to scroll to the components a change affects.
+        /// </summary>
+        public event EventHandler AutoScrollToAffectedComponents;
 
         /// <summary>
         /// Handlers are kept in one multicast delegate. Removing a handler that was never added

@@ -6,6 +6,7 @@ using System.Windows;
 using System.Windows.Controls;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
@@ -127,16 +128,44 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         /// </summary>
         public void ChangeFuelOilInformation(FuelOilInfo fuelOilInfo, bool isDualFuelGasType)
         {
-            MaxReferenceViscosity50 = fuelOilInfo?.MaxRefViscosity.ToString() ?? string.Empty;
+            MaxReferenceViscosity50 = fuelOilInfo?.MaxReferenceViscosity50.ToString() ?? string.Empty;
 
             if (isDualFuelGasType)
             {
-                if (fuelOilInfo?.SettlingTankOpTime != null)
-                    SettlingTankOperationTime = fuelOilInfo.SettlingTankOpTime.ToString();
+                if (fuelOilInfo?.SettlingTankOperationTime != null)
+                    SettlingTankOperationTime = fuelOilInfo.SettlingTankOperationTime.ToString();
 
-                if (fuelOilInfo?.ServiceTankOpTime != null)
-                    ServiceTankOperationTime = fuelOilInfo.ServiceTankOpTime.ToString();
+                if (fuelOilInfo?.ServiceTankOperationTime != null)
+                    ServiceTankOperationTime = fuelOilInfo.ServiceTankOperationTime.ToString();
             }
+        }
+
+        private AuxiliaryController _panelController;
+
+        /// <summary>
+        /// The controller whose fuel oil settings the panel shows; the panel's changes are reported to it.
+        /// It also stores whether the engine is a dual fuel gas type, which the option handlers read.
+        /// </summary>
+        public AuxiliaryController PanelController
+        {
+            get { return _panelController; }
+            set
+            {
+                _panelController = value;
+                Application.Current.Properties[PresenterConstants.CurrentDualFuelType] = _panelController.IsDualFuelGasType() ? "1" : "0";
+                _panelController.FuelOilChanged += (sender, e) => ShowFuelOilInfo();
+                Changed += (sender, e) => _panelController.InformFuelOilInfoChanged();
+                ShowFuelOilInfo();
+            }
+        }
+
+        private void ShowFuelOilInfo()
+        {
+            CurrentFuelOilInfo = _panelController.GetFuelOilInfo();
+            HfoAvailable = CurrentFuelOilInfo?.HfoAvailable ?? false;
+            MdoAvailable = CurrentFuelOilInfo?.MdoAvailable ?? false;
+            MgoAvailable = CurrentFuelOilInfo?.MgoAvailable ?? false;
+            ChangeFuelOilInformation(CurrentFuelOilInfo, _panelController.IsDualFuelGasType());
         }
 
         /// <summary>

@@ -5,13 +5,10 @@ using System.Diagnostics;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
-using GarneLio.GTD.BusinessLayer.BaseBusinessClasses;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.BusinessLayer.Calculations;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
-using GarneLio.GTD.Common.SharedObjects;
-using GarneLio.GTD.PresentationLayer.Utils.Interfaces;
-using GarneLio.GTD.WpfFramework.EnumToStringConverters;
 
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
@@ -182,6 +179,43 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             }
         }
 
+
+        private AuxiliaryController _panelController;
+
+        /// <summary>
+        /// The controller whose EGR settings the panel shows; the panel's changes are reported to it.
+        /// </summary>
+        public AuxiliaryController PanelController
+        {
+            get { return _panelController; }
+            set
+            {
+                _panelController = value;
+                _panelController.IcerChanged += (sender, e) => ShowEgrInfo();
+                Changed += (sender, e) =>
+                {
+                    _egrInfo.Arrangement = Arrangement;
+                    _egrInfo.AdditionalEconomiser = AdditionalEconomiser;
+                    _panelController.InformIcerChanged();
+                };
+                ShowEgrInfo();
+            }
+        }
+
+        private void ShowEgrInfo()
+        {
+            EgrInfo = _panelController.GetEgrInfo();
+            IsVisibleIcerDiesel = _panelController.GetIcerDieselInfo();
+            if (EgrInfo == null)
+                return;
+
+            Arrangement = EgrInfo.Arrangement;
+            AdditionalEconomiser = EgrInfo.AdditionalEconomiser;
+            IsSelectableArrangement = EgrInfo.IsArrangementSelectable;
+            IcerAddExhaustGasBackpressureGas = EgrInfo.IcerAddExhaustGasBackpressureGas.ToString("0.00", PresenterConstants.AppCulture) + " mbar";
+            IcerAddExhaustGasBackpressureDieselIcer = EgrInfo.IcerAddExhaustGasBackpressureDieselIcer.ToString("0.00", PresenterConstants.AppCulture) + " mbar";
+            IcerAddExhaustGasBackpressureDiesel = EgrInfo.IcerAddExhaustGasBackpressureDiesel.ToString("0.00", PresenterConstants.AppCulture) + " mbar";
+        }
         #endregion
 
         #region events
@@ -214,18 +248,18 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         /// </summary>
         private void OptLongRouteHot_Checked(object sender, RoutedEventArgs e)
         {
-            Arrangement = EgrSystemType.EgrSystemTypeIcerLongRouteRegularHot;
+            Arrangement = EgrSystemType.LongRouteHot;
 
             if (IcerAddBackpressureTextBoxGas.Text == UnitConvert.UnitDelimiter ||
                 IcerAddBackpressureTextBoxGas.Text == string.Empty ||
                 IcerAddBackpressureTextBoxGas.Text == "0.00")
                 return;
 
-            // Only the text before the first space is kept, and "mbar" is appended. The shown unit
-            // is replaced, not converted: "8.00 kPa" becomes "8.00 mbar".
-            var icerPressureDrop = IcerAddBackpressureTextBoxGas.Text.Split(' ')[0] + " " + "mbar";
-            var icerDieselPressureDrop = IcerAddBackpressureTextBoxDieselIcer.Text.Split(' ')[0] + " " + "mbar";
-            var dieselPressureDrop = IcerAddBackpressureTextBoxDiesel.Text.Split(' ')[0] + " " + "mbar";
+            // Only the text before the first space is kept and read as mbar. The shown unit is
+            // replaced, not converted: "8.00 kPa" is read as 8.00 mbar.
+            var icerPressureDrop = IcerAddBackpressureTextBoxGas.Text.Split(' ')[0];
+            var icerDieselPressureDrop = IcerAddBackpressureTextBoxDieselIcer.Text.Split(' ')[0];
+            var dieselPressureDrop = IcerAddBackpressureTextBoxDiesel.Text.Split(' ')[0];
 
             // Each drop is stored only when its text parses with the application culture. A failed
             // parse leaves the earlier value and its string in EgrInfo, and the other two are
@@ -235,10 +269,10 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                 NumberStyles.Float,
                 PresenterConstants.AppCulture, out localToValue))
             {
-                _egrInfo.IcerHotAddExhaustGasPressureDrop = localToValue;
+                _egrInfo.IcerAddExhaustGasBackpressureGas = localToValue;
                 // The display string is rebuilt from the parsed number, not copied from the text
                 // box.
-                _egrInfo.IcerHotAddExhaustGasPressureDropStringUpdated =
+                _egrInfo.IcerAddExhaustGasBackpressureGasString =
                     localToValue.UnitsToLocalString(Unit.eUnitType.Pressure, 2);
             }
 
@@ -247,8 +281,8 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                 NumberStyles.Float,
                 PresenterConstants.AppCulture, out localToValueDieselIcer))
             {
-                _egrInfo.IcerHotDieselIcerPressureDrop = localToValueDieselIcer;
-                _egrInfo.IcerHotDieselIcerPressureDropStringUpdated =
+                _egrInfo.IcerAddExhaustGasBackpressureDieselIcer = localToValueDieselIcer;
+                _egrInfo.IcerAddExhaustGasBackpressureDieselIcerString =
                     localToValueDieselIcer.UnitsToLocalString(Unit.eUnitType.Pressure, 2);
             }
 
@@ -257,8 +291,8 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                 NumberStyles.Float,
                 PresenterConstants.AppCulture, out localToValueDiesel))
             {
-                _egrInfo.IcerHotAddExhaustGasPressureDropOil = localToValueDiesel;
-                _egrInfo.IcerHotAddExhaustGasPressureDropOilStringUpdated =
+                _egrInfo.IcerAddExhaustGasBackpressureDiesel = localToValueDiesel;
+                _egrInfo.IcerAddExhaustGasBackpressureDieselString =
                     localToValueDiesel.UnitsToLocalString(Unit.eUnitType.Pressure, 2);
             }
 
@@ -272,13 +306,13 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         /// </summary>
         private void OptLongRouteCold_Checked(object sender, RoutedEventArgs e)
         {
-            Arrangement = EgrSystemType.EgrSystemTypeIcerLongRouteRegularCold;
+            Arrangement = EgrSystemType.LongRouteCold;
             OnChanged(EventArgs.Empty);
         }
 
         private void OptShortRoute_Checked(object sender, RoutedEventArgs e)
         {
-            Arrangement = EgrSystemType.EgrSystemTypeIcerShortRoute;
+            Arrangement = EgrSystemType.ShortRoute;
             OnChanged(EventArgs.Empty);
         }
         #endregion

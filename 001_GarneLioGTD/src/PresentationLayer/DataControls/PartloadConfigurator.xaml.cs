@@ -1,7 +1,6 @@
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
   using BusinessLayer.InteractionLogic.ViewController;
-  using BusinessLayer.PropertyContainers;
   using Controls;
   using System;
   using System.Collections.Generic;
@@ -11,7 +10,6 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
   using System.Windows;
   using System.Windows.Controls;
   using GarneLio.GTD.Common.CustomEventArgs;
-  using GarneLio.GTD.Common.Events;
 
   /// <summary>
   /// Interaction logic for PartloadConfigurator.xaml
@@ -66,6 +64,8 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
       if (percentage >= _xMin && percentage <= _xMax && PartloadViews.FirstOrDefault(item => item.Value == percentage) == null)
       {
         var partloadView = new PartloadView(percentage);
+        partloadView.RemoveRequested += OnPartloadViewRemoveRequested;
+        partloadView.PartLoadBox.TextConfirmed += OnPartloadViewPropertyChange;
 
         if (enabled != null)
         {
@@ -137,16 +137,14 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
     /// </summary>
     public void SetPartLoadsMinMax(ConditionsController conditionsController)
     {
-      // The cast throws for other working-condition types, and Min throws on an empty PmInfo.
-      var sfot = (ShaftWorkingConditions)conditionsController.SfocCalcData.WorkingConditions;
-      var minPercentage = sfot.PmInfo.Values.Min();
+      var minPercentage = conditionsController.LoadMin;
 
       // The lower bound is at most 10 and the upper bound at least 100. A zero minimum gives 10,
       // 7.3 gives 8, and 12.4 still gives 10. Existing part-loads are not rechecked.
       var minPLoad = minPercentage == 0 ? 10 : Math.Ceiling(minPercentage);
 
       _xMin = Math.Min((double)minPLoad, 10);
-      _xMax = Math.Max(100, (double)sfot.MaxFixedMepPercentage);
+      _xMax = Math.Max(100, conditionsController.LoadMax);
 
       _addPartLoadView.TextBox.Text = "";
     }
@@ -158,12 +156,14 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
       PartLoadsChanged?.Invoke(this, e);
     }
 
-    public event EventHandler<PartloadChangedEventArgs> PartloadAdded;
+    public event EventHandler<PartloadChangedEventArgs> PartloadChanged;
 
     protected virtual void OnPartloadAdded(PartloadChangedEventArgs e)
     {
-      PartloadAdded?.Invoke(this, e);
+      PartloadChanged?.Invoke(this, e);
     }
+
+    public event EventHandler<AddConditionRequestedEventArgs> AddConditionRequested;
 
     private void OnIsMenuOpenChanged(object sender, EventArgs e)
     {
@@ -172,10 +172,23 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
     private void OnPartLoadViewGotFocus(object sender, EventArgs e)
     {
+      (sender as PartloadView)?.SetFocusToTextBox();
     }
 
+    /// <summary>
+    /// A row's part load was edited: the rows are sorted again and the change is reported.
+    /// </summary>
     private void OnPartloadViewPropertyChange(object sender, EventArgs e)
     {
+      PartloadViews = new ObservableCollection<BasePartLoadView>(PartloadViews.OrderByDescending(item => item.Value));
+      OnPartloadAdded(new PartloadChangedEventArgs(((NumericTextBox)sender).CurrentValue));
+    }
+
+    private void OnPartloadViewRemoveRequested(object sender, EventArgs e)
+    {
+      var value = ((PartloadView)sender).Value;
+      RemovePartLoad(value);
+      OnPartloadAdded(new PartloadChangedEventArgs(value));
     }
 
     public event PropertyChangedEventHandler PropertyChanged;

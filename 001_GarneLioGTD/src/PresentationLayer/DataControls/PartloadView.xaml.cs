@@ -1,7 +1,6 @@
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
   using Controls;
-  using Resources;
   using System;
   using System.Windows;
   using System.Windows.Input;
@@ -21,6 +20,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
     public PartloadView(double value) : this()
     {
       Value = value;
+      PartLoadBox.ChangeText(value);
     }
 
     public string LastValue
@@ -53,10 +53,16 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
     private void CloseButtonMouseDown(object sender, MouseButtonEventArgs e)
     {
+      OnRemoveRequested(EventArgs.Empty);
     }
 
+    /// <summary>
+    /// The confirmed number becomes the row's part load; the one before is kept as LastValue.
+    /// </summary>
     private void PartLoadBoxTextConfirmed(object sender, TextConfirmedChangedEventArgs e)
     {
+      LastValue = Value.ToString();
+      Value = e.NewValue;
     }
   }
 }

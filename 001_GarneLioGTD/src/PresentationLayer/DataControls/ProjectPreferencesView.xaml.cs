@@ -1,6 +1,5 @@
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
-  using BusinessLayer.InteractionLogic.Model;
   using System;
   using System.Windows;
   using System.Windows.Controls;

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
@@ -59,6 +60,27 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             {
                 this.scrubberInfo = value;
                 this.OnPropertyChanged(nameof(ScrubberInfo));
+            }
+        }
+
+        private AuxiliaryController panelController;
+
+        /// <summary>
+        /// The controller whose scrubber the panel shows; the chosen tier is handed to it.
+        /// </summary>
+        public AuxiliaryController PanelController
+        {
+            get => this.panelController;
+            set
+            {
+                this.panelController = value;
+                this.ScrubberInfo = this.panelController.GetScrubberInfo();
+                this.ChangeScrubberInformation(this.ScrubberInfo);
+                this.Changed += (sender, e) =>
+                {
+                    this.ScrubberInfo.ForAllTierIsSelected = this.ForAllTierIsSelected;
+                    this.panelController.ValidateScrubberChanges(this.ScrubberInfo);
+                };
             }
         }
 

@@ -4,6 +4,7 @@ using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
@@ -89,13 +90,32 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
         public StartingAirPanel() => InitializeComponent();
 
+        private AuxiliaryController panelController;
+
         /// <summary>
-        /// startingAirInfo must not be null. Only the exact text "25" selects 25 bar; any other
-        /// value, including null, selects 30 bar.
+        /// The controller whose starting air the panel shows; the panel's entries are handed to it.
+        /// </summary>
+        public AuxiliaryController PanelController
+        {
+            get => this.panelController;
+            set
+            {
+                this.panelController = value;
+                this.panelController.StartingAirChanged += (sender, e) => this.ChangeStartingAir(this.panelController.GetStartingAirInfo());
+                this.MaxAirPressureChanged += (sender, e) => this.panelController.StartingAirMaximumAirPressureChanged(e.NumericValue);
+                this.NumberOfStartsChanged += (sender, e) => this.panelController.StartingAirNumberOfStartsChanged(e.NumericValue);
+                this.TotalInertiaChanged += (sender, e) => this.panelController.StartingAirTotalInertiaChanged(e.NumericValue);
+                this.ChangeStartingAir(this.panelController.GetStartingAirInfo());
+            }
+        }
+
+        /// <summary>
+        /// startingAirInfo must not be null. Only a maximum air pressure of 25 selects 25 bar; any
+        /// other value selects 30 bar.
         /// </summary>
         public void ChangeStartingAir(StartingAirInfo startingAirInfo)
         {
-            if (startingAirInfo.StartingAirPressure == "25")
+            if (startingAirInfo.MaxAirPressure == 25)
             {
                 // Setting IsChecked from code does not raise Click, so loading data does not
                 // report MaxAirPressureChanged.
@@ -109,13 +129,13 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             }
             // Values are shown exactly as given. Apart from the starts and total inertia, they are
             // bound to text blocks and cannot be edited.
-            this.NumberOfStarts = startingAirInfo.NumberOfStarts;
-            this.AirReceiverCapacity = startingAirInfo.AirReceiverCapacity;
-            this.AirCompressorCapacity = startingAirInfo.AirCompressorCapacity;
-            this.CapacityMultiplier = startingAirInfo.CapacityMultiplier;
-            this.TotalInertia = startingAirInfo.TotalInertia;
-            this.RelativeShaftInertia = startingAirInfo.RelativeShaftInertia;
-            this.EngineInertia = startingAirInfo.EngineInertia;
+            this.NumberOfStarts = startingAirInfo.NumberOfStarts.ToString();
+            this.AirReceiverCapacity = startingAirInfo.AirReceiverCapacity.ToString();
+            this.AirCompressorCapacity = startingAirInfo.AirCompressorCapacity.ToString();
+            this.CapacityMultiplier = startingAirInfo.CapacityMultiplier.ToString();
+            this.TotalInertia = startingAirInfo.TotalInertia.ToString();
+            this.RelativeShaftInertia = startingAirInfo.RelativeShaftInertia.ToString();
+            this.EngineInertia = startingAirInfo.EngineInertia.ToString();
         }
 
         /// <summary>

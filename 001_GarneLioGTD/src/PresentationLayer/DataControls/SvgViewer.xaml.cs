@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.IO;
 using System.Windows.Controls;
-using GTD.GlobalResources.Texts;
 using GarneLio.GTD.CommunicationLayer.Logging;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.PresentationLayer.Utilities;
@@ -78,8 +77,9 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             // Replaces the placeholder token in the drawing text with the colour black.
             string str2 = str1.Replace("<<<<encodesomething>>>>", "black");
             // The image uses the unrounded size. For example, 412.6 becomes "width:412.6px", so it
-            // can differ slightly from the browser size.
-            this.Browser.NavigateToString("<!DOCTYPE html>\r\n<html>\r\n<body>\r\n<img style=\"height:" + (object)this.SvgViewerRoot.ActualHeight + "px;width:" + (object)this.SvgViewerRoot.ActualWidth + "px\" src=\"data:image/svg+xml;utf8," + str2 + "\">\r\n</body>\r\n</html>");
+            // can differ slightly from the browser size. The drawing is put into the page itself,
+            // and the page asks for the browser's newest mode, which shows SVG.
+            this.Browser.NavigateToString("<!DOCTYPE html>\r\n<html>\r\n<head><meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge\"></head>\r\n<body>\r\n<div style=\"height:" + (object)this.SvgViewerRoot.ActualHeight + "px;width:" + (object)this.SvgViewerRoot.ActualWidth + "px\">" + str2 + "</div>\r\n</body>\r\n</html>");
             GTDLogger.Instance.LogInformation(nameof(SvgViewer), OperationType.Void, GTDSource.BusinessLayer, GTDGeneratedFileChecker.GetSvgInformation(this.Source), (string)null, 0.0M, (byte[])null, (string[])null);
         }
     }

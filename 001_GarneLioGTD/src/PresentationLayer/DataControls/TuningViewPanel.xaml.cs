@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
 using GarneLio.GTD.Common.Enums;
-using DP1 = GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects.DataPresenter1;
 
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
@@ -48,9 +47,9 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             // Set visibility to visible.
             TuningItemsControl.Visibility = Visibility.Visible;
 
-            // Entries equal to DataPresenter1.NotAvailable never enable a button. The query is
-            // lazy, so it runs again for each button below.
-            var engineSpecifications = newTuningItems.Where(item => item != DP1.NotAvailable).Select(item => item.TuningId).Distinct();
+            // Entries that are not enabled never enable a button. The query is lazy, so it runs
+            // again for each button below.
+            var engineSpecifications = newTuningItems.Where(item => item.Enabled).Select(item => item.Specification).Distinct();
 
             // Every item must be a RadioButton, or the cast in the loop throws.
             foreach (RadioButton button in TuningItemsControl.Items)

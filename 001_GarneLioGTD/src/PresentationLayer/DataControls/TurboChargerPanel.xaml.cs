@@ -9,7 +9,6 @@ using System.Windows.Media;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
 using GarneLio.GTD.Common;
 using GarneLio.GTD.Common.Utils;
-using DP1 = GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects.DataPresenter1;
 
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
@@ -19,6 +18,37 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
     public class TurboChargerItemExtended : TurboChargerItem
     {
         public Brush TurboChargerBrush { get; set; }
+
+        /// <summary>
+        /// Takes over the turbocharger, cooler and field of the item and whether it is chosen.
+        /// </summary>
+        public TurboChargerItemExtended(TurboChargerItem turboChargerItem)
+        {
+            TurboChargerField = turboChargerItem.TurboChargerField;
+            TurboCharger = turboChargerItem.TurboCharger;
+            ScavengeAirCooler = turboChargerItem.ScavengeAirCooler;
+            Selected = turboChargerItem.Selected;
+        }
+
+        /// <summary>
+        /// The outline of the field on the turbocharger overview.
+        /// </summary>
+        public System.Windows.Shapes.Polyline PolyLine { get; } = new System.Windows.Shapes.Polyline();
+
+        /// <summary>
+        /// The name of the turbocharger beside its field.
+        /// </summary>
+        public TextBlock ExtendLabel { get; } = new TextBlock();
+
+        /// <summary>
+        /// Names the field and puts the label at its first corner, in the coordinates of the outline.
+        /// </summary>
+        public void SetLabelCoordinate(double minValueXAxis, double rangeXAxis, double minValueYAxis, double rangeYAxis)
+        {
+            var corner = VisualPoints.FirstOrDefault();
+            ExtendLabel.Text = Name;
+            ExtendLabel.Margin = new Thickness(corner.X * (rangeXAxis / 100) + minValueXAxis, corner.Y * (rangeYAxis / 100) + minValueYAxis, 0, 0);
+        }
     }
 
     /// <summary>
@@ -53,9 +83,9 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
             TurboChargerListView.ItemsSource = TurboChargerItems;
 
-            // Returns the cooling sum of the selected items only, and 0 when none is selected.
-            // Example: selected items with cooling 120 and 80 give 200.
-            return TurboChargerItems.Where(turboChargerItem => turboChargerItem.IsSelected).Sum(turboChargerItem => turboChargerItem.Cooling);
+            // Returns the sum of the nominal cooler heat of the selected items only, and 0 when none
+            // is selected. Example: selected items with cooling 120 and 80 give 200.
+            return TurboChargerItems.Where(turboChargerItem => turboChargerItem.IsSelected).Sum(turboChargerItem => (int)(turboChargerItem.ScavengeAirCooler?.NominalHeat ?? 0));
         }
 
         /// <summary>

@@ -5,7 +5,7 @@ using System.Windows.Controls;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Utils;
-using DP1 = GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects.DataPresenter1;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 
 namespace GarneLio.GTD.PresentationLayer.DataControls
 {
@@ -35,6 +35,28 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         public string DeltaT { get; set; }
 
         public event EventHandler Changed;
+
+        private AuxiliaryController _panelController;
+
+        /// <summary>
+        /// The controller whose ventilation settings the panel shows; the panel's changes are reported to it.
+        /// </summary>
+        public AuxiliaryController PanelController
+        {
+            get { return _panelController; }
+            set
+            {
+                _panelController = value;
+                VentilationInfo = _panelController.GetVentilationInfo();
+                BoilerPower = VentilationInfo?.BoilerPower.ToString();
+                AuxPower = VentilationInfo?.AuxiliaryEnginePower.ToString();
+                DeltaT = VentilationInfo?.DeltaT.ToString();
+                ChangeVentilationInfo(VentilationInfo, _panelController.GetPowerCmcr(), _panelController.BoilerAuxPowerFractionCmcr);
+                Changed += (sender, e) => _panelController.InformVentilationChanged();
+                BoilerPowerBox.TextConfirmed += (sender, e) => OnPropertyChanged(nameof(BoilerPower));
+                AuxPowerBox.TextConfirmed += (sender, e) => OnPropertyChanged(nameof(AuxPower));
+            }
+        }
         public event PropertyChangedEventHandler PropertyChanged;
 
         /// <summary>
@@ -77,7 +99,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                     VentilationInfo.ExtraAirFlowPower = value.ExtraAirFlowPower;
                     VentilationInfo.ExtraAirFlowBoilerAir = value.ExtraAirFlowBoilerAir;
                     VentilationInfo.DeltaT = value.DeltaT;
-                    VentilationInfo.AuxPower = value.AuxPower;
+                    VentilationInfo.AuxiliaryEnginePower = value.AuxiliaryEnginePower;
 
                 }
 
@@ -160,7 +182,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                         {
                             if (val >= AuxPowerBox.Minimum && val <= AuxPowerBox.Maximum)
                             {
-                                VentilationInfo.AuxPower = val;
+                                VentilationInfo.AuxiliaryEnginePower = val;
                                 OnChanged(new EventArgs());
                             }
                         }

@@ -5,7 +5,6 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using GarneLio.GTD.Tools.Messaging;
-using GarneLio.GTD.Tools.WPF.Styles;
 
 namespace GarneLio.GTD.PresentationLayer.Navigation
 {

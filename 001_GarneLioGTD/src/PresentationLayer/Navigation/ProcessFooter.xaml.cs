@@ -19,9 +19,7 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
         public ProcessFooter()
         {
             InitializeComponent();
-            // Unloading calls Dispose. That drops button subscribers and message handling, so a
-            // reloaded footer needs new subscriptions and another ActiveMessageHandling call.
-            Unloaded += ProcessFooter_Unloaded;
+            // Unloading (a tab switch) keeps the subscribers; the owner calls Dispose.
             _isShowingNumberOfMessages = false;
         }
         /// <summary>
@@ -56,7 +54,7 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
         /// One list per message type. Adding creates a key, and removing deletes the key once its
         /// list is empty. The message handlers change it only inside Dispatcher.Invoke.
         /// </summary>
-        private Dictionary<DetailedMessageType, List<FooterInfoItem>> _footerInfoItems = new Dictionary<DetailedMessageType, List<FooterInfoItem>>();
+        private Dictionary<MessageType, List<FooterInfoItem>> _footerInfoItems = new Dictionary<MessageType, List<FooterInfoItem>>();
         private bool _isShowingNumberOfMessages;
 
         public bool BackButtonIsAvailable
@@ -94,7 +92,7 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
         }
 
         /// <summary>
-        /// Called from Unloaded. It ends with DeactivateMessageHandling, which clears the list and
+        /// Called by the owner when it closes. It ends with DeactivateMessageHandling, which clears the list and
         /// tooltip again.
         /// </summary>
         public void Dispose()
@@ -163,7 +161,7 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
                 switch(infoItem.Key)
                 {
                     // A type not listed in these cases still adds an empty block.
-                    case DetailedMessageType.Debug:
+                    case MessageType.Development:
                         numberOfMessages   = infoItem.Value.Count;
                         // For 3 warnings this gives "3 x", then the icon and a line break.
                         message.Inlines.Add(new Run(numberOfMessages + " x")
@@ -174,18 +172,18 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
                         // resource fails only when the image loads.
                         var debugImage = new Image
                         {
-                            Source = new BitmapImage(new Uri("pack://application:,,,/GTD.PresentationLayer;component/Resources/Debug_Icon.png", UriKind.Absolute)),
+                            Source = new BitmapImage(new Uri("pack://application:,,,/GarneLio.GTD;component/Resources/Debug_Icon.png", UriKind.Absolute)),
                             Width = 10,
                             Height = 10,
                             VerticalAlignment = VerticalAlignment.Center,
                             HorizontalAlignment = HorizontalAlignment.Center,
-                            Tag = DetailedMessageType.Debug
+                            Tag = MessageType.Development
                         };
                         message.Inlines.Add(debugImage);
                         message.Inlines.Add(new LineBreak());
                     break;
 
-                    case DetailedMessageType.Info:
+                    case MessageType.Information:
                         numberOfMessages = infoItem.Value.Count;
                         message.Inlines.Add(new Run(numberOfMessages + " x")
                         {
@@ -193,18 +191,18 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
                         });
                         var infoImage = new Image
                         {
-                            Source = new BitmapImage(new Uri("pack://application:,,,/GTD.PresentationLayer;component/Resources/Info_Icon.png", UriKind.Absolute)),
+                            Source = new BitmapImage(new Uri("pack://application:,,,/GarneLio.GTD;component/Resources/Info_Icon.png", UriKind.Absolute)),
                             Width = 10,
                             Height = 10,
                             VerticalAlignment = VerticalAlignment.Center,
                             HorizontalAlignment = HorizontalAlignment.Center,
-                            Tag = DetailedMessageType.Info
+                            Tag = MessageType.Information
                         };
                         message.Inlines.Add(infoImage);
                         message.Inlines.Add(new LineBreak());
                     break;
 
-                    case DetailedMessageType.Warning:
+                    case MessageType.Warning:
                         numberOfMessages = infoItem.Value.Count;
                         message.Inlines.Add(new Run(numberOfMessages + " x")
                         {
@@ -212,18 +210,18 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
                         });
                         var warningImage = new Image
                         {
-                            Source = new BitmapImage(new Uri("pack://application:,,,/GTD.PresentationLayer;component/Resources/Warning_Icon.png", UriKind.Absolute)),
+                            Source = new BitmapImage(new Uri("pack://application:,,,/GarneLio.GTD;component/Resources/Warning_Icon.png", UriKind.Absolute)),
                             Width = 10,
                             Height = 10,
                             VerticalAlignment = VerticalAlignment.Center,
                             HorizontalAlignment = HorizontalAlignment.Center,
-                            Tag = DetailedMessageType.Warning
+                            Tag = MessageType.Warning
                         };
                         message.Inlines.Add(warningImage);
                         message.Inlines.Add(new LineBreak());
                     break;
 
-                    case DetailedMessageType.Error:
+                    case MessageType.Error:
                         numberOfMessages = infoItem.Value.Count;
                         message.Inlines.Add(new Run(numberOfMessages + " x")
                         {
@@ -231,12 +229,12 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
                         });
                         var errorImage = new Image
                         {
-                            Source = new BitmapImage(new Uri("pack://application:,,,/GTD.PresentationLayer;component/Resources/Error_Icon.png", UriKind.Absolute)),
+                            Source = new BitmapImage(new Uri("pack://application:,,,/GarneLio.GTD;component/Resources/Error_Icon.png", UriKind.Absolute)),
                             Width = 10,
                             Height = 10,
                             VerticalAlignment = VerticalAlignment.Center,
                             HorizontalAlignment = HorizontalAlignment.Center,
-                            Tag = DetailedMessageType.Error
+                            Tag = MessageType.Error
                         };
                         message.Inlines.Add(errorImage);
                         message.Inlines.Add(new LineBreak());
@@ -318,7 +316,7 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
                     _footerInfoItems.Add(e.TheMessageType, new List<FooterInfoItem>());
                 // Invoke blocks the thread that raised the event until the UI thread has stored
                 // the message and redrawn.
-                var newFooterInfoItem = new FooterInfoItem { FooterMessageType = e.TheMessageType, FooterMessage = e.TheMessage };
+                var newFooterInfoItem = new FooterInfoItem { Message = e.TheMessage };
                 _footerInfoItems[e.TheMessageType].Add(newFooterInfoItem);
 
                 // Example: 2 Info and 1 Error messages give 3.
@@ -349,7 +347,7 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
                     return;
                 // Removes every entry equal to the message, so duplicates of the same message all
                 // go at once.
-                _footerInfoItems[e.TheMessageType].RemoveAll(item => Equals(item.FooterMessage, e.TheMessage));
+                _footerInfoItems[e.TheMessageType].RemoveAll(item => Equals(item.Message, e.TheMessage));
 
                 _numberOfMessages = _footerInfoItems.Values.Sum(list => list.Count);
 

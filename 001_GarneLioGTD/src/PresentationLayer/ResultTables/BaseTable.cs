@@ -27,6 +27,8 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
       _headerBackgroundBrush = new SolidColorBrush(Color.FromRgb(200, 201, 206));
       _headerForegroundBrush = new SolidColorBrush(Color.FromRgb(20, 51, 132));
       _useCellBound = bicolored;
+      for (int index = 0; index < (int)numberOfColumns; ++index)
+        ColumnDefinitions.Add(new ColumnDefinition());
     }
 
     protected void AddRow(params string[] columnValues)

@@ -27,6 +27,12 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
     [XmlAttribute]
     public EngineMode ModeLimitation { get; set; } = EngineMode.MissingMode;
 
+    /// <summary>
+    /// Number of table columns the column spans.
+    /// </summary>
+    [XmlAttribute]
+    public int Columns { get; set; } = 1;
+
     [XmlIgnore]
     public bool Separation
     {

@@ -10,5 +10,8 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
   /// </summary>
   public class DimensionsTable : BaseTable
   {
+    public DimensionsTable() : base(3)
+    {
+    }
   }
 }

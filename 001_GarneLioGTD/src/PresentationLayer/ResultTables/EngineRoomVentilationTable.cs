@@ -5,5 +5,8 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
   /// </summary>
   public class EngineRoomVentilationTable : BaseTable
   {
+    public EngineRoomVentilationTable() : base(3)
+    {
+    }
   }
 }

@@ -10,5 +10,8 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
   /// </summary>
   public class ExhaustGasPipesTable : BaseTable
   {
+    public ExhaustGasPipesTable() : base(3)
+    {
+    }
   }
 }

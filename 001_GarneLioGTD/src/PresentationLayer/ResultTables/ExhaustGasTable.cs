@@ -8,6 +8,10 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
 {
   public class ExhaustGasTable : BaseTable
   {
+    public ExhaustGasTable() : base(4)
+    {
+    }
+
     public string ExtractUnitFromString(string rawString)
     {
       // With a degree sign the last two characters are kept ("420 °C" gives "°C"). Otherwise the

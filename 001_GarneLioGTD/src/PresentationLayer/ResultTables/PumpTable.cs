@@ -5,5 +5,8 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
   /// </summary>
   public class PumpTable : BaseTable
   {
+    public PumpTable() : base(4)
+    {
+    }
   }
 }

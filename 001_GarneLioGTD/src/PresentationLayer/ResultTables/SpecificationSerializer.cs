@@ -12,7 +12,7 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
     /// The XML specification is read from this file in the application base directory, whatever its
     /// extension.
     /// </summary>
-    private static readonly string SpecificationFilePath = AppDomain.CurrentDomain.BaseDirectory + "FundamentalURPartParameters.dll";
+    internal static readonly string SpecificationFilePath = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FundamentalURPartParameters.dll");
 
     /// <summary>
     /// Runs once, on first use. A missing file is only reported, and a later Deserialize then
@@ -25,10 +25,18 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
       GlobalMessageHandler.Instance.ShowMessage("Error: cannot open the File " + SpecificationFilePath + ".", MessageType.Error, 1, DetailedMessageType.None);
     }
 
+    /// <summary>
+    /// The file holds one TableSpecification element per specification name, each in the namespace
+    /// of its name; the one in xmlSpecification's namespace is read.
+    /// </summary>
     public static TableSpecification Deserialize(string xmlSpecification)
     {
       using (FileStream stream = new FileStream(SpecificationFilePath, FileMode.Open, FileAccess.Read))
-        return Deserialize(stream, xmlSpecification);
+      using (XmlReader reader = XmlReader.Create(stream, new XmlReaderSettings { DtdProcessing = DtdProcessing.Prohibit, XmlResolver = null }))
+      {
+        reader.ReadToFollowing(nameof (TableSpecification), xmlSpecification);
+        return (TableSpecification)new XmlSerializer(typeof (TableSpecification), xmlSpecification).Deserialize(reader.ReadSubtree());
+      }
     }
 
     /// <summary>

@@ -1,9 +1,12 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Input;
 using System.Windows.Media;
+using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
 using GarneLio.GTD.Common.Enums;
 
 namespace GarneLio.GTD.PresentationLayer.ResultTables
@@ -123,6 +126,79 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
       _selectedLoadChanged?.Invoke(this, args);
     }
 
+    /// <summary>
+    /// Lays the table out afresh from a mode result: a row of group names, a row of column headers,
+    /// a unit row and one row per part load (at least RowMinimum rows), the load in the first column.
+    /// A click on a load raises SelectedLoadChanged; a right click on a header copies it with its unit.
+    /// </summary>
+    public void ChangeResult(ModeResult modeResult, List<double> partloads)
+    {
+      Partloads = partloads;
+      Children.Clear();
+      RowDefinitions.Clear();
+      ColumnDefinitions.Clear();
+      ThermoDynamicTableDataProvider provider = AgeCondition == AgeCondition.None
+        ? new ThermoDynamicTableDataProvider(XmlSpecification, modeResult, EngineFuelMode, partloads, ConditionType)
+        : new ThermoDynamicTableDataProvider(XmlSpecification, modeResult, EngineFuelMode, partloads, ConditionType, AgeCondition);
+      List<ColumnSpecification> columns = provider.GetColumnSpecifications().ToList();
+      List<TableCellData> unitRow = provider.GetUnitRow();
+      List<List<TableCellData>> dataRows = provider.GetDataRows();
+      for (int row = 3 + Math.Max(dataRows.Count, (int) provider.TableSpecification.RowMinimum); row > 0; --row)
+        RowDefinitions.Add(new RowDefinition { Height = GridLength.Auto });
+      ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+      Place(CreateCell("Load", null, null, System.Windows.TextAlignment.Right, _headerBackgroundBrush, FontWeights.Bold, 10.0), 1, 0, 1);
+      Place(CreateCell("%", null, null, System.Windows.TextAlignment.Right, null, FontWeights.Normal, 10.0), 2, 0, 1);
+      for (int row = 0; row < dataRows.Count; ++row)
+      {
+        double load = partloads[row];
+        Border loadCell = CreateCell(load.ToString(), null, null, System.Windows.TextAlignment.Right, null, FontWeights.Bold);
+        loadCell.Cursor = Cursors.Hand;
+        loadCell.MouseLeftButtonUp += (sender, e) => OnSelectedLoadChanged(new SelectedLoadChangedEventArgs(load));
+        Place(loadCell, row + 3, 0, 1);
+      }
+
+      foreach (ColumnGroupSpecification group in provider.TableSpecification.ColumnGroupSpecifications)
+      {
+        int groupColumn = ColumnDefinitions.Count;
+        foreach (ColumnSpecification column in group.ColumnSpecifications.Where(columns.Contains))
+        {
+          int index = columns.IndexOf(column);
+          int start = ColumnDefinitions.Count;
+          for (int i = 0; i < column.Columns; ++i)
+            ColumnDefinitions.Add(new ColumnDefinition { Width = GridLength.Auto });
+          string unit = unitRow[index].ValueWithUnit?.SelectedUnit ?? "";
+          Border header = CreateColumnHeaderCell(column);
+          header.MouseRightButtonUp += (sender, e) => CopyToClipboard(column.Text, unit);
+          Place(header, 1, start, column.Columns);
+          Place(CreateCell(unit, null, null, System.Windows.TextAlignment.Right, null, FontWeights.Normal, 10.0), 2, start, column.Columns);
+          for (int row = 0; row < dataRows.Count; ++row)
+          {
+            TableCellData cell = dataRows[row][index];
+            Place(CreateCell(cell.ValueWithUnit?.DisplayValue ?? "", null, null, System.Windows.TextAlignment.Right, cell.Visible ? null : _highlightedWarningBrush), row + 3, start, column.Columns);
+          }
+        }
+
+        if (ColumnDefinitions.Count == groupColumn)
+          continue;
+        Border groupCell = CreateCell(provider.GetGroupSpecificationName(group), null, null, System.Windows.TextAlignment.Center, _headerBackgroundBrush, FontWeights.Bold);
+        ((TextBlock) groupCell.Child).Foreground = _headerForegroundBrush;
+        Place(groupCell, 0, groupColumn, ColumnDefinitions.Count - groupColumn);
+        if (group.Separation)
+        {
+          ColumnDefinitions.Add(new ColumnDefinition { Width = new GridLength(10.0) });
+          Place(CreateEmptyColumn(), 0, ColumnDefinitions.Count - 1, 1);
+        }
+      }
+    }
+
+    private void Place(UIElement element, int row, int column, int columnSpan)
+    {
+      Grid.SetRow(element, row);
+      Grid.SetColumn(element, column);
+      Grid.SetColumnSpan(element, columnSpan);
+      Children.Add(element);
+    }
+
     private Border CreateEmptyColumn()
     {
       Border border = new Border()
@@ -173,8 +249,7 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
       {
         Background = background == null ? Brushes.Transparent : background,
         BorderThickness = new Thickness(0.0),
-        Padding = padding.GetValueOrDefault(),
-        Width = 10.0
+        Padding = padding.GetValueOrDefault()
       };
       ThermoDynamicTableTextBlock dynamicTableTextBlock = new ThermoDynamicTableTextBlock()
       {

@@ -1,9 +1,12 @@
 namespace GarneLio.GTD.PresentationLayer.ResultTables
 {
     /// <summary>
-    /// Declares no members of its own; all behaviour comes from BaseTable.
+    /// Declares only its column count; all behaviour comes from BaseTable.
     /// </summary>
     public class WeightMassesTable : BaseTable
     {
+        public WeightMassesTable() : base(3)
+        {
+        }
     }
 }

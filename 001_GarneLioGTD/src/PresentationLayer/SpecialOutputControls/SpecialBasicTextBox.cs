@@ -23,20 +23,20 @@ namespace GarneLio.GTD.PresentationLayer.SpecialOutputControls
 
         public string ValueName
         {
-            get { return null; }
-            set { }
+            get { return (string)GetValue(ValueNameProperty); }
+            set { SetValue(ValueNameProperty, value); }
         }
 
         public double Value
         {
-            get { return 0; }
-            set { }
+            get { return (double)GetValue(ValueProperty); }
+            set { SetValue(ValueProperty, value); }
         }
 
         public string UnitName
         {
-            get { return null; }
-            set { }
+            get { return (string)GetValue(UnitNameProperty); }
+            set { SetValue(UnitNameProperty, value); }
         }
     }
 }

@@ -22,20 +22,20 @@ namespace GarneLio.GTD.PresentationLayer.SpecialOutputControls
 
         public InputSelection InputSelection
         {
-            get { return null; }
-            set { }
+            get { return inputSelection; }
+            set { inputSelection = value; RaisePropertyChanged(nameof(InputSelection)); }
         }
 
         public ObservableCollection<TurboCharger> TurboChargers
         {
-            get { return null; }
-            set { }
+            get { return turboChargers; }
+            set { turboChargers = value; RaisePropertyChanged(nameof(TurboChargers)); }
         }
 
         public ObservableCollection<ScavengeAirCooler> ScavengeAirCoolers
         {
-            get { return null; }
-            set { }
+            get { return scavengeAirCoolers; }
+            set { scavengeAirCoolers = value; RaisePropertyChanged(nameof(ScavengeAirCoolers)); }
         }
 
         /// <summary>
@@ -44,10 +44,15 @@ namespace GarneLio.GTD.PresentationLayer.SpecialOutputControls
         /// </summary>
         private void TurboChargerSelectionBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            // The chosen turbocharger becomes the project's.
+            if (InputSelection != null && ComboBoxInputBox.SelectedItem is TurboCharger turboCharger && TcIdIsValid(turboCharger))
+                InputSelection.TurboCharger = turboCharger;
         }
 
         private void ScavengeAirCoolerSelectionBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
+            if (InputSelection != null && ScavengeAirCoolerSelectionBox.SelectedItem is ScavengeAirCooler scavengeAirCooler && ScavengeAirCoolerIsValid(scavengeAirCooler))
+                InputSelection.ScavengeAirCooler = scavengeAirCooler;
         }
 
         /// <summary>
@@ -55,16 +60,20 @@ namespace GarneLio.GTD.PresentationLayer.SpecialOutputControls
         /// </summary>
         private void TurboChargerSelectionBox_Loaded(object sender, RoutedEventArgs e)
         {
+            // Shows the project's turbocharger and scavenge air cooler.
+            ComboBoxInputBox.SelectedItem = InputSelection?.TurboCharger;
+            ScavengeAirCoolerSelectionBox.SelectedItem = InputSelection?.ScavengeAirCooler;
         }
 
         public event System.ComponentModel.PropertyChangedEventHandler PropertyChanged
         {
-            add { }
-            remove { }
+            add { propertyChanged += value; }
+            remove { propertyChanged -= value; }
         }
 
         private void RaisePropertyChanged(string propertyName)
         {
+            propertyChanged?.Invoke(this, new System.ComponentModel.PropertyChangedEventArgs(propertyName));
         }
 
         private bool TcIdIsValid(TurboCharger t)

@@ -3,11 +3,9 @@ using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
-using ViewModels.GarneLio.GTD.ViewModels.ProjectSubViewModel.SubSelectionViewModels;
 using System.Windows.Automation.Peers;
 using System.Windows.Automation.Provider;
 
-using GarneLio.GTD.BusinessLayer.InteractionLogic.SelectionLogic.EngineSelectionLogicLevel;
 using GarneLio.GTD.PresentationLayer.DataControls;
 using GarneLio.GTD.PresentationLayer.Controls;
 

@@ -6,21 +6,8 @@ using System.Windows.Controls;
 using GarneLio.GTD.BusinessLayer.InteractionLogic;
 using GarneLio.GTD.PresentationLayer.CustomEventArgs;
 using System.ComponentModel;
-using GarneLio.GTD.BusinessLayer.Services;
-using GarneLio.GTD.DataAccessLayer.Entities.Constants;
-using GarneLio.GTD.DataAccessLayer.Entities.SerializableClasses;
 using System.Threading.Tasks;
-using GarneLio.GTD.BusinessLayer.InteractionLogic.CalculationLogic;
-using GarneLio.GTD.BusinessLayer.InteractionLogic.PreCalculators;
-using GarneLio.GTD.PresentationLayer.ApplicationHelpers;
-using GarneLio.GTD.PresentationLayer.HelperClasses;
 using System.Windows;
-using GarneLio.GTD.BusinessLayer.Services.Logging;
-using GarneLio.GTD.BusinessLayer.Services.Logging.LogMessageTypes;
-using GarneLio.GTD.PresentationLayer.DataControls;
-using GarneLio.GTD.Common.Controls;
-using GarneLio.GTD.PresentationLayer.Graphics.OxyPlotGraphs;
-using GarneLio.GTD.PresentationLayer.Views.ProjectSubViews;
 
 namespace GarneLio.GTD.PresentationLayer.Views
 {
@@ -67,6 +54,8 @@ namespace GarneLio.GTD.PresentationLayer.Views
 
         private bool _blockSelectionList = false;
 
+        private static ApplicationView _applicationView;
+
         #endregion
 
         #region constructor
@@ -76,14 +65,13 @@ namespace GarneLio.GTD.PresentationLayer.Views
         /// </summary>
         /// <param name="applicationManager">An instance of application manager to bind with the current instance of the applicationview</param>
         /// <param name="loadingView">loadingview</param>
-        /// <exception cref="CoreException">Exception</exception>
+        /// <exception cref="ArgumentNullException">Exception</exception>
         public ApplicationView(ApplicationManager applicationManager, LoadingView loadingView)
         {
             //check if an instance of applicationManager exist, if not throw an error
             if (applicationManager == null)
-                throw new CoreException("Initialization Error",
-                    "ApplicationManager should be instantiated before instantiating the ApplicationView",
-                    null);
+                throw new ArgumentNullException(nameof(applicationManager),
+                    "ApplicationManager should be instantiated before instantiating the ApplicationView");
 
             // The manager is stored only after the null check, so the handlers below use it
             // without checking it again.
@@ -96,6 +84,8 @@ namespace GarneLio.GTD.PresentationLayer.Views
 
             //Fill up all the resources used by the control
             InitializeComponent();
+            // Selector.Selected of the tab items bubbles up to here.
+            AddHandler(System.Windows.Controls.Primitives.Selector.SelectedEvent, new RoutedEventHandler(OnControlLoaded));
 
             // create the tab item
             _tabItem = new TabItem();
@@ -104,15 +94,16 @@ namespace GarneLio.GTD.PresentationLayer.Views
             // CreateProjectView then removes it.
             Items.Add(loadingView);
 
-            // check if the loading view has the loading start page accessible, when accessible load before anything else
-            if (loadingView.IsLoadingStartPageAccessible)
-            {
-                // load the start page
-                Items.Insert(0, GenerateStartPage(_loadingView.MainView as StartPageView));
+            // New and opened projects get their tab.
+            _applicationManager.ProjectAdded += OnProjectAdded;
+        }
 
-                // select the first tabitem
-                SelectedIndex = 0;
-            }
+        /// <summary>
+        /// The one application view, over the one application manager.
+        /// </summary>
+        public static ApplicationView GetApplicationView()
+        {
+            return _applicationView ?? (_applicationView = new ApplicationView(ApplicationManager.GetApplicationManager(), new LoadingView()));
         }
         #endregion
 
@@ -134,6 +125,14 @@ namespace GarneLio.GTD.PresentationLayer.Views
         public bool MaxProjectReached => true;
         #endregion
 
+        #region SelectedTabIndex
+
+        /// <summary>
+        /// The position of the selected tab.
+        /// </summary>
+        public int SelectedTabIndex => SelectedIndex;
+        #endregion
+
         #endregion
 
         #region Methods
@@ -147,15 +146,6 @@ namespace GarneLio.GTD.PresentationLayer.Views
         /// </summary>
         public void CalculateAll()
         {
-            // hide progress bar
-            _applicationManager.AddState(CalculationStates.ComputationFinished);
-
-            // check if the overview chart should be shown
-            if (_projectViews.Where(o => o.ProjectManager.CalculationInput.PartLoad != "Everything").Count() > 1)
-                _applicationManager.AddModelAnalysisOverview();
-            else
-                _applicationManager.ClearModelAnalysisOverview();
-
             // invoke the event CalculateAllFinished
             OnCalculateAllFinished(new EventArgs());
         }
@@ -169,13 +159,9 @@ namespace GarneLio.GTD.PresentationLayer.Views
         /// <param name="projectManager">An instance of projectmanager</param>
         public void CreateProjectView(ProjectManager projectManager)
         {
-            // update the model analysis overview chart
-            _applicationManager.AddModelAnalysisOverview();
-
             //create an instance of project view
             var item = new ProjectView(projectManager);
-            // _projectViews and Items are kept in step. The PartLoad counts in CalculateAll and
-            // OnControlLoaded read _projectViews, not Items.
+            // _projectViews and Items are kept in step.
             _projectViews.Add(item);
             // The new view is added before the loading view is removed, so the control always
             // holds at least one item.
@@ -184,6 +170,32 @@ namespace GarneLio.GTD.PresentationLayer.Views
             Items.Remove(_loadingView);
             // Selecting the new item makes it the value of SelectedProjectView.
             SelectedItem = item;
+        }
+
+        /// <summary>
+        /// Shows the project in a new tab with the given header.
+        /// </summary>
+        public void AddTab(ProjectManager projectManager, string header)
+        {
+            CreateProjectView(projectManager);
+            SelectedProjectView.Header = header;
+        }
+
+        /// <summary>
+        /// Closes the tab of the selected project.
+        /// </summary>
+        public void RemoveTab()
+        {
+            // The selected tab closes as a closing tab item does, with the save prompt.
+            OnControlUnloaded(this, new CloseViewEventArgs(ItemContainerGenerator.ContainerFromItem(SelectedItem)));
+        }
+
+        /// <summary>
+        /// The tab control holding the projects.
+        /// </summary>
+        public TabControl GetTabControl()
+        {
+            return this;
         }
         #endregion
 
@@ -200,6 +212,7 @@ namespace GarneLio.GTD.PresentationLayer.Views
             // is told last. This path shows no prompt and raises no event when the last view goes.
             _projectViews.Remove(projectView);
             Items.Remove(projectView);
+            projectView.Dispose();
             _applicationManager.RemoveProject(projectView.ProjectManager);
         }
         #endregion
@@ -225,95 +238,11 @@ namespace GarneLio.GTD.PresentationLayer.Views
         }
         #endregion
 
-        #region ShowStartPage
-
-        /// <summary>
-        /// Show the start page
-        /// </summary>
-        public void ShowStartPage()
-        {
-            // always remove the start page if it is already there
-            CloseStartPage();
-
-            // open when not yet open
-            if (Items.IndexOf(_loadingView.MainView as StartPageView) == -1)
-            {
-                // create the complete view
-                Items.Insert(0, GenerateStartPage(_loadingView.MainView as StartPageView));
-
-                // ensure the single tab item is selected
-                if (Items.Count == 1)
-                    SelectedIndex = 0;
-            }
-            else
-                SelectedIndex = 0;
-        }
-
-        /// <summary>
-        /// Close the start page
-        /// </summary>
-        public void CloseStartPage()
-        {
-            // remove start page if open
-            if (Items.IndexOf(_loadingView.MainView as StartPageView) > -1)
-                Items.Remove(_loadingView.MainView as StartPageView);
-        }
-
-        /// <summary>
-        /// Update the start page if it is visible
-        /// </summary>
-        public void UpdateStartPage()
-        {
-            // only update when visible
-            if (Items.IndexOf(_loadingView.MainView as StartPageView) > -1)
-                ShowStartPage();
-        }
-        #endregion
-
         #endregion
 
         #region EventHandlers
 
-        #region OnLoaded
-
-        /// <summary>
-        /// Called when the view is successfully loaded.
-        /// Opens the project passed on the command line or configures the loading view
-        /// </summary>
-        /// <param name="sender">Instance of the currently loaded control</param>
-        /// <param name="e">Event argument accompanying the instance</param>
-        private async void OnLoaded(object sender, System.Windows.RoutedEventArgs e)
-        {
-            // initialize View Properties
-            _ = DetermineDocumentType();
-            // The handler is removed again in the file branch and when no project managers exist
-            // yet. Otherwise it stays subscribed, so every later creation updates the loading
-            // view.
-            ProjectCreator.CreationComplete += _projectCreator_CreationComplete;
-
-            // Open the prav possibly passed on the command line in a separate thread
-            if (ExternalApplicationInputs.IsProjectFile || ExternalApplicationInputs.IsEmbeddedTemplateToBeExtracted)
-                Task.Run(() =>
-                {
-                    // This runs on a thread-pool thread and is not awaited, so OnLoaded returns
-                    // before DetermineDocumentType completes here.
-                    _ = DetermineDocumentType();
-                    ProjectCreator.CreationComplete -= _projectCreator_CreationComplete;
-                }
-                );
-            else
-            {
-                // configure the progress bar
-                _loadingView.LoadingIcon.Visibility = Visibility.Hidden;
-
-                // The handler is dropped only when there are no project managers yet.
-                if (ProjectCreator.Instance.ProjectManagers.Count == 0)
-                {
-                    _ = DetermineDocumentType();
-                    ProjectCreator.CreationComplete -= _projectCreator_CreationComplete;
-                }
-            }
-        }
+        #region OnControlLoaded
 
         /// <summary>
         /// Handles the Selection of a Node in the Application tree
@@ -330,130 +259,29 @@ namespace GarneLio.GTD.PresentationLayer.Views
             // sources are handled here.
             if (args.OriginalSource is TabItem)
             {
-                // return when switching to start page
-                if (((TabItem)args.OriginalSource).Header is StartPageView)
-                    return;
-
-                //Create an instance of MessageBoxResult to capture the response from the user
-                var createNew = false;
-
-                // This assumes the parent of this control is a Grid whose first child is a
-                // TabItem. Any other layout throws an invalid cast.
-                if (_applicationManager.ActionPointCommunicator != null && _applicationManager.ActionPointCommunicator.NeedsNotification)
-                {
-                    ((TabItem)((Grid)Parent).Children[0]).IsSelected = true;
-
-                    // The box has only an OK button, so the result is OK and createNew becomes
-                    // true whenever the box is shown.
-                    createNew = MessageBox.Show("Action Point created by unknown application", Constant.ApplicationName.BASIC,
-                        MessageBoxButton.OK, MessageBoxImage.Information) == MessageBoxResult.OK;
-                }
-
                 // This is null when the tab content is not a project view. Each project-specific
                 // step below checks for that.
                 var projectView = ((TabItem)args.OriginalSource).Content as ProjectView;
 
                 // set the namespace for automation
                 if (projectView != null)
+                {
                     _applicationManager.ProjectNotation = projectView.ProjectManager.Filepath;
-
-                // update the start page
-                UpdateStartPage();
-
-                // Update the Analysis Plot
-                if (_applicationManager.Version == _projectViews.Where(o => o.ProjectManager.CalculationInput.PartLoad != "Everything").Count() &&
-                    _applicationManager.Version > 0)
-                {
-                    // check if the analysis already exists
-                    var existingAnalysis = OxyPlotGraph.GetExistingAnalysis(Constant.PlotControllerParameters.ModelAnalysis.ToString());
-
-                    // The flag is consumed here, so one copied JSON file updates the selected
-                    // model only once.
-                    if (SelectedJsonFile.Instance.JsonCopied)
-                    {
-                        // update the analysis
-                        if (existingAnalysis != null && existingAnalysis.ModelAnalysisList != null)
-                            existingAnalysis.UpdateSelectedModel(SelectedJsonFile.Instance.JsonFilePath);
-
-                        // switch of the flag
-                        SelectedJsonFile.Instance.JsonCopied = false;
-                    }
-
-                    // update the analysis when available
-                    if (projectView != null && existingAnalysis != null)
-                        AddDataPoints(existingAnalysis, projectView);
-                    else
-                        _applicationManager.AddModelAnalysisOverview();
-
-                    // update the layout of the analysis
-                    _applicationManager.CurrentLogEntityPerformanceIndicators.ModelAnalysisControlManager.PlotLayout();
+                    // The selected tab's project is the one Close and the menu jobs act on.
+                    _applicationManager.ChangeActiveProjectManager(projectView.ProjectManager);
                 }
-
-                //update auto update if menu in menuview is displayed
-                var menu = _loadingView.MainView.GetChildObject<MainMenu>();
-                // The menu is null when the main view holds no MainMenu, and then no menu state is
-                // refreshed.
-                if (menu != null)
-                {
-                    menu.UpdateAutoUpdate();
-                    menu.UpdateLicensingInformation();
-                    menu.UpdateAftertreatmentType();
-                    menu.UpdateShowFuelOilType();
-                    menu.UpdateChargeAirPressureReference();
-                    menu.UpdateShowAdditionalInformation();
-                    menu.UpdateCompareShaftPower();
-                }
-
-                if(projectView != null)
-                {
-                    // Select first item in Auxiliary View
-                    var auxiliaryView = projectView.GetChildObject<AuxiliaryView>();
-                    if (auxiliaryView != null)
-                    {
-                        // Only the first child that implements IPanelEntity is selected. Other
-                        // controls in the container are passed over.
-                        foreach (Control panel in auxiliaryView.CoolingSystemPanel.Container.Children)
-                        {
-                            if (panel is IPanelEntity)
-                            {
-                                ((IPanelEntity)panel).Select();
-                                break;
-                            }
-                        }
-                    }
-                }
-
-                // get calculation and statemanager
-                var calculation = projectView != null && projectView.ProjectManager.CalculationInput.CalculationLogic != null;
 
                 // Calculate the selected projectview
                 if (SelectedProjectView != null && _applicationManager.CalculationResults.IsComputationComplete == false &&
-                   calculation && _projectViews.Where(o => o.ProjectManager.CalculationInput.PartLoad != "Everything").Count() > 0)
+                   SelectedProjectView.ProjectManager.Template?.EngineType != null)
                 {
-                    // The logic is captured before the await, so the view that was selected when
+                    // The engine is captured before the await, so the view that was selected when
                     // the step began is computed, even if the selection changes meanwhile.
-                    var calculationLogic = SelectedProjectView.ProjectManager.CalculationInput.CalculationLogic;
+                    var engineManager = SelectedProjectView.ProjectManager.Template;
                     // Compute runs off the UI thread. The rest of this handler continues only
                     // after it finishes.
-                    await Task.Run(() => calculationLogic.Compute(_applicationManager));
+                    await Task.Run(() => engineManager.ComputeAll());
                 }
-
-                // create new istance of the project when in action point mode
-                if (createNew && _applicationManager.ActionPointCommunicator.HasCreatedFile)
-                {
-                    // This block runs after the computation. createNew can only be true if
-                    // ActionPointCommunicator was non-null when it was checked above. Both flags
-                    // are reset so the next tab selection does not repeat the recompute.
-                    _applicationManager.LogEntityPerformanceIndicatorsCollection = null;
-                    _applicationManager.CurrentLogEntityPerformanceIndicators = null;
-                    _applicationManager.RecomputeAllModels();
-                    _applicationManager.ActionPointCommunicator.NeedsNotification = false;
-                    _applicationManager.ActionPointCommunicator.HasCreatedFile = false;
-                }
-
-                //Hide the User Defined Parameters baloon - bugfix#1315
-                if (_loadingView.MainView is MainView)
-                    (_loadingView.MainView as MainView).CloseUserDefinedParameterAssitance();
 
                 if (_blockSelectionList)
                     _blockSelectionList = false;
@@ -482,16 +310,13 @@ namespace GarneLio.GTD.PresentationLayer.Views
                     //Ask the user if he wishes to save the current project if it has unsaved edits,
                     //Else, simply close the view and remove it from the application
                     var projectView = ((TabItem)e.Sender).Content as ProjectView;
-                    // The prompt appears only for a version above zero that differs from the
-                    // newest history Id. For example, Version 3 with a largest Id of 5 prompts,
-                    // and Version 5 does not. Max is reached only when Version > 0, and it throws
-                    // if the history is empty.
-                    if (projectView.ProjectManager.Version > 0 && projectView.ProjectManager.Version != projectView.ProjectManager.ProjectManagerHistory.Entities.Max(o => o.Id))
+                    // The prompt appears only for a project with a file that differs from that file.
+                    if (projectView.ProjectManager.FilePath != null && _applicationManager.HasUnsavedChanges(projectView.ProjectManager.ProjectId))
                     {
                         // Cancel is the default answer. Yes saves, and No closes without saving.
                         dialogResult = MessageBox.Show(
                                    "'" + Path.GetFileNameWithoutExtension(projectView.ProjectManager.Filepath) + "' has been modified\r\n\r\nDo you want to save the changes you made?",
-                                   Constant.ApplicationName.BASIC, MessageBoxButton.YesNoCancel, MessageBoxImage.Question,
+                                   AppConfig.General.ApplicationTitle, MessageBoxButton.YesNoCancel, MessageBoxImage.Question,
                                    MessageBoxResult.Cancel);
 
                         if (dialogResult != MessageBoxResult.Cancel)
@@ -503,31 +328,6 @@ namespace GarneLio.GTD.PresentationLayer.Views
                         {
                             // The close is marked as cancelled and the handler returns before any
                             // view is removed or any state changes.
-                            e.IsCancelled = true;
-                            return;
-                        }
-                    }
-                    else if (DocumentType == Constant.DocumentTypes.PRMX && _applicationManager.ActionPointCommunicator != null &&
-                        _applicationManager.ActionPointCommunicator.HasCreatedFile == false)
-                    {
-                        // This prompt is reached only when the first one was not. Nothing is saved
-                        // here; the answer only sets a flag on ActionPointCommunicator.
-                        dialogResult = MessageBox.Show(
-                               "'" + Path.GetFileNameWithoutExtension(projectView.ProjectManager.Filepath) + "' has been modified\r\n\r\nDo you want to save the changes you made?",
-                               Constant.ApplicationName.BASIC, MessageBoxButton.YesNoCancel, MessageBoxImage.Question,
-                               MessageBoxResult.Cancel);
-
-                        if (dialogResult != MessageBoxResult.Cancel)
-                        {
-                            // Yes marks the communicator as initialized, and No marks it as
-                            // ignored.
-                            if (dialogResult == MessageBoxResult.Yes)
-                                _applicationManager.ActionPointCommunicator.IsInitialized = true;
-                            else
-                                _applicationManager.ActionPointCommunicator.IsIgnored = true;
-                        }
-                        else
-                        {
                             e.IsCancelled = true;
                             return;
                         }
@@ -545,13 +345,10 @@ namespace GarneLio.GTD.PresentationLayer.Views
                     //Update the Application Manager
                     _applicationManager.RemoveProject(projectView.ProjectManager);
 
-                    // This runs before Items.Remove, so the closing tab is still in Items at that
-                    // point.
-                    CheckAllProjectViewsRemoved();
-
                     // The tab is removed last, after the selection has moved to index 0 and the
                     // manager has dropped the project.
                     Items.Remove(projectView);
+                    projectView.Dispose();
                 }
         }
         #endregion
@@ -569,41 +366,26 @@ namespace GarneLio.GTD.PresentationLayer.Views
         }
         #endregion
 
-        #region OnCreationComplete
-
-        /// <summary>
-        /// Executes when the creation of a new project completes.
-        ///  Handles the states in statedialog once the ProjectCreator.CreationComplete evnet comes
-        /// </summary>
-        /// <param name="sender"></param>
-        /// <param name="e"></param>
-        private void _projectCreator_CreationComplete(object sender, EventArgs e)
-        {
-            // This runs for every completed creation while the handler stays subscribed (see
-            // OnLoaded).
-            _loadingView.Update();
-        }
-        #endregion
-
         #region OnProjectAdded
 
         /// <summary>
         /// Executes when the user adss a new project.
-        /// Starts the calculation of the added project in the background.
+        /// Shows it in a new tab and starts the calculation of the added project in the background.
         /// </summary>
-        /// <param name="sender">ProjectCreator.Instance.ProjectManager instance</param>
+        /// <param name="sender">The ApplicationManager instance</param>
         /// <param name="e">ProjectAddedEventArgs instance</param>
         private void OnProjectAdded(object sender, ProjectAddedEventArgs e)
         {
             // calculate the added project in the background
             var projectManagerDuplicate = e.ProjectManager;
+            AddTab(projectManagerDuplicate, projectManagerDuplicate.ShortendProjectName);
             // The task is not awaited. The handler returns at once, and any exception from the
             // calculation stays inside the returned task.
             Task.Run(() =>
             {
                 // The captured local holds the manager from these event arguments, not from the
                 // current selection.
-                AnimaInvoker.Instance.InvokeProjectCalculation(projectManagerDuplicate);
+                projectManagerDuplicate.Template.ComputeAll();
             });
         }
         #endregion

@@ -126,10 +126,10 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
         public string Revision { get; set; }
 
         /// <summary>
-        /// The cooling water temperature of the condition (Cwot).
+        /// The cooling water temperature of the condition (Cwot), its Value in its unit.
         /// </summary>
         [XmlIgnore]
-        public ValueWithUnit CondCoolingWaterTemperature => Cwot;
+        public ValueWithUnit CondCoolingWaterTemperature => Cwot?.InSelectedUnit;
 
         public Condition()
         {

@@ -160,8 +160,11 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 		// Heat loads and design temperatures of the coolers that the ESPM text report prints;
 		// unset they are 0, and the report leaves out the heat lines that are 0.
 
+		/// <summary>
+		/// The mode the engine is laid out in (DimensioningMode).
+		/// </summary>
 		[XmlIgnore]
-		public EngineMode EngineMode { get; set; }
+		public EngineMode EngineMode => DimensioningMode;
 
 		[XmlIgnore]
 		public int NumberOfCylinders => Cylinder;

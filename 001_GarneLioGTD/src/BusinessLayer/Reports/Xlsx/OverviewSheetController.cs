@@ -7,8 +7,8 @@ using Table_OperationalLimits = GarneLio.GTD.BusinessLayer.Common.Definitions.De
 namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 {
     /// <summary>
-    /// Fills the overview sheet: the project name goes into row 1, and the loads flagged
-    /// ShowInOverview are written from row 7 onward.
+    /// Fills the overview sheet: the project name goes into row 1, and the visible loads are
+    /// written from row 7 onward, one a row.
     /// </summary>
     public class OverviewSheetController : ExcelSheetController
     {
@@ -44,9 +44,8 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 
                 //second row
                 row = 7;
-                // Goes through every condition, then its modes, then their loads. A null or
-                // non-boolean ShowInOverview is read by Convert.ToBoolean, and a null value counts
-                // as false.
+                // Goes through every mode, then its conditions, then their loads; only visible
+                // loads are written.
                 foreach (var mode in results.ModeResults)
                 {
                     foreach (var condition in mode.ConditionResults)
@@ -70,7 +69,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                                         load.Bmep?.ValueInUnit));
                                 ws.GetCell(row, Table_OperationalLimits.IndexScavengingAirPressureBar).SetValueSafe(
                                     conversionService.ConvertDouble(OV.LoadScavengingAirReceiverPressure,
-                                        load.Pscav?.ValueInUnit));
+                                        load.Pscav?.ConvertToUnit(GarneLio.GTD.Common.Units.UnitsOfMeasure.Bar)));
                                 ws.GetCell(row, Table_OperationalLimits.IndexEngineRpm).SetValueSafe(
                                     conversionService.ConvertDouble(OV.LoadSpeed, load.Speed?.ValueInUnit));
 

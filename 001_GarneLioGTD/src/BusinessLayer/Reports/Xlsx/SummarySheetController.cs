@@ -105,8 +105,8 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                     }
                 }
 
-                // Second pass: only conditions, and within them only modes, that have at least one
-                // load with ShowNormalPower set.
+                // Second pass: only modes, and within them only conditions, that have at least one
+                // visible load.
                 foreach (ModeResult mode in results.ModeResults
                     .Where(m => m.ConditionResults.SelectMany(c => c.LoadResults)
                         .Any(l => l.Visible)))
@@ -151,7 +151,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 
                             excelRow.ElementAt(4).SetValueSafe(conversionService
                                 .ConvertDouble(OV.ScavengeAirPressure,
-                                    load.Pscav?.ValueInUnit));
+                                    load.Pscav?.ConvertToUnit(GarneLio.GTD.Common.Units.UnitsOfMeasure.Bar)));
 
                             if (excelRow.ElementAt(5).Address.ToStringLabel() != "F25")
                             {

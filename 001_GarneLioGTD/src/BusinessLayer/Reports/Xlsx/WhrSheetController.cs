@@ -149,9 +149,8 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                     // The id is a leading space followed by the condition index and the 1-based
                     // mode number. For example, condition 2, mode index 0 gives " 21".
                     condition_id.Value = (" " + conCounter + (relativeRow + 1));
-                    // Per-load values come from Loads[SelectedBlowerAir.CurrentLoadIndex], which
-                    // is only the load selected for the blower air. That index must lie within the
-                    // mode's Loads list.
+                    // Per-load values come from the selected load of the mode in the condition (its
+                    // highest).
                     engineSpeed.SetValueSafe(conversionService.ConvertDouble(OV.LoadSpeed,
                         SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).Speed?.ValueInUnit));
 

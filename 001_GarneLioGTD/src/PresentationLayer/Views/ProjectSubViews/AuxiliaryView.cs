@@ -3,8 +3,6 @@ using System.Windows;
 using System.Windows.Controls;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.PresentationLayer.DataControls;
-using GarneLio.GTD.PresentationLayer.Graphics.OxyPlotGraphs;
-using GarneLio.GTD.DataAccessLayer.Entities.Constants;
 
 namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
 {
@@ -34,40 +32,40 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             InitializeComponent();
 
             // configure the cooling system panel
-            CoolingSystemPanel.PanelController = _auxiliaryController.CoolingSystemController;
+            CoolingSystemPanel.PanelController = _auxiliaryController;
 
             // configure the waste heat recovery panel
-            WasteHeatRecoveryPanel.PanelController = _auxiliaryController.WasteHeatRecoveryController;
+            WasteHeatRecoveryPanel.PanelController = _auxiliaryController;
 
             // configure the waste heat recovery steam panel
-            WasteHeatRecoverySteamPanel.PanelController = _auxiliaryController.WasteHeatRecoverySteamController;
+            WasteHeatRecoverySteamPanel.PanelController = _auxiliaryController;
 
             // configure the fuel oil panel
-            FuelOilPanel.PanelController = _auxiliaryController.FuelOilController;
+            FuelOilPanel.PanelController = _auxiliaryController;
 
             // configure the starting air panel
-            StartingAirPanel.PanelController = _auxiliaryController.StartingAirController;
+            StartingAirPanel.PanelController = _auxiliaryController;
 
             // configure the gas fuel panel
-            GasFuelPanel.PanelController = _auxiliaryController.GasFuelController;
+            GasFuelPanel.PanelController = _auxiliaryController;
 
             // configure the lubrication system panel
-            LubricatingOilSystemPanel.PanelController = _auxiliaryController.LubricatingOilSystemController;
+            LubricatingOilSystemPanel.PanelController = _auxiliaryController;
 
             // configure the ventilation panel
-            VentilationPanel.PanelController = _auxiliaryController.VentilationController;
+            VentilationPanel.PanelController = _auxiliaryController;
 
             // configure the low pressure SCR panel
-            LpScrPanel.PanelController = _auxiliaryController.LPScRController;
+            LpScrPanel.PanelController = _auxiliaryController;
 
             //Ictercontroller data
-            IcerPanel.PanelController = _auxiliaryController.IcerController;
+            IcerPanel.PanelController = _auxiliaryController;
 
             //Scrubbercontroller data
-            ScrubberPanel.PanelController = _auxiliaryController.ScrubberController;
+            ScrubberPanel.PanelController = _auxiliaryController;
 
             // configure the exhaust gas
-            ExhaustGasPanel.PanelController = _auxiliaryController.ExhaustGasController;
+            ExhaustGasPanel.PanelController = _auxiliaryController;
 
             // init auto scroll
             ExhaustGasPanel.AutoScrollToAffectedComponents += AutoScrollToAffectedComponents;
@@ -106,8 +104,16 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         private void ExhaustGasPanel_Loaded(object sender, RoutedEventArgs e)
         {
             // WPF can raise Loaded more than once, for example when the panel re-enters the visual
-            // tree, and each time a rescale is triggered.
-            _auxiliaryController.ExhaustGasController.FireRescale();
+            // tree, and each time the values are shown again, scaled to the CMCR power.
+            ExhaustGasPanel.ChangeExhaustGasInformation(_auxiliaryController.GetExhaustGasInfo(), _auxiliaryController.GetPowerCmcr());
+        }
+
+        /// <summary>
+        /// Brings the panel whose change affects other components into view.
+        /// </summary>
+        private void AutoScrollToAffectedComponents(object sender, EventArgs e)
+        {
+            ((FrameworkElement)sender).BringIntoView();
         }
 
 

@@ -2,12 +2,9 @@ using System;
 using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
-using GarneLio.GTD.PresentationLayer.Common;
 using GarneLio.GTD.PresentationLayer.DataControls;
-using Binding = System.Windows.Data.Binding;
-using Cursors = System.Windows.Input.Cursors;
-using MessageBox = GarneLio.GTD.Common.Messages.MessageBox;
 using GarneLio.GTD.Common.CustomEventArgs;
+using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 
 namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
@@ -25,8 +22,8 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         #region Constructor
 
         /// <summary>
-        /// Both configurator controls share the same ConditionModifier as their DataContext, so
-        /// edits made in one show in the other.
+        /// Both configurator controls take their limits, conditions and part loads from the
+        /// controller, so edits made in one show in the other.
         /// </summary>
         public ConditionsView(ConditionsController conditionsController)
         {
@@ -35,22 +32,21 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // set the view controller.
             _conditionsController = conditionsController;
 
-            ConditionConfiguratorControl.DataContext = _conditionsController.ConditionModifier;
-            PartloadConfiguratorControl.DataContext = _conditionsController.ConditionModifier;
+            ConditionConfiguratorControl.SetConditionsMinMax(_conditionsController);
+            PartloadConfiguratorControl.SetPartLoadsMinMax(_conditionsController);
+            _conditionsController.GetConditions().ForEach(condition => ConditionConfiguratorControl.AddCondition(condition));
+            PartloadConfiguratorControl.AddPartLoads(_conditionsController.GetPartloads());
 
-            // Dispose removes this handler, so the modifier does not keep this view alive after it
-            // is closed.
-            _conditionsController.ConditionModifier.PropertyChanged += conditionEditController_PropertyChanged;
-
-            _conditionsController.View = this;
+            // Dispose removes this handler, so the controller does not keep this view alive after
+            // it is closed.
+            _conditionsController.ConditionChanged += conditionEditController_PropertyChanged;
         }
         #endregion
 
         #region IDisposable Members
 
         /// <summary>
-        /// The controller's View is cleared and the handler removed here, undoing what the
-        /// constructor registered.
+        /// The handler is removed here, undoing what the constructor registered.
         /// </summary>
         public void Dispose()
         {
@@ -58,24 +54,22 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             ConditionConfiguratorControl.Dispose();
             PartloadConfiguratorControl.Dispose();
            
-            _conditionsController.View = null;
-            
-            _conditionsController.ConditionModifier.PropertyChanged -= conditionEditController_PropertyChanged;
+            _conditionsController.ConditionChanged -= conditionEditController_PropertyChanged;
         }
         #endregion
 
         #region eventhandlers
 
         /// <summary>
-        /// Runs on every property change of the modifier, whichever property it was, and copies the
-        /// selected condition's name into the control. An empty or null name sets Value to null
-        /// rather than an empty string.
+        /// Runs on every condition change of the controller and copies the changed condition's
+        /// name into the control. An empty or null name sets Value to null rather than an empty
+        /// string.
         /// </summary>
         private void conditionEditController_PropertyChanged(object sender, EventArgs e)
         {
-                if (!string.IsNullOrEmpty(_conditionsController.ConditionModifier.SelectedCondition.ConditionName))
+                if (!string.IsNullOrEmpty((e as ConditionChangedEventArgs)?.AmbientCondition?.Name))
                     {
-                        ConditionConfiguratorControl.Value = _conditionsController.ConditionModifier.SelectedCondition.ConditionName;
+                        ConditionConfiguratorControl.Value = ((ConditionChangedEventArgs)e).AmbientCondition.Name;
                     }
                 else { ConditionConfiguratorControl.Value = null; }
             
@@ -100,8 +94,28 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         {
             NumberOfPartLoadBox.IsEnabled = true;
             PartloadNameBox.IsEnabled = true;
-            NumberOfPartLoadBox.Text = _conditionsController.ConditionModifier.NumberOfPartLoads.ToString();
-            PartloadNameBox.Text = _conditionsController.ConditionModifier.PartloadName;
+            NumberOfPartLoadBox.Text = _conditionsController.GetPartloads().LastOrDefault().ToString();
+            PartloadNameBox.Text = ConditionConfiguratorControl.Value;
+        }
+
+        /// <summary>
+        /// The condition handlers hand the configurator's changes to the controller.
+        /// </summary>
+        private void ConditionConfiguratorControl_ConditionChanged(object sender, ConditionChangedEventArgs e)
+        {
+            if (e.AmbientCondition != null)
+                _conditionsController.ChangeCondition(e.AmbientCondition);
+        }
+
+        private void ConditionConfiguratorControl_ConditionRemoved(object sender, ConditionChangedEventArgs e)
+        {
+            if (e.AmbientCondition != null)
+                _conditionsController.RemoveCondition(e.AmbientCondition);
+        }
+
+        private void ConditionConfiguratorControl_AddConditionRequested(object sender, AddConditionRequestedEventArgs e)
+        {
+            ConditionConfiguratorControl.AddCondition(_conditionsController.AddConditionType(ConditionType.Custom));
         }
 
         /// <summary>
@@ -111,30 +125,27 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         /// <param name="e"></param>
         private void PartloadConfiguratorControl_PartloadChanged(object sender, PartloadChangedEventArgs e)
         {
-            // The list needs at least one entry, because indexing an empty list throws. A null
-            // first entry leaves the selection unchanged.
-            if (e.PartloadList[0] == null)
+            // The configurator's rows are the project's part loads.
+            var partloadList = PartloadConfiguratorControl.PartloadViews.Select(item => item.Value).ToList();
+            _conditionsController.ChangePartloads(partloadList);
+
+            // An empty list leaves the selection unchanged.
+            if (partloadList.Count == 0)
             { return; }
             // The tracked index becomes count - 1 after each change, so this branch runs whenever
             // count >= index + 1. For example, with index 3 and count 4 the index stays 3. With
             // index 3 and count 3 neither branch runs.
-            if (e.PartloadList.Count() > _currentPartloadIndex)
+            if (partloadList.Count() > _currentPartloadIndex)
             {
-                _currentPartloadIndex = e.PartloadList.Count() - 1;
-                // NumberOfPartLoads takes the LoadPercentage of the last entry, and that entry
-                // becomes the selected partload.
-                _conditionsController.ConditionModifier.NumberOfPartLoads = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
-
- 
-                    _conditionsController.ConditionModifier.SelectedPartload = e.PartloadList[e.PartloadList.Count() - 1];
+                _currentPartloadIndex = partloadList.Count() - 1;
+                // The part load box shows the load of the last entry.
+                NumberOfPartLoadBox.Text = partloadList[partloadList.Count() - 1].ToString();
             }
             else
-                if (e.PartloadList.Count() < _currentPartloadIndex)
+                if (partloadList.Count() < _currentPartloadIndex)
             {
-                _currentPartloadIndex = e.PartloadList.Count() - 1;
-                _conditionsController.ConditionModifier.NumberOfPartLoads = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
-
-                _conditionsController.ConditionModifier.SelectedPartload = e.PartloadList[e.PartloadList.Count() - 1];
+                _currentPartloadIndex = partloadList.Count() - 1;
+                NumberOfPartLoadBox.Text = partloadList[partloadList.Count() - 1].ToString();
             }
 
             var maximumPartLoadHeight = PartloadConfiguratorControl.PartloadListView.Items.Cast<BasePartLoadView>().Select(item => item.ListRowHeight).Concat(new[] { 0.0 }).Max();
@@ -151,23 +162,21 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         /// </summary>
         private void PartloadConfiguratorControl_PartloadChanged_1(object sender, PartloadChangedEventArgs e)
         {
-            if (e.PartloadList[0] == null)
+            var partloadList = PartloadConfiguratorControl.PartloadViews.Select(item => item.Value).ToList();
+            _conditionsController.ChangePartloads(partloadList);
+
+            if (partloadList.Count == 0)
             { return; }
-            if (e.PartloadList.Count() > _currentPartloadIndex)
+            if (partloadList.Count() > _currentPartloadIndex)
             {
-                _currentPartloadIndex = e.PartloadList.Count() - 1;
-                _conditionsController.ConditionModifier.NumberOfPartLoads = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
-
-
-                _conditionsController.ConditionModifier.SelectedPartload = e.PartloadList[e.PartloadList.Count() - 1];
+                _currentPartloadIndex = partloadList.Count() - 1;
+                NumberOfPartLoadBox.Text = partloadList[partloadList.Count() - 1].ToString();
             }
             else
-                if (e.PartloadList.Count() < _currentPartloadIndex)
+                if (partloadList.Count() < _currentPartloadIndex)
             {
-                _currentPartloadIndex = e.PartloadList.Count() - 1;
-                _conditionsController.ConditionModifier.NumberOfPartLoads = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
-
-                _conditionsController.ConditionModifier.SelectedPartload = e.PartloadList[e.PartloadList.Count() - 1];
+                _currentPartloadIndex = partloadList.Count() - 1;
+                NumberOfPartLoadBox.Text = partloadList[partloadList.Count() - 1].ToString();
             }
 
             var maximumPartLoadHeight = PartloadConfiguratorControl.PartloadListView.Items.Cast<BasePartLoadView>().Select(item => item.ListRowHeight).Concat(new[] { 0.0 }).Max();
@@ -199,8 +208,13 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             GenerateCondition();
         }
 
+        /// <summary>
+        /// Returns to the standard part loads.
+        /// </summary>
         private void GenerateCondition()
         {
+            PartloadConfiguratorControl.ClearPartLoads();
+            PartloadConfiguratorControl.AddPartLoads(_conditionsController.ResetPartloads());
         }
 
         #endregion

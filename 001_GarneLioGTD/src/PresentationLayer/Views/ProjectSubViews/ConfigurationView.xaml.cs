@@ -1,17 +1,9 @@
 using System;
 using System.Windows;
 using System.Windows.Controls;
-using GarneLio.GTD.PresentationLayer.Common;
 using GarneLio.GTD.PresentationLayer.DataControls;
-using GarneLio.GTD.BusinessLayer.DataManagers;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
-using GarneLio.GTD.Common.Controls.WindowsAndScreens;
-using GarneLio.GTD.Common.Enums;
-using Color = GarneLio.GTD.Common.Controls.Enums.Color;
-using ColumnDefinition = System.Windows.Controls.ColumnDefinition;
-using Colors = GarneLio.GTD.Common.Enums.Colors;
-using UserControl = System.Windows.Controls.UserControl;
-using GarneLio.GTD.BusinessLayer.SessionLogic;
+using GarneLio.GTD.Common.Interfaces;
 
 namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
 {
@@ -26,8 +18,9 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         #region Constructor
 
         /// <summary>
-        /// Each panel is bound to its own part of ConfigurationUi. The named elements exist only
-        /// after InitializeComponent.
+        /// Each panel shows its own part of the controller's configuration and hands the user's
+        /// choice back to it. The named elements exist only after InitializeComponent. The
+        /// controller lives as long as the project and its views, so the handlers stay attached.
         /// </summary>
         public ConfigurationView(ConfigurationController configurationController)
         {
@@ -36,28 +29,29 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             //Setting _configurationController context with configurationController.
             _configurationController = configurationController;
 
-            CylinderPanel.DataContext = _configurationController.ConfigurationUi.CylinderUiUpdater;
-            RatingField.DataContext = _configurationController.ConfigurationUi.RatingFieldParameter;
-            CmcrInputBoxControl.DataContext = _configurationController.CmcrInputContext;
-            CsrInputBoxControl.DataContext = _configurationController.CsrInputContext;
-            TuningPanel.DataContext = _configurationController.ConfigurationUi.SelectedTuning;
-            OptionPanel.DataContext = _configurationController.ConfigurationUi.SelectedOption;
+            _configurationController.CylinderChanged += (sender, e) => CylinderPanel.ChangeCylinderItems(e.CylidnerItems);
+            _configurationController.RatingFieldChanged += (sender, e) => RatingField.DataContext = e.RatingField;
+            CmcrInputBoxControl.CmcrChanged += (sender, e) => _configurationController.ChangeRatingPoint(e.RatingPoint.X, e.RatingPoint.Y, true);
+            CsrInputBoxControl.CsrChanged += (sender, e) => _configurationController.ChangeCsr(CsrInputBoxControl.CsrValue);
+            _configurationController.TuningsChanged += (sender, e) => TuningPanel.ChangeTunings(e.SpecificationItems);
+            _configurationController.OptionsChanged += (sender, e) => OptionPanel.DataContext = e.SpecificationItems;
             
-            TurboChargerPanel.DataContext = _configurationController.ConfigurationUi.SelectedTurboCharger;
+            _configurationController.TurboChargersChanged += (sender, e) => TurboChargerPanel.ChangeTurboChargers(e.TurboChargerItems);
+            TurboChargerPanel.SizeChanged += TurboChargerCountPanel_TurboChargerCountChanged;
             
-            CoolingSystemPanel.DataContext = _configurationController.ConfigurationUi.SelectedCoolingSystem;
+            _configurationController.CoolingSystemsChanged += (sender, e) =>
+            {
+                CoolingSystemPanel.DataContext = e.CoolingSystems;
+                CoolingSystemPanel.SelectedItem = e.SelectedCoolingSystem;
+            };
 
-            LubricatingOilSystemPanel.DataContext = _configurationController.ConfigurationUi.SelectedLubricatingOilSystem;
+            // Dispose removes both event handlers, so these registrations and Dispose must stay
+            // paired.
+            _configurationController.RatingPointChanged += _configurationController_RatingPointChangedEvent;
+            _configurationController.LubOilSystemsChanged += _configurationController_LubOilSystemsChangedEvent;
 
-            // Dispose clears View and removes both event handlers, so these registrations and
-            // Dispose must stay paired.
-            _configurationController.View = this;
-            _configurationController.RatingPointChangedEvent += _configurationController_RatingPointChangedEvent;
-            _configurationController.LubOilSystemsChangedEvent += _configurationController_LubOilSystemsChangedEvent;
-
-            // Sets the selected item from the selected lubricating oil system's current auxiliary
-            // system, after its DataContext is set.
-            LubricatingOilSystemPanel.SelectedItem = _configurationController.ConfigurationUi.SelectedLubricatingOilSystem.SelectedAuxiliarySystem;
+            // Sets the selected item from the current configuration's lubricating oil system.
+            LubricatingOilSystemPanel.SelectedItem = _configurationController.InputSelection.LubricatingOilSystem;
         }
         #endregion
         #region IDisposable Members
@@ -68,76 +62,50 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             CylinderPanel.Dispose();
             RatingField.Dispose();
             CmcrInputBoxControl.Dispose();
-            CsrInputBoxControl.Dispose();;
+            CsrInputBoxControl.Dispose();
             TuningPanel.Dispose();
             OptionPanel.Dispose();
-            LubricatingOilSystemPanel.Dispose();
-            CoolingSystemPanel.Dispose();
             TurboChargerPanel.Dispose();
  
-            // The handlers are removed and View is cleared after the panels are disposed, so the
-            // controller keeps no reference to this view.
-            _configurationController.RatingPointChangedEvent -= _configurationController_RatingPointChangedEvent;
-            _configurationController.LubOilSystemsChangedEvent -= _configurationController_LubOilSystemsChangedEvent;
-            _configurationController.View = null;
+            // The handlers are removed after the panels are disposed.
+            _configurationController.RatingPointChanged -= _configurationController_RatingPointChangedEvent;
+            _configurationController.LubOilSystemsChanged -= _configurationController_LubOilSystemsChangedEvent;
         }
         #endregion
         #region Eventhandler
 
         private void ResetToDefaultButtonClick(object sender, RoutedEventArgs e)
         {
-            // The confirmation uses the red palette and the Error status because the reset throws
-            // away every configuration change.
-            var dialogWindow = new OkCancelDialogWindow(new Palette
-                                                           {
-                                                               PrimaryColor = _configurationController.Project.DisplayArea.RedPrimaryColor,
-                                                               LightColor = _configurationController.Project.DisplayArea.RedLightColor,
-                                                               DarkColor = _configurationController.Project.DisplayArea.RedDarkColor,
-                                                               ErrorForegroundColor = _configurationController.Project.DisplayArea.RedDarkColor,
-                                                               ErrorShadowColor = _configurationController.Project.DisplayArea.TransparentRedColor,
-                                                           },
-                                                        Colors.TransparentRed,
-                                                        Status.Error,
-                                                        "Reset to default", "All configuration changes will be lost, reset to default?","Yes","No");
-
-            var dialogResult = dialogWindow.ShowDialog();
+            // The confirmation uses the error icon because the reset throws away every
+            // configuration change.
+            var dialogResult = MessageBox.Show("All configuration changes will be lost, reset to default?", "Reset to default", MessageBoxButton.YesNo, MessageBoxImage.Error);
             
-            // ShowDialog returns a nullable bool. Only an explicit true (Yes) goes on to reset,
-            // while No or closing the dialog (false or null) leaves the configuration unchanged.
-            if (dialogResult == null || !dialogResult.Value)
+            // Only an explicit Yes goes on to reset, while No leaves the configuration unchanged.
+            if (dialogResult != MessageBoxResult.Yes)
             {
                 return;
             }
 
-            // The reset has to come before the refresh below, or the view would show values from
-            // before the reset.
-            _configurationController.ResetToDefaultConfiguration();
-
-            // Make sure that the right Performance Parameters are shown in the view.
-            _configurationController.ShowValuesForCurrentCondition();
+            // The controller reports the reset configuration through its change events, which
+            // refresh the panels.
+            _configurationController.ReinitializeCurrentConfiguration();
         }
       
         private void _configurationController_RatingPointChangedEvent(object sender, RatingPointChangedEventArgs e)
         {
-            // Update the displayed Performance Parameters.
-            _configurationController.ShowValuesForCurrentCondition();
+            // Show the rating point the controller settled on.
+            CmcrInputBoxControl.Speed = e.RatingPoint.X;
+            CmcrInputBoxControl.Power = e.RatingPoint.Y;
         }
 
         /// <summary>
-        /// A change of lubricating oil system affects the catalytic, cylinder and piston group oil
-        /// consumption of the selected condition. These are recalculated before the view is
-        /// refreshed, so the refresh shows the new values.
+        /// A change of lubricating oil systems shows the systems now available and the selected
+        /// one; the oil consumptions follow from them in the computation.
         /// </summary>
         private void _configurationController_LubOilSystemsChangedEvent(object sender, LubOilSystemsChangedEventArgs e)
         {
-            var performanceParameters = _configurationController.ConfigurationUi.SelectedCondition.PerformanceParameters;
-
-            performanceParameters.CalculateCatalyticOilConsumption(_configurationController.ConfigurationUi.SelectedCondition);
-            performanceParameters.CalculateCylinderOilConsumption(_configurationController.ConfigurationUi.SelectedCondition);
-            performanceParameters.CalculatePistonGroupOilConsumption(_configurationController.ConfigurationUi.SelectedCondition);
-
-            _configurationController.ShowValuesForCurrentCondition();
-
+            LubricatingOilSystemPanel.DataContext = e.LubricatingOilSystems;
+            LubricatingOilSystemPanel.SelectedItem = e.SelectedLubricatingOilSystems;
         }
 
         /// <summary>
@@ -146,38 +114,40 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         /// </summary>
         private void CylinderPanel_CylinderSelectionChanged(object sender, CylinderSelectionChangedEventArgs e)
         {
-            _configurationController.SelectCylinder(e.SelectedIndex);
+            _configurationController.ChangeCylinder(e.CylinderItem.CylinderNumber);
         }
 
         private void TuningPanel_TuningSelectionChanged(object sender, TuningSelectionChangedEventArgs tuningSelectionChangedEventArgs)
         {
-            _configurationController.SelectTuning(tuningSelectionChangedEventArgs);
+            _configurationController.ChangeTuning(tuningSelectionChangedEventArgs.Tuning);
         }
 
         private void OptionPanel_OptionSelectionChanged(object sender, OptionSelectionChangedEventArgs optionSelectionChangedEventArgs)
         {
-            _configurationController.SelectOption(optionSelectionChangedEventArgs);
+            _configurationController.ChangeOptions(optionSelectionChangedEventArgs.Option, optionSelectionChangedEventArgs.Selected);
         }
 
         private void TurboChargerPanel_TurboChargerSelectionChanged(object sender, TurboChargerSelectionChangedEventArgs turboChargerSelectionChangedEventArgs)
         {
-            _configurationController.SelectTurboCharger(turboChargerSelectionChangedEventArgs);
+            _configurationController.ChangeTurboCharger(turboChargerSelectionChangedEventArgs.TurboChargerId, turboChargerSelectionChangedEventArgs.ScavengeAirCoolerId);
         }
 
 
         private void TurboChargerCountPanel_TurboChargerCountChanged(object sender, TurboChargerSizeChangedEventArgs e)
         {
-            _configurationController.SelectTurboChargerSize(e);
+            _configurationController.ChangeTurboChargerSize(e.TurboChargerName);
         }
 
-        private void CoolingSystemPanel_AuxiliarySystemChanged(object sender, AuxiliarySystemChangedEventArgs e)
+        private void CoolingSystemPanel_AuxiliarySystemChanged(object sender, SelectionChangedEventArgs e)
         {
-            _configurationController.SelectCoolingSystem(e);
+            if (CoolingSystemPanel.SelectedItem is IAuxiliarySystem auxiliarySystem)
+                _configurationController.ChangeCoolingSystem(auxiliarySystem);
         }
 
-        private void LubOilSystemPanel_AuxiliarySystemChanged(object sender, AuxiliarySystemChangedEventArgs e)
+        private void LubOilSystemPanel_AuxiliarySystemChanged(object sender, SelectionChangedEventArgs e)
         {
-            _configurationController.SelectLubricatingOilSystem(e);
+            if (LubricatingOilSystemPanel.SelectedItem is IAuxiliarySystem auxiliarySystem)
+                _configurationController.ChangeLubricatingOilSystem(auxiliarySystem);
         }
 
         #endregion

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Windows;
@@ -7,6 +8,7 @@ using System.Windows.Controls;
 using System.Windows.Documents;
 using System.Windows.Media;
 using GarneLio.GTD.BusinessLayer.Common.DataModels;
+using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.BusinessLayer.Reports;
@@ -15,8 +17,8 @@ using GarneLio.GTD.Common;
 using GarneLio.GTD.Common.Controls.Models;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
-using GarneLio.GTD.Common.Messages.GenericMessages;
 using GarneLio.GTD.PresentationLayer.DataControls;
+using Microsoft.Win32;
 using GarneLio.GTD.PresentationLayer.ResultTables;
 
 namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
@@ -56,6 +58,12 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             InitializeComponent();
 
             _resultsController = resultsController;
+            _reportCreator = new ReportCreator();
+
+            // The controller's export requests are written by the report creator.
+            _resultsController.RequestPdfExport += (s, e) => _reportCreator.CreatePdf(e.FilePath, e.ShowPagesFlags, e.SimplifiedOutput);
+            _resultsController.RequestXlsxExport += (s, e) => _reportCreator.CreateXlsx(e.FilePath, e.OpenFileAfterExport);
+            _resultsController.RequestXmlExport += (s, e) => _reportCreator.CreateXml(e.FilePath);
 
             _selectedEquation = "L4.4";
 
@@ -82,19 +90,19 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             ResultsOverview.ConditionSelectionChanged += (s, e) => { UpdateConditionRelatedElements(); };
 
             // Create a dummy host to retain variables that should be retained over the session in this.
-            _dummyHost = new Border { DataContext = _resultsController.ViewModel };
+            _dummyHost = new Border { DataContext = _resultsController };
         }
 
         /// <summary>
-        /// Results are applied first. The condition controls are then built from
-        /// EntryPoint.CurrentProject.Results, not from the parameter.
+        /// Results are applied first. The condition controls are then built from the controller's
+        /// Results, not from the parameter.
         /// </summary>
         public void ChangeResult(Results results)
         {
             UpdateResults(results);
             InitializeConditionResults();
 
-            if(results.FileResults is null)
+            if(results.ModeResults is null)
             {
                 // Special case for the new "Possible Configurations" feature. We want to show the results for all possible configurations.
                 EngineModeBox.Visibility = Visibility.Collapsed;
@@ -106,37 +114,57 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             }
 
             // The data context is set before the change notification so the overview works against
-            // the current project's view state.
-            ResultsOverview.DataContext = EntryPoint.CurrentProject.ViewState;
+            // the current results.
+            ResultsOverview.DataContext = results;
             ResultsOverview.ConditionsHaveChanged();
-
-            // Create the report containers ahead of time if they are not there to avoid UI hanging during report creation process.
-            if(ReportManager.Is3DGeneratorEnabled() || results.FileResults is null) return;
-            // Passes one less than the number of mode results, for example 2 for three modes. An
-            // empty ModeResults passes -1. The null case has already returned above.
-            ReportManager.GetInstance().InitializeReportContainers(results.FileResults.ModeResults.Count - 1);
         }
 
-        // User requested export as SVG, image, text-file etc.
+        /// <summary>
+        /// Shows the results in the result tables: each takes the mode result of its engine mode
+        /// and the project's part loads. A table without a result (no such mode, or no WHR result
+        /// for its age condition) is hidden.
+        /// </summary>
+        private void UpdateResults(Results results)
+        {
+            _reportCreator.SetResults(results);
+            foreach (ThermoDynamicTable table in _thermoDynamicTables)
+            {
+                ModeResult modeResult = results.ModeResults?.FirstOrDefault(item => item.ModeName == table.EngineFuelMode);
+                bool shown = modeResult != null && (table.AgeCondition == AgeCondition.None || modeResult.GetConditionResult(table.ConditionType)?.AgeConditionResults?.Count > 0);
+                if (shown)
+                    table.ChangeResult(modeResult, _resultsController.GetPartLoads());
+                table.Visibility = shown ? Visibility.Visible : Visibility.Collapsed;
+                if (table.Parent == null)
+                    ResultStack.Children.Add(table);
+            }
+        }
+
+        // User requested export as PDF, Excel or XML file.
         private void OnRequestFileExport(object sender, RequestFileExportEventArgs e)
         {
-            // Export runs the same tab switch as print and preview, but blocks no input and waits
-            // for no completion event.
-            if(!PropertyContainer.ResultsView.ResultsActive)
+            // Without a path in the request the user picks the file.
+            string filePath = e.FilePath;
+            if (filePath == null)
             {
-                Hide3DModelAndResults();
+                var saveFileDialog = new SaveFileDialog { Filter = e.ReportType + "|*." + e.ReportType.ToString().ToLowerInvariant() };
+                if (saveFileDialog.ShowDialog() != true)
+                    return;
+                filePath = saveFileDialog.FileName;
             }
 
-            // The file is requested before the result tab changes, so it is built from the state
-            // that was active when the request came in.
-            ReportManager.GetInstance().PrintFile(e);
-
-            // The tab index comes from the request, so the view switches to the result that was
-            // exported.
-            PropertyContainer.ViewStack.SelectedResultTabIndex = e.ResultIndex;
-            PropertyContainer.ViewController.SwitchViewState(ProjectLayerViewStates.ResultsView);
-            PropertyContainer.ResultsView.UpdateResultContent();
-            PropertyContainer.ResultsView.TurnSelectedDataIntoTableAsync();
+            // The file is written from the results on show when the request came in.
+            switch (e.ReportType)
+            {
+                case ReportType.Xlsx:
+                    _resultsController.ExportResultsToXlsx(filePath, e.OpenFileAfterExport);
+                    break;
+                case ReportType.Xml:
+                    _resultsController.ExportResultsToXml(filePath);
+                    break;
+                default:
+                    _resultsController.ExportResultsToPdf(filePath, e.ShowPagesFlags, e.SimplifiedOutput);
+                    break;
+            }
         }
 
         // User requested print from ComputationView.
@@ -145,43 +173,10 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // Block user input to prevent exception due to re-calculation while print is being prepared.
             ContentGrid.IsHitTestVisible = false;
 
-            if(!PropertyContainer.ResultsView.ResultsActive)
-            {
-                Hide3DModelAndResults();
-            }
+            // The PDF of the results is written to the export folder and opened for printing.
+            System.Diagnostics.Process.Start(_reportCreator.CreatePdf(e.SimplifiedOutput));
 
-            // Subscribed before PrintFile so that a completion raised during that call still
-            // reaches the handler. The handler detaches itself, so each request adds exactly one
-            // subscription.
-            ReportManager.GetInstance().FilePrintComplete += OnFilePrintComplete;
-
-            ReportManager.GetInstance().PrintFile(e);
-
-            PropertyContainer.ViewStack.SelectedResultTabIndex = e.ResultIndex;
-            PropertyContainer.ResultsView.UpdateResultContent();
-            PropertyContainer.ResultsView.TurnSelectedDataIntoTableAsync();
-
-            // Create a file in case the user uses the direct print option. This way a file will be available for the printer.
-            if(ApplicationSettings.GetInstance().GeneralSettings.UseDirectPrint)
-            {
-                // Task.Yield lets the handler return first. The rest runs later as a continuation
-                // on the UI thread.
-                async Task CreatePrintFileAsync()
-                {
-                    await Task.Yield();
-                    // The preview flag is set before the generator check and is set even when no
-                    // PDF follows.
-                    SettingsManager.GetInstance().ReportSettings.ComputationPreview3D = true;
-                    if(!ReportManager.Is3DGeneratorEnabled())
-                    {
-                        // Reads the selected tab index after the yield, which is the value
-                        // assigned from the request above.
-                        ReportManager.GetInstance().PrintFile(new RequestFileExportEventArgs(ReportType.Pdf, PropertyContainer.ViewStack.SelectedResultTabIndex));
-                    }
-                }
-                // The task is discarded, so the print handler does not wait for the PDF.
-                _ = CreatePrintFileAsync();
-            }
+            OnFilePrintComplete(this, EventArgs.Empty);
         }
 
         // User requested file preview from ComputationView.
@@ -190,88 +185,47 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // Block user input to prevent exception due to re-calculation while preview is loading.
             ContentGrid.IsHitTestVisible = false;
 
-            if(!PropertyContainer.ResultsView.ResultsActive)
-            {
-                Hide3DModelAndResults();
-            }
+            System.Diagnostics.Process.Start(_reportCreator.CreatePdf(e.SimplifiedOutput));
 
-            // Subscribed before PrintFile for the same reason as in the print path.
-            // OnFilePreviewComplete detaches it again.
-            ReportManager.GetInstance().FilePreviewComplete += OnFilePreviewComplete;
-
-            ReportManager.GetInstance().PrintFile(e);
-
-            PropertyContainer.ViewStack.SelectedResultTabIndex = e.ResultIndex;
-            PropertyContainer.ResultsView.UpdateResultContent();
-            PropertyContainer.ResultsView.TurnSelectedDataIntoTableAsync();
+            OnFilePreviewComplete(this, EventArgs.Empty);
         }
 
         /// <summary>
-        /// The name passed to the transition is always ScavengeRatios, whatever result e refers to.
+        /// Opens the results screen on the tables of the results.
         /// </summary>
         private void OnResultButtonPressed(object sender, ResultButtonPressed e)
         {
-            // Provide input about the type of the result to the transition animation.
-            const string resultName = nameof(ScavengeRatios);
-            PropertyContainer.ResultsView.currentResultName = resultName;
-
-            PropertyContainer.ViewStack.SelectedResultTabIndex = e.ResultIndex;
-
-            // Only show the 3D model if requested and only switch screen state if selected tab index has changed.
-            if(ApplicationSettings.GetInstance().GeneralSettings.Show3dModelOnInputScreen == false)
-            {
-                PropertyContainer.ComputationView.Restart3DModelWithVisibility(false);
-            }
-            else
-            {
-                PropertyContainer.ComputationView.UpdateWithModelOrientationOfResultView();
-            }
-            // The 3D model state is settled before the view switch, so the results screen opens
-            // with the chosen model visibility.
-            PropertyContainer.ViewController.SwitchViewState(ProjectLayerViewStates.ResultsView);
-
-            PropertyContainer.ResultsView.UpdateResultContent();
-            PropertyContainer.ResultsView.TurnSelectedDataIntoTableAsync();
+            OutputBox.Visibility = Visibility.Visible;
+            ResultScrollViewer.ScrollToTop();
         }
 
         /// <summary>
-        /// Input was blocked when the print request started. Re-enabling it here and detaching lets
-        /// the next request subscribe fresh.
+        /// Input was blocked when the print request started and is re-enabled here.
         /// </summary>
         private void OnFilePrintComplete(object sender, EventArgs e)
         {
             ContentGrid.IsHitTestVisible = true;
-
-            ReportManager.GetInstance().FilePrintComplete -= OnFilePrintComplete;
         }
 
         /// <summary>
-        /// Restores the input blocked when the preview started and detaches, so only one completion
-        /// is handled per request.
+        /// Restores the input blocked when the preview started.
         /// </summary>
         private void OnFilePreviewComplete(object sender, EventArgs e)
         {
             ContentGrid.IsHitTestVisible = true;
-
-            ReportManager.GetInstance().FilePreviewComplete -= OnFilePreviewComplete;
-
-            PropertyContainer.ResultsView.ResultTransition(0, 1, 1);
         }
 
         private void OnComputationFinished(object sender, EventArgs e)
         {
             // A failed computation leaves the UI to the CalculationFailed handler.
-            if(_resultsController.ViewModel.ComputationSuccessful == false) return;
-
-            // Set the flag to FileIntialized in order to show the report preview properly.
-            EntryPoint.CurrentProject.FileInitialized = true;
+            if(!(e is RunWorkerCompletedEventArgs completed) || completed.Error != null || completed.Result == null) return;
 
             CalculationFailedBorder.Visibility = Visibility.Hidden;
             EngineModeBox.Visibility = Visibility.Visible;
 
             OutputBox.Visibility = Visibility.Visible;
             // Runs before ComputationFinished is raised, so listeners see the computed tables.
-            ComputeThermodynamicPropertiesForEveryResult();
+            ChangeResult(_resultsController.Results);
 
             // As soon as the data is available in ResultsController, pass relevant information to ResultsOverview.
             OnComputationFinished(e);
@@ -286,9 +240,18 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             ComputationFinished?.Invoke(this, e);
         }
 
+        /// <summary>
+        /// The condition related elements take the condition selected in the overview.
+        /// </summary>
+        private void UpdateConditionRelatedElements()
+        {
+            foreach (FrameworkElement element in _conditionRelatedElements)
+                element.DataContext = ResultsOverview.SelectedCondition;
+        }
+
         private void InitializeConditionResults()
         {
-            ResultsOverview.InitializeConditionResultControls(EntryPoint.CurrentProject.Results);
+            ResultsOverview.InitializeConditionResultControls(_resultsController.Results);
         }
 
         /// <summary>

@@ -1,15 +1,9 @@
-using GarneLio.GTD.PresentationLayer.Views;
 using System.Windows.Controls;
 using System.Windows;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
-using GarneLio.GTD.BusinessLayer.Common;
-using GarneLio.GTD.PresentationLayer.Views.SubViews;
-using GarneLio.GTD.PresentationLayer.Views.DialogSubViews.SelectionViewDialogSubViews;
-using GarneLio.GTD.PresentationLayer.Views.DialogViews;
 using GarneLio.GTD.PresentationLayer.DataControls;
 using System;
-using GarneLio.GTD.PresentationLayer.Tools;
-using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 
 namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
@@ -20,6 +14,8 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
     public partial class SelectionView : BaseSubView
     {
         #region Properties
+
+        private const string SelectionChangeMessage = "Changing the selection resets the configuration and the results. Continue?";
 
         /// <summary>
         /// The view controller used by the view
@@ -57,20 +53,15 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             //set the ViewController of the class
             ViewController = selectionController;
 
-            //Register it self as the View in the 
-            selectionController.RegisterForDisplayChange(this);
-
-            //Register events for the resolution problem with 125%
-            GTDMainWindow.MainWindow.DpiChanged += DpiChanged;
-            // Detached again in Dispose.
-            Loaded += RegisterType;
+            // Show the engines that match the filters.
+            EngineListView.ListViewItems = ViewController.Engines;
 
             // XAML bindings in this view resolve against the shared InputSelection, not against
             // the controller.
             DataContext = ViewController.InputSelection;
 
             // Register for input change
-            ViewController.InputSelection.PropertyChanged += SelectionPropertyChanged;
+            ViewController.InputSelection.EngineChanged += SelectionPropertyChanged;
         }
         #endregion
         #region Methods
@@ -80,21 +71,16 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         /// </summary>
         public void Dispose()
         {
-            //Deregister the events used for the 125% size resolution problem
-            GTDMainWindow.MainWindow.DpiChanged -= DpiChanged;
-            // Dispose has to be called: the main window's DpiChanged holds a reference to this
-            // view until the handler is removed.
-            Loaded -= RegisterType;
-
             // Unregister for input change
-            ViewController.InputSelection.PropertyChanged -= SelectionPropertyChanged;
+            ViewController.InputSelection.EngineChanged -= SelectionPropertyChanged;
+            EngineListView.Dispose();
         }
         #endregion
 
         #region EventHandler
 
         /// <summary>
-        /// event handler for when one of the to filter buttons is checked, calls the function SelectionController.ApplyCommandParameters for setting new fuel type.
+        /// event handler for when one of the to filter buttons is checked, sets the fuel type filter of the button (SelectionController.AddFuelTypeFilter).
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -103,46 +89,45 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // When AskForSelectionChange is false, the filter is cleared at once without a prompt.
             if(AskForSelectionChange)
             {
-                GTDMessageBox.GTDMessageBoxResult result = GTDMessageBox.GTDMessageBoxResult.No;
+                MessageBoxResult result = MessageBoxResult.No;
 
                 // Results count as existing when an engine, lub oil system or turbocharger is
-                // chosen, or when a PCC output or calculation result is complete. Only then is the
-                // user asked.
-                if (ViewController.InputSelection.SelectedEngine != null || ViewController.InputSelection.SystemOil != null || ViewController.InputSelection.TurbochargerSelection != null || (ViewController.InputSelection.PCCOutput != null && ViewController.InputSelection.PCCOutput.ResultComplete) || (ViewController.InputSelection.CalculationResult != null && ViewController.InputSelection.CalculationResult.Complete))
+                // chosen. Only then is the user asked.
+                if (ViewController.InputSelection.Engine != null || ViewController.InputSelection.LubricatingOilSystem != null || ViewController.InputSelection.TurboCharger != null)
                 {
-                    ViewController.InputSelection.SystemOil = null;
-                    ViewController.InputSelection.TurbochargerSelection = null;
-                    ViewController.InputSelection.SelectedEngine = null;
-                    result = GTDMessageBox.Show(GTDLanguage.Resource.Messages.SelectionChange, GTDMessageBox.GTDMessageBoxButtons.YesNo, GTDMessageBox.GTDMessageBoxIcon.Warning);
+                    ViewController.InputSelection.LubricatingOilSystem = null;
+                    ViewController.InputSelection.TurboCharger = null;
+                    ViewController.InputSelection.Engine = null;
+                    result = MessageBox.Show(SelectionChangeMessage, "Selection", MessageBoxButton.YesNo, MessageBoxImage.Warning);
                 }
                 else
                 {
                     // Nothing would be lost, so the change goes ahead as if confirmed.
-                    result = GTDMessageBox.GTDMessageBoxResult.Yes;
+                    result = MessageBoxResult.Yes;
                 }
 
-                if (result == GTDMessageBox.GTDMessageBoxResult.Yes)
+                if (result == MessageBoxResult.Yes)
                 {
-                    // Handler is called directly, with null sender and args.
-                    ClearFuelType(null,null);
+                    // Handler is called directly, with the checked filter button.
+                    ClearFuelType(sender, e);
                 }
-                else if (result == GTDMessageBox.GTDMessageBoxResult.Cancel || result == GTDMessageBox.GTDMessageBoxResult.No)
+                else if (result == MessageBoxResult.Cancel || result == MessageBoxResult.No)
                     return;
             }
             else
-                ClearFuelType(null, null);
+                ClearFuelType(sender, e);
            
         }
 
         /// <summary>
-        /// event handler for when the minimum filter for the speed (SpeedBox) is changed for the engine list, calls the SelectioController.ApplyCommandParameters, sends the new speed to change
+        /// event handler for when the minimum filter for the speed (SpeedBox) is changed for the engine list, hands the new speed to SelectionController.ChangeSpeedFilter
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void SpeedInputChanged(object sender,  System.EventArgs e)
         {
             // The speed filter gets the box value as it is.
-            ViewController.ApplyCommandParameters(this, new CommandParameter(ApplicationCommands.SetSpeedFilter, SpeedBox.Value));
+            EngineListView.ListViewItems = ViewController.ChangeSpeedFilter(SpeedBox.CurrentValue);
         }
 
         public event EventHandler EngineDoubleClicked;
@@ -166,17 +151,17 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         }
 
         /// <summary>
-        /// Event handler for when the minimum filter for the power (PowerBox) is changed for the engine list, calls the SelectioController.ApplyCommandParameters, sends the new power to change
+        /// Event handler for when the minimum filter for the power (PowerBox) is changed for the engine list, hands the new power to SelectionController.ChangePowerFilter
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
         private void PowerInputChanged(object sender , System.EventArgs e)
         {
-            ViewController.ApplyCommandParameters(this, new CommandParameter(ApplicationCommands.SetPowerFilter, PowerBox.Value));
+            EngineListView.ListViewItems = ViewController.ChangePowerFilter(PowerBox.CurrentValue);
         }
 
         /// <summary>
-        /// event handler for when the clear all filter are used / clicked. Calls the SelectioController.ApplyCommandParameters, to send CommandParameter how to change the filter
+        /// event handler for when the clear all filter are used / clicked. Clears the fuel type and CMCR filters of SelectionController
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -184,35 +169,38 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         {
             if (AskForSelectionChange)
             {
-                GTDMessageBox.GTDMessageBoxResult result = GTDMessageBox.GTDMessageBoxResult.No;
+                MessageBoxResult result = MessageBoxResult.No;
 
                 // Same test for existing results as in FilterButtonChecked.
-                if (ViewController.InputSelection.SelectedEngine != null || ViewController.InputSelection.SystemOil != null || ViewController.InputSelection.TurbochargerSelection != null || (ViewController.InputSelection.PCCOutput != null && ViewController.InputSelection.PCCOutput.ResultComplete) || (ViewController.InputSelection.CalculationResult != null && ViewController.InputSelection.CalculationResult.Complete))
+                if (ViewController.InputSelection.Engine != null || ViewController.InputSelection.LubricatingOilSystem != null || ViewController.InputSelection.TurboCharger != null)
                 {
-                    ViewController.InputSelection.SystemOil = null;
-                    result = GTDMessageBox.Show(GTDLanguage.Resource.Messages.SelectionChange, GTDMessageBox.GTDMessageBoxButtons.YesNo, GTDMessageBox.GTDMessageBoxIcon.Warning);
+                    ViewController.InputSelection.LubricatingOilSystem = null;
+                    result = MessageBox.Show(SelectionChangeMessage, "Selection", MessageBoxButton.YesNo, MessageBoxImage.Warning);
                 }
                 else
                 {
-                    result = GTDMessageBox.GTDMessageBoxResult.Yes;
+                    result = MessageBoxResult.Yes;
                 }
 
-                if (result == GTDMessageBox.GTDMessageBoxResult.Yes)
+                if (result == MessageBoxResult.Yes)
                 {
                     // The parent clears whatever this view put in the right-hand part of the
                     // overview.
                     ClearConfigurationOverviewRightControl(null);
+                    ClearAllFilters();
                 }
-                else if (result == GTDMessageBox.GTDMessageBoxResult.Cancel || result == GTDMessageBox.GTDMessageBoxResult.No)
+                else if (result == MessageBoxResult.Cancel || result == MessageBoxResult.No)
                     return;
             }
             else
+            {
                 ClearConfigurationOverviewRightControl(null);
+                ClearAllFilters();
+            }
         }
 
         /// <summary>
-        /// event handler which is called when one of the engines which fit the input is changed. Calls the SelectioController.ApplyCommandParameters with the updated selected engine parameters
-        /// and the related additional parameters (for example the related system is also updated)
+        /// event handler which is called when one of the engines which fit the input is changed. Hands the selected engine to SelectionController.ChangeSelectedItem
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
@@ -226,58 +214,48 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         /// </summary>
         private void ApplyEngine()
         {
-            // Basic is used when no engine was selected before.
-            EngineMode currentEngineMode = EngineMode.Basic;
+            // The list's own SelectedItem still holds the previous item while the selection
+            // changes, so the list box is asked.
+            var selectedEngine = (SelectionItem)EngineListView.ItemsListView.SelectedItem;
 
             // A null selection, for example while the list is cleared, leaves the current engine
             // and systems as they are.
-            if (EngineListView.SelectedEngine == null)
+            if (selectedEngine == null)
             {
                 return;
             }
 
-            // When the project already holds an application for this engine id, its stored systems
-            // are restored instead of taking the current ones.
-            var engineApplication = ViewController.InputSelection.Project.GetApplication(EngineListView.SelectedEngine.DataId);
+            ViewController.ChangeSelectedItem(selectedEngine);
+        }
 
-            if (ViewController.InputSelection.SelectedEngine != null)
-            {
-                currentEngineMode = ViewController.InputSelection.SelectedEngine.EngineMode;
-            }
+        /// <summary>
+        /// Clears the fuel type filter; when a fuel filter button was checked, filters by its fuel
+        /// type (the button's Tag) instead.
+        /// </summary>
+        private void ClearFuelType(object sender, EventArgs e)
+        {
+            EngineListView.ListViewItems = ViewController.ClearFuelTypeFilter();
+            if ((sender as FrameworkElement)?.Tag is FuelType fuelType)
+                EngineListView.ListViewItems = ViewController.AddFuelTypeFilter(fuelType);
+        }
 
-            if (engineApplication == null)
-            {
-                // A new engine takes over the previous engine's mode unless it is Derated or
-                // Upgraded itself. Example: previous engine Derated, new engine Basic, so the new
-                // engine becomes Derated.
-                if (EngineListView.SelectedEngine.EngineMode != EngineMode.Derated && EngineListView.SelectedEngine.EngineMode != EngineMode.Upgraded)
-                {
-                    EngineListView.SelectedEngine.EngineMode = currentEngineMode;
-                }
+        private void ClearAllFilters()
+        {
+            ClearFuelType(null, null);
+            EngineListView.ListViewItems = ViewController.ClearCmcrFilter();
+        }
 
-                // Engine and the three systems are sent in one call, engine first, with the
-                // systems currently held in InputSelection.
-                ViewController.ApplyCommandParameters(this,
-                                  new CommandParameter(ApplicationCommands.SetEngine, EngineListView.SelectedEngine),
-                                  new CommandParameter(ApplicationCommands.SetLubOilSystem, ViewController.InputSelection.SystemOil),
-                                  new CommandParameter(ApplicationCommands.SetCrankcaseVentilationSystem, ViewController.InputSelection.CrankcaseVentilationSystem),
-                                  new CommandParameter(ApplicationCommands.SetExhaustGasSystem, ViewController.InputSelection.ExhaustGasSystem));
-            }
-            else
-            {
-                // Detached so the five assignments below don't each reach
-                // SelectionPropertyChanged; it is attached again once all are set.
-                ViewController.InputSelection.PropertyChanged -= SelectionPropertyChanged;
+        /// <summary>
+        /// Shows the engine that the controller selected.
+        /// </summary>
+        private void SelectionPropertyChanged(object sender, EventArgs e)
+        {
+            EngineListView.ChangeSelectedItem(ViewController.CurrentSelectedEngine);
+        }
 
-                // The list and InputSelection both point to the stored engine object.
-                EngineListView.SelectedEngine = engineApplication.Engine;
-                ViewController.InputSelection.SetEngine(engineApplication.Engine);
-                ViewController.InputSelection.SystemOil = engineApplication.LubricatingOilSystem;
-                ViewController.InputSelection.CrankcaseVentilationSystem = engineApplication.CrankcaseVentilationSystem;
-                ViewController.InputSelection.ExhaustGasSystem = engineApplication.ExhaustGasSystem;
-
-                ViewController.InputSelection.PropertyChanged += SelectionPropertyChanged;
-            }
+        private void EngineListOrderRequested(object sender, OrderEngineListRequestedEventArgs e)
+        {
+            EngineListView.ListViewItems = e.Descending ? ViewController.OrderDescending(e.PropertyName) : ViewController.OrderAscending(e.PropertyName);
         }
         #endregion
     }

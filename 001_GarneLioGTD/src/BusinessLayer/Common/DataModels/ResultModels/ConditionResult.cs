@@ -193,7 +193,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
         }
 
         [XmlIgnore]
-        public EngineState EngineState { get; set; }
+        public EngineState EngineState { get; set; } = new EngineState();
 
         private Condition condition;
 

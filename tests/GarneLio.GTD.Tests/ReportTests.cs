@@ -1,0 +1,129 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
+using System.IO.Compression;
+using System.Text;
+using System.Text.RegularExpressions;
+using System.Linq;
+using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.BusinessLayer.Common.ResultModels;
+using GarneLio.GTD.BusinessLayer.Computation;
+using GarneLio.GTD.BusinessLayer.Reports;
+using GarneLio.GTD.BusinessLayer.Reports.Xlsx;
+using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Units;
+using GarneLio.GTD.DataAccessLayer;
+using GarneLio.GTD.DataAccessLayer.Repositories;
+using GarneLio.GTD.GTPaths;
+using SpreadsheetLight;
+using Xunit;
+using InputSelection = GarneLio.GTD.BusinessLayer.Common.InputSelection;
+
+namespace GarneLio.GTD.Tests
+{
+    // ClosedXML does not load workbooks safely on parallel threads under Mono: the workbook tests run one by one.
+    [Collection("Workbooks")]
+    public class ReportTests
+    {
+        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "gtd_reports");
+
+        /// <summary>Results computed for the 6 cylinder engine 10 of the shipped data at 50, 75 and 100 % load.</summary>
+        private static Results Compute()
+        {
+            var pool = RepositoryPool.Instance;
+            pool.LoadEngineDesignData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
+            Engine engine = pool.GetDataRepository<EngineRepository>().GetAll().First(item => item.Id == 10);
+            EngineType engineType = pool.GetDataRepository<EngineTypeRepository>().GetEngineType(engine.TypeId);
+            var selection = new InputSelection
+            {
+                EngineType = engineType, Engine = engine, Cylinder = engineType.Cylinders.First(item => item.Number == 6),
+                Power = new ValueWithUnit(6 * 1650e3, UnitsOfMeasure.Kilowatt), Speed = new ValueWithUnit(127 / 60.0, UnitsOfMeasure.Rpm)
+            };
+            var iso = new AmbientCondition { ConditionType = ConditionType.Iso, AirTemperatureBeforeBlower = 298.15, EngineRoomAmbientTemp = 298.15, WaterTempBeforeSac = 298.15, BarometricPressure = 100000, AirRelativeHumidity = 0.6, ExhaustGasBackPressure = 3000 };
+            foreach (var property in typeof(AmbientCondition).GetProperties().Where(item => item.CanWrite))
+                property.SetValue(selection.ReferenceCondition, property.GetValue(iso));
+            selection.Conditions.Add(iso);
+            selection.PartLoadCurve.AddRange(new[] { 50.0, 75.0, 100.0 });
+            return new ComputationManager().Compute(selection, pool);
+        }
+
+        /// <summary>The job, less the viewer it opens the file with, which this machine lacks.</summary>
+        private static void WithoutViewer(Action job)
+        {
+            try { job(); } catch (Win32Exception) { }
+        }
+
+        /// <summary>The text of the PDF's content streams, inflated (after the 2 byte zlib header).</summary>
+        private static string PdfText(string path)
+        {
+            var pdf = File.ReadAllBytes(path);
+            var latin1 = Encoding.GetEncoding(28591);
+            var text = new StringBuilder();
+            foreach (Match stream in Regex.Matches(latin1.GetString(pdf), @"/Length (\d+)/Filter/FlateDecode>>\s*stream\r?\n"))
+            {
+                var data = new MemoryStream(pdf, stream.Index + stream.Length + 2, int.Parse(stream.Groups[1].Value) - 2);
+                using (var reader = new StreamReader(new DeflateStream(data, CompressionMode.Decompress), latin1))
+                    text.Append(reader.ReadToEnd());
+            }
+            return text.ToString();
+        }
+
+        [Fact]
+        public void ReportsAreWrittenFromComputedResults()
+        {
+            Directory.CreateDirectory(Folder);
+            GTFolder.EXPORT_DIR = Folder + Path.DirectorySeparatorChar;
+            var results = Compute();
+            var creator = new ReportCreator();
+            creator.SetResults(results);
+
+            var pdf = Path.Combine(Folder, "Report.pdf");
+            WithoutViewer(() => creator.CreatePdf(pdf, new Dictionary<string, bool>(), false));
+            Assert.Empty(creator.Errors);
+            var pdfText = PdfText(pdf);
+            Assert.Contains("(Engine data) Tj", pdfText);
+            Assert.Contains(results.InputSelection.EngineName, pdfText);
+            Assert.Contains(results.GeneralInformation.MepAtHundred.ToString(), pdfText);
+
+            var xml = Path.Combine(Folder, "Report.xml");
+            creator.CreateXml(xml);
+            var read = creator.Deserialize(xml);
+            Assert.Equal(results.GeneralInformation.Bore.Value, read.GeneralInformation.Bore.Value, 9);
+
+            var xlsx = Path.Combine(Folder, "Report.xlsx");
+            creator.CreateXlsx(xlsx, false);
+            using (var stream = File.OpenRead(xlsx))
+            {
+                var workbook = new SLDocument(stream);
+                Assert.True(workbook.SelectWorksheet("Performance"));
+                Assert.Equal(results.ModeResults[0].ConditionResults[0].LoadResults[0].Power.ValueInUnit, workbook.GetCellValueAsDouble(6, 4), 6);
+            }
+
+            var template = File.ReadAllBytes(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ReportTemplates", ExcelReportExporter.TemplateFile));
+            var filled = new SLDocument(new MemoryStream(ExcelReportExporter.GetExcelFile(template, results)));
+            var first = results.ModeResults[0].ConditionResults[0].LoadResults[0];
+            Assert.True(filled.SelectWorksheet("Overview"));
+            Assert.Equal(Math.Round(first.Power.ValueInUnit), filled.GetCellValueAsDouble(7, 3));
+            Assert.Equal(Math.Round(first.Bmep.ValueInUnit, 2), filled.GetCellValueAsDouble(7, 4));
+            Assert.True(filled.SelectWorksheet("Summary"));
+            Assert.Equal(first.Speed.ValueInUnit, filled.GetCellValueAsDouble(11, 3), 9);
+
+            var txt = Path.Combine(Folder, "Espm.txt");
+            TxtCreator.WriteEspmInTxt(new List<Results> { results }, EngineMode.ProjectGuideMethod, ConditionType.NormalAmbientCondition, txt);
+            var lines = File.ReadAllLines(txt);
+            var load75 = results.ModeResults[0].ConditionResults[0].LoadResults[1];
+            Assert.Contains(" Load 75 %", lines);
+            Assert.Contains(lines, line => line.StartsWith("Power") && line.Contains("\t" + load75.Power.DisplayValue + "\t"));
+            Assert.Equal("Espm Factory Settings", lines.Last());
+        }
+
+        [Fact]
+        public void MissingDiagramTemplateIsReported()
+        {
+            var creator = new ReportCreator(Folder);
+            Assert.Throws<FileNotFoundException>(() => creator.CreateSvg("Diag99"));
+        }
+    }
+}
