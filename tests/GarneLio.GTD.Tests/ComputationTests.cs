@@ -6,9 +6,12 @@ using System.Linq;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
 using GarneLio.GTD.BusinessLayer.Computation;
+using PowerTurbine = GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents.PowerTurbine;
 using GarneLio.GTD.BusinessLayer.Computation.Corrections;
 using GarneLio.GTD.BusinessLayer.Computation.Corrections.Whr;
 using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents;
+using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTypes;
+using GarneLio.GTD.BusinessLayer.Computation.ReferenceCondition;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Units;
@@ -124,6 +127,38 @@ namespace GarneLio.GTD.Tests
             Assert.Equal(412.4, aged.PowerTurbinePower.Temperature, 9);
             Assert.Equal(5, aged.PowerTurbinePower.Cv, 9);
             Assert.Equal(0.784, aged.PowerTurbinePower.Efficiency, 9);
+        }
+
+        [Fact]
+        public void ReferenceReaderGivesR1AndTheFullLoadValuesOfR2AndR3()
+        {
+            var pool = RepositoryPool.Instance;
+            pool.LoadEngineDesignData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
+            InputSelection selection = Selection(pool);
+            List<PerformanceData> references = ReferenceReader.GetReferencePerformanceData(selection, pool, selection.Engine.ModeItems[0], false);
+            // R1 data at 100 %; R2 and R3 take the full-load Bsfc of rating field points 2 and 3 and keep R1's Teat.
+            Assert.Equal(new[] { 168, 166.32, 166.32 }, references.Take(3).Select(data => data.Bsfc));
+            Assert.Equal(228, references[2].Teat);
+            Assert.Null(references[3]);
+        }
+
+        [Fact]
+        public void PowerTurbineTakesThePowerOfTheBypassedGas()
+        {
+            var selection = new InputSelection { EngineType = new EngineType { Name = "GL-48X" } };
+            Gas exhaust = new Gas(GasType.ExhaustGas), outlet = new Gas(GasType.ExhaustGas);
+            exhaust.ChangeMassFlow(20);
+            exhaust.ChangeTemperature(700);
+            exhaust.ChangePressure(4e5);
+            outlet.ChangePressure(1e5);
+            var bypass = new BypassComponent(selection) { Rate = 0.1 };
+            bypass.Compute(exhaust);
+            var turbine = new PowerTurbine(selection) { IsentropicEfficiency = 0.8, MechanicalEfficiency = 0.97, Before = new StateGas(exhaust), After = new StateGas(outlet) };
+            turbine.Compute(bypass);
+            // 2 kg/s at cp 1111 J/kg K expand from 700 K and 4 bar to 1 bar: 1 - 0.25^(0.34/1.34) = 0.2965.
+            Assert.Equal(2 * 1111 * 700 * 0.2965 / 1000 * 0.8, turbine.Power, 0);
+            Assert.Equal(turbine.Power * 0.97 * 0.97, turbine.EffectivePower, 9);
+            Assert.Equal(700 * (1 - 0.2965 * 0.8), turbine.After.Gas.Temperature, 0);
         }
     }
 }

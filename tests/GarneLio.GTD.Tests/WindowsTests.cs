@@ -1,7 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.IO;
+using System.Linq;
 using GarneLio.GTD.BusinessLayer.InteractionLogic;
+using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
 using Xunit;
 
 namespace GarneLio.GTD.Tests
@@ -25,6 +29,33 @@ namespace GarneLio.GTD.Tests
             Assert.Equal(new[] { 40.0, 70, 100 }, project.Template.InputSelection.PartLoadCurve);
             Assert.Equal(90, project.ConstantSpeedRating);
             Assert.NotEqual(project.Template.InputSelection.PartLoadCurve, earlier.Template.InputSelection.PartLoadCurve);
+        }
+
+        [Fact]
+        public void EspmOutputWindowChoiceIsWrittenToTheTextFile()
+        {
+            var applicationManager = new ApplicationManager();
+            applicationManager.LoadData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
+            var engine = applicationManager.AddNewProject().Template;
+            var engines = engine.SelectionController.ChangePowerFilter(1700);
+            engine.SelectionController.ChangeSelectedItem(engines[0]);
+            engine.ConfigurationController.ChangeRatingPoint(110, 1200, true);
+            var input = engine.InputSelection;
+            var partloads = input.PartLoadCurve.ToList();
+
+            // As the window's Generate handler: its CMCR point, all part loads, the chosen mode and condition.
+            var points = new ObservableCollection<RatingFieldPoint> { new RatingFieldPoint { Name = "CMCR", Power = input.Power.ValueInUnit, Speed = input.Speed.ValueInUnit } };
+            var file = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".txt");
+            engine.ResultsController.GenerateEspmTestOutput(points, engine.ResultsController.GetPartLoads(), EngineMode.Design, ConditionType.Tropical, file, input, false);
+
+            var lines = File.ReadAllLines(file);
+            File.Delete(file);
+            Assert.Equal("# Calculation of Tropical", lines[1]);
+            Assert.Contains(" Load 85 %", lines);
+            Assert.Equal("Espm Factory Settings", lines.Last());
+            // The flags and the condition are set on a copy: the project's input stays as it was.
+            Assert.Equal(partloads, input.PartLoadCurve);
+            Assert.Equal(ConditionType.None, input.AmbientCondition);
         }
     }
 }

@@ -57,7 +57,8 @@ namespace GarneLio.GTD.DataAccessLayer
         { typeof(RestrictedAreaRepository), new RestrictedAreaRepository() },
         { typeof(R1PerformanceDataRepository), new R1PerformanceDataRepository() },
         { typeof(SteamTurbineRepository), new SteamTurbineRepository() },
-        { typeof(PowerTurbineRepository), new PowerTurbineRepository() }
+        { typeof(PowerTurbineRepository), new PowerTurbineRepository() },
+        { typeof(LoadReferencesRepository), new LoadReferencesRepository() }
       };
     }
 
@@ -91,6 +92,7 @@ namespace GarneLio.GTD.DataAccessLayer
       LoadDesignData<R1PerformanceDataRepository>(xmlDirectoryPath);
       LoadDesignData<SteamTurbineRepository>(xmlDirectoryPath);
       LoadDesignData<PowerTurbineRepository>(xmlDirectoryPath);
+      LoadDesignData<LoadReferencesRepository>(xmlDirectoryPath);
 
       RepositoriesSuccessfullyLoaded = _repositories.Any()
           && _repositories.Values.All(repository => repository.DataSuccessfullyLoaded);
@@ -124,6 +126,11 @@ namespace GarneLio.GTD.DataAccessLayer
     /// Gets all scavenge air coolers.
     /// </summary>
     public IEnumerable<ScavengeAirCooler> AllScavengeAirCoolers => GetDataRepository<ScavengeAirCoolerRepository>().GetAll();
+
+    /// <summary>
+    /// Gets the load references.
+    /// </summary>
+    public LoadReferencesRepository LoadReferencesRepository => GetDataRepository<LoadReferencesRepository>();
 
     #region LoadRepositories
 

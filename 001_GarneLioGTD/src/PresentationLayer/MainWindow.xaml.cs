@@ -90,6 +90,10 @@ namespace GarneLio.GTD.PresentationLayer
             {
                 this.LoadingProjectBorder.Visibility = Visibility.Collapsed;
                 OnMainLoaded(sender, null);
+                // The project file named on the command line opens last, as one chosen in the
+                // Open dialog.
+                if (App.ProjectFilePath != null)
+                    OpenProject(App.ProjectFilePath);
             };
         }
 
@@ -687,11 +691,6 @@ namespace GarneLio.GTD.PresentationLayer
                 applicationView.SelectedIndex =
                    Settings.Default.LastProject;
             }
-
-            // The project file named on the command line opens last, as one chosen in the Open
-            // dialog.
-            if (App.ProjectFilePath != null)
-                OpenProject(App.ProjectFilePath);
 
             WindowState = WindowState.Normal;
         }

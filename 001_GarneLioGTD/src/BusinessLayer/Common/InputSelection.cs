@@ -282,6 +282,97 @@ namespace GarneLio.GTD.BusinessLayer.Common
         public EgrInfo EgrInfo { get; set; }
 
         /// <summary>
+        /// Gets the piston rod chosen for each cylinder.
+        /// </summary>
+        [XmlIgnore]
+        public Dictionary<Cylinder, OptionItem<PistonRodCombination>> SelectedPistonRod { get; private set; }
+
+        /// <summary>
+        /// Gets the bore chosen for each cylinder.
+        /// </summary>
+        [XmlIgnore]
+        public Dictionary<Cylinder, OptionItem<Bore>> SelectedBore { get; private set; }
+
+        /// <summary>
+        /// Gets the project guide designation: the number of cylinders and the engine type.
+        /// </summary>
+        [XmlIgnore]
+        public ProjectGuideIdentification ProjectGuideIdentification
+        {
+            get { return new ProjectGuideIdentification { Designation = this.Cylinder?.Number + this.EngineType?.Name }; }
+        }
+
+        #region ESPM test output (not saved with the project)
+
+        /// <summary>
+        /// Gets or sets the ambient condition the test output is written for.
+        /// </summary>
+        [XmlIgnore]
+        public ConditionType AmbientCondition { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the engine performance is taken from the ESPM data.
+        /// </summary>
+        [XmlIgnore]
+        public bool EspmSelected { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the scavenge air inlet cooler is in use.
+        /// </summary>
+        [XmlIgnore]
+        public bool ScavAirInCooler { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the charge air inlet cooler is in use.
+        /// </summary>
+        [XmlIgnore]
+        public bool CharAirInCooler { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether a power take-off is in use.
+        /// </summary>
+        [XmlIgnore]
+        public bool PtoSelected { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the power take-off runs with high/low control.
+        /// </summary>
+        [XmlIgnore]
+        public bool HighLowCtrlAtPtoSelected { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether the auxiliary blowers run.
+        /// </summary>
+        [XmlIgnore]
+        public bool Auxblowers { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether only the maximum exhaust gas temperature limits the output.
+        /// </summary>
+        [XmlIgnore]
+        public bool EspmOnlyMaxExhaustTemp { get; set; }
+
+        /// <summary>
+        /// Gets or sets whether points in restricted areas of the rating field are written too.
+        /// </summary>
+        [XmlIgnore]
+        public bool EspmIgnoreRestrictedAreaPoints { get; set; }
+
+        /// <summary>
+        /// Gets or sets the highest exhaust gas temperature allowed.
+        /// </summary>
+        [XmlIgnore]
+        public ValueWithUnit MaxExhaustGasTemperature { get; set; }
+
+        /// <summary>
+        /// Gets or sets the mean effective pressure of the rating point.
+        /// </summary>
+        [XmlIgnore]
+        public ValueWithUnit MeanEffPressure { get; set; }
+
+        #endregion
+
+        /// <summary>
         /// Constructor of InputSelection
         /// </summary>
         public InputSelection()
@@ -311,6 +402,22 @@ namespace GarneLio.GTD.BusinessLayer.Common
             this.AuxiliaryBlower = new AuxiliaryBlower();
             this.VentilationInfo = new VentilationInfo();
             this.EgrInfo = new EgrInfo();
+            this.SelectedPistonRod = new Dictionary<Cylinder, OptionItem<PistonRodCombination>>();
+            this.SelectedBore = new Dictionary<Cylinder, OptionItem<Bore>>();
+        }
+
+        /// <summary>
+        /// Copies the selection for a computation of its own. The part loads and conditions are new
+        /// collections, so changing them leaves this selection as it is, and the copy's Changed
+        /// event has no subscribers.
+        /// </summary>
+        public IInputSelection DeepCopy()
+        {
+            var copy = (InputSelection)this.MemberwiseClone();
+            copy.PartLoadCurve = new List<double>(this.PartLoadCurve);
+            copy.Conditions = new ObservableCollection<AmbientCondition>(this.Conditions);
+            copy.Changed = null;
+            return copy;
         }
 
         /// <summary>

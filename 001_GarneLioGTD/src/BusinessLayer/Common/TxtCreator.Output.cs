@@ -45,7 +45,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 
 		/// <summary>
 		/// The ESPM test output of one rating point: computes the input selection, at the part loads
-		/// given (else at its own), and writes the ESPM report of its normal ambient condition.
+		/// given (else at its own), and writes the ESPM report of its ambient condition.
 		/// </summary>
 		public static void WriteEspmFile(List<double> partloads, IInputSelection inputSelection, bool useOriginalPoints, string filePath)
 		{
@@ -55,7 +55,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 				inputSelection.PartLoadCurve.AddRange(partloads);
 			}
 			Results results = new ComputationManager().Compute(inputSelection, RepositoryPool.Instance);
-			TxtCreator.WriteEspmInTxt(new List<Results> { results }, EngineMode.ProjectGuideMethod, ConditionType.NormalAmbientCondition, filePath);
+			TxtCreator.WriteEspmInTxt(new List<Results> { results }, EngineMode.ProjectGuideMethod, inputSelection.AmbientCondition, filePath);
 		}
 	}
 }

@@ -2,6 +2,9 @@ using System.Collections.Generic;
 using System.Linq;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Units;
+using GarneLio.GTD.DataAccessLayer;
+using GarneLio.GTD.DataAccessLayer.Repositories;
 
 namespace GarneLio.GTD.BusinessLayer.Computation
 {
@@ -28,6 +31,21 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 			double power = points.Max(point => point.Power);
 			list.AddRange(points.Select(point => new RatingFieldPointList.Item { X = point.Speed / speed * 100, Y = point.Power / power * 100, Limit = 0 }));
 			return list;
+		}
+	}
+
+	/// <summary>
+	/// Results of an engine type's rating field: ShaftPowerCorr is the power of its R1 point
+	/// [kW per cylinder]. An engine type known by name only is read from the engine data.
+	/// </summary>
+	public class EngineRatingFieldModel
+	{
+		public ResultSet Compute(EngineType engineType, FuelType fuelType, EngineMode engineMode, IEnumerable<AmbientCondition> conditions, ResultValue resultValue)
+		{
+			RatingField ratingField = engineType.RatingField ?? RepositoryPool.Instance.GetDataRepository<EngineTypeRepository>().GetEngineType(engineType.Name).RatingField;
+			var resultSet = new ResultSet();
+			resultSet.Data[resultValue] = new ValueWithUnit(Converter.ConvertToSi(UnitsOfMeasure.Kilowatt, ratingField.Max(point => point.Power)), UnitsOfMeasure.Kilowatt);
+			return resultSet;
 		}
 	}
 

@@ -458,9 +458,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         /// <param name="partloads">The part loads.</param>
         public void ChangeStandardPartloads(List<double> partloads)
         {
-            // This changes only the current project. It throws NullReferenceException before any
-            // project is current.
-            CurrentProjectManager.Partloads = partloads;
+            StandardPartloads = partloads;
         }
 
         public bool AnyUnsavedChangesExits()
@@ -513,7 +511,17 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         /// </summary>
         public IInputSelection GetDummyInputSelection()
         {
-            return new InputSelection();
+            var inputSelection = new InputSelection();
+
+            // Each cylinder gets the first piston rod and the first bore. First throws
+            // InvalidOperationException if either list is empty.
+            foreach (var cylinder in CurrentProjectManager.Engine.Cylinders)
+            {
+                inputSelection.SelectedPistonRod.Add(cylinder, new OptionItem<PistonRodCombination>(CurrentProjectManager.Engine.PistonRods.First()));
+                inputSelection.SelectedBore.Add(cylinder, new OptionItem<Bore>(CurrentProjectManager.Engine.Bores.First()));
+            }
+
+            return inputSelection;
         }
         #endregion
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml.Linq;
 using System.Xml.Serialization;
 using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.Common.DataObjects;
 
 namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 {
@@ -131,6 +132,10 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         /// <summary>The engine configuration of the project (its first engine manager).</summary>
         [XmlIgnore]
         public EngineManager Template => _engineManagers.FirstOrDefault();
+
+        /// <summary>The engine type of the project, with the cylinders, piston rods and bores it offers.</summary>
+        [XmlIgnore]
+        public EngineType Engine => Template?.EngineType;
 
         /// <summary>True while any engine has not been computed since its last change.</summary>
         [XmlIgnore]

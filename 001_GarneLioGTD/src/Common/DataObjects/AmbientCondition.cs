@@ -56,6 +56,11 @@ namespace GarneLio.GTD.Common.DataObjects
             set { condition = value; }
         }
 
+        /// <summary>
+        /// The group the condition belongs to; "IgnoredByGTD" keeps it out of the result outputs.
+        /// </summary>
+        public string Category { get; set; }
+
         public double AirTemperatureBeforeBlower
         {
             get { return airTemperatureBeforeBlower; }

@@ -73,6 +73,15 @@ namespace GarneLio.GTD.Common.DataObjects
         public double AirLossesFactor { get; set; }
 
         /// <summary>
+        /// Variants with two-stage SCR whose R2 reference is the R3 reference (see the reference reader).
+        /// </summary>
+        [XmlAttribute("IsMEGI2SRC")]
+        public bool IsMEGI2SRC { get; set; }
+
+        [XmlAttribute("IsMELGIC2SRC")]
+        public bool IsMELGIC2SRC { get; set; }
+
+        /// <summary>
         /// The engine type of <see cref="TypeId"/>; linked when the engines are loaded.
         /// </summary>
         [XmlIgnore]

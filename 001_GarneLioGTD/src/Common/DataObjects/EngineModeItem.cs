@@ -66,6 +66,15 @@ namespace GarneLio.GTD.Common.DataObjects
         public PerformanceBasis PerformanceType { get; set; }
 
         /// <summary>
+        /// Load type and category of the mode's reference load (see LoadReferencesRow).
+        /// </summary>
+        [XmlAttribute("LoadType")]
+        public LoadType LoadType { get; set; }
+
+        [XmlAttribute("LoadCategory")]
+        public LoadCategory LoadCategory { get; set; }
+
+        /// <summary>
         /// The mode, under the name the computation uses.
         /// </summary>
         [XmlIgnore]

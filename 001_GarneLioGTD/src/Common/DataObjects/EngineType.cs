@@ -175,6 +175,33 @@ namespace GarneLio.GTD.Common.DataObjects
         {
             get { return Name?.Replace("M", string.Empty) ?? string.Empty; }
         }
+
+        /// <summary>
+        /// The two designs whose power turbine power comes from the engine rating field; the
+        /// second is the reduced variant of the first. They are known by name only.
+        /// </summary>
+        public static readonly EngineType Me_E14ge = new EngineType { Name = "GL-52LP" };
+        public static readonly EngineType Me_E14ge72 = new EngineType { Name = "GL-52LP-72" };
+
+        /// <summary>
+        /// True for the designs whose power turbine power comes from the rating field.
+        /// </summary>
+        public bool IsLgipr()
+        {
+            return Name == Me_E14ge.Name || Name == Me_E14ge72.Name;
+        }
+
+        /// <summary>
+        /// The piston rod combinations a cylinder of this type can have; not part of the engine data.
+        /// </summary>
+        [XmlIgnore]
+        public List<PistonRodCombination> PistonRods { get; set; } = new List<PistonRodCombination>();
+
+        /// <summary>
+        /// The bores a cylinder of this type can have; not part of the engine data.
+        /// </summary>
+        [XmlIgnore]
+        public List<Bore> Bores { get; set; } = new List<Bore>();
         #endregion
     }
 }

@@ -16,6 +16,21 @@ namespace GarneLio.GTD.Common.DataObjects
         public List<CurvePoint> Points { get; set; }
 
         /// <summary>
+        /// The points as (part load [%], value); the edge point is the full-load end of the curve.
+        /// </summary>
+        [XmlIgnore]
+        public List<System.Windows.Point> PartLoadCurvePoints
+        {
+            get { return this.Points.Select(point => new System.Windows.Point(point.Power, point.Value)).ToList(); }
+        }
+
+        [XmlIgnore]
+        public List<System.Windows.Point> EdgePoints
+        {
+            get { return this.PartLoadCurvePoints.Skip(this.Points.Count - 1).ToList(); }
+        }
+
+        /// <summary>
         /// Points must match pairwise in order, with exact double equality on Power and Value. The
         /// same points in a different order are not equal.
         /// </summary>

@@ -252,6 +252,38 @@ namespace GarneLio.GTD.Common.DataObjects
 		[XmlIgnore]
 		public FuelType FuelType { get; set; }
 
+		/// <summary>
+		/// Power base of the part load [kW, or % of the MCR once normalised], the unrounded value
+		/// of it, and whether the data are the last (100 %) entry of a load list.
+		/// </summary>
+		[XmlIgnore]
+		public double PartLoadPowerBase { get; set; }
+
+		[XmlIgnore]
+		public double PartLoadPowerBaseRounded { get; set; }
+
+		[XmlIgnore]
+		public bool IsLastData { get; set; }
+
+		/// <summary>
+		/// The systems of the reference data and the reference load; read only, so a clone gets
+		/// its own.
+		/// </summary>
+		[XmlIgnore]
+		public DrivenSystem FuelOilSystem { get; } = new DrivenSystem();
+
+		[XmlIgnore]
+		public DrivenSystem LubOilSystem { get; } = new DrivenSystem();
+
+		[XmlIgnore]
+		public DrivenSystem CylinderLubOilSystem { get; } = new DrivenSystem();
+
+		[XmlIgnore]
+		public DrivenSystem FluidPower { get; } = new DrivenSystem();
+
+		[XmlIgnore]
+		public Load Load { get; set; }
+
 		private List<ResultSet> dataSetList;
 
 		/// <summary>

@@ -31,5 +31,11 @@ namespace GarneLio.GTD.Common.DataObjects
 
 		[XmlIgnore]
 		public int RatingFieldId { get; set; }
+
+		/// <summary>
+		/// Mean effective pressure at the point [Pa]; not part of the engine data.
+		/// </summary>
+		[XmlIgnore]
+		public double MeanEffectivePressure { get; set; }
 	}
 }

@@ -84,5 +84,29 @@ namespace GarneLio.GTD.Common.Enums
 
         [XmlEnum("Iso")]
         Iso,
+
+        // The turbocharger modes of the ESPM test output (ResultsController.GenerateEspmTestOutput):
+        // with power take-off (Pto), auxiliary blowers (Aux) or both; Max runs without high/low control.
+
+        [XmlEnum("Tc")]
+        Tc,
+
+        [XmlEnum("TcPto")]
+        TcPto,
+
+        [XmlEnum("TcPtoMax")]
+        TcPtoMax,
+
+        [XmlEnum("TcAux")]
+        TcAux,
+
+        [XmlEnum("TcAuxMax")]
+        TcAuxMax,
+
+        [XmlEnum("TcAuxPto")]
+        TcAuxPto,
+
+        [XmlEnum("TcAuxPtoMax")]
+        TcAuxPtoMax,
     }
 }

@@ -78,7 +78,7 @@ namespace GarneLio.GTD.Common.Interfaces
         /// <summary>
         /// Actual engine speed.
         /// </summary>
-        ValueWithUnit Speed { get; }
+        ValueWithUnit Speed { get; set; }
 
         /// <summary>
         /// List of ambient conditions.
@@ -189,6 +189,75 @@ namespace GarneLio.GTD.Common.Interfaces
         /// Actual Exhaust gas recirculation system.
         /// </summary>
         EgrInfo EgrInfo { get; }
+
+        /// <summary>
+        /// Identifies the engine as the project guide names it.
+        /// </summary>
+        ProjectGuideIdentification ProjectGuideIdentification { get; }
+
+        #region ESPM test output
+
+        /// <summary>
+        /// The ambient condition the test output is written for.
+        /// </summary>
+        ConditionType AmbientCondition { get; set; }
+
+        /// <summary>
+        /// Whether the engine performance is taken from the ESPM data.
+        /// </summary>
+        bool EspmSelected { get; set; }
+
+        /// <summary>
+        /// Whether the scavenge air inlet cooler is in use.
+        /// </summary>
+        bool ScavAirInCooler { get; set; }
+
+        /// <summary>
+        /// Whether the charge air inlet cooler is in use.
+        /// </summary>
+        bool CharAirInCooler { get; set; }
+
+        /// <summary>
+        /// Whether a power take-off is in use.
+        /// </summary>
+        bool PtoSelected { get; set; }
+
+        /// <summary>
+        /// Whether the power take-off runs with high/low control.
+        /// </summary>
+        bool HighLowCtrlAtPtoSelected { get; set; }
+
+        /// <summary>
+        /// Whether the auxiliary blowers run.
+        /// </summary>
+        bool Auxblowers { get; set; }
+
+        /// <summary>
+        /// Whether only the maximum exhaust gas temperature limits the output.
+        /// </summary>
+        bool EspmOnlyMaxExhaustTemp { get; set; }
+
+        /// <summary>
+        /// Whether points in restricted areas of the rating field are written too.
+        /// </summary>
+        bool EspmIgnoreRestrictedAreaPoints { get; set; }
+
+        /// <summary>
+        /// Highest exhaust gas temperature allowed.
+        /// </summary>
+        ValueWithUnit MaxExhaustGasTemperature { get; set; }
+
+        /// <summary>
+        /// Mean effective pressure of the rating point.
+        /// </summary>
+        ValueWithUnit MeanEffPressure { get; set; }
+
+        /// <summary>
+        /// A copy for a computation of its own: changing it leaves this selection as it is.
+        /// </summary>
+        IInputSelection DeepCopy();
+
+        #endregion
 
         #region Events
 

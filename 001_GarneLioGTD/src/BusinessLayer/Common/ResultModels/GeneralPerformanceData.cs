@@ -13,5 +13,17 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
         /// </summary>
         [XmlElement("PerfData4EngineMode", Type = typeof(PerfData4EngineMode))]
         public List<PerfData4EngineMode> PerfData4EngineMode { get; set; } = null;
+
+        /// <summary>
+        /// The condition the data are for.
+        /// </summary>
+        [XmlAttribute]
+        public GarneLio.GTD.Common.Enums.ConditionType Condition { get; set; }
+
+        /// <summary>
+        /// Reference values by performance data name.
+        /// </summary>
+        [XmlElement("ReferencePerformanceData", Type = typeof(ReferencePerformanceData))]
+        public List<ReferencePerformanceData> ReferencePerformanceDatas { get; set; }
     }
 }

@@ -14,5 +14,11 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
         /// </summary>
         [System.Xml.Serialization.XmlElement("PerfData4AgeCondition", typeof(PerfData4AgeCondition))]
         public List<PerfData4AgeCondition> PerfData4AgeCondition { get; set; }
+
+        /// <summary>
+        /// Whether the mode counts when the best value over all modes is chosen.
+        /// </summary>
+        [System.Xml.Serialization.XmlAttribute]
+        public bool IsRelevant { get; set; }
     }
 }

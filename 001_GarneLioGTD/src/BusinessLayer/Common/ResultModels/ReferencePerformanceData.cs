@@ -15,5 +15,13 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 
 		[XmlAttribute]
 		public ConditionType Condition { get; set; }
+
+		/// <summary>
+		/// A single reference value and the name of the performance data it is for.
+		/// </summary>
+		[XmlAttribute]
+		public string PerformanceDataName { get; set; }
+
+		public GarneLio.GTD.Common.DataObjects.ValueWithUnit Value { get; set; }
 	}
 }

@@ -1,6 +1,8 @@
 namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
 {
     using System;
+    using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTypes;
+    using GarneLio.GTD.BusinessLayer.Common;
     using GarneLio.GTD.Common.Constants;
     using GarneLio.GTD.Common.Interfaces;
 
@@ -22,30 +24,38 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
         public double PowerTurbineStackLoss { get; private set; }
         public double PowerTurbineEfficiency { get; private set; }
 
-        private readonly GarneLio.GTD.Common.DataObjects.PowerTurbine powerTurbine;
+        private readonly GarneLio.GTD.Common.DataObjects.PowerTurbine powerTurbineData;
+        private readonly AnillarySystemComponents.PowerTurbine powerTurbine;
 
         public WhrSystem(IInputSelection inputSelection)
         {
             if (inputSelection.WasteHeatRecoveryInfo.PowerTurbineIncluded)
-                powerTurbine = inputSelection.WasteHeatRecoveryInfo.PowerTurbine;
+            {
+                powerTurbineData = inputSelection.WasteHeatRecoveryInfo.PowerTurbine;
+                powerTurbine = new AnillarySystemComponents.PowerTurbine(inputSelection)
+                {
+                    IsentropicEfficiency = powerTurbineData.IsentropicEfficiency,
+                    MechanicalEfficiency = powerTurbineData.MechanicalEfficiency
+                };
+            }
         }
 
         public void Compute(EngineSystem engineSystem)
         {
             if (powerTurbine != null && engineSystem.Byp != null)
             {
-                // Expansion of the bypassed gas from the exhaust receiver to the turbine outlet
-                // pressure, limited to the rated power of the power turbine.
+                // The bypassed gas expands from the exhaust receiver to the turbine outlet
+                // pressure; the power is limited to the rated power of the power turbine.
                 var inlet = engineSystem.Eng.After.Gas;
-                double expansion = 1 - Math.Pow(engineSystem.Tc.TurbineOutlet.Pressure / inlet.Pressure, 0.34 / 1.34);
-                double power = engineSystem.Byp.MassFlow * Constants.CpExh1 * inlet.Temperature * expansion / 1000.0
-                               * powerTurbine.IsentropicEfficiency * powerTurbine.MechanicalEfficiency * GlobalConstants.MePowerTurbineGearboxEfficiency;
-                PowerTurbinePower = Math.Min(power, powerTurbine.Power);
+                powerTurbine.Before = new StateGas(inlet);
+                powerTurbine.After = new StateGas((Gas)engineSystem.Tc.TurbineOutlet.Clone());
+                powerTurbine.Compute(engineSystem.Byp);
+                PowerTurbinePower = Math.Min(powerTurbine.EffectivePower, powerTurbineData.Power);
                 PowerTurbineVolumeFlow = engineSystem.Byp.MassFlow / inlet.Density;
                 PowerTurbineTemperature = inlet.Temperature;
                 PowerTurbinePressure = inlet.Pressure;
                 PowerTurbineCv = inlet.HeatCapacity / inlet.IsentropicCoefficient;
-                PowerTurbineStackLoss = engineSystem.Byp.MassFlow * Constants.CpExh1 * (inlet.Temperature * (1 - expansion) - engineSystem.CurrentCondition.AirTemperatureBeforeBlower) / 1000.0;
+                PowerTurbineStackLoss = engineSystem.Byp.MassFlow * Constants.CpExh1 * (powerTurbine.After.Gas.Temperature - engineSystem.CurrentCondition.AirTemperatureBeforeBlower) / 1000.0;
                 PowerTurbineEfficiency = powerTurbine.IsentropicEfficiency * powerTurbine.MechanicalEfficiency * GlobalConstants.MePowerTurbineGearboxEfficiency;
             }
             SteamTurbinePower = engineSystem.Boiler.SteamProduction * Default.SteamTurbineSpecificWork;

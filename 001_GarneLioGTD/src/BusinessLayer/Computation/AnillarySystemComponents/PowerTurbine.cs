@@ -1,6 +1,8 @@
+using System;
 using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents;
 using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTypes;
 
+using GarneLio.GTD.Common.Constants;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Interfaces;
@@ -13,6 +15,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
         private readonly double gearboxEfficiency;
         private readonly StateGas shaftPower;
         private readonly StateGas electricalPower;
+        private readonly bool ratingFieldPower;
         #endregion Members
 
 
@@ -38,6 +41,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
         public double MechanicalEfficiency;
 
         /// <summary>
+        /// Isentropic efficiency.
+        /// </summary>
+        public double IsentropicEfficiency;
+
+        /// <summary>
         /// Effective power.
         /// </summary>
         public double EffectivePower;
@@ -50,21 +58,22 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
             // The parameterised constructor chains here, so gearbox efficiency and both internal
             // states are set on every construction path.
             this.gearboxEfficiency = GlobalConstants.MePowerTurbineGearboxEfficiency;
-            this.shaftPower = new StateGas(new Common.Air());
-            this.electricalPower = new StateGas(new Common.Air());
+            this.shaftPower = new StateGas(GasType.ScavengeAir);
+            this.electricalPower = new StateGas(GasType.ScavengeAir);
         }
 
         public PowerTurbine(IInputSelection inputSelection) : this()
         {
             // Power is computed only when IsLgipr holds for the engine type. Otherwise it stays 0.
-            if (inputSelection.EngineType.IsLgipr())
+            this.ratingFieldPower = inputSelection.EngineType.IsLgipr();
+            if (this.ratingFieldPower)
             {
-                this.Power = new EngineRatingFieldModel().Compute(inputSelection.EngineType, inputSelection.FuelType, inputSelection.EngineMode, inputSelection.AmbientConditions, ResultValue.ShaftPowerCorr).Data[ResultValue.ShaftPowerCorr].Value;
+                this.Power = new EngineRatingFieldModel().Compute(inputSelection.EngineType, inputSelection.FuelType, inputSelection.Engine.DimensioningMode, inputSelection.Conditions, ResultValue.ShaftPowerCorr).Data[ResultValue.ShaftPowerCorr].ValueInUnit;
                 // Me_E14ge72 replaces the first result with the Me_E14ge rating result scaled by
                 // 0.9206, so 10000 kW becomes 9206 kW.
-                if (inputSelection.EngineType == EngineType.Me_E14ge72)
+                if (inputSelection.EngineType.Name == EngineType.Me_E14ge72.Name)
                 {
-                    this.Power = new EngineRatingFieldModel().Compute(EngineType.Me_E14ge, inputSelection.FuelType, inputSelection.EngineMode, inputSelection.AmbientConditions, ResultValue.ShaftPowerCorr).Data[ResultValue.ShaftPowerCorr].Value;
+                    this.Power = new EngineRatingFieldModel().Compute(EngineType.Me_E14ge, inputSelection.FuelType, inputSelection.Engine.DimensioningMode, inputSelection.Conditions, ResultValue.ShaftPowerCorr).Data[ResultValue.ShaftPowerCorr].ValueInUnit;
                     this.Power *= 0.9206;
                 }
             }
@@ -73,10 +82,17 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
 
         #region Methods
         /// <summary>
-        /// Computes.
+        /// Computes the power [kW] of the bypassed exhaust gas expanding from Before to the pressure
+        /// of After, which takes the outlet temperature, and the effective power after the
+        /// mechanical and gearbox losses. Designs with a rating field power keep that power.
         /// </summary>
         public void Compute(BypassComponent bypass)
         {
+            double expansion = 1 - Math.Pow(this.After.Gas.Pressure / this.Before.Gas.Pressure, 0.34 / 1.34);
+            if (!this.ratingFieldPower)
+                this.Power = bypass.MassFlow * Constants.CpExh1 * this.Before.Gas.Temperature * expansion / 1000.0 * this.IsentropicEfficiency;
+            this.After.Gas.ChangeTemperature(this.Before.Gas.Temperature * (1 - expansion * this.IsentropicEfficiency));
+            this.EffectivePower = this.Power * this.MechanicalEfficiency * this.gearboxEfficiency;
         }
         #endregion Methods
 

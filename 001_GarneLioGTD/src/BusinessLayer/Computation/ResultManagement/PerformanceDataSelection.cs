@@ -35,11 +35,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
         /// <returns>The value include the unit</returns>
         public ValueWithUnit GetValue()
         {
-            // Only the first result set for the condition is searched. Any missing link in the
+            // The general data count only for their own condition. Any missing link in the
             // chain gives null.
-            var pd = ThermoDynamicResults?.PerformanceData?.GeneralPerformanceDatas?.FirstOrDefault(gpd => gpd.Condition == Condition);
+            var pd = ThermoDynamicResults?.GeneralPerformanceData;
 
-            if(pd == null)
+            if(pd == null || pd.Condition != Condition)
                 return null;
 
             return GetGeneralValue(pd);
@@ -97,19 +97,19 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                 case ConditionType.ServiceDuty:
                 case ConditionType.Derated:
                     var perf_data_eng_mode =
-                        generalData.EngineModalPerformanceDatas?.FirstOrDefault(emd => emd.EngineMode == EngineMode);
+                        generalData.PerfData4EngineMode?.FirstOrDefault(emd => emd.Name == EngineMode);
 
                     return GetEngineModeValue(perf_data_eng_mode);
                 case ConditionType.Extreme:
                 case ConditionType.ThermalEfficiency:
                     /* At first check direct engine mode */
-                    var best_perf_data = generalData.EngineModalPerformanceDatas?.Where(emd =>
-                            emd.EngineMode == EngineMode && emd.IsRelevant).Select(emd => GetEngineModeValue(emd))
+                    var best_perf_data = generalData.PerfData4EngineMode?.Where(emd =>
+                            emd.Name == EngineMode && emd.IsRelevant).Select(emd => GetEngineModeValue(emd))
                         .Where(res => res != null)?.ToList();
                     if(best_perf_data != null && best_perf_data.Any())
                         return best_perf_data.OrderBy(res => res.ModelValue).FirstOrDefault();
  
-                    var perf_data_not_limitation = generalData.EngineModalPerformanceDatas
+                    var perf_data_not_limitation = generalData.PerfData4EngineMode
                         ?.Where(emd => emd.IsRelevant)?.Select(emd => GetEngineModeValue(emd))
                         .Where(res => res != null)?.ToList();
 
@@ -122,7 +122,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                     // IsRelevant is not checked here. The first entry with the requested mode
                     // decides, and a null result there is returned as is, without trying later
                     // entries.
-                    var eco_perf_data = generalData.EngineModalPerformanceDatas?.Where(emd => emd.EngineMode == EngineMode)
+                    var eco_perf_data = generalData.PerfData4EngineMode?.Where(emd => emd.Name == EngineMode)
                         .Select(emd => GetEngineModeValue(emd))?.ToList();
                     if(eco_perf_data != null && eco_perf_data.Any())
                         return eco_perf_data.FirstOrDefault();
@@ -143,14 +143,14 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
         private ValueWithUnit GetEngineModeValue(PerfData4EngineMode engineModeData)
         {
             // Takes the first entry of the requested age condition that yields a non-null value.
-            return engineModeData?.AgeConditionPerformanceDatas?.Where(acd => acd.AgeCondition == AgeCondition)
+            return engineModeData?.PerfData4AgeCondition?.Where(acd => acd.Name == AgeCondition)
                 .Select(acd => GetAgeConditionValue(acd)).FirstOrDefault(res => res != null);
         }
 
         private ValueWithUnit GetAgeConditionValue(PerfData4AgeCondition ageConditionData)
         {
             // Power must match exactly. A stored 99.9999 is not found for a requested 100.
-            return ageConditionData?.PerformanceDataResults?.Where(pdr => pdr.Power?.Value == Power)
+            return ageConditionData?.PerformanceData?.Where(pdr => pdr.Power?.Value == Power)
                 .Select(pdr => GetResultValue(pdr)).FirstOrDefault(res => res != null);
         }
 

@@ -78,6 +78,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         public double MaxPower { get; private set; }
 
         /// <summary>
+        /// Mean effective pressure [bar] at the least speed and power of the rating field.
+        /// </summary>
+        public double MinBmep { get; private set; }
+
+        /// <summary>
         /// 1-based position of the item in the engine list.
         /// </summary>
         public int Id { get; set; }
@@ -108,6 +113,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
             MaxSpeed = item.Any() ? item.Max() : 0.0;
             MinPower = item2.Any() ? item2.Min() : 0.0;
             MaxPower = item2.Any() ? item2.Max() : 0.0;
+            // Two-stroke, per cylinder: P = pme * Vs * n / 60, with bore and stroke in m.
+            var typeSpecification = engineType.TypeSpecification;
+            MinBmep = MinSpeed > 0 && typeSpecification != null ? MinPower * 1000 * 60 / (System.Math.PI / 4 * typeSpecification.Bore * typeSpecification.Bore * typeSpecification.Stroke * MinSpeed) / 1e5 : 0.0;
         }
 
         private static FuelType GetFuelType(Engine engine)

@@ -133,13 +133,16 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             return configuration;
         }
 
-        /// <summary>The turbochargers offered for the engine type and cylinder number, each with the scavenge air coolers offered</summary>
+        /// <summary>The turbochargers offered for the engine type and cylinder number, each with its field of the cylinder and the scavenge air coolers offered</summary>
         private List<TurboChargerItem> CreateTurboChargerItems(int cylinderNumber)
         {
             var coolers = this.scavengeAirCoolerRepository.GetScavengingCoolersForEngineTypeAndCylinder(this.engineType.Key, cylinderNumber).ToList();
+            var engine = this.InputSelection.Engine ?? this.engines.First();
+            var fields = this.RepositoryPool.GetDataRepository<TurboChargerFieldRepository>().GetTurboChargerFields(this.engineType.EngineType.Name, engine.Specification, cylinderNumber);
             return this.turboChargerRepository.GetTurboChargersForEngineTypeAndCylinder(this.engineType.Key, cylinderNumber).Select(item => new TurboChargerItem
             {
                 TurboCharger = item,
+                TurboChargerField = fields.FirstOrDefault(field => field.TurboChargerId == item.Id),
                 ScavengeAirCooler = coolers.FirstOrDefault(),
                 NumberOfTc = 1,
                 NumberOfSac = 1,

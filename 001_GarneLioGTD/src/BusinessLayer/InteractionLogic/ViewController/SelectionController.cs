@@ -206,6 +206,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                 case "Stroke":
                     _ENGINES = Engines.OrderBy(i => i.EngineType.TypeSpecification.Stroke).Reverse().ToList();
                     break;
+                case "BMEP":
+                    _ENGINES = Engines.OrderByDescending(i => i.MinBmep).Reverse().ToList();
+                    break;
                 default:
                     // Unknown or null column names fall back to sorting by engine name.
                     _ENGINES = Engines.OrderBy(i => i.Name).Reverse().ToList();
@@ -237,6 +240,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                     break;
                 case "Stroke":
                     _ENGINES = Engines.OrderBy(i => i.EngineType.TypeSpecification.Stroke).ToList();
+                    break;
+                case "BMEP":
+                    _ENGINES = Engines.OrderByDescending(i => i.MinBmep).ToList();
                     break;
                 default:
                     _ENGINES = Engines.OrderBy(i => i.Name).ToList();
@@ -295,6 +301,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         public void Dispose()
         {
+            _Engines = null;
             _Engines = null;
             CurrentSelectedEngine = null;
             base.Dispose();
