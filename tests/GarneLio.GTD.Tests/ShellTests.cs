@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using System.Xml.Linq;
@@ -5,6 +6,7 @@ using GarneLio.GTD.BusinessLayer.InteractionLogic;
 using GarneLio.GTD.BusinessLayer.Reports.Pdf;
 using GarneLio.GTD.PresentationLayer;
 using GarneLio.GTD.PresentationLayer.Properties;
+using GarneLio.GTD.Tools.Excel;
 using GarneLio.GTD.Tools.PathHandling;
 using Xunit;
 
@@ -13,19 +15,27 @@ namespace GarneLio.GTD.Tests
     /// <summary>
     /// What the program shell adds to its menu jobs; the WPF windows themselves do not run here.
     /// </summary>
+    [Collection("Workbooks")]
     public class ShellTests
     {
         [Fact]
         public void ProjectFileOpensThroughTheCallsOfOpenAndTheCommandLine()
         {
-            // A saved project file, opened as MainWindow.OpenProject does for the command-line
-            // argument (App.ProjectFilePath) and the Open dialog.
+            // A saved project file, read as App reads the one named on the command line (its
+            // lines through MainViewModel), and opened as MainWindow.OpenProject does for the Open dialog.
             var path = Path.Combine(Path.GetTempPath(), "ShellTestProject.xml");
             var project = new ApplicationManager().AddNewProject();
             project.FilePath = path;
             project.Save();
 
             var applicationManager = new ApplicationManager();
+            var lines = File.ReadAllLines(path).ToList();
+            var mainViewModel = new MainViewModel(new InputHandler(applicationManager, PresentationLayer.Version.GetLatestVersion), null);
+            Assert.Equal(PresentationLayer.Version.GetLatestVersion(), mainViewModel.LoadInputSelection(lines).ApplicationRelease);
+            var imported = mainViewModel.LoadChosenDesigns(lines);
+            Assert.Same(imported, applicationManager.Projects.Single());
+            Assert.True(applicationManager.RemoveProject(imported));
+
             var opened = applicationManager.AddOpenedProject(PathTools.GetXmlCertificate(path));
 
             Assert.Same(opened, applicationManager.Projects.Single());
@@ -39,6 +49,33 @@ namespace GarneLio.GTD.Tests
             Assert.Equal(path, PathTools.GetPathToXmlCertificateByMsn(Path.GetDirectoryName(path), "ShellTestProject.xml"));
             File.Delete(path);
             Assert.Null(PathTools.GetPathToXmlCertificateByMsn(Path.GetDirectoryName(path), "ShellTestProject.xml"));
+        }
+
+        [Fact]
+        public void ExportAllToExcelFillsTheVirtualSensorWorkbook()
+        {
+            var applicationManager = new ApplicationManager();
+            applicationManager.LoadData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
+            var template = applicationManager.AddNewProject().Template;
+            template.SelectionController.ChangeSelectedItem(template.SelectionController.ChangePowerFilter(1700)[0]);
+            template.ConfigurationController.ChangeRatingPoint(120, 1400, true);
+
+            // The steps of MainWindow.ExportAllToExcelCommand_Executed for one project.
+            var path = Path.Combine(Path.GetTempPath(), "gtd_virtual_sensors.xlsx");
+            File.Copy(PathTools.BuildPath(AppDomain.CurrentDomain.BaseDirectory, AppConfig.General.ProjectTemplateFolderName,
+                AppConfig.VirtualExport.TemplateFilename, AppConfig.General.ExcelExtensionName), path, true);
+            new XlsxHandler().ReadXlsxData(path, true);
+            var excelApp = new ExcelApp(path);
+            excelApp.Init();
+            excelApp.WriteVsDataToExportSheet(template.VirtualSensors);
+            excelApp.PreparePrintSheet(template.VirtualSensors, template.GTDPhase, template.ProjectName);
+            Assert.Empty(template.GasSensors);
+            excelApp.Close();
+
+            // The export sheet (the first) holds a row a reading: the engine speed at full load among them.
+            var rows = new XlsxHandler().ReadXlsxData(path, true);
+            Assert.Equal(template.VirtualSensors.Count, rows.Count);
+            Assert.Contains(rows, row => row[0] == "Speed" && row[1] == "100" && double.Parse(row[2]) > 0);
         }
 
         [Fact]

@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Windows;
+using System.Windows.Threading;
+using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.BusinessLayer.InteractionLogic;
 
 namespace GarneLio.GTD.PresentationLayer
 {
@@ -10,11 +13,6 @@ namespace GarneLio.GTD.PresentationLayer
     /// </summary>
     public partial class App : Application
     {
-        /// <summary>
-        /// The project file named on the command line, or null. MainWindow opens it once the
-        /// engine data is loaded, through the same calls as the Open menu.
-        /// </summary>
-        public static string ProjectFilePath { get; private set; }
 
         private void Application_Startup(object sender, StartupEventArgs e)
         {
@@ -22,7 +20,23 @@ namespace GarneLio.GTD.PresentationLayer
             // as the input file path.
             if (e.Args.Length >= 1)
             {
-                ProjectFilePath = e.Args[0];
+                string[] s;
+                try
+                {
+                    s = File.ReadAllLines(e.Args[0]);
+                }
+                catch (Exception exc)
+                {
+                    throw exc;
+                }
+                InputHandler inputHandler = new InputHandler(null, Version.GetLatestVersion);
+                MainViewModel m = new MainViewModel(inputHandler, null);
+
+                // The same lines feed both loads, input selection first, then chosen designs.
+                InputSelection inputSelection = m.LoadInputSelection(s.ToList());
+
+                m.LoadChosenDesigns(s.ToList());
+                // MainWindow gives the project its tab once the engine data is loaded.
             }
 
             Console.WriteLine(e.Args);

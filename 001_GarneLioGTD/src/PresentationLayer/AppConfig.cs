@@ -12,6 +12,8 @@ namespace GarneLio.GTD.PresentationLayer
             public const string ApplicationTitle = "GarneLio GTD";
             public const string NoProjectSelected = "No project is selected.";
             public const string ExcelExtensionName = ".xlsx";
+            /// <summary>The folder of the workbook templates, beside the program.</summary>
+            public const string ProjectTemplateFolderName = @"Templates\General";
             public const string ExportToFilesInDirectory = "The files were exported to {0}.";
             public const string AboutCaption = "About GarneLio GTD";
             public const string ProjectOpenRelatedErrors = "The project {0} could not be opened.";
@@ -19,6 +21,22 @@ namespace GarneLio.GTD.PresentationLayer
 
             /// <summary>The folder the program writes its own files to.</summary>
             public static readonly string ReadWriteDirectory = Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData);
+        }
+
+        public static class Label
+        {
+            public const string PlusTabLabel = "PlusTab";
+        }
+
+        public static class UriLabels
+        {
+            public const string ViewContainer = "ViewContainer";
+        }
+
+        public static class VirtualExport
+        {
+            /// <summary>The virtual-sensor workbook template (without extension).</summary>
+            public const string TemplateFilename = "VirtualSensors";
         }
 
         public static class Validation

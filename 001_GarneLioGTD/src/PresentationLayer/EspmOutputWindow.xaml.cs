@@ -16,6 +16,7 @@ using GarneLio.GTD.Common.DataObjects.RawPerformanceData;
 using GarneLio.GTD.Common.Interfaces;
 using Microsoft.Win32;
 using System.Collections.ObjectModel;
+using GarneLio.GTD.Common.Utilities;
 
 namespace GarneLio.GTD.PresentationLayer
 {
@@ -150,8 +151,7 @@ namespace GarneLio.GTD.PresentationLayer
 				}
 			}
 
-			// Hidden are the modes the engine lacks and those it has disabled.
-			hiddenModes = new HashSet<EngineMode>(Enum.GetValues(typeof(EngineMode)).Cast<EngineMode>().Where(mode => !modes.Contains(mode) || disabledModes.Contains(mode)));
+			hiddenModes = HashSetOperations.Complement(modes, disabledModes);
 
 			// Each listed mode button is both disabled and collapsed when its mode is in
 			// hiddenModes; otherwise it keeps its XAML state.

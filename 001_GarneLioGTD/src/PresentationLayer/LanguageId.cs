@@ -5,6 +5,7 @@ namespace GarneLio.GTD.PresentationLayer
     /// </summary>
     public static class LanguageId
     {
+        public const string W_DSP_431 = "The display option of the project has changed. Reopen the project from its file with it?";
         public const string W_DSP_433 = "A project of the last session could not be found; it is not reopened.";
     }
 }

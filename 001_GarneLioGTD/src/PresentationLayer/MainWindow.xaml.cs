@@ -19,9 +19,14 @@ using GarneLio.GTD.PresentationLayer.Properties;
 using GarneLio.GTD.PresentationLayer.Views;
 using GarneLio.GTD.Tools.Messaging;
 using GarneLio.GTD.Tools.PathHandling;
+using GarneLio.GTD.Tools.Excel;
 
 namespace GarneLio.GTD.PresentationLayer
 {
+    #region Explicit references
+    using ViewContainerType = TabViewContainer<IInterpreter>;
+    #endregion
+
     /// <summary>
     /// Interaction logic for MainWindow.xaml
     /// </summary>
@@ -89,11 +94,11 @@ namespace GarneLio.GTD.PresentationLayer
             applicationManager.LoadDataIntoDataPoolCompleted += (sender, args) =>
             {
                 this.LoadingProjectBorder.Visibility = Visibility.Collapsed;
+                // The project given on the command line (App) is open already: it gets its tab
+                // first.
+                applicationManager.Projects.Where(project => !applicationView.Items.OfType<ProjectView>().Any(view => view.ProjectManager == project)).ToList()
+                    .ForEach(project => applicationView.AddTab(project, project.ShortendProjectName));
                 OnMainLoaded(sender, null);
-                // The project file named on the command line opens last, as one chosen in the
-                // Open dialog.
-                if (App.ProjectFilePath != null)
-                    OpenProject(App.ProjectFilePath);
             };
         }
 
@@ -105,7 +110,8 @@ namespace GarneLio.GTD.PresentationLayer
         /// <summary>
         /// Every command reports CanExecute true unconditionally, so each Executed handler runs
         /// whenever its command is invoked; only those acting on the selected project (print,
-        /// project preferences, turbocharger overview, ESPM and special output) wait for one.
+        /// preferences, project preferences, turbocharger overview, ESPM and special output) wait
+        /// for one.
         /// </summary>
         private void NewCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
@@ -153,7 +159,7 @@ namespace GarneLio.GTD.PresentationLayer
 
         private void PreferencesCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = true;
+            e.CanExecute = applicationView.SelectedProjectView != null;
         }
 
         private void ShowHintsCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -194,38 +200,89 @@ namespace GarneLio.GTD.PresentationLayer
 
         private void CloseCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            // Closing is refused when no project is open or when the selected tab holds no
-            // project.
-            if (applicationManager.Projects.Count == 0 || applicationView.SelectedProjectView == null)
+            // Closing is refused when no project is open or when the selected tab is the plus tab,
+            // i.e. its URI contains both the plus-tab label and the view-container label.
+            if (applicationManager.Projects.Count == 0 ||
+                (applicationView.SelectedTabUri.Contains(AppConfig.Label.PlusTabLabel) &&
+                applicationView.SelectedTabUri.Contains(AppConfig.UriLabels.ViewContainer)))
             {
                 MessageBox.Show(AppConfig.General.NoProjectSelected, AppConfig.General.ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Information);
             }
             else
             {
-                // The view closes the tab (asking to save a changed project) and removes the
-                // project from the application manager.
+                applicationManager.RemoveProject();
+
+                // But view doesn't react correctly. Event is missing => therfore we remove from the 
+                // application view manually.
                 applicationView.RemoveTab();
             }
         }
 
         private void ExportAllToExcelCommand_Executed(object sender, ExecutedRoutedEventArgs e)
         {
-            // save generated documents to folder
+            // save generated document to folder, whereas ESPM_Test_Data.xlsx is saved
             string outputLocation = AppConfig.General.ReadWriteDirectory + @"\GTD_Application\TempData";
             if (!Directory.Exists(outputLocation))
                 Directory.CreateDirectory(outputLocation);
-            // loop through all projects with an engine
+            // loop through all combustible engine projects
             for (int i = 0; i < applicationManager.Projects.Count; i++)
             {
-                // since the export takes only a short time, BackgroundWorker is not required 
+                // since file copy and read process takes only a short time, BackgroundWorker is not required 
                 // --> no freeze -> currently no progress bar for EXCEL export!
 
                 if (applicationManager.Projects[i].Template.EngineType != null)
                 {
-                    // The project's results workbook, computed first as for the PDF exports.
-                    applicationManager.Projects[i].Template.ComputeAll();
-                    applicationManager.Projects[i].Template.ResultsController.ExportResultsToXlsx(
-                        Path.Combine(outputLocation, applicationManager.Projects[i].ShortendProjectName + AppConfig.General.ExcelExtensionName), false);
+                    // ESPM Test Data
+                    if (applicationManager.Projects[i].Template.IsScavengeAirCoolerInstalled && applicationManager.Projects[i].Template.GTDPhase == "Acceptance")
+                    {
+                        // The workbook templates ship with the program.
+                        var sPath = PathTools.BuildPath(
+                            AppDomain.CurrentDomain.BaseDirectory,
+                            AppConfig.General.ProjectTemplateFolderName,
+                            "ESPM_Test_Data", ".xlsx");
+                        string sOutputFilename = applicationManager.Projects[i].Template.TargetDirectory + @"\ESPM_Test_Data.xlsx";
+                        Stream FileStream;
+                        FileStream = File.Create(sOutputFilename);
+                        FileStream file = File.OpenRead(sPath);
+                        file.CopyTo(FileStream);
+                        file.Close();
+                        FileStream.Close();
+                        XlsxHandler xlsxHandler = new XlsxHandler();
+                        xlsxHandler.ReadXlsxData(sOutputFilename);
+                    }
+
+                    // virtual sensor export
+                    var vsExportPath = PathTools.BuildPath(
+                            AppDomain.CurrentDomain.BaseDirectory,
+                            AppConfig.General.ProjectTemplateFolderName,
+                            AppConfig.VirtualExport.TemplateFilename, AppConfig.General.ExcelExtensionName);
+                    string vsOutputFilename = applicationManager.Projects[i].Template.TargetDirectory + @"\" + AppConfig.VirtualExport.TemplateFilename + AppConfig.General.ExcelExtensionName;
+                    Stream vsOutputStream;
+                    Stream vsFileStream;
+                    vsOutputStream = File.Create(vsOutputFilename);
+                    vsFileStream = File.OpenRead(vsExportPath);
+                    vsFileStream.CopyTo(vsOutputStream);
+                    vsFileStream.Close();
+                    vsOutputStream.Close();
+                    XlsxHandler referenceData = new XlsxHandler();
+                    referenceData.ReadXlsxData(vsOutputFilename, true);
+                    // the next file has an additional sheet with the gas sensor data
+                    // therefore the export has to be done using the Excel COM interface
+                    ExcelApp excelApp = new ExcelApp(vsOutputFilename);
+                    excelApp.Init();
+
+                    // load virtual sensor data to export sheet and print sheet in corresponding pages
+                    excelApp.WriteVsDataToExportSheet(applicationManager.Projects[i].Template.VirtualSensors);
+                    excelApp.PreparePrintSheet(applicationManager.Projects[i].Template.VirtualSensors, applicationManager.Projects[i].Template.GTDPhase, applicationManager.Projects[i].Template.ProjectName);
+
+                    // The gas sheet is filled only in the Acceptance phase and only when at least
+                    // one gas sensor exists.
+                    if (applicationManager.Projects[i].Template.GTDPhase == "Acceptance")
+                    {
+                        if(applicationManager.Projects[i].Template.GasSensors.Any())
+                            excelApp.PrepareGasSheet(applicationManager.Projects[i].Template.GasSensors, applicationManager.Projects[i].Template.ProjectName);
+                    }
+                    excelApp.Close();
                 }
             }
 
@@ -425,10 +482,52 @@ namespace GarneLio.GTD.PresentationLayer
                 this.preferencesWindow.Dispatcher.InvokeAsync(() => this.preferencesWindow.Close());
             }
 
-            // Without an open project the window edits a stand-in selection.
-            var currentProject = applicationView.SelectedProjectView?.ProjectManager.Template;
-            this.preferencesWindow = new PreferencesWindow(currentProject?.Preferences ?? applicationManager.GetDummyInputSelection());
+            // The toggle state is captured before the modal dialog so it can be compared with the
+            // dialog's value afterwards.
+            var currentProjectToggleSwitch = ((ViewContainerType)applicationView.GetViewContainer()).ToggleSwitch;
+
+            var currentProject = applicationManager.Projects[applicationView.SelectedTabIndex];
+            // IsChecked is a bool?, so ToString() gives "True", "False" or an empty string for
+            // null.
+            this.preferencesWindow = new PreferencesWindow(currentProject.Template.Preferences, currentProject.Template.ProjectId, currentProjectToggleSwitch.IsChecked.ToString());
             this.preferencesWindow.ShowDialog();
+
+            // If user has changed display option, instead of overwriting the current project, open a new project with the selected design
+            if (currentProjectToggleSwitch.IsChecked.ToString() != null && currentProjectToggleSwitch.IsChecked.ToString() != this.preferencesWindow.CurrentProjectToggleSwitch)
+            {
+                MessageBoxResult messageBoxResult = this.messageBoxManager.Compose(
+                        LanguageId.W_DSP_431,
+                        AppConfig.General.ApplicationTitle,
+                        MessageBoxButton.YesNo,
+                        MessageBoxImage.Question,
+                        true);
+
+                if (messageBoxResult == MessageBoxResult.Yes)
+                {
+                    // The template path and tab index are read before the project is removed,
+                    // because the index no longer refers to this project afterwards.
+                    var projectTemplateDir = applicationManager.Projects[applicationView.SelectedTabIndex].Interpreter.FilePath;
+                    var currentProjectTabIndex = applicationView.SelectedTabIndex;
+
+                    applicationManager.RemoveProject(currentProjectTabIndex);
+                    applicationView.RemoveTab();
+
+                    OpenProject(projectTemplateDir);
+
+                    // reset Toggle Switch to specified display option
+                    ((ViewContainerType)applicationView.GetViewContainer()).ToggleSwitch.IsChecked = true;
+
+                    // select opened tab
+                    applicationView.GetTabControl().SelectedIndex = currentProjectTabIndex;
+                }
+                else
+                {
+                    // reset Toggle Switch to intial display option
+                    if (this.preferencesWindow.previousDisplayOption == "True")
+                        ((ViewContainerType)applicationView.GetViewContainer()).ToggleSwitch.IsChecked = true;
+                    else ((ViewContainerType)applicationView.GetViewContainer()).ToggleSwitch.IsChecked = false;
+                }
+            }
         }
 
         private void ProjectPreferencesCommand_Executed(object sender, ExecutedRoutedEventArgs e)
@@ -688,7 +787,7 @@ namespace GarneLio.GTD.PresentationLayer
                     OpenProject(projectTemplateDir);
                 }
 
-                applicationView.SelectedIndex =
+                ((ViewContainerType)applicationView.GetViewContainer()).LvProjects.SelectedIndex =
                    Settings.Default.LastProject;
             }
 
@@ -732,8 +831,9 @@ namespace GarneLio.GTD.PresentationLayer
             bool scavAirCoolerInput = project.Template.IsScavengeAirCoolerInstalled;
             string targetDirectory = project.Template.TargetDirectory;
             string projectName = project.Template.ProjectName;
-            // Test data is written only when the scavenge air cooler input is set.
-            if (scavAirCoolerInput)
+            // A template copy is made only when the scavenge air cooler input is set and the phase
+            // is Acceptance.
+            if (scavAirCoolerInput && project.Template.GTDPhase == "Acceptance")
             {
                 SaveFileDialog saveFileDialog = new SaveFileDialog
                 {
@@ -749,10 +849,18 @@ namespace GarneLio.GTD.PresentationLayer
                     return;
                 }
 
-                // The test data workbook holds the project's computed results, written to the
-                // chosen file. Cancelling the dialog above aborts before anything is computed.
-                project.Template.ComputeAll();
-                project.Template.ResultsController.ExportResultsToXlsx(saveFileDialog.FileName, false);
+                // The copy is written to the chosen file.
+                // Cancelling the dialog above aborts before any file is copied.
+                string ExcelDataPath = "./Templates/General/ESPM_Test_Data.xlsx";
+                string OutputFilename = saveFileDialog.FileName;
+                Stream FileStream;
+                FileStream = File.Create(OutputFilename);
+                FileStream file = File.OpenRead(ExcelDataPath);
+                file.CopyTo(FileStream);
+                file.Close();
+                FileStream.Close();
+                XlsxHandler xlsxHandler = new XlsxHandler();
+                xlsxHandler.ReadXlsxData(OutputFilename);
             }
         }
 

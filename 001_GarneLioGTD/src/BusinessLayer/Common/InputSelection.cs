@@ -101,6 +101,24 @@ namespace GarneLio.GTD.BusinessLayer.Common
         public FuelType FuelType { get; set; }
 
         /// <summary>
+        /// Name of the selected engine model
+        /// </summary>
+        [XmlIgnore]
+        public string ModelName => this.EngineType?.Name;
+
+        /// <summary>
+        /// Fuel the engine is computed for (the selected fuel type)
+        /// </summary>
+        [XmlIgnore]
+        public CompatibilityFuel CompatibilityFuel => new CompatibilityFuel { Fuel = this.FuelType };
+
+        /// <summary>
+        /// Whether a dual fuel (gas injection) engine is selected: any fuel but diesel
+        /// </summary>
+        [XmlIgnore]
+        public bool SelectedMEGI => this.FuelType != FuelType.Diesel;
+
+        /// <summary>
         /// Resulted engine power
         /// </summary>
         [XmlElement("Power")]

@@ -11,6 +11,9 @@ using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.DataAccessLayer;
 using GarneLio.GTD.Common.Interfaces;
 using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.CalculationLogic;
+using GarneLio.GTD.BusinessLayer.Services;
+using GarneLio.GTD.BusinessLayer.Services.Logging;
 
 namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 {
@@ -118,6 +121,25 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         /// The standard part loads [%] given to new projects.
         /// </summary>
         public List<double> StandardPartloads { get; set; } = new List<double>(ViewController.ConditionsController.StandardPartloadValues);
+
+        /// <summary>
+        /// The state the last computation run of the projects reached.
+        /// </summary>
+        public CalculationStates CalculationState { get; private set; }
+
+        /// <summary>
+        /// True while the overview of the computed models is to be shown (more than one project).
+        /// </summary>
+        public bool ModelAnalysisOverviewShown { get; private set; }
+
+        /// <summary>
+        /// The link to an application creating action points; none works with this program.
+        /// </summary>
+        public ActionPointCommunicator ActionPointCommunicator { get; set; }
+
+        public LogEntityPerformanceIndicators CurrentLogEntityPerformanceIndicators { get; set; }
+
+        public List<LogEntityPerformanceIndicators> LogEntityPerformanceIndicatorsCollection { get; set; }
         #endregion
 
         #region CTOR
@@ -127,17 +149,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         }
 
         /// <summary>
-        /// The one application manager; the engine data is loaded when it is created.
+        /// The one application manager; MainWindow loads its engine data (LoadDataAsync) at start.
         /// </summary>
         public static ApplicationManager GetApplicationManager()
         {
-            if (_applicationManager == null)
-            {
-                _applicationManager = new ApplicationManager();
-                _applicationManager.LoadData();
-            }
-
-            return _applicationManager;
+            return _applicationManager ?? (_applicationManager = new ApplicationManager());
         }
 
         #endregion
@@ -458,7 +474,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         /// <param name="partloads">The part loads.</param>
         public void ChangeStandardPartloads(List<double> partloads)
         {
-            StandardPartloads = partloads;
+            // This changes only the current project. It throws NullReferenceException before any
+            // project is current.
+            CurrentProjectManager.Partloads = partloads;
         }
 
         public bool AnyUnsavedChangesExits()
@@ -524,6 +542,21 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
             return inputSelection;
         }
         #endregion
+
+        public void AddState(CalculationStates state)
+        {
+            CalculationState = state;
+        }
+
+        public void AddModelAnalysisOverview()
+        {
+            ModelAnalysisOverviewShown = true;
+        }
+
+        public void ClearModelAnalysisOverview()
+        {
+            ModelAnalysisOverviewShown = false;
+        }
 
         public IEnumerable<TurboCharger> GetAllTurbochargers()
         {

@@ -1,9 +1,11 @@
 using System.Collections.Generic;
+using System.Linq;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.BusinessLayer.Reports;
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Interfaces;
 using GarneLio.GTD.DataAccessLayer;
 using InputSelection = GarneLio.GTD.BusinessLayer.Common.InputSelection;
@@ -91,6 +93,15 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         /// <summary>The folder reports are written to.</summary>
         public string TargetDirectory => CreateReportCreator().BaseOutputPath;
 
+        /// <summary>The phase of the engine data: "Preliminary" until its data is released, then "Acceptance".</summary>
+        public string GTDPhase => InputSelection.EngineType.Preliminary || (InputSelection.Engine?.Preliminary ?? false) ? "Preliminary" : "Acceptance";
+
+        /// <summary>The readings of the computed engine in its first mode other than gas.</summary>
+        public List<VirtualSensor> VirtualSensors => VirtualSensor.Read(ComputedResults().ModeResults.Where(mode => mode.ModeName != EngineMode.Gas));
+
+        /// <summary>The readings of the computed engine in gas mode; none for an engine without it.</summary>
+        public List<VirtualSensor> GasSensors => VirtualSensor.Read(ComputedResults().ModeResults.Where(mode => mode.ModeName == EngineMode.Gas));
+
         #endregion
 
         #region Public Methods
@@ -107,6 +118,14 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         {
             SetResults(ResultsController.StartComputation(InputSelection));
             return Results;
+        }
+
+        /// <summary>
+        /// Computes the engine as one of the application's projects.
+        /// </summary>
+        public Results Compute(ApplicationManager applicationManager)
+        {
+            return ComputeAll();
         }
 
         public string CreatePdf(string filePath, Dictionary<string, bool> showPagesFlags, bool simplified = false)
@@ -130,6 +149,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         #endregion
 
         #region Private Methods
+
+        private Results ComputedResults()
+        {
+            return RunSimulationCompleted ? Results : ComputeAll();
+        }
 
         private void SetResults(Results results)
         {

@@ -14,7 +14,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
     /// the XML last read from or written to that file. Serialized as the project file.
     /// </summary>
     [XmlRoot("ProjectManager")]
-    public class ProjectManager
+    public class ProjectManager : IInterpreter
     {
         #region Private fields
 
@@ -132,6 +132,14 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         /// <summary>The engine configuration of the project (its first engine manager).</summary>
         [XmlIgnore]
         public EngineManager Template => _engineManagers.FirstOrDefault();
+
+        /// <summary>The project read from its file.</summary>
+        [XmlIgnore]
+        public IInterpreter Interpreter => this;
+
+        /// <summary>The part loads and the engine the project computes.</summary>
+        [XmlIgnore]
+        public CalculationInput CalculationInput => new CalculationInput(this);
 
         /// <summary>The engine type of the project, with the cylinders, piston rods and bores it offers.</summary>
         [XmlIgnore]

@@ -112,13 +112,13 @@ namespace GarneLio.GTD.Common.DataObjects
         /// The three backpressures as last shown, with their unit; not stored.
         /// </summary>
         [XmlIgnore]
-        public string IcerAddExhaustGasBackpressureGasString { get; set; }
+        public string IcerHotAddExhaustGasPressureDropStringUpdated { get; set; }
 
         [XmlIgnore]
-        public string IcerAddExhaustGasBackpressureDieselString { get; set; }
+        public string IcerHotAddExhaustGasPressureDropOilStringUpdated { get; set; }
 
         [XmlIgnore]
-        public string IcerAddExhaustGasBackpressureDieselIcerString { get; set; }
+        public string IcerHotDieselIcerPressureDropStringUpdated { get; set; }
 
         /// <summary>
         /// Null, or any object that is not an EgrInfo, gives false.

@@ -48,6 +48,14 @@ namespace GarneLio.GTD.Common.DataObjects
         {
         }
         
+        /// <summary>
+        /// A value without a unit of its own (SI).
+        /// </summary>
+        public ValueWithUnit(double value)
+        {
+            Value = value;
+        }
+
         public ValueWithUnit(double value, UnitsOfMeasure unitsOfMeasure, int roundTo = 0 )
         {
             Value = value;

@@ -58,6 +58,21 @@ namespace GarneLio.GTD.Common.Interfaces
         FuelType FuelType { get; }
 
         /// <summary>
+        /// Name of the selected engine model.
+        /// </summary>
+        string ModelName { get; }
+
+        /// <summary>
+        /// Fuel the selected engine is computed for.
+        /// </summary>
+        CompatibilityFuel CompatibilityFuel { get; }
+
+        /// <summary>
+        /// Whether a dual fuel (gas injection) engine is selected.
+        /// </summary>
+        bool SelectedMEGI { get; }
+
+        /// <summary>
         /// Selected cylinder for the calculation.
         /// <para>In AmbientLimited: singleselction only possible, selected cylinder is fixed to current engine</para>
         /// <para>In AmbientFull: multiselection possible</para>

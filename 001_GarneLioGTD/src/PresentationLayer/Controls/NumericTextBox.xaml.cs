@@ -14,9 +14,14 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 	public partial class NumericTextBox : UserControl
 	{
 		//Dependency Properties
-		public static readonly DependencyProperty TextProperty = DependencyProperty.Register(nameof(Text), typeof(string),
+		public static readonly DependencyProperty NumericTextProperty = DependencyProperty.Register(nameof(Text), typeof(string),
 			typeof(NumericTextBox),
 			new FrameworkPropertyMetadata("0", FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnNumericTextChanged));
+
+		/// <summary>
+		/// The XAML of the panels binds the text as Text.
+		/// </summary>
+		public static readonly DependencyProperty TextProperty = NumericTextProperty;
 
 		/// <summary>
 		/// Defaults to 5 unless the consumer sets another value.
@@ -35,13 +40,13 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		/// <summary>
 		/// The maximum defaults to double.MaxValue, so an unset range covers every finite double.
 		/// </summary>
-		public static readonly DependencyProperty MinimumProperty = DependencyProperty.Register(nameof(Minimum), typeof(double?),
+		public static readonly DependencyProperty MinimumValueProperty = DependencyProperty.Register(nameof(MinimumValue), typeof(double),
 			typeof(NumericTextBox),
-			new PropertyMetadata((double?)double.MinValue));
+			new PropertyMetadata(double.MinValue));
 
-		public static readonly DependencyProperty MaximumProperty = DependencyProperty.Register(nameof(Maximum), typeof(double?),
+		public static readonly DependencyProperty MaximumValueProperty = DependencyProperty.Register(nameof(MaximumValue), typeof(double),
 			typeof(NumericTextBox),
-			new PropertyMetadata((double?)double.MaxValue));
+			new PropertyMetadata(double.MaxValue));
 
 		/// <summary>
 		/// The default step is 1.0. The property is a double, so fractional steps such as 0.5 are
@@ -85,15 +90,15 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		private string lastText;
 
 		//Properties
-		public string Text { get => (string)GetValue(TextProperty); set => SetValue(TextProperty, value); }
+		public string NumericText { get => (string)GetValue(NumericTextProperty); set => SetValue(NumericTextProperty, value); }
 
 		public int MaxLength { get => (int)GetValue(MaxLengthProperty); set => SetValue(MaxLengthProperty, value); }
 
 		public int DecimalPlaces { get => (int)GetValue(DecimalPlacesProperty); set => SetValue(DecimalPlacesProperty, value); }
 
-		public double? Minimum { get => (double?)GetValue(MinimumProperty); set => SetValue(MinimumProperty, value); }
+		public double MinimumValue { get => (double)GetValue(MinimumValueProperty); set => SetValue(MinimumValueProperty, value); }
 
-		public double? Maximum { get => (double?)GetValue(MaximumProperty); set => SetValue(MaximumProperty, value); }
+		public double MaximumValue { get => (double)GetValue(MaximumValueProperty); set => SetValue(MaximumValueProperty, value); }
 
 		public double ChangeStep { get => (double)GetValue(ChangeStepProperty); set => SetValue(ChangeStepProperty, value); }
 
@@ -134,6 +139,21 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		/// The raw text of the box.
 		/// </summary>
 		public string TextBoxText { get => Text; set => Text = value; }
+
+		/// <summary>
+		/// Same as <see cref="NumericText"/>, the name the callers use.
+		/// </summary>
+		public string Text { get => NumericText; set => NumericText = value; }
+
+		/// <summary>
+		/// Same as <see cref="MinimumValue"/>; null sets no lower limit.
+		/// </summary>
+		public double? Minimum { get => MinimumValue; set => MinimumValue = value ?? double.MinValue; }
+
+		/// <summary>
+		/// Same as <see cref="MaximumValue"/>; null sets no upper limit.
+		/// </summary>
+		public double? Maximum { get => MaximumValue; set => MaximumValue = value ?? double.MaxValue; }
 
 		//Constructors
 		/// <summary>
@@ -202,7 +222,7 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		}
 
 		/// <summary>
-		/// Event that is called whenever the <see cref="Text"/> value is changed.
+		/// Event that is called whenever the <see cref="NumericText"/> value is changed.
 		/// </summary>
 		public event EventHandler<TextChangedEventArgs> TextChanged;
 
@@ -340,10 +360,10 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 			// clamped to Minimum and Maximum.
 			var oldValue = CurrentValue;
 			var newValue = (Value ?? oldValue) + increment;
-			if (Minimum > newValue)
-				newValue = Minimum.Value;
-			if (Maximum < newValue)
-				newValue = Maximum.Value;
+			if (MinimumValue > newValue)
+				newValue = MinimumValue;
+			if (MaximumValue < newValue)
+				newValue = MaximumValue;
 
 			ChangeText(newValue);
 			OnTextConfirmed(new TextConfirmedChangedEventArgs(oldValue, newValue));

@@ -5,6 +5,7 @@ using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.PresentationLayer.Utilities;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using System.Globalization;
 

@@ -272,7 +272,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                 _egrInfo.IcerAddExhaustGasBackpressureGas = localToValue;
                 // The display string is rebuilt from the parsed number, not copied from the text
                 // box.
-                _egrInfo.IcerAddExhaustGasBackpressureGasString =
+                _egrInfo.IcerHotAddExhaustGasPressureDropStringUpdated =
                     localToValue.UnitsToLocalString(Unit.eUnitType.Pressure, 2);
             }
 
@@ -282,7 +282,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                 PresenterConstants.AppCulture, out localToValueDieselIcer))
             {
                 _egrInfo.IcerAddExhaustGasBackpressureDieselIcer = localToValueDieselIcer;
-                _egrInfo.IcerAddExhaustGasBackpressureDieselIcerString =
+                _egrInfo.IcerHotDieselIcerPressureDropStringUpdated =
                     localToValueDieselIcer.UnitsToLocalString(Unit.eUnitType.Pressure, 2);
             }
 
@@ -292,7 +292,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                 PresenterConstants.AppCulture, out localToValueDiesel))
             {
                 _egrInfo.IcerAddExhaustGasBackpressureDiesel = localToValueDiesel;
-                _egrInfo.IcerAddExhaustGasBackpressureDieselString =
+                _egrInfo.IcerHotAddExhaustGasPressureDropOilStringUpdated =
                     localToValueDiesel.UnitsToLocalString(Unit.eUnitType.Pressure, 2);
             }
 

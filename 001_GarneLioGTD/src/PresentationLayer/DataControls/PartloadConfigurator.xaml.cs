@@ -156,11 +156,20 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
       PartLoadsChanged?.Invoke(this, e);
     }
 
-    public event EventHandler<PartloadChangedEventArgs> PartloadChanged;
+    public event EventHandler<PartloadChangedEventArgs> PartloadAdded;
+
+    /// <summary>
+    /// Same as <see cref="PartloadAdded"/>, the name the hosts subscribe to.
+    /// </summary>
+    public event EventHandler<PartloadChangedEventArgs> PartloadChanged
+    {
+      add { PartloadAdded += value; }
+      remove { PartloadAdded -= value; }
+    }
 
     protected virtual void OnPartloadAdded(PartloadChangedEventArgs e)
     {
-      PartloadChanged?.Invoke(this, e);
+      PartloadAdded?.Invoke(this, e);
     }
 
     public event EventHandler<AddConditionRequestedEventArgs> AddConditionRequested;

@@ -83,9 +83,9 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
             TurboChargerListView.ItemsSource = TurboChargerItems;
 
-            // Returns the sum of the nominal cooler heat of the selected items only, and 0 when none
-            // is selected. Example: selected items with cooling 120 and 80 give 200.
-            return TurboChargerItems.Where(turboChargerItem => turboChargerItem.IsSelected).Sum(turboChargerItem => (int)(turboChargerItem.ScavengeAirCooler?.NominalHeat ?? 0));
+            // Returns the cooling sum of the selected items only, and 0 when none is selected.
+            // Example: selected items with cooling 120 and 80 give 200.
+            return TurboChargerItems.Where(turboChargerItem => turboChargerItem.IsSelected).Sum(turboChargerItem => turboChargerItem.Cooling);
         }
 
         /// <summary>

@@ -9,6 +9,14 @@ namespace GarneLio.GTD.Tools.PathHandling
     public static class PathTools
     {
         /// <summary>
+        /// The path of a file in a folder below the given one.
+        /// </summary>
+        public static string BuildPath(string basePath, string folderName, string fileName, string extension)
+        {
+            return Path.Combine(basePath, folderName, fileName + extension);
+        }
+
+        /// <summary>
         /// The project file the chosen XML file is: the file itself when it holds a project
         /// (root element ProjectManager), else null.
         /// </summary>

@@ -6,8 +6,17 @@ using System.Windows.Controls;
 using GarneLio.GTD.BusinessLayer.InteractionLogic;
 using GarneLio.GTD.PresentationLayer.CustomEventArgs;
 using System.ComponentModel;
+using GarneLio.GTD.BusinessLayer.Services;
+using GarneLio.GTD.DataAccessLayer.Entities.Constants;
 using System.Threading.Tasks;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.CalculationLogic;
+using GarneLio.GTD.PresentationLayer.ApplicationHelpers;
+using GarneLio.GTD.PresentationLayer.HelperClasses;
 using System.Windows;
+using GarneLio.GTD.BusinessLayer.Services.Logging;
+using GarneLio.GTD.PresentationLayer.DataControls;
+using GarneLio.GTD.PresentationLayer.Graphics.OxyPlotGraphs;
+using GarneLio.GTD.PresentationLayer.Views.ProjectSubViews;
 
 namespace GarneLio.GTD.PresentationLayer.Views
 {
@@ -56,6 +65,9 @@ namespace GarneLio.GTD.PresentationLayer.Views
 
         private static ApplicationView _applicationView;
 
+        // The container of the project tabs, as the main window reaches it.
+        private TabViewContainer<IInterpreter> _viewContainer;
+
         #endregion
 
         #region constructor
@@ -65,13 +77,14 @@ namespace GarneLio.GTD.PresentationLayer.Views
         /// </summary>
         /// <param name="applicationManager">An instance of application manager to bind with the current instance of the applicationview</param>
         /// <param name="loadingView">loadingview</param>
-        /// <exception cref="ArgumentNullException">Exception</exception>
+        /// <exception cref="CoreException">Exception</exception>
         public ApplicationView(ApplicationManager applicationManager, LoadingView loadingView)
         {
             //check if an instance of applicationManager exist, if not throw an error
             if (applicationManager == null)
-                throw new ArgumentNullException(nameof(applicationManager),
-                    "ApplicationManager should be instantiated before instantiating the ApplicationView");
+                throw new CoreException("Initialization Error",
+                    "ApplicationManager should be instantiated before instantiating the ApplicationView",
+                    null);
 
             // The manager is stored only after the null check, so the handlers below use it
             // without checking it again.
@@ -93,6 +106,16 @@ namespace GarneLio.GTD.PresentationLayer.Views
             // The loading view fills the tab strip until the first project view arrives.
             // CreateProjectView then removes it.
             Items.Add(loadingView);
+
+            // check if the loading view has the loading start page accessible, when accessible load before anything else
+            if (loadingView.IsLoadingStartPageAccessible)
+            {
+                // load the start page
+                Items.Insert(0, GenerateStartPage(_loadingView.MainView as StartPageView));
+
+                // select the first tabitem
+                SelectedIndex = 0;
+            }
 
             // New and opened projects get their tab.
             _applicationManager.ProjectAdded += OnProjectAdded;
@@ -131,6 +154,17 @@ namespace GarneLio.GTD.PresentationLayer.Views
         /// The position of the selected tab.
         /// </summary>
         public int SelectedTabIndex => SelectedIndex;
+
+        /// <summary>
+        /// The address of the selected tab in the view container: the container and the tab's
+        /// label, the plus-tab label for a tab without a project.
+        /// </summary>
+        public string SelectedTabUri => AppConfig.UriLabels.ViewContainer + "/" + (SelectedProjectView?.Header ?? AppConfig.Label.PlusTabLabel);
+
+        /// <summary>
+        /// The kind of document of the current project, by its file extension (upper case, with the dot).
+        /// </summary>
+        public string DocumentType { get; private set; }
         #endregion
 
         #endregion
@@ -146,6 +180,15 @@ namespace GarneLio.GTD.PresentationLayer.Views
         /// </summary>
         public void CalculateAll()
         {
+            // hide progress bar
+            _applicationManager.AddState(CalculationStates.ComputationFinished);
+
+            // check if the overview chart should be shown
+            if (_projectViews.Where(o => o.ProjectManager.CalculationInput.PartLoad != "Everything").Count() > 1)
+                _applicationManager.AddModelAnalysisOverview();
+            else
+                _applicationManager.ClearModelAnalysisOverview();
+
             // invoke the event CalculateAllFinished
             OnCalculateAllFinished(new EventArgs());
         }
@@ -159,9 +202,13 @@ namespace GarneLio.GTD.PresentationLayer.Views
         /// <param name="projectManager">An instance of projectmanager</param>
         public void CreateProjectView(ProjectManager projectManager)
         {
+            // update the model analysis overview chart
+            _applicationManager.AddModelAnalysisOverview();
+
             //create an instance of project view
             var item = new ProjectView(projectManager);
-            // _projectViews and Items are kept in step.
+            // _projectViews and Items are kept in step. The PartLoad counts in CalculateAll and
+            // OnControlLoaded read _projectViews, not Items.
             _projectViews.Add(item);
             // The new view is added before the loading view is removed, so the control always
             // holds at least one item.
@@ -182,12 +229,11 @@ namespace GarneLio.GTD.PresentationLayer.Views
         }
 
         /// <summary>
-        /// Closes the tab of the selected project.
+        /// Removes the tab of the selected project.
         /// </summary>
         public void RemoveTab()
         {
-            // The selected tab closes as a closing tab item does, with the save prompt.
-            OnControlUnloaded(this, new CloseViewEventArgs(ItemContainerGenerator.ContainerFromItem(SelectedItem)));
+            RemoveProjectView(SelectedProjectView, false);
         }
 
         /// <summary>
@@ -196,6 +242,15 @@ namespace GarneLio.GTD.PresentationLayer.Views
         public TabControl GetTabControl()
         {
             return this;
+        }
+
+        /// <summary>
+        /// The container of the project tabs: the tabs as the list of projects, and the
+        /// display-option switch of the selected project.
+        /// </summary>
+        public object GetViewContainer()
+        {
+            return _viewContainer ?? (_viewContainer = new TabViewContainer<IInterpreter>(this));
         }
         #endregion
 
@@ -238,11 +293,132 @@ namespace GarneLio.GTD.PresentationLayer.Views
         }
         #endregion
 
+        #region ShowStartPage
+
+        /// <summary>
+        /// Show the start page
+        /// </summary>
+        public void ShowStartPage()
+        {
+            // always remove the start page if it is already there
+            CloseStartPage();
+
+            // open when not yet open
+            if (Items.IndexOf(_loadingView.MainView as StartPageView) == -1)
+            {
+                // create the complete view
+                Items.Insert(0, GenerateStartPage(_loadingView.MainView as StartPageView));
+
+                // ensure the single tab item is selected
+                if (Items.Count == 1)
+                    SelectedIndex = 0;
+            }
+            else
+                SelectedIndex = 0;
+        }
+
+        /// <summary>
+        /// Close the start page
+        /// </summary>
+        public void CloseStartPage()
+        {
+            // remove start page if open
+            if (Items.IndexOf(_loadingView.MainView as StartPageView) > -1)
+                Items.Remove(_loadingView.MainView as StartPageView);
+        }
+
+        /// <summary>
+        /// Update the start page if it is visible
+        /// </summary>
+        public void UpdateStartPage()
+        {
+            // only update when visible
+            if (Items.IndexOf(_loadingView.MainView as StartPageView) > -1)
+                ShowStartPage();
+        }
+        #endregion
+
+        #region PrivateMethods
+
+        /// <summary>
+        /// The start page as an item of this view.
+        /// </summary>
+        private object GenerateStartPage(StartPageView startPageView)
+        {
+            return startPageView;
+        }
+
+        /// <summary>
+        /// Sets DocumentType from the file of the current project.
+        /// </summary>
+        private Task<string> DetermineDocumentType()
+        {
+            DocumentType = Path.GetExtension(_applicationManager.CurrentProjectManager?.FilePath ?? string.Empty).ToUpperInvariant();
+            return Task.FromResult(DocumentType);
+        }
+
+        /// <summary>
+        /// Adds the model of the project to the analysis.
+        /// </summary>
+        private void AddDataPoints(ModelAnalysis analysis, ProjectView projectView)
+        {
+            analysis.ModelAnalysisList.Add(projectView.ProjectManager.ShortendProjectName);
+        }
+
+        /// <summary>
+        /// Raises AllRrojectViewsRemoved once no project view is left.
+        /// </summary>
+        private void CheckAllProjectViewsRemoved()
+        {
+            if (_projectViews.Count == 0)
+                OnAllRrojectViewsRemoved(new EventArgs());
+        }
+        #endregion
+
         #endregion
 
         #region EventHandlers
 
-        #region OnControlLoaded
+        #region OnLoaded
+
+        /// <summary>
+        /// Called when the view is successfully loaded.
+        /// Opens the project passed on the command line or configures the loading view
+        /// </summary>
+        /// <param name="sender">Instance of the currently loaded control</param>
+        /// <param name="e">Event argument accompanying the instance</param>
+        private async void OnLoaded(object sender, System.Windows.RoutedEventArgs e)
+        {
+            // initialize View Properties
+            _ = DetermineDocumentType();
+            // The handler is removed again in the file branch and when no project managers exist
+            // yet. Otherwise it stays subscribed, so every later creation updates the loading
+            // view.
+            ProjectCreator.CreationComplete += _projectCreator_CreationComplete;
+
+            // Open the prav possibly passed on the command line in a separate thread
+            if (ExternalApplicationInputs.IsProjectFile || ExternalApplicationInputs.IsEmbeddedTemplateToBeExtracted)
+                Task.Run(() =>
+                {
+                    // This runs on a thread-pool thread and is not awaited, so OnLoaded returns
+                    // before DetermineDocumentType completes here.
+                    _ = DetermineDocumentType();
+                    ProjectCreator.CreationComplete -= _projectCreator_CreationComplete;
+                }
+                );
+            else
+            {
+                // configure the progress bar
+                _loadingView.LoadingIcon.Visibility = Visibility.Hidden;
+
+                // The handler is dropped only when there are no project managers yet.
+                if (ProjectCreator.Instance.ProjectManagers.Count == 0)
+                {
+                    _ = DetermineDocumentType();
+                    ProjectCreator.CreationComplete -= _projectCreator_CreationComplete;
+                }
+            }
+        }
 
         /// <summary>
         /// Handles the Selection of a Node in the Application tree
@@ -259,6 +435,25 @@ namespace GarneLio.GTD.PresentationLayer.Views
             // sources are handled here.
             if (args.OriginalSource is TabItem)
             {
+                // return when switching to start page
+                if (((TabItem)args.OriginalSource).Header is StartPageView)
+                    return;
+
+                //Create an instance of MessageBoxResult to capture the response from the user
+                var createNew = false;
+
+                // This assumes the parent of this control is a Grid whose first child is a
+                // TabItem. Any other layout throws an invalid cast.
+                if (_applicationManager.ActionPointCommunicator != null && _applicationManager.ActionPointCommunicator.NeedsNotification)
+                {
+                    ((TabItem)((Grid)Parent).Children[0]).IsSelected = true;
+
+                    // The box has only an OK button, so the result is OK and createNew becomes
+                    // true whenever the box is shown.
+                    createNew = MessageBox.Show("Action Point created by unknown application", Constant.ApplicationName.BASIC,
+                        MessageBoxButton.OK, MessageBoxImage.Information) == MessageBoxResult.OK;
+                }
+
                 // This is null when the tab content is not a project view. Each project-specific
                 // step below checks for that.
                 var projectView = ((TabItem)args.OriginalSource).Content as ProjectView;
@@ -271,17 +466,103 @@ namespace GarneLio.GTD.PresentationLayer.Views
                     _applicationManager.ChangeActiveProjectManager(projectView.ProjectManager);
                 }
 
+                // update the start page
+                UpdateStartPage();
+
+                // Update the Analysis Plot
+                if (_applicationManager.Version == _projectViews.Where(o => o.ProjectManager.CalculationInput.PartLoad != "Everything").Count() &&
+                    _applicationManager.Version > 0)
+                {
+                    // check if the analysis already exists
+                    var existingAnalysis = OxyPlotGraph.GetExistingAnalysis(Constant.PlotControllerParameters.ModelAnalysis.ToString());
+
+                    // The flag is consumed here, so one copied JSON file updates the selected
+                    // model only once.
+                    if (SelectedJsonFile.Instance.JsonCopied)
+                    {
+                        // update the analysis
+                        if (existingAnalysis != null && existingAnalysis.ModelAnalysisList != null)
+                            existingAnalysis.UpdateSelectedModel(SelectedJsonFile.Instance.JsonFilePath);
+
+                        // switch of the flag
+                        SelectedJsonFile.Instance.JsonCopied = false;
+                    }
+
+                    // update the analysis when available
+                    if (projectView != null && existingAnalysis != null)
+                        AddDataPoints(existingAnalysis, projectView);
+                    else
+                        _applicationManager.AddModelAnalysisOverview();
+
+                    // update the layout of the analysis
+                    _applicationManager.CurrentLogEntityPerformanceIndicators.ModelAnalysisControlManager.PlotLayout();
+                }
+
+                //update auto update if menu in menuview is displayed
+                var menu = _loadingView.MainView.GetChildObject<MainMenu>();
+                // The menu is null when the main view holds no MainMenu, and then no menu state is
+                // refreshed.
+                if (menu != null)
+                {
+                    menu.UpdateAutoUpdate();
+                    menu.UpdateLicensingInformation();
+                    menu.UpdateAftertreatmentType();
+                    menu.UpdateShowFuelOilType();
+                    menu.UpdateChargeAirPressureReference();
+                    menu.UpdateShowAdditionalInformation();
+                    menu.UpdateCompareShaftPower();
+                }
+
+                if(projectView != null)
+                {
+                    // Select first item in Auxiliary View
+                    var auxiliaryView = projectView.GetChildObject<AuxiliaryView>();
+                    if (auxiliaryView != null)
+                    {
+                        // Only the first child that implements IPanelEntity is selected. Other
+                        // controls in the container are passed over.
+                        foreach (Control panel in auxiliaryView.CoolingSystemPanel.Container.Children)
+                        {
+                            if (panel is IPanelEntity)
+                            {
+                                ((IPanelEntity)panel).Select();
+                                break;
+                            }
+                        }
+                    }
+                }
+
+                // get calculation and statemanager
+                var calculation = projectView != null && projectView.ProjectManager.CalculationInput.CalculationLogic != null;
+
                 // Calculate the selected projectview
                 if (SelectedProjectView != null && _applicationManager.CalculationResults.IsComputationComplete == false &&
-                   SelectedProjectView.ProjectManager.Template?.EngineType != null)
+                   calculation && _projectViews.Where(o => o.ProjectManager.CalculationInput.PartLoad != "Everything").Count() > 0)
                 {
-                    // The engine is captured before the await, so the view that was selected when
+                    // The logic is captured before the await, so the view that was selected when
                     // the step began is computed, even if the selection changes meanwhile.
-                    var engineManager = SelectedProjectView.ProjectManager.Template;
+                    var calculationLogic = SelectedProjectView.ProjectManager.CalculationInput.CalculationLogic;
                     // Compute runs off the UI thread. The rest of this handler continues only
                     // after it finishes.
-                    await Task.Run(() => engineManager.ComputeAll());
+                    await Task.Run(() => calculationLogic.Compute(_applicationManager));
                 }
+
+                // create new istance of the project when in action point mode
+                if (createNew && _applicationManager.ActionPointCommunicator.HasCreatedFile)
+                {
+                    // This block runs after the computation. createNew can only be true if
+                    // ActionPointCommunicator was non-null when it was checked above. Both flags
+                    // are reset so the next tab selection does not repeat the recompute.
+                    _applicationManager.LogEntityPerformanceIndicatorsCollection = null;
+                    _applicationManager.CurrentLogEntityPerformanceIndicators = null;
+                    _applicationManager.RecomputeAllModels();
+                    _applicationManager.ActionPointCommunicator.NeedsNotification = false;
+                    _applicationManager.ActionPointCommunicator.HasCreatedFile = false;
+                }
+
+                //Hide the User Defined Parameters baloon - bugfix#1315
+                if (_loadingView.MainView is MainView)
+                    (_loadingView.MainView as MainView).CloseUserDefinedParameterAssitance();
 
                 if (_blockSelectionList)
                     _blockSelectionList = false;
@@ -316,7 +597,7 @@ namespace GarneLio.GTD.PresentationLayer.Views
                         // Cancel is the default answer. Yes saves, and No closes without saving.
                         dialogResult = MessageBox.Show(
                                    "'" + Path.GetFileNameWithoutExtension(projectView.ProjectManager.Filepath) + "' has been modified\r\n\r\nDo you want to save the changes you made?",
-                                   AppConfig.General.ApplicationTitle, MessageBoxButton.YesNoCancel, MessageBoxImage.Question,
+                                   Constant.ApplicationName.BASIC, MessageBoxButton.YesNoCancel, MessageBoxImage.Question,
                                    MessageBoxResult.Cancel);
 
                         if (dialogResult != MessageBoxResult.Cancel)
@@ -328,6 +609,31 @@ namespace GarneLio.GTD.PresentationLayer.Views
                         {
                             // The close is marked as cancelled and the handler returns before any
                             // view is removed or any state changes.
+                            e.IsCancelled = true;
+                            return;
+                        }
+                    }
+                    else if (DocumentType == Constant.DocumentTypes.PRMX && _applicationManager.ActionPointCommunicator != null &&
+                        _applicationManager.ActionPointCommunicator.HasCreatedFile == false)
+                    {
+                        // This prompt is reached only when the first one was not. Nothing is saved
+                        // here; the answer only sets a flag on ActionPointCommunicator.
+                        dialogResult = MessageBox.Show(
+                               "'" + Path.GetFileNameWithoutExtension(projectView.ProjectManager.Filepath) + "' has been modified\r\n\r\nDo you want to save the changes you made?",
+                               Constant.ApplicationName.BASIC, MessageBoxButton.YesNoCancel, MessageBoxImage.Question,
+                               MessageBoxResult.Cancel);
+
+                        if (dialogResult != MessageBoxResult.Cancel)
+                        {
+                            // Yes marks the communicator as initialized, and No marks it as
+                            // ignored.
+                            if (dialogResult == MessageBoxResult.Yes)
+                                _applicationManager.ActionPointCommunicator.IsInitialized = true;
+                            else
+                                _applicationManager.ActionPointCommunicator.IsIgnored = true;
+                        }
+                        else
+                        {
                             e.IsCancelled = true;
                             return;
                         }
@@ -344,6 +650,10 @@ namespace GarneLio.GTD.PresentationLayer.Views
 
                     //Update the Application Manager
                     _applicationManager.RemoveProject(projectView.ProjectManager);
+
+                    // This runs before Items.Remove, so the closing tab is still in Items at that
+                    // point.
+                    CheckAllProjectViewsRemoved();
 
                     // The tab is removed last, after the selection has moved to index 0 and the
                     // manager has dropped the project.
@@ -366,6 +676,22 @@ namespace GarneLio.GTD.PresentationLayer.Views
         }
         #endregion
 
+        #region OnCreationComplete
+
+        /// <summary>
+        /// Executes when the creation of a new project completes.
+        ///  Handles the states in statedialog once the ProjectCreator.CreationComplete evnet comes
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void _projectCreator_CreationComplete(object sender, EventArgs e)
+        {
+            // This runs for every completed creation while the handler stays subscribed (see
+            // OnLoaded).
+            _loadingView.Update();
+        }
+        #endregion
+
         #region OnProjectAdded
 
         /// <summary>
@@ -385,7 +711,7 @@ namespace GarneLio.GTD.PresentationLayer.Views
             {
                 // The captured local holds the manager from these event arguments, not from the
                 // current selection.
-                projectManagerDuplicate.Template.ComputeAll();
+                AnimaInvoker.Instance.InvokeProjectCalculation(projectManagerDuplicate);
             });
         }
         #endregion

@@ -18,6 +18,30 @@ namespace GarneLio.GTD.PresentationLayer.Views
             this.LoadingRectangle.Height = this.Height - 48;
         }
 
+        /// <summary>
+        /// The view this loading view hands over to once loaded (a start page or a main view);
+        /// none in this program.
+        /// </summary>
+        public FrameworkElement MainView { get; set; }
+
+        /// <summary>
+        /// True when the view handed over to is a start page.
+        /// </summary>
+        public bool IsLoadingStartPageAccessible => MainView is StartPageView;
+
+        /// <summary>
+        /// The loading bar.
+        /// </summary>
+        public FrameworkElement LoadingIcon => this.LoadingRectangle;
+
+        /// <summary>
+        /// Shows the loading as complete.
+        /// </summary>
+        public void Update()
+        {
+            FillOut(1);
+        }
+
         public void FillOut(double percent)
         {
             // percent is a fraction from 0 to 1, not 0 to 100. Any value outside that range

@@ -29,7 +29,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
 
         public WhrSystem(IInputSelection inputSelection)
         {
-            if (inputSelection.WasteHeatRecoveryInfo.PowerTurbineIncluded)
+            if (inputSelection.WasteHeatRecoveryInfo.PowerTurbineIncluded && inputSelection.WasteHeatRecoveryInfo.PowerTurbine != null)
             {
                 powerTurbineData = inputSelection.WasteHeatRecoveryInfo.PowerTurbine;
                 powerTurbine = new AnillarySystemComponents.PowerTurbine(inputSelection)

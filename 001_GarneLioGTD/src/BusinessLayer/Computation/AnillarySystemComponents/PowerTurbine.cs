@@ -58,16 +58,17 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
             // The parameterised constructor chains here, so gearbox efficiency and both internal
             // states are set on every construction path.
             this.gearboxEfficiency = GlobalConstants.MePowerTurbineGearboxEfficiency;
-            this.shaftPower = new StateGas(GasType.ScavengeAir);
-            this.electricalPower = new StateGas(GasType.ScavengeAir);
+            this.shaftPower = new StateGas(new Common.Air());
+            this.electricalPower = new StateGas(new Common.Air());
         }
 
         public PowerTurbine(IInputSelection inputSelection) : this()
         {
-            // Power is computed only when IsLgipr holds for the engine type. Otherwise it stays 0.
-            this.ratingFieldPower = inputSelection.EngineType.IsLgipr();
-            if (this.ratingFieldPower)
+            // Power is set here only when IsLgipr holds for the engine type; otherwise Compute
+            // takes it from the bypassed gas.
+            if (inputSelection.EngineType.IsLgipr())
             {
+                this.ratingFieldPower = true;
                 this.Power = new EngineRatingFieldModel().Compute(inputSelection.EngineType, inputSelection.FuelType, inputSelection.Engine.DimensioningMode, inputSelection.Conditions, ResultValue.ShaftPowerCorr).Data[ResultValue.ShaftPowerCorr].ValueInUnit;
                 // Me_E14ge72 replaces the first result with the Me_E14ge rating result scaled by
                 // 0.9206, so 10000 kW becomes 9206 kW.
@@ -82,8 +83,9 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
 
         #region Methods
         /// <summary>
-        /// Computes the power [kW] of the bypassed exhaust gas expanding from Before to the pressure
-        /// of After, which takes the outlet temperature, and the effective power after the
+        /// Computes.
+        /// The power [kW] of the bypassed exhaust gas expanding from Before to the pressure of
+        /// After, which takes the outlet temperature, and the effective power after the
         /// mechanical and gearbox losses. Designs with a rating field power keep that power.
         /// </summary>
         public void Compute(BypassComponent bypass)

@@ -48,7 +48,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                             {
                                 case ResultValue.MaximumContinuousRating:
                                     continue;
-                                default: loadDataResult.Data[property] = LoadRatingFields.Interpolate(loadDataList, property, new ValueWithUnit(power, loadDataResult.Data[ResultValue.MaximumContinuousRating].Unit)); break;
+                                default: loadDataResult.Data[property] = LoadRatingFields.Interpolate(loadDataList, property, new ValueWithUnit(power)); break;
                             }
                         }
                     }

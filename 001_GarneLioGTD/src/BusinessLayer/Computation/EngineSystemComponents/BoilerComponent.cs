@@ -50,6 +50,10 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
         double heatTransferFactor;
         double sppCheck;
         bool lpIterationRequired;
+        /// <summary>
+        /// Load of the current load point as a fraction of MDorMCR, set by InitLoad.
+        /// </summary>
+        private double load;
         #endregion
         #region properties
         public StateGasLiquid Before { get { return before; } set { before = value; } }
@@ -107,14 +111,17 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             // Gas values are cloned, so the copy does not share them with the source.
             if (!(boilerComponent.ExhaustBeforeLp == null))
             {
+                this.ExhaustBeforeLp = new Gas();
                 this.ExhaustBeforeLp = (Gas)boilerComponent.ExhaustBeforeLp.Clone();
             }
             if (!(boilerComponent.SteamAfterEvaporatorLp == null))
             {
+                this.SteamAfterEvaporatorLp = new Gas();
                 this.SteamAfterEvaporatorLp = (Gas)boilerComponent.SteamAfterEvaporatorLp.Clone();
             }
             if (!(boilerComponent.SteamAfterEvaporatorHp == null))
             {
+                this.SteamAfterEvaporatorHp = new Gas();
                 this.SteamAfterEvaporatorHp = (Gas)boilerComponent.SteamAfterEvaporatorHp.Clone();
             }
             this.Type = boilerComponent.Type;
@@ -152,6 +159,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             // InitLoad must run before Compute, which writes into After.
             Before = new StateGasLiquid(inputSelection, referencePerformanceData);
             Before2S = new StateGasLiquidLiquid(inputSelection, referencePerformanceData);
+            load = referencePerformanceData.LoadPercentage / 100.0;
 
             After = new StateGasGas(Before);
             After2S = new StateGasGasGas(Before2S);
@@ -244,7 +252,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             // the other.
             After2S = steamEvaporatorHp.After;
             steamProduction = steamEvaporatorHp.SteamProduction;
-            // For single-pressure steam systems the water temperature is set 20 below the process
+            // For single-pressure engines the water temperature is set 20 below the process
             // temperature.
             if (!inputSelection.WasteHeatRecoveryInfo.HasDualPressureSteamTurbine)
                 After2S.waterIo.Temperature = After2S.process.Temperature - 20;
@@ -292,6 +300,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             // The inlet is cloned before it is lowered by 10, so ExhaustBeforeLp keeps the
             // unlowered value. Example: 300 is stored, and the caller's inlet becomes 290.
             After2S.waterIo.Temperature -= 20;
+            ExhaustBeforeLp = new Gas();
             ExhaustBeforeLp = (Gas)tempExhaustBoilerInlet.Clone();
             tempExhaustBoilerInlet.Temperature -= 10;
         }
@@ -333,11 +342,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             double effHeatExchBoiler = CalculateBoilerEfficiency(0.97, enthalpyAvail);
             // The divisor uses load, gas volume, heat capacity, efficiency and heatTransferFactor,
             // so any zero among them gives infinity or NaN.
-            double tempBeforeBoiler = (HeatExchangedLp + HeatExchangedHp) / (admissionRate * volumeGasBeforeBoiler * Before.exhaustOut.HeatCapacity * effHeatExchBoiler * heatTransferFactor);
+            double tempBeforeBoiler = (HeatExchangedLp + HeatExchangedHp) / (load * volumeGasBeforeBoiler * Before.exhaustOut.HeatCapacity * effHeatExchBoiler * heatTransferFactor);
             // The loss is the temperature at the boiler point minus the exhaust temperature before
             // the LP stage, plus the temperature from the heat balance.
             tempLossBeforeBoiler = (r3ExGasTempBoiler - r3ExGasTemp) + tempBeforeBoiler;
-            double convEnthAvailToKw = enthalpyAvail / (admissionRate * volumeGasBeforeBoiler) / 1000;
+            double convEnthAvailToKw = enthalpyAvail / (load * volumeGasBeforeBoiler) / 1000;
             // The result order is fixed: the temperature loss first, then the available enthalpy
             // converted to kW.
             tempsAndEnthalpyAvail.Add(tempLossBeforeBoiler);

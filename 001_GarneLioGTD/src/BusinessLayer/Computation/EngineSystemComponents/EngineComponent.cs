@@ -641,10 +641,10 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
     {
       // The name and fuel type are readonly fields, so the constructor is the only place they can
       // be set. A null inputSelection throws here, before any field is assigned.
-      m_name = inputSelection.EngineType.Name;
+      m_name = inputSelection.ModelName;
       // CompatibilityFuel must not be null. The fuel type stored here is read on the next line, so
       // this assignment has to come first.
-      m_fuelType = inputSelection.FuelType;
+      m_fuelType = inputSelection.CompatibilityFuel.Fuel;
       // Gas fuel data is looked up by the fuel type of this instance and is set through the
       // GasFuelInfo property rather than directly on the field.
       GasFuelInfo = XmlAppDataAccessor.ReadGasFuelInfo(m_fuelType);

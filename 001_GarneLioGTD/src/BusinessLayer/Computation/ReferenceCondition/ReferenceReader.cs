@@ -87,7 +87,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ReferenceCondition
         private static Dictionary<PerformanceType, List<CurvePoint>> GetR2FullLoadCurvePoint(IInputSelection inputSelection, EngineModeItem engineModeItem, RepositoryPool repositoryPool)
         {
             var r2FullLoadCurvePoint = new Dictionary<PerformanceType, List<CurvePoint>>();
-            Load r2Load = new Load(inputSelection.FuelType != FuelType.Diesel, engineModeItem.LoadType, engineModeItem.LoadCategory);
+            Load r2Load = new Load(inputSelection.SelectedMEGI, engineModeItem.LoadType, engineModeItem.LoadCategory);
             LoadReferencesRow row = repositoryPool.LoadReferencesRepository.GetLoadReference(r2Load);
             FillFullLoadCurvePointForR2(inputSelection, row.IdLoadReferences, repositoryPool, r2FullLoadCurvePoint);
             return r2FullLoadCurvePoint;

@@ -236,9 +236,6 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
 
 
         /// <summary>
-        /// Only widens: the bounds of axis never move inward.
-        /// </summary>
-        /// <summary>
         /// Gives every performance data name an X and a Y axis: the names of the two Y axes keep
         /// their axis pair, any other name is drawn on the first pair. The axes are assigned under
         /// the name, with the range of the axis they stand for.
@@ -258,6 +255,9 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
             }
         }
 
+        /// <summary>
+        /// Only widens: the bounds of axis never move inward.
+        /// </summary>
         private static void ExtendByOtherAxis(Axis axis, Axis otherAxis)
         {
             if (otherAxis.MinValue < axis.MinValue)

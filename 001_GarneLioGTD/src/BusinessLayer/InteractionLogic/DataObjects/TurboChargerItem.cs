@@ -166,5 +166,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
                 return visualPoints;
             }
         }
+
+        /// <summary>The nominal heat of the scavenge air cooler, 0 without one.</summary>
+        public int Cooling => (int)(ScavengeAirCooler?.NominalHeat ?? 0);
     }
 }

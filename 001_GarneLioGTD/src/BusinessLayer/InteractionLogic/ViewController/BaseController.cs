@@ -23,6 +23,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         public InputSelection InputSelection { get; private set; }
         protected RepositoryPool RepositoryPool { get; private set; }
 
+        /// <summary>
+        /// The view that shows this controller, set by the view while it is open.
+        /// </summary>
+        public object View { get; set; }
+
         #endregion
 
         #region Constructors

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using System.Linq;
 using GarneLio.GTD.Common;
 using GarneLio.GTD.Common.CustomEventArgs;
@@ -633,6 +634,17 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         {
             EngineChanged?.Invoke(this, a);
         }
+
+        #endregion
+
+        #region ConditionModifier
+
+        private ConditionModifier conditionModifier;
+
+        /// <summary>
+        /// The condition and part load being edited, shared by the views of this controller.
+        /// </summary>
+        public ConditionModifier ConditionModifier => conditionModifier ?? (conditionModifier = new ConditionModifier(this));
 
         #endregion
     }

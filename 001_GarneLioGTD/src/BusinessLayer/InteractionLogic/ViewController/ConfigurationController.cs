@@ -336,7 +336,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         public void ChangeCylinder(int cylinderNumber)
         {
             Debug.WriteLine("\r\n");
-            Debug.WriteLine($"ChangeCylinder({cylinderNumber}) - !inProcess:{!this.inProcessPreventFlagging}");
+            Debug.WriteLine($"ChangeCSRValue({cylinderNumber}) - !inProcess:{!this.inProcessPreventFlagging}");
             Debug.WriteLine("---------------------------------------------------------------");
             // Find the selected cylinder
             var engineCylinder = this.engineType.AllowedCylinders.FirstOrDefault(item => item.Number == cylinderNumber);
@@ -648,7 +648,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             // while the chosen cooler is not listed exactly once among several cooler items.
             while (this.ScavengeAirCoolerItems.Count != 1 && this.ScavengeAirCoolerItems.Count(item => item.Id == scavengeAirCoolerId) != 1 && j < this.turboChargerItems.First(item => item.Id == this.currentConfiguration[ConfigurationOption.TurboCharger].Id).AvailableScavengeOptions.Select(item => item.Id).Count(item => item == this.currentConfiguration[ConfigurationOption.ScavengeAirCooler].Id))
             {
-                this.ChangeTurboCharger(this.currentConfiguration[ConfigurationOption.TurboCharger].Id, this.turboChargerItems.First(item => item.Id == this.currentConfiguration[ConfigurationOption.TurboCharger].Id).AvailableScavengeOptions[j++].Id);
+                this.ChangeTurboCharger(this.currentConfiguration[ConfigurationOption.TurboCharger].Id, this.turboChargerItems.First(item => item.Id == this.currentConfiguration[ConfigurationOption.TurboCharger].Id).AvailableScavengeOptions[++j].Id);
             }
 
             var lastTc = this.currentConfiguration[ConfigurationOption.TurboCharger];
@@ -733,18 +733,10 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                         {
                             // CSR is the point's power divided by the curve's power at the same
                             // speed. For example, power 0.855 against a curve power of 0.9 gives
-                            // 0.95. Polygon points at exactly this speed at or above and at or
-                            // below the power bound the field there; a point above or below
-                            // them is outside it (-2 or -3). The range test above uses the
-                            // bounding box only, not the polygon shape.
-                            var upperPoint = this.standardPowerCurvePolygonPoints.FirstOrDefault(point => Math.Abs(point.X - this.CurrentConfiguration.RatingPoint.Speed) <= 0 && point.Y >= this.CurrentConfiguration.RatingPoint.Power);
-                            var lowerPoint = this.standardPowerCurvePolygonPoints.FirstOrDefault(item => Math.Abs(item.X - this.CurrentConfiguration.RatingPoint.Speed) <= 0 && item.Y <= this.CurrentConfiguration.RatingPoint.Power);
-                            if (!this.standardPowerCurvePolygonPoints.Contains(upperPoint) || !this.standardPowerCurvePolygonPoints.Contains(lowerPoint))
-                            {
-                                return this.standardPowerCurvePolygonPoints.Contains(upperPoint) ? -3 : -2;
-                            }
-
-                            return this.CurrentConfiguration.RatingPoint.Power / GetPowerCurveIntersection(upperPoint, lowerPoint, new Point(this.CurrentConfiguration.RatingPoint.Speed, this.CurrentConfiguration.RatingPoint.Power), this.standardPowerCurvePolygonPoints).Y;
+                            // 0.95. Polygon points must exist at exactly this speed both at or
+                            // above and at or below the power, otherwise First throws. The range
+                            // test above uses the bounding box only, not the polygon shape.
+                            return this.CurrentConfiguration.RatingPoint.Power / GetPowerCurveIntersection(this.standardPowerCurvePolygonPoints.First(point => Math.Abs(point.X - this.CurrentConfiguration.RatingPoint.Speed) <= 0 && point.Y >= this.CurrentConfiguration.RatingPoint.Power), this.standardPowerCurvePolygonPoints.First(item => Math.Abs(item.X - this.CurrentConfiguration.RatingPoint.Speed) <= 0 && item.Y <= this.CurrentConfiguration.RatingPoint.Power), new Point(this.CurrentConfiguration.RatingPoint.Speed, this.CurrentConfiguration.RatingPoint.Power), this.standardPowerCurvePolygonPoints).Y;
                         }
                         else
                         {

@@ -6,7 +6,9 @@ using System.Linq;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
 using GarneLio.GTD.BusinessLayer.Computation;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.Providers;
 using GarneLio.GTD.BusinessLayer.Logging;
+using GarneLio.GTD.Common.Constants;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Interfaces;
@@ -38,11 +40,6 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             InputSelection.ProjectPreferencesChanged += OnResultsNonComputationDataChanged;
             InputSelection.Changed += (sender, args) => ComputationNeeded = true;
         }
-
-        /// <summary>
-        /// Gets or sets whether a finished computation replaces the shown <see cref="Results"/>.
-        /// </summary>
-        public bool ShowComputationResult { get; set; } = true;
 
         /// <summary>
         /// Occurs when a computation ended with an error or without results.
@@ -559,7 +556,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 
                 // Results is replaced only when this setting is on, and then a null result also
                 // sets Results to null; when off, the refresh shows the previous Results.
-                if (ShowComputationResult)
+                if (GtdSettings.Instance.ConfigurationSettings.ShowComputationResult)
                 {
                     // New results
                     Results = (Results) args.Result;

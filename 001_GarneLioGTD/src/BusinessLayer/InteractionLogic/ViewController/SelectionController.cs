@@ -395,5 +395,15 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         }
         #endregion
 
+        #region View
+        /// <summary>
+        /// Registers the view that shows the engine list of this controller.
+        /// </summary>
+        public void RegisterForDisplayChange(object view)
+        {
+            View = view;
+        }
+        #endregion
+
     }
 }

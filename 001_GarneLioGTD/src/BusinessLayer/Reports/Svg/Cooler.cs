@@ -1,3 +1,10 @@
+using System.Diagnostics.CodeAnalysis;
+using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
+using GarneLio.GTD.BusinessLayer.Common.DataModels;
+using BC = GarneLio.GTD.BusinessLayer.Common.ResultModels;
+using static GarneLio.GTD.BusinessLayer.Common.ResultModels.Condition;
+using GarneLio.GTD.BusinessLayer.Common.Definitions;
+
 namespace GarneLio.GTD.BusinessLayer.Reports.Svg
 {
     /// <summary>

@@ -1,5 +1,13 @@
 using System.Linq;
+using SpreadsheetLight;
+using GarneLio.GTD.BusinessLayer.Common.DataModels;
 using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
+using GarneLio.GTD.BusinessLayer.Common.Interfaces;
+using GarneLio.GTD.Common.Tools;
+using GarneLio.GTD.Setting;
+using GarneLio.GTD.Tools;
+using ConditionResult = GarneLio.GTD.BusinessLayer.Common.ResultModels.Condition;
+using ModeResult = GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels.ModeResult;
 using Results = GarneLio.GTD.BusinessLayer.Common.ResultModels.Results;
 
 namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
@@ -41,7 +49,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
             int row = HeaderRow;
             foreach (ModeResult mode in results.ModeResults)
             {
-                foreach (ConditionResult condition in mode.ConditionResults)
+                foreach (var condition in mode.ConditionResults)
                 {
                     foreach (LoadResult load in condition.LoadResults.Where(l => l.Visible))
                     {

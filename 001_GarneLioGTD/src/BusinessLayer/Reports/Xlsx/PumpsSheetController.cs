@@ -1,4 +1,12 @@
 using System.Collections.Generic;
+using SpreadsheetLight;
+using GarneLio.GTD.BusinessLayer.Common.DataModels;
+using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
+using GarneLio.GTD.Common.Tools;
+using GarneLio.GTD.Setting;
+using GarneLio.GTD.Tools;
+using ConditionResult = GarneLio.GTD.BusinessLayer.Common.ResultModels.Condition;
+using ModeResult = GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels.ModeResult;
 using GarneLio.GTD.Common.DataObjects;
 using Results = GarneLio.GTD.BusinessLayer.Common.ResultModels.Results;
 

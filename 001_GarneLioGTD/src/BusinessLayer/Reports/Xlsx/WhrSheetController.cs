@@ -2,6 +2,9 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
+using GarneLio.GTD.BusinessLayer.Common.Definitions;
+using Table_OperationalLimits = GarneLio.GTD.BusinessLayer.Common.Definitions.Definitions.ResultTable.OperationalLimitsColumns;
+using GarneLio.GTD.BusinessLayer.Common.DataModels;
 using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
 using SpreadsheetLight;
 

@@ -3,6 +3,8 @@ using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
 using GarneLio.GTD.PresentationLayer.DataControls;
+using Binding = System.Windows.Data.Binding;
+using Cursors = System.Windows.Input.Cursors;
 using GarneLio.GTD.Common.CustomEventArgs;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
@@ -22,8 +24,9 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         #region Constructor
 
         /// <summary>
-        /// Both configurator controls take their limits, conditions and part loads from the
-        /// controller, so edits made in one show in the other.
+        /// Both configurator controls share the same ConditionModifier as their DataContext, so
+        /// edits made in one show in the other. Both take their limits, conditions and part loads
+        /// from the controller.
         /// </summary>
         public ConditionsView(ConditionsController conditionsController)
         {
@@ -32,21 +35,27 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // set the view controller.
             _conditionsController = conditionsController;
 
+            ConditionConfiguratorControl.DataContext = _conditionsController.ConditionModifier;
+            PartloadConfiguratorControl.DataContext = _conditionsController.ConditionModifier;
+
             ConditionConfiguratorControl.SetConditionsMinMax(_conditionsController);
             PartloadConfiguratorControl.SetPartLoadsMinMax(_conditionsController);
             _conditionsController.GetConditions().ForEach(condition => ConditionConfiguratorControl.AddCondition(condition));
             PartloadConfiguratorControl.AddPartLoads(_conditionsController.GetPartloads());
 
-            // Dispose removes this handler, so the controller does not keep this view alive after
-            // it is closed.
-            _conditionsController.ConditionChanged += conditionEditController_PropertyChanged;
+            // Dispose removes this handler, so the modifier does not keep this view alive after it
+            // is closed.
+            _conditionsController.ConditionModifier.PropertyChanged += conditionEditController_PropertyChanged;
+
+            _conditionsController.View = this;
         }
         #endregion
 
         #region IDisposable Members
 
         /// <summary>
-        /// The handler is removed here, undoing what the constructor registered.
+        /// The controller's View is cleared and the handler removed here, undoing what the
+        /// constructor registered.
         /// </summary>
         public void Dispose()
         {
@@ -54,22 +63,24 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             ConditionConfiguratorControl.Dispose();
             PartloadConfiguratorControl.Dispose();
            
-            _conditionsController.ConditionChanged -= conditionEditController_PropertyChanged;
+            _conditionsController.View = null;
+            
+            _conditionsController.ConditionModifier.PropertyChanged -= conditionEditController_PropertyChanged;
         }
         #endregion
 
         #region eventhandlers
 
         /// <summary>
-        /// Runs on every condition change of the controller and copies the changed condition's
-        /// name into the control. An empty or null name sets Value to null rather than an empty
-        /// string.
+        /// Runs on every property change of the modifier, whichever property it was, and copies the
+        /// selected condition's name into the control. An empty or null name sets Value to null
+        /// rather than an empty string.
         /// </summary>
         private void conditionEditController_PropertyChanged(object sender, EventArgs e)
         {
-                if (!string.IsNullOrEmpty((e as ConditionChangedEventArgs)?.AmbientCondition?.Name))
+                if (!string.IsNullOrEmpty(_conditionsController.ConditionModifier.SelectedCondition.Name))
                     {
-                        ConditionConfiguratorControl.Value = ((ConditionChangedEventArgs)e).AmbientCondition.Name;
+                        ConditionConfiguratorControl.Value = _conditionsController.ConditionModifier.SelectedCondition.Name;
                     }
                 else { ConditionConfiguratorControl.Value = null; }
             
@@ -94,8 +105,8 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         {
             NumberOfPartLoadBox.IsEnabled = true;
             PartloadNameBox.IsEnabled = true;
-            NumberOfPartLoadBox.Text = _conditionsController.GetPartloads().LastOrDefault().ToString();
-            PartloadNameBox.Text = ConditionConfiguratorControl.Value;
+            NumberOfPartLoadBox.Text = _conditionsController.ConditionModifier.NumberOfPartLoads.ToString();
+            PartloadNameBox.Text = _conditionsController.ConditionModifier.PartloadName;
         }
 
         /// <summary>
@@ -138,14 +149,20 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             if (partloadList.Count() > _currentPartloadIndex)
             {
                 _currentPartloadIndex = partloadList.Count() - 1;
-                // The part load box shows the load of the last entry.
-                NumberOfPartLoadBox.Text = partloadList[partloadList.Count() - 1].ToString();
+                // NumberOfPartLoads takes the load of the last entry, and that entry becomes the
+                // selected partload.
+                _conditionsController.ConditionModifier.NumberOfPartLoads = partloadList[partloadList.Count() - 1];
+
+ 
+                    _conditionsController.ConditionModifier.SelectedPartload = partloadList[partloadList.Count() - 1];
             }
             else
                 if (partloadList.Count() < _currentPartloadIndex)
             {
                 _currentPartloadIndex = partloadList.Count() - 1;
-                NumberOfPartLoadBox.Text = partloadList[partloadList.Count() - 1].ToString();
+                _conditionsController.ConditionModifier.NumberOfPartLoads = partloadList[partloadList.Count() - 1];
+
+                _conditionsController.ConditionModifier.SelectedPartload = partloadList[partloadList.Count() - 1];
             }
 
             var maximumPartLoadHeight = PartloadConfiguratorControl.PartloadListView.Items.Cast<BasePartLoadView>().Select(item => item.ListRowHeight).Concat(new[] { 0.0 }).Max();
@@ -170,13 +187,18 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             if (partloadList.Count() > _currentPartloadIndex)
             {
                 _currentPartloadIndex = partloadList.Count() - 1;
-                NumberOfPartLoadBox.Text = partloadList[partloadList.Count() - 1].ToString();
+                _conditionsController.ConditionModifier.NumberOfPartLoads = partloadList[partloadList.Count() - 1];
+
+
+                _conditionsController.ConditionModifier.SelectedPartload = partloadList[partloadList.Count() - 1];
             }
             else
                 if (partloadList.Count() < _currentPartloadIndex)
             {
                 _currentPartloadIndex = partloadList.Count() - 1;
-                NumberOfPartLoadBox.Text = partloadList[partloadList.Count() - 1].ToString();
+                _conditionsController.ConditionModifier.NumberOfPartLoads = partloadList[partloadList.Count() - 1];
+
+                _conditionsController.ConditionModifier.SelectedPartload = partloadList[partloadList.Count() - 1];
             }
 
             var maximumPartLoadHeight = PartloadConfiguratorControl.PartloadListView.Items.Cast<BasePartLoadView>().Select(item => item.ListRowHeight).Concat(new[] { 0.0 }).Max();

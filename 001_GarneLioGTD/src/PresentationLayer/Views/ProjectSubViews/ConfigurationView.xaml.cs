@@ -3,6 +3,9 @@ using System.Windows;
 using System.Windows.Controls;
 using GarneLio.GTD.PresentationLayer.DataControls;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
+using GarneLio.GTD.Common.Enums;
+using ColumnDefinition = System.Windows.Controls.ColumnDefinition;
+using UserControl = System.Windows.Controls.UserControl;
 using GarneLio.GTD.Common.Interfaces;
 
 namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
@@ -45,8 +48,9 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
                 CoolingSystemPanel.SelectedItem = e.SelectedCoolingSystem;
             };
 
-            // Dispose removes both event handlers, so these registrations and Dispose must stay
-            // paired.
+            // Dispose clears View and removes both event handlers, so these registrations and
+            // Dispose must stay paired.
+            _configurationController.View = this;
             _configurationController.RatingPointChanged += _configurationController_RatingPointChangedEvent;
             _configurationController.LubOilSystemsChanged += _configurationController_LubOilSystemsChangedEvent;
 
@@ -62,14 +66,16 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             CylinderPanel.Dispose();
             RatingField.Dispose();
             CmcrInputBoxControl.Dispose();
-            CsrInputBoxControl.Dispose();
+            CsrInputBoxControl.Dispose();;
             TuningPanel.Dispose();
             OptionPanel.Dispose();
             TurboChargerPanel.Dispose();
  
-            // The handlers are removed after the panels are disposed.
+            // The handlers are removed and View is cleared after the panels are disposed, so the
+            // controller keeps no reference to this view.
             _configurationController.RatingPointChanged -= _configurationController_RatingPointChangedEvent;
             _configurationController.LubOilSystemsChanged -= _configurationController_LubOilSystemsChangedEvent;
+            _configurationController.View = null;
         }
         #endregion
         #region Eventhandler

@@ -225,7 +225,7 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
 
             OutputBox.Visibility = Visibility.Visible;
             // Runs before ComputationFinished is raised, so listeners see the computed tables.
-            ChangeResult(_resultsController.Results);
+            ComputeThermodynamicPropertiesForEveryResult();
 
             // As soon as the data is available in ResultsController, pass relevant information to ResultsOverview.
             OnComputationFinished(e);
@@ -238,6 +238,15 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         {
             // Raise the event.
             ComputationFinished?.Invoke(this, e);
+        }
+
+        /// <summary>
+        /// Shows the controller's results, with the thermodynamic values of every mode result,
+        /// in the result tables.
+        /// </summary>
+        private void ComputeThermodynamicPropertiesForEveryResult()
+        {
+            ChangeResult(_resultsController.Results);
         }
 
         /// <summary>

@@ -1,9 +1,14 @@
+using GarneLio.GTD.PresentationLayer.Views;
 using System.Windows.Controls;
 using System.Windows;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
+using GarneLio.GTD.BusinessLayer.Common;
+using GarneLio.GTD.PresentationLayer.Views.DialogViews;
 using GarneLio.GTD.PresentationLayer.DataControls;
 using System;
+using GarneLio.GTD.PresentationLayer.Tools;
+using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 
 namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
@@ -14,8 +19,6 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
     public partial class SelectionView : BaseSubView
     {
         #region Properties
-
-        private const string SelectionChangeMessage = "Changing the selection resets the configuration and the results. Continue?";
 
         /// <summary>
         /// The view controller used by the view
@@ -53,6 +56,9 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             //set the ViewController of the class
             ViewController = selectionController;
 
+            //Register it self as the View in the 
+            selectionController.RegisterForDisplayChange(this);
+
             // Show the engines that match the filters.
             EngineListView.ListViewItems = ViewController.Engines;
 
@@ -89,7 +95,7 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // When AskForSelectionChange is false, the filter is cleared at once without a prompt.
             if(AskForSelectionChange)
             {
-                MessageBoxResult result = MessageBoxResult.No;
+                GTDMessageBox.GTDMessageBoxResult result = GTDMessageBox.GTDMessageBoxResult.No;
 
                 // Results count as existing when an engine, lub oil system or turbocharger is
                 // chosen. Only then is the user asked.
@@ -98,24 +104,28 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
                     ViewController.InputSelection.LubricatingOilSystem = null;
                     ViewController.InputSelection.TurboCharger = null;
                     ViewController.InputSelection.Engine = null;
-                    result = MessageBox.Show(SelectionChangeMessage, "Selection", MessageBoxButton.YesNo, MessageBoxImage.Warning);
+                    result = GTDMessageBox.Show(GTDLanguage.Resource.Messages.SelectionChange, GTDMessageBox.GTDMessageBoxButtons.YesNo, GTDMessageBox.GTDMessageBoxIcon.Warning);
                 }
                 else
                 {
                     // Nothing would be lost, so the change goes ahead as if confirmed.
-                    result = MessageBoxResult.Yes;
+                    result = GTDMessageBox.GTDMessageBoxResult.Yes;
                 }
 
-                if (result == MessageBoxResult.Yes)
+                if (result == GTDMessageBox.GTDMessageBoxResult.Yes)
                 {
-                    // Handler is called directly, with the checked filter button.
-                    ClearFuelType(sender, e);
+                    // Handler is called directly, with null sender and args.
+                    ClearFuelType(null,null);
+                    ApplyFuelType(sender);
                 }
-                else if (result == MessageBoxResult.Cancel || result == MessageBoxResult.No)
+                else if (result == GTDMessageBox.GTDMessageBoxResult.Cancel || result == GTDMessageBox.GTDMessageBoxResult.No)
                     return;
             }
             else
-                ClearFuelType(sender, e);
+            {
+                ClearFuelType(null, null);
+                ApplyFuelType(sender);
+            }
            
         }
 
@@ -169,27 +179,27 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         {
             if (AskForSelectionChange)
             {
-                MessageBoxResult result = MessageBoxResult.No;
+                GTDMessageBox.GTDMessageBoxResult result = GTDMessageBox.GTDMessageBoxResult.No;
 
                 // Same test for existing results as in FilterButtonChecked.
                 if (ViewController.InputSelection.Engine != null || ViewController.InputSelection.LubricatingOilSystem != null || ViewController.InputSelection.TurboCharger != null)
                 {
                     ViewController.InputSelection.LubricatingOilSystem = null;
-                    result = MessageBox.Show(SelectionChangeMessage, "Selection", MessageBoxButton.YesNo, MessageBoxImage.Warning);
+                    result = GTDMessageBox.Show(GTDLanguage.Resource.Messages.SelectionChange, GTDMessageBox.GTDMessageBoxButtons.YesNo, GTDMessageBox.GTDMessageBoxIcon.Warning);
                 }
                 else
                 {
-                    result = MessageBoxResult.Yes;
+                    result = GTDMessageBox.GTDMessageBoxResult.Yes;
                 }
 
-                if (result == MessageBoxResult.Yes)
+                if (result == GTDMessageBox.GTDMessageBoxResult.Yes)
                 {
                     // The parent clears whatever this view put in the right-hand part of the
                     // overview.
                     ClearConfigurationOverviewRightControl(null);
                     ClearAllFilters();
                 }
-                else if (result == MessageBoxResult.Cancel || result == MessageBoxResult.No)
+                else if (result == GTDMessageBox.GTDMessageBoxResult.Cancel || result == GTDMessageBox.GTDMessageBoxResult.No)
                     return;
             }
             else
@@ -229,13 +239,19 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         }
 
         /// <summary>
-        /// Clears the fuel type filter; when a fuel filter button was checked, filters by its fuel
-        /// type (the button's Tag) instead.
+        /// Clears the fuel type filter.
         /// </summary>
         private void ClearFuelType(object sender, EventArgs e)
         {
             EngineListView.ListViewItems = ViewController.ClearFuelTypeFilter();
-            if ((sender as FrameworkElement)?.Tag is FuelType fuelType)
+        }
+
+        /// <summary>
+        /// Filters by the fuel type of the checked filter button (its Tag).
+        /// </summary>
+        private void ApplyFuelType(object filterButton)
+        {
+            if ((filterButton as FrameworkElement)?.Tag is FuelType fuelType)
                 EngineListView.ListViewItems = ViewController.AddFuelTypeFilter(fuelType);
         }
 

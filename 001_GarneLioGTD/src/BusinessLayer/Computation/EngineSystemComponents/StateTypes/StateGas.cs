@@ -25,6 +25,13 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTyp
         }
 
         /// <summary>
+        /// A state of the given air as scavenge air gas.
+        /// </summary>
+        public StateGas(Air air) : this(GasType.ScavengeAir)
+        {
+        }
+
+        /// <summary>
         /// Protected constructor - for cloning only.
         /// </summary>
         protected StateGas() { }
