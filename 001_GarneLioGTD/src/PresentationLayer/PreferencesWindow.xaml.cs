@@ -2,7 +2,6 @@ using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
-using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
@@ -132,8 +131,8 @@ namespace GarneLio.GTD.PresentationLayer
 
         public PreferencesWindow(IInputSelection inputSelection)
         {
-            // Assigned before InitializeComponent so the selection is there before any handler
-            // wired in XAML can run.
+            // Assigned before InitializeComponent so the services exist before any handler wired
+            // in XAML can run.
             InputSelection = inputSelection;
             // The project's names are the components a file name can be built from.
             AvailableNameComponents = new ObservableCollection<string>(new[] { inputSelection.ProjectName, inputSelection.Yard, inputSelection.Owner }.Where(c => !string.IsNullOrEmpty(c)));
@@ -148,15 +147,7 @@ namespace GarneLio.GTD.PresentationLayer
         /// <summary>
         /// The file name the selected components give for this project.
         /// </summary>
-        public string FileName { get; private set; }
-
-        private void UpdateFileName()
-        {
-            var components = new StringCollection();
-            components.AddRange(SelectedNameComponents.ToArray());
-            FileName = GtdFileNameGenerator.Instance.GenerateFileName(components, inputSelection);
-            RaisePropertyChanged("FileName");
-        }
+        public string FileName => inputSelection.FileNameOptionService.FileName;
 
         /// <summary>
         /// Runs when the licence box loses focus. The entered text is stored whatever the check
@@ -164,7 +155,7 @@ namespace GarneLio.GTD.PresentationLayer
         /// </summary>
         private void InputCheck()
         {
-            if (UserPermissionsManager.Instance.ValidateLicense(licenseInputText))
+            if (inputSelection.LicenseService.ValidateLicense(licenseInputText))
             {
                 LicenseOk = true;
             }
@@ -173,7 +164,7 @@ namespace GarneLio.GTD.PresentationLayer
                 LicenseOk = false;
             }
 
-            UserPermissionsManager.Instance.StoreLicense(licenseInputText);
+            inputSelection.MainInputService.StoreLicense(licenseInputText);
 
             ChangeLicenseButtonAvailable = true;
             RemoveLicenseButtonAvailable = true;
@@ -187,7 +178,7 @@ namespace GarneLio.GTD.PresentationLayer
             LicenseInputText = string.Empty;
             LicenseOk = false;
 
-            UserPermissionsManager.Instance.RemoveLicense();
+            inputSelection.LicenseService.RemoveLicense();
         }
 
         private void CsrInputBox_CsrChanged(object sender, EventArgs e)
@@ -241,8 +232,11 @@ namespace GarneLio.GTD.PresentationLayer
             SelectedNameComponents.Add(k);
             FileNameExample = FileNameExample + Environment.NewLine + k;
 
-            // The file name is rebuilt from the full selection.
-            UpdateFileName();
+            // The full selection is handed over before UpdateFileName is asked to rebuild the
+            // name.
+            inputSelection.FileNameOptionService.SetSelectedNameComponent(SelectedNameComponents);
+            inputSelection.FileNameOptionService.UpdateFileName();
+            RaisePropertyChanged("FileName");
         }
 
         private void ButtonRemove_Click(object sender, RoutedEventArgs e)
@@ -265,7 +259,9 @@ namespace GarneLio.GTD.PresentationLayer
             // gives an empty string.
             FileNameExample = string.Join(Environment.NewLine, SelectedNameComponents);
 
-            UpdateFileName();
+            inputSelection.FileNameOptionService.SetSelectedNameComponent(SelectedNameComponents);
+            inputSelection.FileNameOptionService.UpdateFileName();
+            RaisePropertyChanged("FileName");
         }
     }
 }

@@ -12,7 +12,7 @@ namespace GarneLio.GTD.Tools
   /// <summary>
   /// Static class with methods to assist with permission management.
   /// </summary>
-  public sealed class UserPermissionsManager
+  public sealed class UserPermissionsManager : Common.Interfaces.ILicenseService
   {
     /// <summary>
     /// Backing property.

@@ -4,17 +4,19 @@ namespace GarneLio.GTD.BusinessLayer.Common
     using System.Collections.Generic;
     using System.Collections.ObjectModel;
     using System.Collections.Specialized;
+    using System.Linq;
     using System.Xml.Serialization;
 
     using GarneLio.GTD.Common.DataObjects;
     using GarneLio.GTD.Common.Enums;
     using GarneLio.GTD.Common.Interfaces;
+    using GarneLio.GTD.Tools;
 
     /// <summary>
     /// Struct class implementing IInputSelection
     /// </summary>
     [Serializable]
-    public class InputSelection : IInputSelection
+    public class InputSelection : IInputSelection, IFileNameOptionService
     {
         /// <summary>
         /// Backing field of ReferenceCondition
@@ -117,6 +119,12 @@ namespace GarneLio.GTD.BusinessLayer.Common
         /// </summary>
         [XmlIgnore]
         public bool SelectedMEGI => this.FuelType != FuelType.Diesel;
+
+        /// <summary>
+        /// The engine the selection matches, with the flags of its engine row
+        /// </summary>
+        [XmlIgnore]
+        public EngineBestMatch EngineBestMatch => new EngineBestMatch(this);
 
         /// <summary>
         /// Resulted engine power
@@ -387,6 +395,89 @@ namespace GarneLio.GTD.BusinessLayer.Common
         /// </summary>
         [XmlIgnore]
         public ValueWithUnit MeanEffPressure { get; set; }
+
+        #endregion
+
+        #region Services (not saved with the project)
+
+        /// <summary>
+        /// The name components the file name is built from.
+        /// </summary>
+        private StringCollection selectedNameComponents = new StringCollection();
+
+        /// <summary>
+        /// Gets the licence service, the user permissions manager.
+        /// </summary>
+        [XmlIgnore]
+        public ILicenseService LicenseService => UserPermissionsManager.Instance;
+
+        /// <summary>
+        /// Gets the service that keeps the licence text, the user permissions manager.
+        /// </summary>
+        [XmlIgnore]
+        public ILicenseService MainInputService => UserPermissionsManager.Instance;
+
+        /// <summary>
+        /// Gets the file name service: this selection, which builds the name with the file name
+        /// generator.
+        /// </summary>
+        [XmlIgnore]
+        public IFileNameOptionService FileNameOptionService => this;
+
+        /// <summary>
+        /// Gets the file name the selected components give for this project.
+        /// </summary>
+        [XmlIgnore]
+        public string FileName { get; private set; }
+
+        /// <summary>
+        /// Sets the components the file name is built from, in their order.
+        /// </summary>
+        public void SetSelectedNameComponent(IEnumerable<string> nameComponents)
+        {
+            this.selectedNameComponents = new StringCollection();
+            this.selectedNameComponents.AddRange(nameComponents.ToArray());
+        }
+
+        /// <summary>
+        /// Builds the file name again; without a selected engine there is none, as the name ends
+        /// with the engine's specifications.
+        /// </summary>
+        public void UpdateFileName()
+        {
+            this.FileName = this.Engine == null ? null : GtdFileNameGenerator.Instance.GenerateFileName(this.selectedNameComponents, this);
+        }
+
+        #endregion
+
+        #region Special output (not saved with the project)
+
+        /// <summary>
+        /// Gets or sets the engine, as the special output names it.
+        /// </summary>
+        [XmlIgnore]
+        public Engine SelectedEngine
+        {
+            get { return this.Engine; }
+            set { this.Engine = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets the lubricating oil system, as the special output names it.
+        /// </summary>
+        [XmlIgnore]
+        public LubricatingOilSystem SystemOil
+        {
+            get { return this.LubricatingOilSystem; }
+            set { this.LubricatingOilSystem = value; }
+        }
+
+        /// <summary>
+        /// Gets or sets whether the engine has its own lubricating oil consumption; the special
+        /// output keeps a system whose type matches it.
+        /// </summary>
+        [XmlIgnore]
+        public bool LubOilOwnConsumption { get; set; }
 
         #endregion
 

@@ -84,6 +84,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
                 _engineManagers.Clear();
                 foreach (var inputSelection in value ?? new InputSelection[0])
                 {
+                    // The engine's type is not written to the file: link it to the selection's again.
+                    if (inputSelection.Engine != null && inputSelection.Engine.EngineType == null)
+                        inputSelection.Engine.EngineType = inputSelection.EngineType;
                     _engineManagers.Add(new EngineManager(this, inputSelection));
                 }
             }

@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using GarneLio.GTD.Common.DataObjects;
 
 namespace GarneLio.GTD.Common.CustomEventArgs
 {
@@ -12,6 +14,16 @@ namespace GarneLio.GTD.Common.CustomEventArgs
         public PartloadChangedEventArgs(double value)
         {
             this.Value = value;
+        }
+
+        /// <summary>
+        /// The part loads listed after the change, highest first.
+        /// </summary>
+        public List<Partload> PartloadList { get; private set; }
+
+        public PartloadChangedEventArgs(double value, List<Partload> partloadList) : this(value)
+        {
+            this.PartloadList = partloadList;
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.Linq;
 using System.Xml.Serialization;
 using GarneLio.GTD.Common.DataObjects.Performance;
 using GarneLio.GTD.Common.Enums;
@@ -73,15 +74,6 @@ namespace GarneLio.GTD.Common.DataObjects
         public double AirLossesFactor { get; set; }
 
         /// <summary>
-        /// Variants with two-stage SCR whose R2 reference is the R3 reference (see the reference reader).
-        /// </summary>
-        [XmlAttribute("IsMEGI2SRC")]
-        public bool IsMEGI2SRC { get; set; }
-
-        [XmlAttribute("IsMELGIC2SRC")]
-        public bool IsMELGIC2SRC { get; set; }
-
-        /// <summary>
         /// The engine type of <see cref="TypeId"/>; linked when the engines are loaded.
         /// </summary>
         [XmlIgnore]
@@ -99,6 +91,28 @@ namespace GarneLio.GTD.Common.DataObjects
         public EngineSpecification[] GetEngineSpecificationAsArray()
         {
             return Specification?.ToArray() ?? new EngineSpecification[0];
+        }
+
+        /// <summary>
+        /// The lubricating oil system types the engine offers: one for the system of each
+        /// lubricating oil field of its engine type; none while the engine type is not linked.
+        /// </summary>
+        [XmlIgnore]
+        public IEnumerable<LubricatingOilSystemType> LubricatingOilSystems =>
+            (EngineType?.LubricatingOilFields ?? new List<LubricatingOilField>())
+            .Where(oilField => oilField.LubricatingOilSystem != null)
+            .Select(oilField => new LubricatingOilSystemType { LubricatingOilSystem = oilField.LubricatingOilSystem })
+            .ToList();
+
+        /// <summary>
+        /// The lubricating oil system type selected for the engine.
+        /// </summary>
+        [XmlIgnore]
+        public LubricatingOilSystemType SelectedLubOilType { get; private set; }
+
+        public void SelectLubOilType(LubricatingOilSystemType lubricatingOilSystemType)
+        {
+            this.SelectedLubOilType = lubricatingOilSystemType;
         }
 
         #endregion

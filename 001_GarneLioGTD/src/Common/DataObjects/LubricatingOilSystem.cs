@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Xml.Serialization;
 using GarneLio.GTD.Common.Interfaces;
 
@@ -134,6 +135,45 @@ namespace GarneLio.GTD.Common.DataObjects
         {
             if (lubricatingOilSystem == null) return false;
             return (this.Id.Equals(lubricatingOilSystem.Id));
+        }
+
+        /// <summary>
+        /// A system of the given type, with the values of the type's system.
+        /// </summary>
+        public LubricatingOilSystem(LubricatingOilSystemType lubricatingOilSystemType)
+        {
+            foreach (var property in typeof(LubricatingOilSystem).GetProperties().Where(property => property.CanWrite))
+            {
+                property.SetValue(this, property.GetValue(lubricatingOilSystemType.LubricatingOilSystem));
+            }
+
+            this.LubricatingOilSystemType = lubricatingOilSystemType;
+        }
+
+        /// <summary>
+        /// The type the system was made from; null for a system read from the engine data.
+        /// </summary>
+        [XmlIgnore]
+        public LubricatingOilSystemType LubricatingOilSystemType { get; set; }
+
+        /// <summary>
+        /// The torsional vibration damper flag, as the special output names it.
+        /// </summary>
+        [XmlIgnore]
+        public bool TorsionalVibrationDamperF1
+        {
+            get { return this.InclusiveTorsVibDamper; }
+            set { this.InclusiveTorsVibDamper = value; }
+        }
+
+        /// <summary>
+        /// The crosshead pump flag, as the special output names it.
+        /// </summary>
+        [XmlIgnore]
+        public bool CrossheadCoolingLubOilF1
+        {
+            get { return this.InclusiveCrPump; }
+            set { this.InclusiveCrPump = value; }
         }
     }
 }

@@ -73,6 +73,11 @@ namespace GarneLio.GTD.Common.Interfaces
         bool SelectedMEGI { get; }
 
         /// <summary>
+        /// The engine the selection matches, with the flags of its engine row.
+        /// </summary>
+        EngineBestMatch EngineBestMatch { get; }
+
+        /// <summary>
         /// Selected cylinder for the calculation.
         /// <para>In AmbientLimited: singleselction only possible, selected cylinder is fixed to current engine</para>
         /// <para>In AmbientFull: multiselection possible</para>
@@ -271,6 +276,25 @@ namespace GarneLio.GTD.Common.Interfaces
         /// A copy for a computation of its own: changing it leaves this selection as it is.
         /// </summary>
         IInputSelection DeepCopy();
+
+        #endregion
+
+        #region Services
+
+        /// <summary>
+        /// Checks and keeps the user's licence.
+        /// </summary>
+        ILicenseService LicenseService { get; }
+
+        /// <summary>
+        /// Keeps the main input of the user, the licence text.
+        /// </summary>
+        ILicenseService MainInputService { get; }
+
+        /// <summary>
+        /// Builds the project's file name from the selected name components.
+        /// </summary>
+        IFileNameOptionService FileNameOptionService { get; }
 
         #endregion
 

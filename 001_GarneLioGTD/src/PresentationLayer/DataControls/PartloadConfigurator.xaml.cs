@@ -10,6 +10,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
   using System.Windows;
   using System.Windows.Controls;
   using GarneLio.GTD.Common.CustomEventArgs;
+  using GarneLio.GTD.Common.DataObjects;
 
   /// <summary>
   /// Interaction logic for PartloadConfigurator.xaml
@@ -190,15 +191,20 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
     private void OnPartloadViewPropertyChange(object sender, EventArgs e)
     {
       PartloadViews = new ObservableCollection<BasePartLoadView>(PartloadViews.OrderByDescending(item => item.Value));
-      OnPartloadAdded(new PartloadChangedEventArgs(((NumericTextBox)sender).CurrentValue));
+      OnPartloadAdded(new PartloadChangedEventArgs(((NumericTextBox)sender).CurrentValue, PartloadList));
     }
 
     private void OnPartloadViewRemoveRequested(object sender, EventArgs e)
     {
       var value = ((PartloadView)sender).Value;
       RemovePartLoad(value);
-      OnPartloadAdded(new PartloadChangedEventArgs(value));
+      OnPartloadAdded(new PartloadChangedEventArgs(value, PartloadList));
     }
+
+    /// <summary>
+    /// The listed part loads, highest first, as a part load change reports them.
+    /// </summary>
+    private List<Partload> PartloadList => PartloadViews.Select(item => new Partload { LoadPercentage = item.Value }).ToList();
 
     public event PropertyChangedEventHandler PropertyChanged;
 

@@ -96,14 +96,20 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
     private void ProjectBox_KeyboardFocusChanged(object sender, KeyboardFocusChangedEventArgs e)
     {
+      // Leaving the box confirms its text.
+      this.Confirm(this.ProjectBox, ref _lastReference, OnProjectNameChanged);
     }
 
     private void ProjectBox_OnLoaded(object sender, RoutedEventArgs e)
     {
+      this.ProjectBox.Text = _lastReference;
     }
 
     private void ProjectBox_KeyUp(object sender, KeyEventArgs e)
     {
+      // Enter confirms the text.
+      if (e.Key == Key.Enter)
+        this.Confirm(this.ProjectBox, ref _lastReference, OnProjectNameChanged);
     }
 
     private void YardBox_TextChanged(object sender, TextChangedEventArgs e)
@@ -112,14 +118,20 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
     private void YardBox_KeyboardFocusChanged(object sender, KeyboardFocusChangedEventArgs e)
     {
+      // Leaving the box confirms its text.
+      this.Confirm(this.YardBox, ref _lastYard, OnYardChanged);
     }
 
     private void YardBox_OnLoaded(object sender, RoutedEventArgs e)
     {
+      this.YardBox.Text = _lastYard;
     }
 
     private void YardBox_KeyUp(object sender, KeyEventArgs e)
     {
+      // Enter confirms the text.
+      if (e.Key == Key.Enter)
+        this.Confirm(this.YardBox, ref _lastYard, OnYardChanged);
     }
 
     private void OwnerBox_TextChanged(object sender, TextChangedEventArgs e)
@@ -127,14 +139,31 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
     }
     private void OwnerBox_KeyboardFocusChanged(object sender, KeyboardFocusChangedEventArgs e)
     {
+      // Leaving the box confirms its text.
+      this.Confirm(this.OwnerBox, ref _lastOwner, OnOwnerChanged);
     }
 
     private void OwnerBox_OnLoaded(object sender, RoutedEventArgs e)
     {
+      this.OwnerBox.Text = _lastOwner;
     }
 
     private void OwnerBox_KeyUp(object sender, KeyEventArgs e)
     {
+      // Enter confirms the text.
+      if (e.Key == Key.Enter)
+        this.Confirm(this.OwnerBox, ref _lastOwner, OnOwnerChanged);
+    }
+
+    /// <summary>
+    /// Stores the box's text as the confirmed value and raises the change, when it differs.
+    /// </summary>
+    private void Confirm(TextBox box, ref string confirmed, Action<EventArgs> raiseChanged)
+    {
+      if (box.Text == confirmed)
+        return;
+      confirmed = box.Text;
+      raiseChanged(EventArgs.Empty);
     }
 
     private void GridSplitter_DragCompleted(object sender, MouseButtonEventArgs e)

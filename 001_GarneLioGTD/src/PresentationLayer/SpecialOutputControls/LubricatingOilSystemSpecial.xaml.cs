@@ -58,32 +58,66 @@ namespace GarneLio.GTD.PresentationLayer.SpecialOutputControls
         /// </summary>
         private void UpdateLubricatingOilSystem()
         {
-            // With no engine the options are emptied; the project's system is left as it is.
-            if (this.InputSelection == null || this.InputSelection.Engine == null)
+            // With no engine the options are emptied; SystemOil is left as it is.
+            if (this.InputSelection == null || this.InputSelection.SelectedEngine == null)
             {
                 LubricatingOilSystems.Clear();
                 return;
             }
 
+            // Exactly one option and nothing chosen: that entry is reset to the engine's first
+            // type with both F1 flags off, and becomes the selection.
+            if (LubricatingOilSystems.Count == 1 && InputSelection.SystemOil == null)
+            {
+                // The engine must list at least one lub oil type; First() throws on an empty list.
+                LubricatingOilSystems[0].LubricatingOilSystemType = InputSelection.SelectedEngine.LubricatingOilSystems.First();
+                LubricatingOilSystems[0].TorsionalVibrationDamperF1 = false;
+                LubricatingOilSystems[0].CrossheadCoolingLubOilF1 = false;
+
+                // make sure system has correct configuration
+                InputSelection.SelectedEngine.SelectLubOilType(LubricatingOilSystems[0].LubricatingOilSystemType);
+                InputSelection.SystemOil = LubricatingOilSystems[0];
+                return ;
+            }
+
             // A new instance goes through the setter so the bound list is replaced, not cleared.
             LubricatingOilSystems = new ObservableCollection<LubricatingOilSystem>();
 
-            // The possibilities are the systems offered in the box (see
-            // SpecialOutputWindow.SetAvailableLubricatingOilSystem).
-            var LubricatingOilSystemPossibilities = ComboBoxInputBox.ItemsSource?.Cast<LubricatingOilSystem>() ?? Enumerable.Empty<LubricatingOilSystem>();
+            var LubricatingOilSystemPossibilities = this.InputSelection.SelectedEngine.LubricatingOilSystems;
 
-            // Duplicate systems are dropped by the system's own equality before copying. Each copy
-            // takes the crosshead pump and damper flags of the check boxes.
-            foreach (var possibility in LubricatingOilSystemPossibilities.Distinct().Select(x => (LubricatingOilSystem)x.Clone()))
+            var selectedSystemPossibilities = InputSelection.SystemOil;
+            
+            // Duplicate types are dropped by the type's own equality before wrapping.
+            foreach (var possibility in LubricatingOilSystemPossibilities.Distinct().Select(x =>new LubricatingOilSystem(x)))
             {
-                possibility.InclusiveCrPump = CrossheadPumpCheckBox.IsChecked == true;
-                possibility.InclusiveTorsVibDamper = TorsVibDamperCheckBox.IsChecked == true;
+                // Without a gland oil system only the crosshead cooling flag is kept; otherwise
+                // only the damper flag. Flags come from the current SystemOil, or false when there
+                // is none.
+                if (possibility.LubricatingOilSystemType.GlandOilSystem == TriState.None)
+                {
+                    possibility.TorsionalVibrationDamperF1 = false;
+                    possibility.CrossheadCoolingLubOilF1 = selectedSystemPossibilities?.CrossheadCoolingLubOilF1 ?? false;
+                }
+                else
+                {
+                    possibility.TorsionalVibrationDamperF1 = selectedSystemPossibilities?.TorsionalVibrationDamperF1 ?? false;
+                    possibility.CrossheadCoolingLubOilF1 = false;
+                }
                 this.LubricatingOilSystems.Add(possibility);
             }
 
-            // The option chosen in the box becomes the project's system; the first option when
-            // none is chosen.
-            InputSelection.LubricatingOilSystem = LubricatingOilSystems.FirstOrDefault(x => x.Equals(ComboBoxInputBox.SelectedItem)) ?? LubricatingOilSystems.FirstOrDefault();
+            // The first option is selected again when nothing is chosen or no option matches
+            // LubOilOwnConsumption.
+            if (InputSelection.SystemOil == null || LubricatingOilSystems.Where(x => x.LubricatingOilSystemType.OilConsumptionOwn == this.InputSelection.LubOilOwnConsumption).Count() <= 0)
+            {
+                InputSelection.SystemOil = LubricatingOilSystems.FirstOrDefault();
+            }
+
+            // An engine with no lub oil options is deselected.
+            if (InputSelection.SystemOil == null)
+            {
+                InputSelection.SelectedEngine = null;
+            }
 
             return ;
         }

@@ -9,11 +9,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
         public double Number { get; set; }
 
         /// <summary>
-        /// Power and Number stay 0 unless an auxiliary blower is selected.
+        /// Power and Number stay 0 unless the engine row is IsSEOnly.
         /// </summary>
         public BlowerComponent(IInputSelection inputSelection)
         {
-            if (inputSelection.AuxiliaryBlower != null)
+            if (inputSelection.EngineBestMatch.Row.IsSEOnly)
             {
                 var blower = StaticDataHandler.GetBlowerData(inputSelection);
                 Power = blower.Power;

@@ -254,7 +254,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             steamProduction = steamEvaporatorHp.SteamProduction;
             // For single-pressure engines the water temperature is set 20 below the process
             // temperature.
-            if (!inputSelection.WasteHeatRecoveryInfo.HasDualPressureSteamTurbine)
+            if (inputSelection.EngineBestMatch.Row.IsSinglePress)
                 After2S.waterIo.Temperature = After2S.process.Temperature - 20;
         }
 

@@ -4,7 +4,6 @@ using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.DataObjects.Performance;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Interfaces;
-using GarneLio.GTD.Common.Units;
 using GarneLio.GTD.DataAccessLayer;
 using GarneLio.GTD.DataAccessLayer.Repositories;
 
@@ -27,7 +26,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ReferenceCondition
         /// </summary>
         private static bool IsFullLoad_UserDefinedReference(IInputSelection inputSelection)
         {
-            return MDorMCR(inputSelection) / inputSelection.Cylinder.Number != inputSelection.EngineType.RatingField.Max(point => point.Power);
+            return inputSelection.EngineBestMatch.Row.MDorMCR / inputSelection.Cylinder.Number != inputSelection.EngineType.RatingField.Max(point => point.Power);
         }
 
         /// <summary>
@@ -73,14 +72,6 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ReferenceCondition
         internal static EngineModeItem DimensioningModeItem(IInputSelection inputSelection)
         {
             return inputSelection.Engine.ModeItems.FirstOrDefault(item => item.Name == inputSelection.Engine.DimensioningMode) ?? inputSelection.Engine.ModeItems.First();
-        }
-
-        /// <summary>
-        /// The selected rating (CMCR) power [kW].
-        /// </summary>
-        private static double MDorMCR(IInputSelection inputSelection)
-        {
-            return Converter.ConvertFromSi(UnitsOfMeasure.Kilowatt, inputSelection.Power.Value);
         }
 
         private static PerformanceData WithFullLoadValues(PerformanceData performanceData, Dictionary<PerformanceType, List<CurvePoint>> fullLoadCurvePoints)

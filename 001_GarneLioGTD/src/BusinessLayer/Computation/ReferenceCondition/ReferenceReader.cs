@@ -36,7 +36,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ReferenceCondition
                 // back in SFOC mode and for the IsMEGI2SRC and IsMELGIC2SRC engine rows.
                 if ((Rc2 == null) || (!Rc2.IsCompatibleWith(Rc1)))
                     Rc2 = Rc3;
-                else if ((engineModeItem is SFOCMode) || (inputSelection.Engine.IsMEGI2SRC) || (inputSelection.Engine.IsMELGIC2SRC))
+                else if ((engineModeItem is SFOCMode) || (inputSelection.EngineBestMatch.Row.IsMEGI2SRC) || (inputSelection.EngineBestMatch.Row.IsMELGIC2SRC))
                     Rc2 = Rc3;
 
                 // The fourth slot is always null here.
@@ -164,7 +164,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ReferenceCondition
             var i = 0;
             foreach (PerformanceData performanceData in performanceDataItems)
             {
-                performanceData.PartLoadPowerBase = (performanceData.PartLoadPowerBase * 100) / MDorMCR(inputSelection);
+                performanceData.PartLoadPowerBase = (performanceData.PartLoadPowerBase * 100) / inputSelection.EngineBestMatch.Row.MDorMCR;
                 performanceData.PartLoadPowerBase = Math.Round(performanceData.PartLoadPowerBase, 1);
                 if (performanceData.PartLoadPowerBase == 100)
                 {
@@ -206,7 +206,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ReferenceCondition
             var num = 0;
             foreach (PerformanceData performanceData in performanceDataItems)
             {
-                performanceData.PartLoadPowerBase = (performanceData.PartLoadPowerBase * 100.0) / MDorMCR(inputSelection);
+                performanceData.PartLoadPowerBase = (performanceData.PartLoadPowerBase * 100.0) / inputSelection.EngineBestMatch.Row.MDorMCR;
                 performanceData.PartLoadPowerBaseRounded = performanceData.PartLoadPowerBase;
                 // Math.Round rounds halves to even, so 12,060 of 12,000 gives 100.5, which becomes
                 // 100.

@@ -137,32 +137,31 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         private void PartloadConfiguratorControl_PartloadChanged(object sender, PartloadChangedEventArgs e)
         {
             // The configurator's rows are the project's part loads.
-            var partloadList = PartloadConfiguratorControl.PartloadViews.Select(item => item.Value).ToList();
-            _conditionsController.ChangePartloads(partloadList);
+            _conditionsController.ChangePartloads(e.PartloadList.Select(item => item.LoadPercentage).ToList());
 
-            // An empty list leaves the selection unchanged.
-            if (partloadList.Count == 0)
+            // An empty list or a null first entry leaves the selection unchanged.
+            if (e.PartloadList.FirstOrDefault() == null)
             { return; }
             // The tracked index becomes count - 1 after each change, so this branch runs whenever
             // count >= index + 1. For example, with index 3 and count 4 the index stays 3. With
             // index 3 and count 3 neither branch runs.
-            if (partloadList.Count() > _currentPartloadIndex)
+            if (e.PartloadList.Count() > _currentPartloadIndex)
             {
-                _currentPartloadIndex = partloadList.Count() - 1;
-                // NumberOfPartLoads takes the load of the last entry, and that entry becomes the
-                // selected partload.
-                _conditionsController.ConditionModifier.NumberOfPartLoads = partloadList[partloadList.Count() - 1];
+                _currentPartloadIndex = e.PartloadList.Count() - 1;
+                // NumberOfPartLoads takes the LoadPercentage of the last entry, and that entry
+                // becomes the selected partload.
+                _conditionsController.ConditionModifier.NumberOfPartLoads = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
 
  
-                    _conditionsController.ConditionModifier.SelectedPartload = partloadList[partloadList.Count() - 1];
+                    _conditionsController.ConditionModifier.SelectedPartload = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
             }
             else
-                if (partloadList.Count() < _currentPartloadIndex)
+                if (e.PartloadList.Count() < _currentPartloadIndex)
             {
-                _currentPartloadIndex = partloadList.Count() - 1;
-                _conditionsController.ConditionModifier.NumberOfPartLoads = partloadList[partloadList.Count() - 1];
+                _currentPartloadIndex = e.PartloadList.Count() - 1;
+                _conditionsController.ConditionModifier.NumberOfPartLoads = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
 
-                _conditionsController.ConditionModifier.SelectedPartload = partloadList[partloadList.Count() - 1];
+                _conditionsController.ConditionModifier.SelectedPartload = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
             }
 
             var maximumPartLoadHeight = PartloadConfiguratorControl.PartloadListView.Items.Cast<BasePartLoadView>().Select(item => item.ListRowHeight).Concat(new[] { 0.0 }).Max();
@@ -179,26 +178,25 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         /// </summary>
         private void PartloadConfiguratorControl_PartloadChanged_1(object sender, PartloadChangedEventArgs e)
         {
-            var partloadList = PartloadConfiguratorControl.PartloadViews.Select(item => item.Value).ToList();
-            _conditionsController.ChangePartloads(partloadList);
+            _conditionsController.ChangePartloads(e.PartloadList.Select(item => item.LoadPercentage).ToList());
 
-            if (partloadList.Count == 0)
+            if (e.PartloadList.FirstOrDefault() == null)
             { return; }
-            if (partloadList.Count() > _currentPartloadIndex)
+            if (e.PartloadList.Count() > _currentPartloadIndex)
             {
-                _currentPartloadIndex = partloadList.Count() - 1;
-                _conditionsController.ConditionModifier.NumberOfPartLoads = partloadList[partloadList.Count() - 1];
+                _currentPartloadIndex = e.PartloadList.Count() - 1;
+                _conditionsController.ConditionModifier.NumberOfPartLoads = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
 
 
-                _conditionsController.ConditionModifier.SelectedPartload = partloadList[partloadList.Count() - 1];
+                _conditionsController.ConditionModifier.SelectedPartload = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
             }
             else
-                if (partloadList.Count() < _currentPartloadIndex)
+                if (e.PartloadList.Count() < _currentPartloadIndex)
             {
-                _currentPartloadIndex = partloadList.Count() - 1;
-                _conditionsController.ConditionModifier.NumberOfPartLoads = partloadList[partloadList.Count() - 1];
+                _currentPartloadIndex = e.PartloadList.Count() - 1;
+                _conditionsController.ConditionModifier.NumberOfPartLoads = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
 
-                _conditionsController.ConditionModifier.SelectedPartload = partloadList[partloadList.Count() - 1];
+                _conditionsController.ConditionModifier.SelectedPartload = e.PartloadList[e.PartloadList.Count() - 1].LoadPercentage;
             }
 
             var maximumPartLoadHeight = PartloadConfiguratorControl.PartloadListView.Items.Cast<BasePartLoadView>().Select(item => item.ListRowHeight).Concat(new[] { 0.0 }).Max();
