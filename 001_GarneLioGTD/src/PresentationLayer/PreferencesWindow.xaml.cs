@@ -155,7 +155,7 @@ namespace GarneLio.GTD.PresentationLayer
         /// </summary>
         private void InputCheck()
         {
-            if (inputSelection.LicenseService.ValidateLicense(licenseInputText))
+            if (inputSelection.LicenseService.ControlLicense(licenseInputText))
             {
                 LicenseOk = true;
             }
@@ -164,7 +164,7 @@ namespace GarneLio.GTD.PresentationLayer
                 LicenseOk = false;
             }
 
-            inputSelection.MainInputService.StoreLicense(licenseInputText);
+            inputSelection.MainInputService.LicenseString = licenseInputText;
 
             ChangeLicenseButtonAvailable = true;
             RemoveLicenseButtonAvailable = true;
@@ -178,7 +178,7 @@ namespace GarneLio.GTD.PresentationLayer
             LicenseInputText = string.Empty;
             LicenseOk = false;
 
-            inputSelection.LicenseService.RemoveLicense();
+            inputSelection.LicenseService.LicenseString = LicenseInputText;
         }
 
         private void CsrInputBox_CsrChanged(object sender, EventArgs e)

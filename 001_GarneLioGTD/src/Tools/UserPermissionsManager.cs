@@ -194,14 +194,23 @@ namespace GarneLio.GTD.Tools
     }
 
     /// <summary>
-    /// Stores the license the user entered; it is validated when it is read at the next start.
+    /// Validates the license, as <see cref="ValidateLicense"/>.
     /// </summary>
     /// <param name="license">The license text.</param>
-    public void StoreLicense(string license)
-    {
-      Settings.Default.UserLicense = license;
+    /// <returns>True if the license is valid.</returns>
+    public bool ControlLicense(string license) => this.ValidateLicense(license);
 
-      Settings.Default.Save();
+    /// <summary>
+    /// Stores the license the user entered; it is validated when it is read at the next start.
+    /// </summary>
+    public string LicenseString
+    {
+      set
+      {
+        Settings.Default.UserLicense = value;
+
+        Settings.Default.Save();
+      }
     }
 
     /// <summary>

@@ -6,18 +6,13 @@ namespace GarneLio.GTD.Common.Interfaces
     public interface ILicenseService
     {
         /// <summary>
-        /// Validates the licence and returns true if it is valid.
+        /// Returns true if the licence is valid.
         /// </summary>
-        bool ValidateLicense(string license);
+        bool ControlLicense(string license);
 
         /// <summary>
-        /// Stores the licence the user entered; it is validated when it is read at the next start.
+        /// The stored licence; it is validated when it is read at the next start.
         /// </summary>
-        void StoreLicense(string license);
-
-        /// <summary>
-        /// Removes the current licence.
-        /// </summary>
-        void RemoveLicense();
+        string LicenseString { set; }
     }
 }
