@@ -84,6 +84,13 @@ namespace GarneLio.GTD.Tests
         }
 
         [Fact]
+        public void InterpolationAboveTheHighestLoadExtendsTheTwoHighestLoads()
+        {
+            var data = new List<PerformanceData> { Load(25, 175), Load(50, 170), Load(100, 166) };
+            Assert.Equal(165.2, ReferenceReader.InterpolatePerformanceData(data, 110).Bsfc, 9);
+        }
+
+        [Fact]
         public void DataShifterFindsTheReferenceModeByValue()
         {
             // The CPP pilot data are shifted against the SCR data found by a new key of equal value.

@@ -19,7 +19,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 		{
 			var points = performanceDataList.OrderBy(data => data.FindValue(ResultValue.MaximumContinuousRating).Value).ToList();
 			int upper = points.FindIndex(data => data.FindValue(ResultValue.MaximumContinuousRating).Value >= load.Value);
-			upper = upper <= 0 ? 1 : upper;
+			upper = upper < 0 ? points.Count - 1 : System.Math.Max(upper, 1);
 			if (points.Count == 1 || upper >= points.Count)
 				upper = points.Count - 1;
 			int lower = points.Count == 1 ? 0 : upper - 1;

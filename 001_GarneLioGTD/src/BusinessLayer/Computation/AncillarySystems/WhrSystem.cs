@@ -26,9 +26,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
 
         private readonly GarneLio.GTD.Common.DataObjects.PowerTurbine powerTurbineData;
         private readonly AnillarySystemComponents.PowerTurbine powerTurbine;
+        private readonly bool steamTurbineIncluded;
 
         public WhrSystem(IInputSelection inputSelection)
         {
+            steamTurbineIncluded = inputSelection.WasteHeatRecoveryInfo.SteamTurbineIncluded && inputSelection.WasteHeatRecoveryInfo.SteamTurbine != null;
             if (inputSelection.WasteHeatRecoveryInfo.PowerTurbineIncluded && inputSelection.WasteHeatRecoveryInfo.PowerTurbine != null)
             {
                 powerTurbineData = inputSelection.WasteHeatRecoveryInfo.PowerTurbine;
@@ -58,7 +60,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
                 PowerTurbineStackLoss = engineSystem.Byp.MassFlow * Constants.CpExh1 * (powerTurbine.After.Gas.Temperature - engineSystem.CurrentCondition.AirTemperatureBeforeBlower) / 1000.0;
                 PowerTurbineEfficiency = powerTurbine.IsentropicEfficiency * powerTurbine.MechanicalEfficiency * GlobalConstants.MePowerTurbineGearboxEfficiency;
             }
-            SteamTurbinePower = engineSystem.Boiler.SteamProduction * Default.SteamTurbineSpecificWork;
+            if (steamTurbineIncluded)
+                SteamTurbinePower = engineSystem.Boiler.SteamProduction * Default.SteamTurbineSpecificWork;
         }
     }
 }

@@ -37,7 +37,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             WaterTemperatureIn = currentCondition.WaterTempBeforeSac;
             After = (Gas)compressorOutlet.Clone();
             After.ChangeTemperature(WaterTemperatureIn + Default.ScavAirCoolerApproach);
-            After.ChangePressure(compressorOutlet.Pressure - (Cooler?.AirPressureDrop ?? 0));
+            After.ChangePressure(compressorOutlet.Pressure - (Cooler?.AirPressureDrop ?? 0) * 1e5);
             HeatFlow = compressorOutlet.MassFlow * Constants.CpAir1 * (compressorOutlet.Temperature - After.Temperature) / 1000.0;
             WaterMassFlow = HeatFlow / (Default.WaterHeatCapacity * Default.ScavAirCoolerWaterTemperatureRise);
             WaterTemperatureOut = WaterTemperatureIn + Default.ScavAirCoolerWaterTemperatureRise;

@@ -32,7 +32,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
 
         public ResultsManager(IInputSelection inputSelection, Dictionary<EngineModeItem, List<PerformanceData>> referencePerformanceData)
         {
-            Results = new Results { ModeResults = new List<ModeResult>() };
+            Results = new Results();
             foreach (KeyValuePair<EngineModeItem, List<PerformanceData>> modeData in referencePerformanceData)
                 Results.InitMode(inputSelection, modeData.Value, modeData.Key);
         }
@@ -73,7 +73,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                 Bore = WithText(engineSystem.Eng.Bore, UnitsOfMeasure.Meter, "Bore"),
                 Stroke = WithText(engineSystem.Eng.Stroke, UnitsOfMeasure.Meter, "Stroke"),
                 MepAtHundred = WithText(engineSystem.Eng.MeanEffectivePressure100, UnitsOfMeasure.Bar, "Mean effective pressure at 100 % load"),
-                PistonSpeed = WithText(2 * engineSystem.Eng.Stroke * engineSystem.Eng.Speed100 / 60, UnitsOfMeasure.MeterPerSecond, "Mean piston speed")
+                PistonSpeed = WithText(engineSystem.Eng.MeanPistonSpeed, UnitsOfMeasure.MeterPerSecond, "Mean piston speed")
             };
         }
 
@@ -243,11 +243,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                 PressAout = Value(sac.After.Pressure, UnitsOfMeasure.Pascal),
                 TempAin = Value(sac.Before.Temperature, UnitsOfMeasure.Kelvin),
                 TempAout = Value(sac.After.Temperature, UnitsOfMeasure.Kelvin),
-                PressDropMaxA = Value(sac.Cooler?.AirPressureDrop ?? 0, UnitsOfMeasure.Pascal),
+                PressDropMaxA = Value(sac.Cooler?.AirPressureDrop ?? 0, UnitsOfMeasure.Bar),
                 VolFlowIn = Value(sac.WaterMassFlow / Default.WaterDensity, UnitsOfMeasure.CubicMeterPerS),
                 TempWin = Value(sac.WaterTemperatureIn, UnitsOfMeasure.Kelvin),
                 TempWout = Value(sac.WaterTemperatureOut, UnitsOfMeasure.Kelvin),
-                PressDropMaxW = Value(sac.Cooler?.WaterPressureDrop ?? 0, UnitsOfMeasure.Pascal)
+                PressDropMaxW = Value(sac.Cooler?.WaterPressureDrop ?? 0, UnitsOfMeasure.Bar)
             };
             if (Results.SacLayout == null)
                 Results.SacLayout = new SacLayout { SacLayoutCriteriaCollection = new SacLayoutCriteriaCollection { SacLayoutCriteria = new List<SacLayoutCriteria>() } };

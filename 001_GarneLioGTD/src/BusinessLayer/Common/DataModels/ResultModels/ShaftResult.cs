@@ -6,7 +6,8 @@ using GarneLio.GTD.Common.Units;
 namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
 {
     /// <summary>
-    /// The shaft power of a turbine (the value, in kW) with the gas state that drives it.
+    /// The shaft power of a turbine (Power in kW, the value in SI like every ValueWithUnit) with the
+    /// gas state that drives it.
     /// </summary>
     [Serializable]
     public class ShaftResult : ValueWithUnitWithDisclaimer
@@ -38,7 +39,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
 
         public ShaftResult(double power, double volumeFlow, double temperature, double pressure, double cv, double stackLossPower, double efficiency)
         {
-            this.Value = power;
+            this.Value = Converter.ConvertToSi(UnitsOfMeasure.Kilowatt, power);
             this.Unit = UnitsOfMeasure.Kilowatt;
             this.Power = power;
             this.VolumeFlow = volumeFlow;
