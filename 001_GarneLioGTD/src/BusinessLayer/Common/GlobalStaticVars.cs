@@ -1,6 +1,6 @@
 namespace GarneLio.GTD.BusinessLayer.Common
 {
-    using System.Diagnostics;
+    using GarneLio.GTD.Infra.Logger;
 
     /// <summary>
     /// Level of a log entry.
@@ -18,11 +18,11 @@ namespace GarneLio.GTD.BusinessLayer.Common
     public static class GlobalStaticVars
     {
         /// <summary>
-        /// Writes a log entry to the trace listeners.
+        /// Writes a log entry through the logger handler.
         /// </summary>
         public static void Log(LogLevelEnum level, string message)
         {
-            Trace.WriteLine(level + ": " + message);
+            LoggerHandler.SaveVirtualLog(level + ": " + message);
         }
     }
 }

@@ -52,19 +52,19 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 			resultsManager.SetOperatingLines(inputSelection);
 
 			// The ancillary systems are laid out at 100 % load in the reference condition of the
-			// dimensioning mode.
+			// dimensioning mode; each mode's layout is then computed at every load.
 			EngineModeItem layoutModeItem = referencePerformanceData.Keys.FirstOrDefault(item => item.Name == inputSelection.Engine.DimensioningMode)
 											?? referencePerformanceData.Keys.First();
 			foreach (KeyValuePair<EngineModeItem, List<PerformanceData>> modeData in referencePerformanceData)
 			{
 				EngineModeItem engineModeItem = modeData.Key;
 				EngineSystem layoutEngineSystem = ComputeEngineSystem(inputSelection, engineModeItem, modeData.Value, inputSelection.ReferenceCondition, 100);
-				var layoutAncillarySystem = new AncillarySystem(inputSelection, layoutEngineSystem);
-				layoutAncillarySystem.Compute(layoutEngineSystem);
+				var ancillarySystem = new AncillarySystem(inputSelection, layoutEngineSystem);
 				if (engineModeItem == layoutModeItem)
 				{
+					ancillarySystem.Compute(layoutEngineSystem);
 					resultsManager.SetGeneralInformation(inputSelection, layoutEngineSystem);
-					resultsManager.SetAncillarySystemLayout(inputSelection, layoutEngineSystem, layoutAncillarySystem);
+					resultsManager.SetAncillarySystemLayout(inputSelection, layoutEngineSystem, ancillarySystem);
 				}
 				resultsManager.SetSacLayoutCriterias(inputSelection, layoutEngineSystem, "CMCR", engineModeItem == layoutModeItem);
 				if (layoutEngineSystem.Cec != null)
@@ -75,7 +75,6 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 					foreach (double load in inputSelection.PartLoadCurve)
 					{
 						EngineSystem engineSystem = ComputeEngineSystem(inputSelection, engineModeItem, modeData.Value, condition, load);
-						var ancillarySystem = new AncillarySystem(inputSelection, layoutEngineSystem);
 						ancillarySystem.Compute(engineSystem);
 						resultsManager.SetLoadResultEngineSystem(engineSystem, engineModeItem, condition.ConditionType, load);
 						resultsManager.SetLoadResultAncillarySystem(engineSystem, ancillarySystem, engineModeItem, condition.ConditionType, load);

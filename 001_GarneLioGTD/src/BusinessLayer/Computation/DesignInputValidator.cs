@@ -9,11 +9,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 	/// </summary>
 	public static class DesignInputValidator
 	{
-		[MethodImpl(MethodImplOptions.NoInlining)]
 		/// <summary>
 		/// The design input is complete when an engine with its type, cylinder number and rating
 		/// point is selected and there is at least one condition and one part load.
 		/// </summary>
+		[MethodImpl(MethodImplOptions.NoInlining)]
 		public static bool ValidateInput(InputSelection inputSelection)
 		{
 			return inputSelection.Engine != null && inputSelection.EngineType != null && inputSelection.Cylinder != null

@@ -23,7 +23,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         private readonly ProjectManager _projectManager;
         private readonly RepositoryPool _repositoryPool = RepositoryPool.Instance;
         private SelectionController _selectionController;
-        private ConditionsController _conditionsController;
+        private readonly ConditionsController _conditionsController;
         private ConfigurationController _configurationController;
         private AuxiliaryController _auxiliaryController;
         private ResultsController _resultsController;
@@ -54,7 +54,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 
         public SelectionController SelectionController => _selectionController ?? (_selectionController = new SelectionController(InputSelection, _repositoryPool));
 
-        public ConditionsController ConditionsController => _conditionsController ?? (_conditionsController = new ConditionsController(InputSelection, _repositoryPool));
+        public ConditionsController ConditionsController => _conditionsController;
 
         public ConfigurationController ConfigurationController => _configurationController ?? (_configurationController = new ConfigurationController(InputSelection, _repositoryPool));
 
@@ -68,9 +68,6 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
                 {
                     _resultsController = new ResultsController(InputSelection, _repositoryPool);
                     _resultsController.ComputationFinished += (sender, args) => SetResults(_resultsController.Results);
-                    _resultsController.RequestPdfExport += (sender, args) => CreatePdf(args.FilePath, args.ShowPagesFlags, args.SimplifiedOutput);
-                    _resultsController.RequestXlsxExport += (sender, args) => CreateReportCreator().CreateXlsx(args.FilePath, args.OpenFileAfterExport);
-                    _resultsController.RequestXmlExport += (sender, args) => CreateReportCreator().CreateXml(args.FilePath);
                 }
 
                 return _resultsController;

@@ -63,7 +63,7 @@ namespace GarneLio.GTD.Common.DataObjects
         public EngineArrangement EngineArrangement { get; set; }
 
         [XmlAttribute("PerformanceType")]
-        public PerformanceBasis PerformanceType { get; set; }
+        public PerformanceType PerformanceType { get; set; }
 
         /// <summary>
         /// Load type and category of the mode's reference load (see LoadReferencesRow).

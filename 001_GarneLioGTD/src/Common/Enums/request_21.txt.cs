@@ -68,5 +68,11 @@ namespace GarneLio.GTD.Common.Enums
         /// <summary>Lube oil temperature.</summary>
         [XmlEnum("Qlub")]
         Qlub,
+
+        /// <summary>Mechanical performance data.</summary>
+        Mechanical,
+
+        /// <summary>Reference performance data.</summary>
+        Reference,
     }
 }

@@ -2,7 +2,6 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.IO;
-using System.Linq;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.DataAccessLayer.DataObjects;
 using GarneLio.GTD.DataAccessLayer.Properties;
@@ -77,7 +76,7 @@ namespace GarneLio.GTD.DataAccessLayer.DataProvider
 
     private static List<T> ReadFile<T>(string path)
     {
-      return FileSecurityCheck.FileIsValid(path) ? new XmlDataProvider<T>(path).GetData().Cast<T>().ToList() : new List<T>();
+      return FileSecurityCheck.FileIsValid(path) ? new XmlDataProvider<T>(path).Load<T>() : new List<T>();
     }
   }
 }

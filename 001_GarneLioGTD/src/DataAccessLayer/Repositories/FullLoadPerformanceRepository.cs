@@ -13,6 +13,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
     public class FullLoadPerformanceRepository : BaseRepository<FullLoadPerformanceGrid>
     {
         private readonly EngineRepository engineRepository = new EngineRepository();
+        private readonly PerformanceType[] performanceArray = { PerformanceType.Mechanical, PerformanceType.Reference };
 
         /// <summary>
         /// Get all engines from database and return Product List Object with values
@@ -26,7 +27,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
             // engineModeItem must not be null, because its members are read directly. A null
             // engine is allowed and leads to a null result below.
             var engine = engineRepository.GetEngine(engineName, engineSpecifications);
-            var engineMode = engineModeItem.Name;
+            var engineMode = engineModeItem.EngineMode;
             var modelType = engineModeItem.ModelType;
             var arrangementType = engineModeItem.EngineArrangement;
             var performanceType = engineModeItem.PerformanceType;
@@ -35,7 +36,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
                 $"Type = {nameof(FullLoadPerformanceRepository)}; " +
                 $"engineName = {engineName}; " +
                 $"fuelType = {fuelType}; " +
-                $"engineMode = {engineModeItem.Name}; " +
+                $"engineMode = {engineModeItem.EngineMode}; " +
                 $"isSpecialTcRef = {isSpecialTcRef}");
 
             // The path goes from the engine's full-load specification to the first fuel entry for

@@ -13,6 +13,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
     public class PartLoadPerformanceRepository : BaseRepository<PartLoadPerformanceGrid>
     {
         private readonly EngineRepository engineRepository = new EngineRepository();
+        private readonly PerformanceType[] performanceArray = { PerformanceType.Mechanical, PerformanceType.Reference };
 
         /// <summary>
         /// Get all engines from database and return Product List Object with values
@@ -26,7 +27,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
             // engineModeItem is read directly and must not be null. When no engine matches, the
             // chain below yields null.
             var engine = engineRepository.GetEngine(engineName, engineSpecifications);
-            var engineMode = engineModeItem.Name;
+            var engineMode = engineModeItem.EngineMode;
             var modelType = engineModeItem.ModelType;
             var arrangementType = engineModeItem.EngineArrangement;
             var performanceType = engineModeItem.PerformanceType;
@@ -34,7 +35,7 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
                 $"Type = {nameof(PartLoadPerformanceRepository)}; " +
                 $"engineName = {engineName}; " +
                 $"fuelType = {fuelType}; " +
-                $"engineMode = {engineModeItem.Name}; ");
+                $"engineMode = {engineModeItem.EngineMode}; ");
 
             // The first part-load fuel entry for fuelType is taken. Within it, the first mode
             // entry that agrees on model type, arrangement, engine mode and performance type is

@@ -1,7 +1,6 @@
 namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
 {
     using GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents;
-    using GarneLio.GTD.Common.Constants;
     using GarneLio.GTD.Common.Interfaces;
 
     /// <summary>
@@ -29,7 +28,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
             MassFlow = engineSystem.Eng.ExhaustMassFlow;
             Temperature = turbineOutlet.Temperature;
             BackPressure = engineSystem.CurrentCondition.ExhaustGasBackPressure;
-            Density = turbineOutlet.Pressure / (Constants.Runi / Constants.MExh * Temperature);
+            Density = turbineOutlet.Density;
             Pipe = new Pipe(Default.ExhaustGasVelocity, MassFlow / Density);
             TemperatureAfterBoiler = engineSystem.Boiler.After.exhaustOut.Temperature;
             SteamProduction = engineSystem.Boiler.SteamProduction;

@@ -86,10 +86,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         /// </summary>
         public int NumberOfTc
         {
-            // Any standard other than the two redundant ones reports the turbocharger's own
-            // Number. Under a redundant standard one unit is left out, but only when a cooler is
-            // set. Example: Number 3, redundant standard and a cooler gives 2. Without a cooler
-            // the count is 0.
+            // Any standard other than the two redundant ones reports the number set. Under a
+            // redundant standard one unit is left out, but only when a cooler is set. Example:
+            // 3 set, redundant standard and a cooler gives 2. Without a cooler the count is 0.
             get
             {
                 if (TurboCharger != null)
@@ -114,7 +113,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         /// </summary>
         public int NumberOfSac
         {
-            // The count comes only from the cooler object, and is 0 when no cooler is set.
+            // The number set, and 0 when no cooler is set.
             get
             {
                 return ((ScavengeAirCooler != null)) ? 

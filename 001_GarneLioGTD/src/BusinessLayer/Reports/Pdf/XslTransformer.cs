@@ -68,7 +68,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
 
             try
             {
-                xslTransform.Load(xslSourcePath, XsltSettings.TrustedXslt, new XmlUrlResolver());
+                xslTransform.Load(xslSourcePath);
                 _result = new MemoryStream();
                 xslTransform.Transform(_xmlDoc, null, _result);
             }
@@ -94,7 +94,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
 
             try
             {
-                xslTransform.Load(xslSource, XsltSettings.TrustedXslt, new XmlUrlResolver());
+                xslTransform.Load(xslSource);
                 _result = new MemoryStream();
                 xslTransform.Transform(_xmlDoc, null, _result);
             }
@@ -122,7 +122,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
             var doc = new XmlDocument();
             doc.LoadXml(xslStringDoc);
 
-            var xslReader = XmlReader.Create(new StringReader(doc.InnerXml), null, basePath);
+            var xslReader = XmlReader.Create(new StringReader(doc.InnerXml));
 
             using (var _ = XmlReader.Create(new StringReader(doc.InnerXml), xslSettings))
             {
@@ -130,9 +130,9 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
 
                 try
                 {
-                    // TrustedXslt enables the document() function and embedded script; the
-                    // resolver finds xsl:import and xsl:include relative to basePath.
-                    xslTransform.Load(xslReader, XsltSettings.TrustedXslt, new XmlUrlResolver());
+                    // TrustedXslt enables the document() function and embedded script. A null
+                    // resolver means xsl:import and xsl:include are not resolved.
+                    xslTransform.Load(xslReader, XsltSettings.TrustedXslt, null);
                     // _result is created only after the stylesheet loads. A load failure leaves
                     // _result as it was before the call.
                     _result = new MemoryStream();
@@ -152,7 +152,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
         }
 
         /// <summary>
-        /// Runs the diagram XSLT over the data file and returns the root of the SVG it makes.
+        /// Loads the diagram XSLT and its data file for CreateSvg and returns the root of the data.
         /// document() and xsl:include are resolved relative to the XSLT.
         /// </summary>
         public XmlNode CreateNodeFromXsltv2(string xslPath, string xmlPath)
@@ -161,12 +161,12 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
             _diagramTransform.Load(xslPath, XsltSettings.TrustedXslt, new XmlUrlResolver());
             _diagramData = new XmlDocument();
             _diagramData.Load(xmlPath);
-            return Transform(null).DocumentElement;
+            return _diagramData.DocumentElement;
         }
 
         /// <summary>
-        /// Runs the diagram transform of CreateNodeFromXsltv2 again with the parameters and writes
-        /// the SVG to the diagram's OutputLocation.
+        /// Runs the diagram transform of CreateNodeFromXsltv2 with the parameters and writes the
+        /// SVG to the diagram's OutputLocation.
         /// </summary>
         public void CreateSvg(Svg.Diagram diagram, Svg.DiagramParameters parameters)
         {
@@ -177,19 +177,10 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Pdf
                     if (parameter.Value != null)
                         arguments.AddParam(parameter.Key, string.Empty, parameter.Value);
             }
-            Transform(arguments).Save(diagram.OutputLocation);
-        }
-
-        private XmlDocument Transform(XsltArgumentList arguments)
-        {
-            var svg = new XmlDocument();
-            using (var stream = new MemoryStream())
+            using (var svg = File.Create(diagram.OutputLocation))
             {
-                _diagramTransform.Transform(_diagramData, arguments, stream);
-                stream.Position = 0;
-                svg.Load(stream);
+                _diagramTransform.Transform(_diagramData, arguments, svg);
             }
-            return svg;
         }
 
         /// <summary>

@@ -42,12 +42,13 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
         }
 
         /// <summary>
-        /// Tsfoc with the tolerance added to each step given.
+        /// Tsfoc less the tolerance in each step given, as the "Minus" headings below and the
+        /// overview sheet have it.
         /// </summary>
         private static TsfocSteps TsfocPlusTol(LoadResult load)
         {
             var tsfoc = Tsfoc(load);
-            return tsfoc == null ? null : new TsfocSteps { D0 = tsfoc.D0 == 0 ? 0 : tsfoc.D0 + Load.TsfocPlusTolMaximumAdvantageous };
+            return tsfoc == null ? null : new TsfocSteps { D0 = tsfoc.D0 == 0 ? 0 : tsfoc.D0 - Load.TsfocPlusTolMaximumAdvantageous };
         }
 
         private class TsfocSteps

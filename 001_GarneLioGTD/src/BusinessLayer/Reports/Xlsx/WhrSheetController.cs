@@ -154,11 +154,12 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                     condition_id.Value = (" " + conCounter + (relativeRow + 1));
                     // Per-load values come from the selected load of the mode in the condition (its
                     // highest).
+                    var selectedLoad = SelectedLoad(conditions[conCounter].ModeResults[relativeRow]);
                     engineSpeed.SetValueSafe(conversionService.ConvertDouble(OV.LoadSpeed,
-                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).Speed?.ValueInUnit));
+                        selectedLoad.Speed?.ValueInUnit));
 
                     meanEffectiveMBar.SetValueSafe(conversionService.ConvertDouble(OV.LoadMeanEffPressure,
-                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).Bmep?.ValueInUnit));
+                        selectedLoad.Bmep?.ValueInUnit));
                     //Inlet Scavenge Air
                     // The results hold no blower inlet evaporative cooling, no blower inlet height, no
                     // drain tank pressure, no cooler pressure losses and no SCR shaft power: these
@@ -185,24 +186,24 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                         conditions[conCounter].ModeResults[relativeRow].Condition.Cwot.ValueInUnit));
 
                     cell52.SetValueSafe(conversionService.ConvertDouble(OV.CompressorAirFlow,
-                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).CompFlow?.ValueInUnit));
+                        selectedLoad.CompFlow?.ValueInUnit));
 
                     cell61.SetValueSafe(conversionService.ConvertDouble(OV.LoadNormalPower,
-                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).Power?.ValueInUnit));
+                        selectedLoad.Power?.ValueInUnit));
 
                     cell62.SetValueSafe(conversionService.ConvertDouble(OV.ScrShaftPower, null));
 
                     // Cells 63 to 66: the fuel consumptions of the load, pilot oil, total, total
-                    // with pilot oil and that plus the tolerance.
+                    // with pilot oil and that less the tolerance, as in the overview sheet.
                     cell63.SetValueSafe(conversionService.ConvertDouble(OV.LoadSfoc,
-                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).BsfcP?.ValueInUnit));
+                        selectedLoad.BsfcP?.ValueInUnit));
                     cell64.SetValueSafe(conversionService.ConvertDouble(OV.LoadSfocPlusTol,
-                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).BsfcTot?.ValueInUnit));
+                        selectedLoad.BsfcTot?.ValueInUnit));
                     cell65.SetValueSafe(conversionService.ConvertDouble(OV.LoadTsfoc,
-                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).BsfcTotP?.ValueInUnit));
+                        selectedLoad.BsfcTotP?.ValueInUnit));
                     cell66.SetValueSafe(conversionService.ConvertDouble(OV.LoadTsfocPlusTol,
-                        SelectedLoad(conditions[conCounter].ModeResults[relativeRow]).BsfcTotP?.ValueInUnit
-                            + Common.Definitions.Definitions.Engine.Condition.Load.TsfocPlusTolMaximumAdvantageous));
+                        selectedLoad.BsfcTotP?.ValueInUnit
+                            - Common.Definitions.Definitions.Engine.Condition.Load.TsfocPlusTolMaximumAdvantageous));
 
                     // ActiveCalculation is zero-based and shown one-based, so 0 is written as 1. The
                     // results hold no calculator sheet, so the cell is emptied.

@@ -44,7 +44,7 @@ namespace GarneLio.GTD.Common.DataObjects.Performance
 		public EngineMode EngineMode { get; set; }
 
 		[XmlAttribute("PerformanceType")]
-		public PerformanceBasis PerformanceType { get; set; }
+		public PerformanceType PerformanceType { get; set; }
 
 		[XmlElement("ComputationData")]
 		public List<FullLoadPerformanceGrid> FullLoadPerformanceGrids { get; set; }

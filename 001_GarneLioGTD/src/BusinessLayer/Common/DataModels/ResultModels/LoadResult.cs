@@ -4,6 +4,7 @@ using System.Xml.Serialization;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Utility;
 
 namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
 {
@@ -250,7 +251,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
         /// </summary>
         public ValueWithUnit GetValueWithUnitByName(string propertyName)
         {
-            object propValue = GetType().GetProperty(propertyName)?.GetValue(this, null);
+            object propValue = ReflectionUtils.GetPropValue(this, propertyName);
 
             return propValue as ValueWithUnit;
         }
@@ -329,7 +330,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels
 
         private static string TableLine(string name, ValueWithUnit value, double width)
         {
-            return name.PadRight((int)width) + "\t" + value.DisplayValue + "\t" + value.SelectedUnit;
+            return GarneLio.GTD.BusinessLayer.Common.Units.StringUtils.NewStringWithSpaces(name, (int)width, "\t" + value.DisplayValue + "\t" + value.SelectedUnit);
         }
     }
 }

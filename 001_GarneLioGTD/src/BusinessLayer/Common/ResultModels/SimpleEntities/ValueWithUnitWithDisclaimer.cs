@@ -25,7 +25,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities
         [XmlIgnore]
         public double ValueInRatio
         {
-            get { return Converter.ConvertFromSi(UnitsOfMeasure.Ratio, this.Value); }
+            get { return this.ConvertToUnit(UnitsOfMeasure.Ratio); }
         }
 
         public ValueWithUnitWithDisclaimer()
