@@ -1,9 +1,8 @@
 // Stand-in for the XSL-FO to PDF renderer that PdfCreator handed its FO to; no registry here serves one.
-// It lays out a plain XSL-FO subset and draws it with PDFsharp: simple-page-master (page size, margins,
-// region-body margins), page-sequence/flow, block (fonts, text-align, spaces, indents, page breaks),
-// inline, table (columns, header rows repeated on each page, spans, padding, borders, background) and
-// external-graphic (SVG drawn through SvgPainter; PNG, JPEG, BMP). Text wraps at spaces, pages follow
-// when full. Static content, lists, keeps, floats and markers are not handled.
+// It lays out the XSL-FO subset that the report stylesheet writes and draws it with PDFsharp:
+// simple-page-master (page size, margin), page-sequence/flow, block (font family, size and weight,
+// text-align, space-after), table (fixed column widths, padding) and external-graphic (SVG drawn through
+// SvgPainter). Text wraps at spaces, pages follow when full.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -12,7 +11,6 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Text.RegularExpressions;
-using System.Xml;
 using System.Xml.Linq;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
@@ -24,19 +22,11 @@ namespace FoRenderer
     {
         internal static readonly XNamespace Fo = "http://www.w3.org/1999/XSL/Format";
 
-        /// <summary>Reads the FO from <paramref name="fo"/> and writes the PDF to <paramref name="pdf"/>, which stays open.</summary>
+        /// <summary>Reads the FO from <paramref name="foStream"/> and writes the PDF to <paramref name="pdf"/>, which stays open.</summary>
         /// <param name="basePath">Folder against which relative external-graphic sources are resolved.</param>
-        public static void Render(Stream fo, Stream pdf, string basePath = null) => Render(XDocument.Load(fo), pdf, basePath);
-
-        /// <summary>Renders an FO document that is already loaded.</summary>
-        public static void Render(XmlDocument fo, Stream pdf, string basePath = null)
+        public static void Render(Stream foStream, Stream pdf, string basePath)
         {
-            using (var reader = new XmlNodeReader(fo))
-                Render(XDocument.Load(reader), pdf, basePath);
-        }
-
-        private static void Render(XDocument fo, Stream pdf, string basePath)
-        {
+            var fo = XDocument.Load(foStream);
             FontFiles.Install();
             var masters = fo.Root.Descendants(Fo + "simple-page-master").ToDictionary(m => (string)m.Attribute("master-name") ?? string.Empty);
             var document = new PdfDocument();
@@ -76,6 +66,7 @@ namespace FoRenderer
             }
         }
 
+        /// <summary>A colour given as #rgb, #rrggbb or a name; null for none.</summary>
         internal static XColor? Color(string value)
         {
             value = value?.Trim() ?? string.Empty;
@@ -86,9 +77,6 @@ namespace FoRenderer
                 var hex = value.Length == 4 ? string.Concat(value.Skip(1).Select(c => new string(c, 2))) : value.Substring(1);
                 return XColor.FromArgb((int)(0xFF000000 | uint.Parse(hex, NumberStyles.HexNumber)));
             }
-            var rgb = Regex.Match(value, @"rgb\(\s*(\d+)\s*,\s*(\d+)\s*,\s*(\d+)");
-            if (rgb.Success)
-                return XColor.FromArgb(int.Parse(rgb.Groups[1].Value), int.Parse(rgb.Groups[2].Value), int.Parse(rgb.Groups[3].Value));
             var named = typeof(XColors).GetProperty(value, BindingFlags.Public | BindingFlags.Static | BindingFlags.IgnoreCase);
             return named != null ? (XColor)named.GetValue(null) : XColors.Black;
         }
@@ -100,9 +88,7 @@ namespace FoRenderer
         public static readonly Style Default = new Style();
         public string Family = "DejaVu Sans", Align = "start";
         public double Size = 12;
-        public double? LineHeight;
-        public bool Bold, Italic;
-        public XColor Color = XColors.Black;
+        public bool Bold;
 
         public Style With(XElement e)
         {
@@ -113,27 +99,19 @@ namespace FoRenderer
             if (A("font-size") != null)
                 s.Size = FoToPdf.Length(A("font-size"), this.Size, this.Size) ?? this.Size;
             if (A("font-weight") != null)
-                s.Bold = A("font-weight") == "bold" || A("font-weight") == "bolder" || (int.TryParse(A("font-weight"), out var w) && w >= 600);
-            if (A("font-style") != null)
-                s.Italic = A("font-style") == "italic" || A("font-style") == "oblique";
+                s.Bold = A("font-weight") == "bold";
             if (A("text-align") != null)
                 s.Align = A("text-align");
-            if (A("color") != null)
-                s.Color = FoToPdf.Color(A("color")) ?? this.Color;
-            if (A("line-height") != null)
-                s.LineHeight = double.TryParse(A("line-height"), NumberStyles.Float, CultureInfo.InvariantCulture, out var f) ? f * s.Size : FoToPdf.Length(A("line-height"), s.Size, s.Size);
             return s;
         }
 
-        public double Leading => this.LineHeight ?? this.Size * 1.2;
+        public double Leading => this.Size * 1.2;
     }
 
     /// <summary>A piece of the flow with its height, drawn at a given left edge and top.</summary>
     internal abstract class Item
     {
         public double Height;
-        /// <summary>Rows drawn first when this item opens a new page (a table's header).</summary>
-        public List<Item> Repeat;
         public abstract void Draw(XGraphics g, double x, double y);
     }
 
@@ -142,37 +120,31 @@ namespace FoRenderer
         public override void Draw(XGraphics g, double x, double y) { }
     }
 
-    internal sealed class PageBreak : Item
-    {
-        public override void Draw(XGraphics g, double x, double y) { }
-    }
-
     internal sealed class Word
     {
         public string Text;
         public XFont Font;
-        public XBrush Brush;
         public double Width, Leading, Size;
         public bool Space;
     }
 
     internal sealed class TextLine : Item
     {
-        public readonly List<(double X, string Text, XFont Font, XBrush Brush)> Runs = new List<(double, string, XFont, XBrush)>();
+        public readonly List<(double X, string Text, XFont Font)> Runs = new List<(double, string, XFont)>();
         public double Baseline;
 
         public override void Draw(XGraphics g, double x, double y)
         {
             foreach (var r in this.Runs)
-                g.DrawString(r.Text, r.Font, r.Brush, x + r.X, y + this.Baseline, XStringFormats.BaseLineLeft);
+                g.DrawString(r.Text, r.Font, XBrushes.Black, x + r.X, y + this.Baseline, XStringFormats.BaseLineLeft);
         }
     }
 
     internal sealed class Picture : Item
     {
         public double X, Width;
-        public Action<XGraphics, double, double, double, double> Paint;
-        public override void Draw(XGraphics g, double x, double y) => this.Paint(g, x + this.X, y, this.Width, this.Height);
+        public XElement Svg;
+        public override void Draw(XGraphics g, double x, double y) => SvgPainter.Draw(g, this.Svg, x + this.X, y, this.Width, this.Height);
     }
 
     internal sealed class Row : Item
@@ -183,28 +155,19 @@ namespace FoRenderer
         {
             foreach (var c in this.Cells)
             {
-                double left = x + c.X, right = left + c.Width, bottom = y + this.Height, top = y + c.Pad[0];
-                if (c.Fill != null)
-                    g.DrawRectangle(c.Fill, left, y, c.Width, this.Height);
+                double top = y + c.Pad;
                 foreach (var item in c.Content)
                 {
-                    item.Draw(g, left + c.Pad[3], top);
+                    item.Draw(g, x + c.X + c.Pad, top);
                     top += item.Height;
                 }
-                if (c.Borders[0] != null) g.DrawLine(c.Borders[0], left, y, right, y);
-                if (c.Borders[1] != null) g.DrawLine(c.Borders[1], right, y, right, bottom);
-                if (c.Borders[2] != null) g.DrawLine(c.Borders[2], left, bottom, right, bottom);
-                if (c.Borders[3] != null) g.DrawLine(c.Borders[3], left, y, left, bottom);
             }
         }
     }
 
     internal sealed class Cell
     {
-        public double X, Width;
-        public double[] Pad;
-        public XPen[] Borders;
-        public XBrush Fill;
+        public double X, Pad;
         public List<Item> Content;
     }
 
@@ -212,7 +175,7 @@ namespace FoRenderer
     internal sealed class Pager
     {
         private readonly PdfDocument _document;
-        private readonly double _pageWidth, _pageHeight, _top, _left, _bottom;
+        private readonly double _pageWidth, _pageHeight, _margin;
         private XGraphics _graphics;
         private double _y;
 
@@ -223,21 +186,8 @@ namespace FoRenderer
             _document = document;
             _pageWidth = FoToPdf.Length((string)master?.Attribute("page-width")) ?? 595.28;
             _pageHeight = FoToPdf.Length((string)master?.Attribute("page-height")) ?? 841.89;
-            var body = master?.Element(FoToPdf.Fo + "region-body");
-            double[] outer = Margins(master), inner = Margins(body);
-            _top = outer[0] + inner[0];
-            _bottom = _pageHeight - outer[2] - inner[2];
-            _left = outer[3] + inner[3];
-            this.Width = _pageWidth - _left - outer[1] - inner[1];
-        }
-
-        /// <summary>Top, right, bottom, left from margin and margin-* (space-* as alias).</summary>
-        private double[] Margins(XElement e)
-        {
-            var all = FoToPdf.Length((string)e?.Attribute("margin"), _pageWidth) ?? 0;
-            return new[] { "top|before", "right|end", "bottom|after", "left|start" }.Select(side =>
-                side.Split('|').Select(n => FoToPdf.Length((string)e?.Attribute("margin-" + n) ?? (string)e?.Attribute("space-" + n), _pageWidth))
-                    .FirstOrDefault(v => v != null) ?? all).ToArray();
+            _margin = FoToPdf.Length((string)master?.Attribute("margin"), _pageWidth) ?? 0;
+            this.Width = _pageWidth - 2 * _margin;
         }
 
         private void NewPage()
@@ -247,7 +197,7 @@ namespace FoRenderer
             page.Width = XUnit.FromPoint(_pageWidth);
             page.Height = XUnit.FromPoint(_pageHeight);
             _graphics = XGraphics.FromPdfPage(page);
-            _y = _top;
+            _y = _margin;
         }
 
         public void Place(List<Item> items)
@@ -255,38 +205,24 @@ namespace FoRenderer
             this.NewPage();
             foreach (var item in items)
             {
-                if (item is PageBreak)
-                {
-                    if (_y > _top)
-                        this.NewPage();
-                    continue;
-                }
-                if (_y + item.Height > _bottom && _y > _top)
-                {
+                if (_y + item.Height > _pageHeight - _margin && _y > _margin)
                     this.NewPage();
-                    foreach (var header in item.Repeat ?? new List<Item>())
-                        this.Put(header);
+                if (!(item is Spacer && _y == _margin))
+                {
+                    item.Draw(_graphics, _margin, _y);
+                    _y += item.Height;
                 }
-                if (!(item is Spacer && _y == _top))
-                    this.Put(item);
             }
             _graphics.Dispose();
-        }
-
-        private void Put(Item item)
-        {
-            item.Draw(_graphics, _left, _y);
-            _y += item.Height;
         }
     }
 
     /// <summary>Turns FO elements into items of a given width: words into lines, rows into cells.</summary>
     internal sealed class Layout
     {
-        private static readonly string[] BorderStyles = { "solid", "dashed", "dotted", "double", "groove", "ridge", "inset", "outset" };
         private readonly string _basePath;
         private readonly XGraphics _measure = XGraphics.CreateMeasureContext(new XSize(2000, 2000), XGraphicsUnit.Point, XPageDirection.Downwards);
-        private readonly Dictionary<string, (XFont Font, XBrush Brush)> _fonts = new Dictionary<string, (XFont, XBrush)>();
+        private readonly Dictionary<string, XFont> _fonts = new Dictionary<string, XFont>();
         private readonly List<Word> _words = new List<Word>();
         private bool _gap;
 
@@ -307,23 +243,16 @@ namespace FoRenderer
                 }
                 var e = (XElement)node;
                 var s = style.With(e);
+                this.Flush(style, x, width, output);
                 switch (e.Name.LocalName)
                 {
-                    case "inline": case "wrapper": case "basic-link": case "page-number":
-                        this.Inline(e, s);
-                        break;
-                    case "table-column": case "marker":
-                        break;
                     case "table":
-                        this.Flush(style, x, width, output);
                         this.Block(e, s, x, width, output, this.Table);
                         break;
                     case "external-graphic":
-                        this.Flush(style, x, width, output);
                         this.Graphic(e, s, x, width, output);
                         break;
                     default:
-                        this.Flush(style, x, width, output);
                         this.Block(e, s, x, width, output, this.Children);
                         break;
                 }
@@ -331,20 +260,11 @@ namespace FoRenderer
             this.Flush(style, x, width, output);
         }
 
-        private void Inline(XElement e, Style style)
-        {
-            foreach (var node in e.Nodes())
-                if (node is XText text)
-                    this.Text(text.Value, style);
-                else
-                    this.Inline((XElement)node, style.With((XElement)node));
-        }
-
         private void Text(string text, Style style)
         {
-            var key = style.Family + style.Size + style.Bold + style.Italic + style.Color;
-            if (!_fonts.TryGetValue(key, out var face))
-                _fonts[key] = face = (new XFont(style.Family, style.Size, (style.Bold ? XFontStyleEx.Bold : 0) | (style.Italic ? XFontStyleEx.Italic : 0)), new XSolidBrush(style.Color));
+            var key = style.Family + style.Size + style.Bold;
+            if (!_fonts.TryGetValue(key, out var font))
+                _fonts[key] = font = new XFont(style.Family, style.Size, style.Bold ? XFontStyleEx.Bold : XFontStyleEx.Regular);
             foreach (Match m in Regex.Matches(text, @"\s+|\S+"))
             {
                 if (char.IsWhiteSpace(m.Value[0]))
@@ -352,8 +272,8 @@ namespace FoRenderer
                     _gap = true;
                     continue;
                 }
-                _words.Add(new Word { Text = m.Value, Font = face.Font, Brush = face.Brush, Size = style.Size, Leading = style.Leading,
-                    Width = _measure.MeasureString(m.Value, face.Font).Width, Space = _gap });
+                _words.Add(new Word { Text = m.Value, Font = font, Size = style.Size, Leading = style.Leading,
+                    Width = _measure.MeasureString(m.Value, font).Width, Space = _gap });
                 _gap = false;
             }
         }
@@ -389,59 +309,29 @@ namespace FoRenderer
             foreach (var (word, left) in words)
             {
                 var last = line.Runs.Count - 1;
-                if (last >= 0 && line.Runs[last].Font == word.Font && line.Runs[last].Brush == word.Brush && word.Space)
-                    line.Runs[last] = (line.Runs[last].X, line.Runs[last].Text + " " + word.Text, word.Font, line.Runs[last].Brush);
+                if (last >= 0 && line.Runs[last].Font == word.Font && word.Space)
+                    line.Runs[last] = (line.Runs[last].X, line.Runs[last].Text + " " + word.Text, word.Font);
                 else
-                    line.Runs.Add((x + shift + left, word.Text, word.Font, word.Brush));
+                    line.Runs.Add((x + shift + left, word.Text, word.Font));
             }
             return line;
         }
 
-        /// <summary>A block-level element: breaks, space before and after, indents, then its content.</summary>
+        /// <summary>A block-level element: its content, then the space after it.</summary>
         private void Block(XElement e, Style style, double x, double width, List<Item> output, Action<XElement, Style, double, double, List<Item>> content)
         {
-            double? L(string name) => FoToPdf.Length((string)e.Attribute(name), width, style.Size);
-            if ((string)e.Attribute("break-before") == "page")
-                output.Add(new PageBreak());
-            var before = L("space-before") ?? L("space-before.optimum") ?? L("margin-top");
-            if (before > 0)
-                output.Add(new Spacer { Height = before.Value });
-            double left = L("margin-left") ?? L("start-indent") ?? 0, right = L("margin-right") ?? L("end-indent") ?? 0;
-            content(e, style, x + left, width - left - right, output);
-            var after = L("space-after") ?? L("space-after.optimum") ?? L("margin-bottom");
+            content(e, style, x, width, output);
+            var after = FoToPdf.Length((string)e.Attribute("space-after"), width, style.Size);
             if (after > 0)
                 output.Add(new Spacer { Height = after.Value });
-            if ((string)e.Attribute("break-after") == "page")
-                output.Add(new PageBreak());
         }
 
         private void Table(XElement table, Style style, double x, double width, List<Item> output)
         {
-            var specs = table.Elements(FoToPdf.Fo + "table-column")
-                .SelectMany(c => Enumerable.Repeat((string)c.Attribute("column-width") ?? string.Empty, (int?)c.Attribute("number-columns-repeated") ?? 1)).ToList();
-            if (specs.Count == 0)
-                specs.AddRange(Enumerable.Repeat(string.Empty, table.Descendants(FoToPdf.Fo + "table-row")
-                    .Select(r => r.Elements(FoToPdf.Fo + "table-cell").Sum(c => (int?)c.Attribute("number-columns-spanned") ?? 1)).DefaultIfEmpty(1).Max()));
-            var fixedWidths = specs.Select(s => s.Contains("proportional") ? null : FoToPdf.Length(s, width, style.Size)).ToList();
-            var shares = specs.Select(s => s.Contains("proportional") ? FoToPdf.Length(Regex.Match(s, @"\((.*)\)").Groups[1].Value) ?? 1 : s.Length == 0 ? 1 : 0).ToList();
-            double unit = Math.Max(0, width - fixedWidths.Sum(w => w ?? 0)) / Math.Max(1, shares.Sum());
-            var columns = specs.Select((s, i) => fixedWidths[i] ?? shares[i] * unit).ToList();
-
-            var header = new List<Item>();
-            foreach (var part in table.Elements().Where(p => p.Name.LocalName.StartsWith("table-") && p.Name.LocalName != "table-column")
-                .OrderBy(p => p.Name.LocalName == "table-header" ? 0 : p.Name.LocalName == "table-footer" ? 2 : 1))
-            {
-                var partStyle = style.With(part);
-                foreach (var row in part.Elements(FoToPdf.Fo + "table-row"))
-                {
-                    var item = this.Row(row, partStyle.With(row), x, columns);
-                    if (part.Name.LocalName == "table-header")
-                        header.Add(item);
-                    else
-                        item.Repeat = header;
-                    output.Add(item);
-                }
-            }
+            var columns = table.Elements(FoToPdf.Fo + "table-column").Select(c => FoToPdf.Length((string)c.Attribute("column-width"), width, style.Size) ?? 0).ToList();
+            foreach (var body in table.Elements(FoToPdf.Fo + "table-body"))
+                foreach (var row in body.Elements(FoToPdf.Fo + "table-row"))
+                    output.Add(this.Row(row, style.With(body).With(row), x, columns));
         }
 
         private Row Row(XElement row, Style style, double x, List<double> columns)
@@ -450,42 +340,16 @@ namespace FoRenderer
             int column = 0;
             foreach (var e in row.Elements(FoToPdf.Fo + "table-cell"))
             {
-                column = ((int?)e.Attribute("column-number") ?? column + 1) - 1;
-                int span = (int?)e.Attribute("number-columns-spanned") ?? 1;
-                double left = columns.Take(column).Sum(), width = columns.Skip(column).Take(span).Sum();
-                column += span;
-                var all = FoToPdf.Length((string)e.Attribute("padding")) ?? 0;
-                var cell = new Cell
-                {
-                    X = x + left, Width = width, Content = new List<Item>(),
-                    Pad = new[] { "top|before", "right|end", "bottom|after", "left|start" }.Select(side => side.Split('|')
-                        .Select(n => FoToPdf.Length((string)e.Attribute("padding-" + n))).FirstOrDefault(v => v != null) ?? all).ToArray(),
-                    Borders = new[] { "top|before", "right|end", "bottom|after", "left|start" }.Select(side => Border(e, side.Split('|'))).ToArray(),
-                    Fill = FoToPdf.Color((string)e.Attribute("background-color")) is XColor fill ? new XSolidBrush(fill) : null
-                };
-                this.Children(e, style.With(e), 0, width - cell.Pad[1] - cell.Pad[3], cell.Content);
-                result.Height = Math.Max(result.Height, cell.Content.Sum(i => i.Height) + cell.Pad[0] + cell.Pad[2]);
+                var cell = new Cell { X = x + columns.Take(column).Sum(), Pad = FoToPdf.Length((string)e.Attribute("padding")) ?? 0, Content = new List<Item>() };
+                this.Children(e, style.With(e), 0, columns[column] - 2 * cell.Pad, cell.Content);
+                result.Height = Math.Max(result.Height, cell.Content.Sum(i => i.Height) + 2 * cell.Pad);
                 result.Cells.Add(cell);
+                column++;
             }
             return result;
         }
 
-        /// <summary>The pen of one side from border, border-width/style/color and border-{side}[-*]; none without a style.</summary>
-        private static XPen Border(XElement e, string[] side)
-        {
-            var tokens = e.Attributes().Where(a => a.Name.LocalName == "border" || new[] { "border-width", "border-style", "border-color" }.Contains(a.Name.LocalName)
-                    || side.Any(s => a.Name.LocalName.StartsWith("border-" + s)))
-                .SelectMany(a => a.Value.Split(' ')).Where(t => t.Length > 0).ToList();
-            if (!tokens.Any(t => BorderStyles.Contains(t)))
-                return null;
-            var width = tokens.Select(t => t == "thin" ? 0.5 : t == "medium" ? 1 : t == "thick" ? 2 : char.IsDigit(t[0]) || t[0] == '.' ? FoToPdf.Length(t) : null)
-                .FirstOrDefault(v => v != null) ?? 1;
-            var color = tokens.Where(t => !BorderStyles.Contains(t) && !char.IsDigit(t[0]) && t[0] != '.' && t != "thin" && t != "medium" && t != "thick")
-                .Select(FoToPdf.Color).FirstOrDefault(c => c != null) ?? XColors.Black;
-            return new XPen(color, width) { DashStyle = tokens.Contains("dashed") ? XDashStyle.Dash : tokens.Contains("dotted") ? XDashStyle.Dot : XDashStyle.Solid };
-        }
-
-        /// <summary>An image on a line of its own, sized by content-width/height (or width/height), else its own size within the width.</summary>
+        /// <summary>An SVG image on a line of its own, content-width wide (else its own size within the width).</summary>
         private void Graphic(XElement e, Style style, double x, double width, List<Item> output)
         {
             var src = Regex.Replace((string)e.Attribute("src") ?? string.Empty, @"^\s*url\(\s*['""]?|['""]?\s*\)\s*$", string.Empty);
@@ -499,28 +363,11 @@ namespace FoRenderer
                 Trace.TraceWarning("external-graphic not found: " + src);
                 return;
             }
-            double naturalWidth, naturalHeight;
-            Action<XGraphics, double, double, double, double> paint;
-            if (path.EndsWith(".svg", StringComparison.OrdinalIgnoreCase))
-            {
-                var svg = XDocument.Load(path).Root;
-                (naturalWidth, naturalHeight) = SvgPainter.Size(svg);
-                paint = (g, px, py, pw, ph) => SvgPainter.Draw(g, svg, px, py, pw, ph);
-            }
-            else
-            {
-                var image = XImage.FromFile(path);
-                (naturalWidth, naturalHeight) = (image.PointWidth, image.PointHeight);
-                paint = (g, px, py, pw, ph) => g.DrawImage(image, px, py, pw, ph);
-            }
-            double? L(string a, string b, double whole) => ((string)e.Attribute(a) ?? (string)e.Attribute(b)) == "scale-to-fit" ? whole
-                : FoToPdf.Length((string)e.Attribute(a) ?? (string)e.Attribute(b), whole, style.Size);
-            double? w = L("content-width", "width", width), h = L("content-height", "height", naturalHeight);
-            if (w == null && h == null && naturalWidth > width)
-                w = width;
-            double scaleX = w / naturalWidth ?? h / naturalHeight ?? 1, scaleY = h / naturalHeight ?? scaleX;
-            double drawWidth = naturalWidth * scaleX, shift = style.Align == "center" ? (width - drawWidth) / 2 : style.Align == "end" || style.Align == "right" ? width - drawWidth : 0;
-            output.Add(new Picture { X = x + shift, Width = drawWidth, Height = naturalHeight * scaleY, Paint = paint });
+            var svg = XDocument.Load(path).Root;
+            var (naturalWidth, naturalHeight) = SvgPainter.Size(svg);
+            double drawWidth = Math.Min(FoToPdf.Length((string)e.Attribute("content-width"), width, style.Size) ?? naturalWidth, width);
+            double shift = style.Align == "center" ? (width - drawWidth) / 2 : style.Align == "end" || style.Align == "right" ? width - drawWidth : 0;
+            output.Add(new Picture { X = x + shift, Width = drawWidth, Height = naturalHeight * drawWidth / naturalWidth, Svg = svg });
         }
     }
 }

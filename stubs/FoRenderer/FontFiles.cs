@@ -1,6 +1,6 @@
 // Part of the stand-in for the XSL-FO to PDF renderer (see FoToPdf.cs): PDFsharp finds no fonts by
 // itself off Windows, so this resolver hands it TrueType files: Debian's DejaVu fonts (package
-// fonts-dejavu-core), else the Windows fonts folder. Every family maps to a sans, serif or mono face.
+// fonts-dejavu-core), else the Windows fonts folder. Every family maps to the sans face the report uses.
 using System;
 using System.IO;
 using PdfSharp.Fonts;
@@ -17,13 +17,8 @@ namespace FoRenderer
             Path.Combine(Environment.GetEnvironmentVariable("WINDIR") ?? "C:\\Windows", "Fonts")
         };
 
-        // [kind, bold * 2 + italic]: DejaVu file names, then Windows ones.
-        private static readonly string[,] Faces =
-        {
-            { "DejaVuSans|arial", "DejaVuSans-Oblique|ariali", "DejaVuSans-Bold|arialbd", "DejaVuSans-BoldOblique|arialbi" },
-            { "DejaVuSerif|times", "DejaVuSerif-Italic|timesi", "DejaVuSerif-Bold|timesbd", "DejaVuSerif-BoldItalic|timesbi" },
-            { "DejaVuSansMono|cour", "DejaVuSansMono-Oblique|couri", "DejaVuSansMono-Bold|courbd", "DejaVuSansMono-BoldOblique|courbi" }
-        };
+        // [bold * 2 + italic]: DejaVu file names, then Windows ones.
+        private static readonly string[] Faces = { "DejaVuSans|arial", "DejaVuSans-Oblique|ariali", "DejaVuSans-Bold|arialbd", "DejaVuSans-BoldOblique|arialbi" };
 
         /// <summary>Sets this resolver once, unless the program has set one of its own.</summary>
         public static void Install()
@@ -37,10 +32,7 @@ namespace FoRenderer
 
         public FontResolverInfo ResolveTypeface(string familyName, bool isBold, bool isItalic)
         {
-            var family = (familyName ?? string.Empty).ToLowerInvariant();
-            int kind = family.Contains("mono") || family.Contains("courier") ? 2
-                : (family.Contains("serif") && !family.Contains("sans")) || family.Contains("times") ? 1 : 0;
-            foreach (var name in Faces[kind, (isBold ? 2 : 0) + (isItalic ? 1 : 0)].Split('|'))
+            foreach (var name in Faces[(isBold ? 2 : 0) + (isItalic ? 1 : 0)].Split('|'))
                 foreach (var folder in Folders)
                 {
                     var file = Path.Combine(folder, name + ".ttf");
