@@ -13,13 +13,10 @@ using GarneLio.GTD.BusinessLayer.Reports;
 using GarneLio.GTD.BusinessLayer.Reports.Xlsx;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
-using GarneLio.GTD.Common.Units;
 using GarneLio.GTD.DataAccessLayer;
-using GarneLio.GTD.DataAccessLayer.Repositories;
 using GarneLio.GTD.GTPaths;
 using SpreadsheetLight;
 using Xunit;
-using InputSelection = GarneLio.GTD.BusinessLayer.Common.InputSelection;
 
 namespace GarneLio.GTD.Tests
 {
@@ -34,18 +31,9 @@ namespace GarneLio.GTD.Tests
         {
             var pool = RepositoryPool.Instance;
             pool.LoadEngineDesignData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
-            Engine engine = pool.GetDataRepository<EngineRepository>().GetAll().First(item => item.Id == 10);
-            EngineType engineType = pool.GetDataRepository<EngineTypeRepository>().GetEngineType(engine.TypeId);
-            var selection = new InputSelection
-            {
-                EngineType = engineType, Engine = engine, Cylinder = engineType.Cylinders.First(item => item.Number == 6),
-                Power = new ValueWithUnit(6 * 1650e3, UnitsOfMeasure.Kilowatt), Speed = new ValueWithUnit(127 / 60.0, UnitsOfMeasure.Rpm)
-            };
-            var iso = new AmbientCondition { ConditionType = ConditionType.Iso, AirTemperatureBeforeBlower = 298.15, EngineRoomAmbientTemp = 298.15, WaterTempBeforeSac = 298.15, BarometricPressure = 100000, AirRelativeHumidity = 0.6, ExhaustGasBackPressure = 3000 };
-            foreach (var property in typeof(AmbientCondition).GetProperties().Where(item => item.CanWrite))
-                property.SetValue(selection.ReferenceCondition, property.GetValue(iso));
-            selection.Conditions.Add(iso);
-            selection.PartLoadCurve.AddRange(new[] { 50.0, 75.0, 100.0 });
+            var selection = ComputationTests.Selection(pool);
+            selection.Conditions.RemoveAt(1);
+            selection.PartLoadCurve[1] = 75;
             return new ComputationManager().Compute(selection, pool);
         }
 

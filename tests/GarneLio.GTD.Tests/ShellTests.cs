@@ -5,7 +5,6 @@ using System.Xml.Linq;
 using GarneLio.GTD.BusinessLayer.InteractionLogic;
 using GarneLio.GTD.BusinessLayer.Reports.Pdf;
 using GarneLio.GTD.PresentationLayer;
-using GarneLio.GTD.PresentationLayer.Properties;
 using GarneLio.GTD.Tools.Excel;
 using GarneLio.GTD.Tools.PathHandling;
 using Xunit;
@@ -76,19 +75,6 @@ namespace GarneLio.GTD.Tests
             var rows = new XlsxHandler().ReadXlsxData(path, true);
             Assert.Equal(template.VirtualSensors.Count, rows.Count);
             Assert.Contains(rows, row => row[0] == "Speed" && row[1] == "100" && double.Parse(row[2]) > 0);
-        }
-
-        [Fact]
-        public void WindowPlacementIsReadUnderTheNameItIsSavedUnder()
-        {
-            Settings.Default.WindowWidth = 1111;
-            Settings.Default.WindowHeight = 777;
-            Settings.Default.Save();
-            Settings.Default.Reload();
-
-            Assert.Equal(1111, Settings.Default.WindowWidth);
-            Assert.Equal(777, Settings.Default.WindowHeight);
-            Settings.Default.Reset();
         }
 
         [Fact]

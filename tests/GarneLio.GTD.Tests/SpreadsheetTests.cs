@@ -25,7 +25,7 @@ namespace GarneLio.GTD.Tests
         [Fact]
         public void WrittenSheetIsSavedAndReadBack()
         {
-            var path = Path.Combine(Path.GetTempPath(), "gtd_sheet_test.xlsx");
+            var path = Path.Combine(Path.GetTempPath(), System.Guid.NewGuid() + ".xlsx");
             var sheet = new Sheet(new SLDocument());
             Assert.True(sheet.Text("Engine speed", 3, 2));
             Assert.True(sheet.Number(78.5, 3, 3));

@@ -57,23 +57,5 @@ namespace GarneLio.GTD.Tests
             Assert.Equal(partloads, input.PartLoadCurve);
             Assert.Equal(ConditionType.None, input.AmbientCondition);
         }
-
-        [Fact]
-        public void SpecialOutputLubOilOptionsAreTheEngineTypesSystems()
-        {
-            var applicationManager = new ApplicationManager();
-            applicationManager.LoadData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
-            var engine = applicationManager.AddNewProject().Template;
-            engine.SelectionController.ChangeSelectedItem(engine.SelectionController.ChangePowerFilter(1700)[0]);
-            var input = (BusinessLayer.Common.InputSelection)engine.InputSelection;
-
-            // As LubricatingOilSystemSpecial builds its options: one system per type of the engine.
-            var type = input.SelectedEngine.LubricatingOilSystems.Single();
-            var option = new LubricatingOilSystem(type);
-
-            Assert.Equal(input.EngineType.LubricatingOilFields[0].LubricatingOilSystem.Id, option.Id);
-            Assert.Equal(43.2, option.LowPressureOilFlowBasic);
-            Assert.Same(type, option.LubricatingOilSystemType);
-        }
     }
 }

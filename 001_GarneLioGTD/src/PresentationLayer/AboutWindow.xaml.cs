@@ -56,7 +56,7 @@ namespace GarneLio.GTD.PresentationLayer
 		/// <summary>
 		/// Shows the version of this program and the date of its build under the given caption.
 		/// </summary>
-		public AboutWindow(String caption) : this(System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.ToString(),
+		public AboutWindow(String caption) : this(PresentationLayer.Version.GetLatestVersion(),
 			System.IO.File.GetLastWriteTime(System.Reflection.Assembly.GetExecutingAssembly().Location))
 		{
 			this.Title = caption;

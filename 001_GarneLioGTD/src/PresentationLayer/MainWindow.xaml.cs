@@ -108,10 +108,10 @@ namespace GarneLio.GTD.PresentationLayer
         #region CanExecute
 
         /// <summary>
-        /// Every command reports CanExecute true unconditionally, so each Executed handler runs
-        /// whenever its command is invoked; only those acting on the selected project (print,
+        /// Every command but those acting on the selected project reports CanExecute true
+        /// unconditionally, so its Executed handler runs whenever it is invoked; those (print,
         /// preferences, project preferences, turbocharger overview, ESPM and special output) wait
-        /// for one.
+        /// for a selected project.
         /// </summary>
         private void NewCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
@@ -738,6 +738,8 @@ namespace GarneLio.GTD.PresentationLayer
 
             // Open project
             string serializedProj = Settings.Default.ListProject;
+            // Read before MainWindow_OnClosing below stores the tab selected now.
+            int lastProject = Settings.Default.LastProject;
             // This stores the placement just applied by MoveWindow before any project is reopened.
             // Passing null works only because MainWindow_OnClosing never reads its event args.
             MainWindow_OnClosing(sender, null);
@@ -788,7 +790,7 @@ namespace GarneLio.GTD.PresentationLayer
                 }
 
                 ((ViewContainerType)applicationView.GetViewContainer()).LvProjects.SelectedIndex =
-                   Settings.Default.LastProject;
+                   lastProject;
             }
 
             WindowState = WindowState.Normal;

@@ -46,7 +46,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
         private void ConditionBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            ConditionSelectionChanged?.Invoke(this, EventArgs.Empty);
+            ConditionsHaveChanged();
         }
 
         /// <summary>

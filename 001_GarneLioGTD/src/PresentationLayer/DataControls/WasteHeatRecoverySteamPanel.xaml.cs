@@ -31,10 +31,6 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             }
         }
 
-        public void Dispose()
-        {
-        }
-
         /// <summary>
         /// Runs when an entry loses the focus or a choice is clicked, after the binding has written the value.
         /// </summary>

@@ -116,9 +116,6 @@ namespace GarneLio.GTD.PresentationLayer.Views
                 // select the first tabitem
                 SelectedIndex = 0;
             }
-
-            // New and opened projects get their tab.
-            _applicationManager.ProjectAdded += OnProjectAdded;
         }
 
         /// <summary>
@@ -696,15 +693,14 @@ namespace GarneLio.GTD.PresentationLayer.Views
 
         /// <summary>
         /// Executes when the user adss a new project.
-        /// Shows it in a new tab and starts the calculation of the added project in the background.
+        /// Starts the calculation of the added project in the background.
         /// </summary>
-        /// <param name="sender">The ApplicationManager instance</param>
+        /// <param name="sender">ProjectCreator.Instance.ProjectManager instance</param>
         /// <param name="e">ProjectAddedEventArgs instance</param>
         private void OnProjectAdded(object sender, ProjectAddedEventArgs e)
         {
             // calculate the added project in the background
             var projectManagerDuplicate = e.ProjectManager;
-            AddTab(projectManagerDuplicate, projectManagerDuplicate.ShortendProjectName);
             // The task is not awaited. The handler returns at once, and any exception from the
             // calculation stays inside the returned task.
             Task.Run(() =>

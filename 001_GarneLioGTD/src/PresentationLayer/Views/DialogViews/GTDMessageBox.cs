@@ -30,7 +30,7 @@ namespace GarneLio.GTD.PresentationLayer.Views.DialogViews
         /// </summary>
         public static GTDMessageBoxResult Show(string message, GTDMessageBoxButtons buttons, GTDMessageBoxIcon icon)
         {
-            return (GTDMessageBoxResult)MessageBox.Show(message, "GarneLio GTD", (MessageBoxButton)buttons, (MessageBoxImage)icon);
+            return (GTDMessageBoxResult)MessageBox.Show(message, AppConfig.General.ApplicationTitle, (MessageBoxButton)buttons, (MessageBoxImage)icon);
         }
     }
 }

@@ -173,8 +173,8 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // Block user input to prevent exception due to re-calculation while print is being prepared.
             ContentGrid.IsHitTestVisible = false;
 
-            // The PDF of the results is written to the export folder and opened for printing.
-            System.Diagnostics.Process.Start(_reportCreator.CreatePdf(e.SimplifiedOutput));
+            // The PDF of the results is written to the export folder; CreatePdf opens it for printing.
+            _reportCreator.CreatePdf(e.SimplifiedOutput);
 
             OnFilePrintComplete(this, EventArgs.Empty);
         }
@@ -185,7 +185,7 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // Block user input to prevent exception due to re-calculation while preview is loading.
             ContentGrid.IsHitTestVisible = false;
 
-            System.Diagnostics.Process.Start(_reportCreator.CreatePdf(e.SimplifiedOutput));
+            _reportCreator.CreatePdf(e.SimplifiedOutput);
 
             OnFilePreviewComplete(this, EventArgs.Empty);
         }
