@@ -115,6 +115,61 @@ namespace GarneLio.GTD.Common.DataObjects
             this.SelectedLubOilType = lubricatingOilSystemType;
         }
 
+        /// <summary>
+        /// The variant name; variants of one engine type differ in their last character.
+        /// </summary>
+        [XmlAttribute("Name")]
+        public string Name { get; set; }
+
+        /// <summary>
+        /// The fuel type of the engine's modes (of the first mode); MissingType without modes.
+        /// </summary>
+        [XmlIgnore]
+        public FuelType FuelType => ModeItems?.Select(modeItem => modeItem.FuelType).FirstOrDefault() ?? FuelType.MissingType;
+
+        /// <summary>
+        /// Each specification of <see cref="Specification"/> and <see cref="SpecificationUnrestricted"/>,
+        /// with 1 when the engine has it in <see cref="Specification"/>, else 0.
+        /// </summary>
+        [XmlIgnore]
+        public Dictionary<EngineSpecification, int> SpecificationItems =>
+            (Specification ?? new List<EngineSpecification>()).Union(SpecificationUnrestricted ?? new ObservableCollection<EngineSpecification>())
+            .ToDictionary(specification => specification, specification => Specification?.Contains(specification) == true ? 1 : 0);
+
+        /// <summary>
+        /// The rating field of the engine type once for each mode, each point with the mode and its
+        /// fuel type; empty while the engine type is not linked.
+        /// </summary>
+        [XmlIgnore]
+        public List<RatingFieldPoint> RatingFieldPoints =>
+            (from modeItem in ModeItems ?? new List<EngineModeItem>()
+             from point in EngineType?.RatingField ?? new RatingField()
+             select new RatingFieldPoint { Name = point.Name, Number = point.Number, Speed = point.Speed, Power = point.Power, EngineMode = modeItem.Name, FuelType = modeItem.FuelType }).ToList();
+
+        /// <summary>
+        /// The mode item of the mode; null when the engine has no such mode.
+        /// </summary>
+        public EngineModeItem GetModeItemBySpecification(EngineMode engineMode)
+        {
+            return ModeItems?.FirstOrDefault(modeItem => modeItem.Name == engineMode);
+        }
+
+        /// <summary>
+        /// The first rating field point of the mode item's mode; null when there is none.
+        /// </summary>
+        public RatingFieldPoint GetRatingPointByModeItem(EngineModeItem modeItem)
+        {
+            return RatingFieldPoints.FirstOrDefault(point => point.EngineMode == modeItem?.Name);
+        }
+
+        /// <summary>
+        /// True when letter occurs in value (ordinal, case-sensitive).
+        /// </summary>
+        public bool IsLetterExistInString(string letter, string value)
+        {
+            return value.Contains(letter);
+        }
+
         #endregion
     }
 }

@@ -122,5 +122,12 @@ namespace GarneLio.GTD.Common.DataObjects
                 this.text = value;
             }
         }
+
+        /// <summary>
+        /// The cylinder numbers the mode's parameters are set for; null when the element is absent.
+        /// </summary>
+        [XmlArray("OptimizedParameters")]
+        [XmlArrayItem("OptimizedParameter")]
+        public System.Collections.Generic.List<OptimizedParameter> OptimizedParameters { get; set; }
     }
 }

@@ -37,5 +37,14 @@ namespace GarneLio.GTD.Common.DataObjects
 		/// </summary>
 		[XmlIgnore]
 		public double MeanEffectivePressure { get; set; }
+
+		/// <summary>
+		/// The engine mode and fuel type the point belongs to (Engine.RatingFieldPoints); not part of the engine data.
+		/// </summary>
+		[XmlIgnore]
+		public GarneLio.GTD.Common.Enums.EngineMode EngineMode { get; set; }
+
+		[XmlIgnore]
+		public GarneLio.GTD.Common.Enums.FuelType FuelType { get; set; }
 	}
 }

@@ -50,5 +50,17 @@ namespace GarneLio.GTD.Common.Enums
         /// Marine gas oil.
         /// </summary>
         MGO,
+        /// <summary>
+        /// Engines of one selection entry with different fuel types.
+        /// </summary>
+        Mixed,
+        /// <summary>
+        /// High-pressure gas injection.
+        /// </summary>
+        HighPressureGas,
+        /// <summary>
+        /// Gas.
+        /// </summary>
+        Gas,
     }
 }

@@ -78,9 +78,10 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         public double MaxPower { get; private set; }
 
         /// <summary>
-        /// Mean effective pressure [bar] at the least speed and power of the rating field.
+        /// Mean effective pressure [bar] at the least speed and power of the rating field; two-stroke,
+        /// per cylinder: P = pme * Vs * n / 60, with bore and stroke in m.
         /// </summary>
-        public double MinBmep { get; private set; }
+        public double MinBmep => MinSpeed > 0 && EngineType.TypeSpecification != null ? MinPower * 1000 * 60 / (System.Math.PI / 4 * EngineType.TypeSpecification.Bore * EngineType.TypeSpecification.Bore * EngineType.TypeSpecification.Stroke * MinSpeed) / 1e5 : 0.0;
 
         /// <summary>
         /// 1-based position of the item in the engine list.
@@ -88,44 +89,65 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         public int Id { get; set; }
 
         /// <summary>
-        /// engines holds the engine variants of engineType.
+        /// engines must hold at least one engine; an empty list throws at engines[0].
         /// </summary>
         public SelectionItem(EngineType engineType, List<Engine> engines)
         {
+            // Only optimized parameters count, and the same cylinder number from several engines
+            // or modes is kept more than once in Cylinder.
+            var cylinders = from matrix in engines
+                            from modeItem in matrix.ModeItems
+                            from cylinder in modeItem.OptimizedParameters
+                            where cylinder.Optimized == true
+                            select cylinder;
+            var fuelType = from engine in engines
+                           select engine.FuelType;
+            // A specification is kept when IsLetterExistInString matches it against the engine's
+            // fuel type, or when its SpecificationItems entry is above zero.
+            var specifications = from enigine in engines
+                                 from modeItem in enigine.SpecificationItems
+                                 let specification = modeItem.Key
+                                 where enigine.IsLetterExistInString(modeItem.Key.ToString(),enigine.FuelType.ToString()) ||
+                                       enigine.SpecificationItems[specification] > 0
+                                 select modeItem.Key;
+
+            Cylinder = cylinders.Select(item => item.Cylinders).OrderBy(item => item).ToList();
+            if (engines.Count <= 1)
+                NameShow = engines[0].Name;
+            else
+            {
+                // First name plus the last character of the last name, e.g. "A1", "A2", "A3" give
+                // "A1-3".
+                NameShow = $"{engines[0].Name}-{engines[engines.Count - 1].Name.Substring(engines[engines.Count - 1].Name.Length - 1)}";
+            }
+
+            // One shared fuel type is kept as is; any difference between engines makes the entry
+            // Mixed.
+            FuelType = fuelType.Distinct().Count() == 1 ? fuelType.ElementAt(0) : FuelType.Mixed;
+            Specification = specifications.Distinct().ToList();
             EngineType = engineType;
             Engines = engines;
             Name = engineType.Name;
-            NameShow = string.IsNullOrEmpty(engineType.NameShow) ? engineType.Name : engineType.NameShow;
-            OrderNum = engineType.OrderNum;
-            Cylinder = (engineType.Cylinders ?? new List<Cylinder>()).Select(item => item.Number).OrderBy(item => item).ToList();
 
-            // The fuel follows the engine modes: a gas, methanol or ammonia mode makes a dual fuel
-            // engine. One shared fuel type is kept as is; engines that differ give MissingType.
-            var fuelTypes = engines.Select(engine => GetFuelType(engine)).Distinct().ToList();
-            FuelType = fuelTypes.Count == 1 ? fuelTypes[0] : FuelType.MissingType;
-            Specification = engines.Where(engine => engine.Specification != null).SelectMany(engine => engine.Specification).Distinct().ToList();
-
-            // The ranges span the rating field of the engine type; without points they are 0.0.
-            AddBasicRatingFieldPoints(engineType.RatingField ?? new List<RatingFieldPoint>());
-            var item = BasicRatingFieldPoints.Select(m => m.X);
-            var item2 = BasicRatingFieldPoints.Select(m => m.Y);
+            // Gas-mode points are left out when the mode's rating point is high-pressure gas. If
+            // no rating point is found, the point is kept.
+            var item1 = engines.SelectMany(engine => engine.RatingFieldPoints.Where(m =>
+            {
+                if (engine.GetRatingPointByModeItem(engine.GetModeItemBySpecification(m.EngineMode))?.FuelType == FuelType.HighPressureGas &&
+                    m.EngineMode.ToString().Contains($"{FuelType.Gas}"))
+                    return false;
+                else
+                    return true;
+            }));
+            var item = item1.Select(m => m.Speed);
+            var item2 = item1.Select(m => m.Power);
+            // With no points left, all four ranges fall back to 0.0 instead of Min and Max
+            // throwing.
             MinSpeed = item.Any() ? item.Min() : 0.0;
             MaxSpeed = item.Any() ? item.Max() : 0.0;
             MinPower = item2.Any() ? item2.Min() : 0.0;
             MaxPower = item2.Any() ? item2.Max() : 0.0;
-            // Two-stroke, per cylinder: P = pme * Vs * n / 60, with bore and stroke in m.
-            var typeSpecification = engineType.TypeSpecification;
-            MinBmep = MinSpeed > 0 && typeSpecification != null ? MinPower * 1000 * 60 / (System.Math.PI / 4 * typeSpecification.Bore * typeSpecification.Bore * typeSpecification.Stroke * MinSpeed) / 1e5 : 0.0;
-        }
-
-        private static FuelType GetFuelType(Engine engine)
-        {
-            var modes = (engine.ModeItems ?? new List<EngineModeItem>()).Select(modeItem => modeItem.Name).ToList();
-            if (modes.Contains(EngineMode.Methanol))
-                return FuelType.DualFuelM;
-            if (modes.Contains(EngineMode.Ammonia))
-                return FuelType.DualFuelA;
-            return modes.Contains(EngineMode.Gas) ? FuelType.DualFuel1 : FuelType.Diesel;
+            
         }
 
         private void AddBasicRatingFieldPoints(List<RatingFieldPoint> ratingFieldPoints)
