@@ -16,7 +16,7 @@ namespace GarneLio.GTD.PresentationLayer
             public const string ProjectTemplateFolderName = @"Templates\General";
             public const string ExportToFilesInDirectory = "The files were exported to {0}.";
             public const string AboutCaption = "About GarneLio GTD";
-            public const string ProjectOpenRelatedErrors = "The project {0} could not be opened.";
+            public const string ProjectOpenRelatedErrors = "{0} engine(s) of the project could not be read: their engine type is no longer in the engine data.";
             public const string RecentFilesWarning = "The project file no longer exists and is removed from the list.";
 
             /// <summary>The folder the program writes its own files to.</summary>

@@ -631,21 +631,21 @@ namespace GarneLio.GTD.PresentationLayer
             // A null result means no tab is added and only the percentage text is reset.
             ProjectManager openedProject = applicationManager.AddOpenedProject(projectFilePath);
 
-            // check if project was loaded and information is consistent
-            if (applicationManager.HasProjectLoadingError)
-            {
-                MessageBox.Show(string.Format(AppConfig.General.ProjectOpenRelatedErrors,
-                        projectFilePath),
-                        "Open Project",
-                        MessageBoxButton.OK,
-                        MessageBoxImage.Warning);
-            }
-
             // some projects could not be loaded or no corresponding project was found
             if (openedProject == null)
             {
                 this.PercentageTextBlock.Text = "0%";
                 return;
+            }
+
+            // check if project was loaded and information is consistent
+            if (applicationManager.HasProjectLoadingError)
+            {
+                MessageBox.Show(string.Format(AppConfig.General.ProjectOpenRelatedErrors,
+                        openedProject.InvalidProjectModules.Count),
+                        "Open Project",
+                        MessageBoxButton.OK,
+                        MessageBoxImage.Warning);
             }
 
             if (!this.RecentProjects.Contains(projectFilePath))

@@ -94,7 +94,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         public List<ProjectManager> Projects => GetProjectIds().Select(GetProjectManager).ToList();
 
         /// <summary>
-        /// True when the last AddOpenedProject could not open its file.
+        /// True when the last AddOpenedProject could not open its file, or opened it with invalid
+        /// engines.
         /// </summary>
         public bool HasProjectLoadingError { get; private set; }
 
@@ -283,8 +284,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         }
 
         /// <summary>
-        /// Opens a project file and makes it current. Returns null, and sets
-        /// HasProjectLoadingError, when the file is already open or can not be read.
+        /// Opens a project file and makes it current. Returns null when the file is already open
+        /// or can not be read; sets HasProjectLoadingError when it can not be read, or when some
+        /// of its engines are invalid (see ProjectManager.InvalidProjectModules).
         /// </summary>
         public ProjectManager AddOpenedProject(string filePath)
         {
@@ -296,7 +298,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 
             try
             {
-                return AddProjectFromFile(filePath, StandardCsr, StandardPartloads);
+                var projectManager = AddProjectFromFile(filePath, StandardCsr, StandardPartloads);
+                HasProjectLoadingError = projectManager.InvalidProjectModules.Count > 0;
+                return projectManager;
             }
             catch (Exception)
             {

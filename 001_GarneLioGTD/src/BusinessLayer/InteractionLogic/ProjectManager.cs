@@ -6,6 +6,8 @@ using System.Xml.Linq;
 using System.Xml.Serialization;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.DataAccessLayer;
+using GarneLio.GTD.DataAccessLayer.Repositories;
 
 namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 {
@@ -157,6 +159,15 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         public string ShortendProjectName => string.IsNullOrEmpty(FilePath)
             ? (string.IsNullOrEmpty(Template?.ProjectName) ? $"Project {ProjectId + 1}" : Template.ProjectName)
             : Path.GetFileNameWithoutExtension(FilePath);
+
+        /// <summary>
+        /// The engines of the file that could not be read as they were: their engine type is no
+        /// longer in the engine data.
+        /// </summary>
+        [XmlIgnore]
+        public List<InputSelection> InvalidProjectModules => InputSelections
+            .Where(inputSelection => inputSelection.EngineType != null && RepositoryPool.Instance.GetDataRepository<EngineTypeRepository>().GetAll().All(engineType => engineType.Name != inputSelection.EngineType.Name))
+            .ToList();
 
         #endregion
 

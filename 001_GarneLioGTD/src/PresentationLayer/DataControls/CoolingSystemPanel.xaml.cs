@@ -1,10 +1,12 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Effects;
 using System.Windows.Threading;
 using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Interfaces;
 using GarneLio.GTD.PresentationLayer.Utilities;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using System.Globalization;
@@ -123,6 +125,41 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
         public void Dispose()
         {
+        }
+
+        /// <summary>
+        /// Occurs when another system is chosen in the chooser.
+        /// </summary>
+        public event EventHandler<AuxiliarySystemChangedEventArgs> AuxiliarySystemChanged;
+
+        /// <summary>
+        /// The systems to choose from. Once they are given the panel is a chooser: it shows them
+        /// instead of the values of the active system.
+        /// </summary>
+        public IEnumerable ItemsSource
+        {
+            get { return SystemChooser.ItemsSource; }
+            set
+            {
+                SystemChooser.ItemsSource = value;
+                SystemChooser.Visibility = Visibility.Visible;
+                Container.Visibility = Visibility.Collapsed;
+            }
+        }
+
+        /// <summary>
+        /// The system chosen in the chooser.
+        /// </summary>
+        public object SelectedItem
+        {
+            get { return SystemChooser.SelectedItem; }
+            set { SystemChooser.SelectedItem = value; }
+        }
+
+        private void SystemChooser_SelectionChanged(object sender, SelectionChangedEventArgs e)
+        {
+            if (SystemChooser.SelectedItem is IAuxiliarySystem auxiliarySystem)
+                AuxiliarySystemChanged?.Invoke(this, new AuxiliarySystemChangedEventArgs(auxiliarySystem));
         }
 
         private void ShowCoolingSystem(CoolingSystem coolingSystem)

@@ -9,7 +9,16 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
     {
         public string ResultName { get; private set; }
 
+        /// <summary>
+        /// The index of the result tab the button stands for.
+        /// </summary>
+        public int ResultIndex { get; private set; }
+
         public ResultButtonPressed(string resultName)
             => ResultName = resultName;
+
+        public ResultButtonPressed(string resultName, int resultIndex)
+            : this(resultName)
+            => ResultIndex = resultIndex;
     }
 }

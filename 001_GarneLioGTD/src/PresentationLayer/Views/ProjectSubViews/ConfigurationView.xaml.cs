@@ -6,7 +6,6 @@ using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.Common.Enums;
 using ColumnDefinition = System.Windows.Controls.ColumnDefinition;
 using UserControl = System.Windows.Controls.UserControl;
-using GarneLio.GTD.Common.Interfaces;
 
 namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
 {
@@ -44,7 +43,7 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             
             _configurationController.CoolingSystemsChanged += (sender, e) =>
             {
-                CoolingSystemPanel.DataContext = e.CoolingSystems;
+                CoolingSystemPanel.ItemsSource = e.CoolingSystems;
                 CoolingSystemPanel.SelectedItem = e.SelectedCoolingSystem;
             };
 
@@ -69,6 +68,8 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             CsrInputBoxControl.Dispose();;
             TuningPanel.Dispose();
             OptionPanel.Dispose();
+            LubricatingOilSystemPanel.Dispose();
+            CoolingSystemPanel.Dispose();
             TurboChargerPanel.Dispose();
  
             // The handlers are removed and View is cleared after the panels are disposed, so the
@@ -110,7 +111,7 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         /// </summary>
         private void _configurationController_LubOilSystemsChangedEvent(object sender, LubOilSystemsChangedEventArgs e)
         {
-            LubricatingOilSystemPanel.DataContext = e.LubricatingOilSystems;
+            LubricatingOilSystemPanel.ItemsSource = e.LubricatingOilSystems;
             LubricatingOilSystemPanel.SelectedItem = e.SelectedLubricatingOilSystems;
         }
 
@@ -144,16 +145,14 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             _configurationController.ChangeTurboChargerSize(e.TurboChargerName);
         }
 
-        private void CoolingSystemPanel_AuxiliarySystemChanged(object sender, SelectionChangedEventArgs e)
+        private void CoolingSystemPanel_AuxiliarySystemChanged(object sender, AuxiliarySystemChangedEventArgs e)
         {
-            if (CoolingSystemPanel.SelectedItem is IAuxiliarySystem auxiliarySystem)
-                _configurationController.ChangeCoolingSystem(auxiliarySystem);
+            _configurationController.ChangeCoolingSystem(e.AuxiliarySystem);
         }
 
-        private void LubOilSystemPanel_AuxiliarySystemChanged(object sender, SelectionChangedEventArgs e)
+        private void LubOilSystemPanel_AuxiliarySystemChanged(object sender, AuxiliarySystemChangedEventArgs e)
         {
-            if (LubricatingOilSystemPanel.SelectedItem is IAuxiliarySystem auxiliarySystem)
-                _configurationController.ChangeLubricatingOilSystem(auxiliarySystem);
+            _configurationController.ChangeLubricatingOilSystem(e.AuxiliarySystem);
         }
 
         #endregion

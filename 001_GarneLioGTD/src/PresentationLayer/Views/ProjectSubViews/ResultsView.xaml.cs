@@ -18,7 +18,6 @@ using GarneLio.GTD.Common.Controls.Models;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.PresentationLayer.DataControls;
-using Microsoft.Win32;
 using GarneLio.GTD.PresentationLayer.ResultTables;
 
 namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
@@ -117,6 +116,12 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // the current results.
             ResultsOverview.DataContext = results;
             ResultsOverview.ConditionsHaveChanged();
+
+            // Create the report containers ahead of time if they are not there to avoid UI hanging during report creation process.
+            if(ReportManager.Is3DGeneratorEnabled() || results.ModeResults is null) return;
+            // Passes one less than the number of mode results, for example 2 for three modes. An
+            // empty ModeResults passes -1. The null case has already returned above.
+            ReportManager.GetInstance().InitializeReportContainers(results.ModeResults.Count - 1);
         }
 
         /// <summary>
@@ -139,32 +144,20 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             }
         }
 
-        // User requested export as PDF, Excel or XML file.
+        // User requested export as SVG, image, text-file etc.
         private void OnRequestFileExport(object sender, RequestFileExportEventArgs e)
         {
-            // Without a path in the request the user picks the file.
-            string filePath = e.FilePath;
-            if (filePath == null)
-            {
-                var saveFileDialog = new SaveFileDialog { Filter = e.ReportType + "|*." + e.ReportType.ToString().ToLowerInvariant() };
-                if (saveFileDialog.ShowDialog() != true)
-                    return;
-                filePath = saveFileDialog.FileName;
-            }
+            // Export blocks no input and waits for no completion event. The report is written
+            // from this view's results.
+            ReportManager.GetInstance().ResultsController = _resultsController;
 
-            // The file is written from the results on show when the request came in.
-            switch (e.ReportType)
-            {
-                case ReportType.Xlsx:
-                    _resultsController.ExportResultsToXlsx(filePath, e.OpenFileAfterExport);
-                    break;
-                case ReportType.Xml:
-                    _resultsController.ExportResultsToXml(filePath);
-                    break;
-                default:
-                    _resultsController.ExportResultsToPdf(filePath, e.ShowPagesFlags, e.SimplifiedOutput);
-                    break;
-            }
+            // The file is requested before the result tab changes, so it is built from the state
+            // that was active when the request came in.
+            ReportManager.GetInstance().PrintFile(e);
+
+            // The tab index comes from the request, so the result that was exported becomes the
+            // selected one.
+            PropertyContainer.ViewStack.SelectedResultTabIndex = e.ResultIndex;
         }
 
         // User requested print from ComputationView.
@@ -173,10 +166,38 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // Block user input to prevent exception due to re-calculation while print is being prepared.
             ContentGrid.IsHitTestVisible = false;
 
-            // The PDF of the results is written to the export folder; CreatePdf opens it for printing.
-            _reportCreator.CreatePdf(e.SimplifiedOutput);
+            ReportManager.GetInstance().ResultsController = _resultsController;
 
-            OnFilePrintComplete(this, EventArgs.Empty);
+            // Subscribed before PrintFile so that a completion raised during that call still
+            // reaches the handler. The handler detaches itself, so each request adds exactly one
+            // subscription.
+            ReportManager.GetInstance().FilePrintComplete += OnFilePrintComplete;
+
+            ReportManager.GetInstance().PrintFile(e);
+
+            PropertyContainer.ViewStack.SelectedResultTabIndex = e.ResultIndex;
+
+            // Create a file in case the user uses the direct print option. This way a file will be available for the printer.
+            if(ApplicationSettings.GetInstance().GeneralSettings.UseDirectPrint)
+            {
+                // Task.Yield lets the handler return first. The rest runs later as a continuation
+                // on the UI thread.
+                async Task CreatePrintFileAsync()
+                {
+                    await Task.Yield();
+                    // The preview flag is set before the generator check and is set even when no
+                    // PDF follows.
+                    SettingsManager.GetInstance().ReportSettings.ComputationPreview3D = true;
+                    if(!ReportManager.Is3DGeneratorEnabled())
+                    {
+                        // Reads the selected tab index after the yield, which is the value
+                        // assigned from the request above.
+                        ReportManager.GetInstance().PrintFile(new RequestFileExportEventArgs(ReportType.Pdf, PropertyContainer.ViewStack.SelectedResultTabIndex));
+                    }
+                }
+                // The task is discarded, so the print handler does not wait for the PDF.
+                _ = CreatePrintFileAsync();
+            }
         }
 
         // User requested file preview from ComputationView.
@@ -185,9 +206,15 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             // Block user input to prevent exception due to re-calculation while preview is loading.
             ContentGrid.IsHitTestVisible = false;
 
-            _reportCreator.CreatePdf(e.SimplifiedOutput);
+            ReportManager.GetInstance().ResultsController = _resultsController;
 
-            OnFilePreviewComplete(this, EventArgs.Empty);
+            // Subscribed before PrintFile for the same reason as in the print path.
+            // OnFilePreviewComplete detaches it again.
+            ReportManager.GetInstance().FilePreviewComplete += OnFilePreviewComplete;
+
+            ReportManager.GetInstance().PrintFile(e);
+
+            PropertyContainer.ViewStack.SelectedResultTabIndex = e.ResultIndex;
         }
 
         /// <summary>
@@ -195,24 +222,32 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         /// </summary>
         private void OnResultButtonPressed(object sender, ResultButtonPressed e)
         {
+            PropertyContainer.ViewStack.SelectedResultTabIndex = e.ResultIndex;
+
             OutputBox.Visibility = Visibility.Visible;
             ResultScrollViewer.ScrollToTop();
         }
 
         /// <summary>
-        /// Input was blocked when the print request started and is re-enabled here.
+        /// Input was blocked when the print request started. Re-enabling it here and detaching lets
+        /// the next request subscribe fresh.
         /// </summary>
         private void OnFilePrintComplete(object sender, EventArgs e)
         {
             ContentGrid.IsHitTestVisible = true;
+
+            ReportManager.GetInstance().FilePrintComplete -= OnFilePrintComplete;
         }
 
         /// <summary>
-        /// Restores the input blocked when the preview started.
+        /// Restores the input blocked when the preview started and detaches, so only one completion
+        /// is handled per request.
         /// </summary>
         private void OnFilePreviewComplete(object sender, EventArgs e)
         {
             ContentGrid.IsHitTestVisible = true;
+
+            ReportManager.GetInstance().FilePreviewComplete -= OnFilePreviewComplete;
         }
 
         private void OnComputationFinished(object sender, EventArgs e)
