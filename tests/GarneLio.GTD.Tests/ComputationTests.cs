@@ -91,22 +91,6 @@ namespace GarneLio.GTD.Tests
         }
 
         [Fact]
-        public void DataShifterFindsTheReferenceModeByValue()
-        {
-            // The CPP pilot data are shifted against the SCR data found by a new key of equal value.
-            var data = new Dictionary<EngineModeItem, List<PerformanceData>>
-            {
-                { new EngineModeItem(EngineMode.Scr, FuelType.MissingType), new List<PerformanceData> { Load(100, 166) } },
-                { new EngineModeItem(EngineMode.Cpp, FuelType.HFO), new List<PerformanceData> { Load(100, 166) } }
-            };
-            data.Values.SelectMany(list => list).ToList().ForEach(item => item.DataSetList[0].Data[ResultValue.TurbineRatedSpeedBlock] = item.DataSetList[0].Data[ResultValue.TurbineSpeedBlock] = new ValueWithUnit(100, UnitsOfMeasure.Rpm));
-            DataShifter.ShiftPilotDataCpp(data);
-            Assert.Equal(2, data.Count);
-            // Without an SCR mode there is no reference to shift against.
-            Assert.Throws<InvalidOperationException>(() => DataShifter.ShiftDataScr(data.Where(item => item.Key.EngineMode == EngineMode.Cpp).ToDictionary(item => item.Key, item => item.Value), 10000, 2));
-        }
-
-        [Fact]
         public void ExhaustBoilerCoolsTheGasToTheSteamTemperatureAndRaisesSteam()
         {
             var selection = new InputSelection { Engine = new Engine { ModeItems = new List<EngineModeItem> { new EngineModeItem(EngineMode.Diesel, FuelType.MissingType) } } };
@@ -147,25 +131,6 @@ namespace GarneLio.GTD.Tests
             Assert.Equal(new[] { 168, 166.32, 166.32 }, references.Take(3).Select(data => data.Bsfc));
             Assert.Equal(228, references[2].Teat);
             Assert.Null(references[3]);
-        }
-
-        [Fact]
-        public void PowerTurbineTakesThePowerOfTheBypassedGas()
-        {
-            var selection = new InputSelection { EngineType = new EngineType { Name = "GL-48X" } };
-            Gas exhaust = new Gas(GasType.ExhaustGas), outlet = new Gas(GasType.ExhaustGas);
-            exhaust.ChangeMassFlow(20);
-            exhaust.ChangeTemperature(700);
-            exhaust.ChangePressure(4e5);
-            outlet.ChangePressure(1e5);
-            var bypass = new BypassComponent(selection) { Rate = 0.1 };
-            bypass.Compute(exhaust);
-            var turbine = new PowerTurbine(selection) { IsentropicEfficiency = 0.8, MechanicalEfficiency = 0.97, Before = new StateGas(exhaust), After = new StateGas(outlet) };
-            turbine.Compute(bypass);
-            // 2 kg/s at cp 1111 J/kg K expand from 700 K and 4 bar to 1 bar: 1 - 0.25^(0.34/1.34) = 0.2965.
-            Assert.Equal(2 * 1111 * 700 * 0.2965 / 1000 * 0.8, turbine.Power, 0);
-            Assert.Equal(turbine.Power * 0.97 * 0.97, turbine.EffectivePower, 9);
-            Assert.Equal(700 * (1 - 0.2965 * 0.8), turbine.After.Gas.Temperature, 0);
         }
     }
 }

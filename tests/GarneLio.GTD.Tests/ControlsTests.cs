@@ -7,7 +7,7 @@ namespace GarneLio.GTD.Tests
     public class ControlsTests
     {
         [Fact]
-        public void ExhaustGasPanelShowsValuesWithTheirUnits()
+        public void UnitsToLocalStringRoundsToItsDigitsAndNamesTheUnit()
         {
             var culture = CultureInfo.CurrentCulture;
             CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;

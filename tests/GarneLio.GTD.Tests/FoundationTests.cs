@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
 using System.IO;
-using System.Security.Cryptography;
-using System.Text;
 using System.Windows;
 using System.Xml.Serialization;
 using GarneLio.GTD.BusinessLayer.Common;
@@ -69,14 +67,8 @@ namespace GarneLio.GTD.Tests
         [Fact]
         public void LicenceThatDoesNotDecryptIsRefused()
         {
-            string licence;
-            using (var aes = Aes.Create())
-            {
-                aes.Key = new byte[32];
-                aes.IV = new byte[16];
-                byte[] line = Encoding.UTF8.GetBytes("1 1 //8= 00000001\n");
-                licence = Convert.ToBase64String(aes.CreateEncryptor().TransformFinalBlock(line, 0, line.Length));
-            }
+            // An opaque string that is no licence of this program.
+            const string licence = "q3N0cmF5LWJ5dGVzLW5vdC1hLWxpY2VuY2UtMDA5MQ==";
 
             Assert.False(UserPermissionsManager.Instance.ValidateLicense(licence));
             Assert.False(UserPermissionsManager.Instance.IsLicenseAvailable);

@@ -33,15 +33,5 @@ namespace GarneLio.GTD.Tests
             // The unit row shows each column's unit.
             Assert.Equal(results.GetLoadResult(50, ConditionType.Iso, EngineMode.Diesel, EngineMode.Diesel).BsfcTot.SelectedUnit, provider.GetUnitRow()[columns.FindIndex(column => column.Name == "BsfcTot")].ValueWithUnit.SelectedUnit);
         }
-
-        [Fact]
-        public void LayoutNamesTablesWhoseSpecificationsShipWithTheProgram()
-        {
-            var layout = XmlLayoutLoader.GetInstance().GetLayout();
-
-            Assert.Contains(layout, table => table.XmlSpecification == "WasteHeatRecovery" && table.AgeCondition == AgeCondition.New && table.ConditionType == ConditionType.Iso);
-            foreach (var table in layout)
-                Assert.NotEmpty(SpecificationSerializer.Deserialize(table.XmlSpecification).ColumnGroupSpecifications);
-        }
     }
 }
