@@ -45,6 +45,10 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 		public ConditionConfigurator()
 		{
 			InitializeComponent();
+
+			// The entry sits beside the panel, whose children are all ConditionViews.
+			AddConditionHost.Content = addConditionView;
+			addConditionView.AddConditionRequested += ConditionView_AddConditionRequested;
 		}
 		#endregion
 
