@@ -32,6 +32,25 @@ namespace GarneLio.GTD.Tests
         }
 
         [Fact]
+        public void ConditionsViewAddsAConditionAndAPartLoadToTheProject()
+        {
+            var applicationManager = new ApplicationManager();
+            applicationManager.LoadData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
+            var conditions = applicationManager.AddNewProject().Template.ConditionsController;
+
+            // Two clicks on the add entry: the configurator keys its rows by Id, so each needs its own.
+            var first = conditions.AddConditionType(ConditionType.Custom);
+            var second = conditions.AddConditionType(ConditionType.Custom);
+            Assert.Contains(first, conditions.GetConditions());
+            Assert.Contains(second, conditions.GetConditions());
+            Assert.Equal(conditions.GetConditions().Count, conditions.GetConditions().Select(item => item.Id).Distinct().Count());
+
+            // 60 entered in the part load entry: the configurator reports its rows, highest first.
+            conditions.ChangePartloads(new List<double> { 100, 85, 75, 60, 50, 25 });
+            Assert.Equal(new[] { 25.0, 50, 60, 75, 85, 100 }, conditions.GetPartloads());
+        }
+
+        [Fact]
         public void EspmOutputWindowChoiceIsWrittenToTheTextFile()
         {
             var applicationManager = new ApplicationManager();

@@ -32,6 +32,8 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
       _addPartLoadView = new AddPartLoadView();
       _addPartLoadView.IsMenuOpenChanged += OnIsMenuOpenChanged;
+      _addPartLoadView.TextBox.TextConfirmed += OnAddPartLoadViewTextConfirmed;
+      AddPartLoadHost.Content = _addPartLoadView;
 
       PartloadViews = new ObservableCollection<BasePartLoadView>();
 
@@ -192,6 +194,19 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
     {
       PartloadViews = new ObservableCollection<BasePartLoadView>(PartloadViews.OrderByDescending(item => item.Value));
       OnPartloadAdded(new PartloadChangedEventArgs(((NumericTextBox)sender).CurrentValue, PartloadList));
+    }
+
+    /// <summary>
+    /// A part load entered in the entry row is added and reported as the other changes are.
+    /// </summary>
+    private void OnAddPartLoadViewTextConfirmed(object sender, TextConfirmedChangedEventArgs e)
+    {
+      if (AddPartLoad(e.NewValue))
+      {
+        OnPartloadAdded(new PartloadChangedEventArgs(e.NewValue, PartloadList));
+      }
+
+      _addPartLoadView.TextBox.Text = "";
     }
 
     private void OnPartloadViewRemoveRequested(object sender, EventArgs e)

@@ -42,6 +42,7 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             PartloadConfiguratorControl.SetPartLoadsMinMax(_conditionsController);
             _conditionsController.GetConditions().ForEach(condition => ConditionConfiguratorControl.AddCondition(condition));
             PartloadConfiguratorControl.AddPartLoads(_conditionsController.GetPartloads());
+            PartloadConfiguratorControl.btnReset.Click += ResetButton_Click;
 
             // Dispose removes this handler, so the modifier does not keep this view alive after it
             // is closed.
