@@ -75,7 +75,7 @@ namespace GarneLio.GTD.PresentationLayer
 		public ObservableCollection<RatingFieldPoint> EspmDataPoints
 		{
 			get { return _espmDataPoints; }
-			set { _espmDataPoints = value; }
+			set { _espmDataPoints = value; OnPropertyChanged("EspmDataPoints"); }
 		}
 
 		public List<Double> Partloads
