@@ -78,7 +78,7 @@ namespace GarneLio.GTD.PresentationLayer.Views
         }
 
         /// <summary>
-        /// Shows the view of the given step; the calculate step starts the computation.
+        /// Shows the view of the given step; the calculate step starts the computation unless one is running.
         /// </summary>
         private void ShowStep(int step)
         {
@@ -88,7 +88,7 @@ namespace GarneLio.GTD.PresentationLayer.Views
             Footer.NextButtonIsAvailable = step < _stepViews.Length - 1;
             if (Navigation.IsLoaded)
                 Navigation.SetNavigationItemActive(step);
-            if (step == CalculateStep && ProjectManager.Template.ResultsController.ComputationNeeded)
+            if (step == CalculateStep && ProjectManager.Template.ResultsController.ComputationNeeded && !ProjectManager.Template.ResultsController.IsComputing)
                 ProjectManager.Template.ResultsController.StartComputationAsync();
         }
     }

@@ -50,6 +50,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// Gets a value indicating whether the view needs to trigger a computation to update the <see cref="Results"/>.
         /// </summary>
         public bool ComputationNeeded { get; private set; } = true;
+        public bool IsComputing => _calculationExecutor.IsBusy;
 
         /// <summary>
         /// Gets the results provider.
