@@ -192,6 +192,24 @@ namespace GarneLio.GTD.Common.DataObjects
         }
 
         /// <summary>
+        /// The design, known by name only, whose engines alone the selection checks against the
+        /// speed filter.
+        /// </summary>
+        public static readonly EngineType RT_flex = new EngineType { Name = "GL-48X" };
+
+        /// <summary>
+        /// Engine types are the same when their names are, so a design known by name only equals
+        /// the loaded engine type of that name.
+        /// </summary>
+        public static bool operator ==(EngineType left, EngineType right) => left is null ? right is null : !(right is null) && left.Name == right.Name;
+
+        public static bool operator !=(EngineType left, EngineType right) => !(left == right);
+
+        public override bool Equals(object obj) => obj is EngineType other && this == other;
+
+        public override int GetHashCode() => Name?.GetHashCode() ?? 0;
+
+        /// <summary>
         /// The piston rod combinations a cylinder of this type can have; not part of the engine data.
         /// </summary>
         [XmlIgnore]

@@ -20,7 +20,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         private List<EngineSpecification> _specification;
         private List<Point> _basicRatingFieldPoints;
 
-        public readonly EngineType EngineType;
+        public EngineType EngineType { get; }
 
         /// <summary>
         /// The engine variants of the engine type.
@@ -78,10 +78,25 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         public double MaxPower { get; private set; }
 
         /// <summary>
+        /// Bore [m] of the engine type.
+        /// </summary>
+        public double Bore => EngineType.TypeSpecification.Bore;
+
+        /// <summary>
+        /// Stroke [m] of the engine type.
+        /// </summary>
+        public double Stroke => EngineType.TypeSpecification.Stroke;
+
+        /// <summary>
+        /// The turbocharger families offered for the engine type, e.g. "RB/TX"; set by the controller.
+        /// </summary>
+        public string TCType { get; set; }
+
+        /// <summary>
         /// Mean effective pressure [bar] at the least speed and power of the rating field; two-stroke,
         /// per cylinder: P = pme * Vs * n / 60, with bore and stroke in m.
         /// </summary>
-        public double MinBmep => MinSpeed > 0 && EngineType.TypeSpecification != null ? MinPower * 1000 * 60 / (System.Math.PI / 4 * EngineType.TypeSpecification.Bore * EngineType.TypeSpecification.Bore * EngineType.TypeSpecification.Stroke * MinSpeed) / 1e5 : 0.0;
+        public double BMEP => MinSpeed > 0 && EngineType.TypeSpecification != null ? MinPower * 1000 * 60 / (System.Math.PI / 4 * EngineType.TypeSpecification.Bore * EngineType.TypeSpecification.Bore * EngineType.TypeSpecification.Stroke * MinSpeed) / 1e5 : 0.0;
 
         /// <summary>
         /// 1-based position of the item in the engine list.
@@ -93,8 +108,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         /// </summary>
         public SelectionItem(EngineType engineType, List<Engine> engines)
         {
-            // Only optimized parameters count, and the same cylinder number from several engines
-            // or modes is kept more than once in Cylinder.
+            // Only optimized parameters count; a cylinder number that several engines or modes
+            // share is listed once in Cylinder.
             var cylinders = from matrix in engines
                             from modeItem in matrix.ModeItems
                             from cylinder in modeItem.OptimizedParameters
@@ -111,7 +126,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
                                        enigine.SpecificationItems[specification] > 0
                                  select modeItem.Key;
 
-            Cylinder = cylinders.Select(item => item.Cylinders).OrderBy(item => item).ToList();
+            Cylinder = cylinders.Select(item => item.Cylinders).Distinct().OrderBy(item => item).ToList();
             if (engines.Count <= 1)
                 NameShow = engines[0].Name;
             else

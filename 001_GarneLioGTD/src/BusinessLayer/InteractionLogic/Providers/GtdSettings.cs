@@ -19,5 +19,10 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.Providers
         /// Whether a finished computation replaces the shown results.
         /// </summary>
         public bool ShowComputationResult { get; set; } = true;
+
+        /// <summary>
+        /// Raised when the configuration settings changed.
+        /// </summary>
+        public event System.EventHandler ConfigChanged;
     }
 }

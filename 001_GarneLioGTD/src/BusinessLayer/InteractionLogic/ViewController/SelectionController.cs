@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Linq;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.Providers;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.DataAccessLayer;
@@ -44,9 +45,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                            where typeEngines.Count > 0
                            orderby engineType.OrderNum
                            select new SelectionItem(engineType, typeEngines)).ToList();
+            var turboChargers = RepositoryPool.GetDataRepository<TurboChargerRepository>();
             for (int i = 0; i < _ALLENGINES.Count; i++)
             {
                 _ALLENGINES[i].Id = i + 1;
+                _ALLENGINES[i].TCType = string.Join("/", _ALLENGINES[i].Cylinder.SelectMany(cylinder => turboChargers.GetTurboChargersForEngineTypeAndCylinder(_ALLENGINES[i].EngineType.Id, cylinder)).Select(tc => tc.Family).Distinct().OrderBy(family => family));
             }
 
             _FuelTypes = new List<FuelType>();
@@ -178,6 +181,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         public List<SelectionItem> ClearCmcrFilter()
         {
+            // Clearing the flag drops the RT_flex-only restriction applied in GetEngines.
             _IsCmcr = false;
             return GetEngines();
         }
@@ -201,13 +205,16 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                     _ENGINES = Engines.OrderBy(i => i.FuelType).Reverse().ToList();
                     break;
                 case "Bore":
-                    _ENGINES = Engines.OrderBy(i => i.EngineType.TypeSpecification.Bore).Reverse().ToList();
+                    _ENGINES = Engines.OrderBy(i => i.Bore).Reverse().ToList();
                     break;
                 case "Stroke":
-                    _ENGINES = Engines.OrderBy(i => i.EngineType.TypeSpecification.Stroke).Reverse().ToList();
+                    _ENGINES = Engines.OrderBy(i => i.Stroke).Reverse().ToList();
+                    break;
+                case "TCType":
+                    _ENGINES = Engines.OrderBy(i => i.TCType).Reverse().ToList();
                     break;
                 case "BMEP":
-                    _ENGINES = Engines.OrderByDescending(i => i.MinBmep).Reverse().ToList();
+                    _ENGINES = Engines.OrderByDescending(i => i.BMEP).Reverse().ToList();
                     break;
                 default:
                     // Unknown or null column names fall back to sorting by engine name.
@@ -236,13 +243,16 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                     _ENGINES = Engines.OrderBy(i => i.FuelType).ToList();
                     break;
                 case "Bore":
-                    _ENGINES = Engines.OrderBy(i => i.EngineType.TypeSpecification.Bore).ToList();
+                    _ENGINES = Engines.OrderBy(i => i.Bore).ToList();
                     break;
                 case "Stroke":
-                    _ENGINES = Engines.OrderBy(i => i.EngineType.TypeSpecification.Stroke).ToList();
+                    _ENGINES = Engines.OrderBy(i => i.Stroke).ToList();
+                    break;
+                case "TCType":
+                    _ENGINES = Engines.OrderBy(i => i.TCType).ToList();
                     break;
                 case "BMEP":
-                    _ENGINES = Engines.OrderByDescending(i => i.MinBmep).ToList();
+                    _ENGINES = Engines.OrderByDescending(i => i.BMEP).ToList();
                     break;
                 default:
                     _ENGINES = Engines.OrderBy(i => i.Name).ToList();
@@ -301,6 +311,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// </summary>
         public void Dispose()
         {
+            // Detaching the handler stops configuration changes from reaching a disposed
+            // controller.
+            Configuration.ConfigChanged -= Configuration_ConfigChanged;
             _Engines = null;
             _Engines = null;
             CurrentSelectedEngine = null;
@@ -324,6 +337,18 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         #endregion
 
         #region Eventhandlers
+
+        /// <summary>
+        /// The program's configuration settings.
+        /// </summary>
+        private ConfigurationSettings Configuration => GtdSettings.Instance.ConfigurationSettings;
+
+        /// <summary>
+        /// Handles a change of the configuration settings; the engine list does not depend on them.
+        /// </summary>
+        private void Configuration_ConfigChanged(object sender, EventArgs e)
+        {
+        }
 
         /// <summary>
         /// Handles the completed event of the filter worker thread
@@ -360,11 +385,23 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                           select item).ToList();
             }
 
+            // When the CMCR flag is set, only RT_flex engines are kept.
+            if (_IsCmcr == true)
+            {
+                EngineType currentType = EngineType.RT_flex;
+                result = (from item in result
+                          let engineType = item.EngineType
+                          where engineType == currentType
+                          select item).ToList();
+            }
+
             if (SpeedFilter > 0)
             {
-                // An engine passes when its MaxMCR speed does not exceed the limit.
+                EngineType currentType = EngineType.RT_flex;
+                // Only RT_flex engines are checked against the speed limit; all other types pass
+                // regardless of speed.
                 result = (from item in result
-                          where item.MaxSpeed <= SpeedFilter
+                          where item.EngineType != currentType || item.MaxSpeed <= SpeedFilter
                           select item).ToList();
             }
             if (PowerFilter > 0)
