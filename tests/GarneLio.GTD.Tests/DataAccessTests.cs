@@ -37,14 +37,14 @@ namespace GarneLio.GTD.Tests
             Assert.Equal(new[] { "SAC-B2", "SAC-B1" }, sacIds.Select(id => pool.GetDataRepository<ScavengeAirCoolerRepository>().GetScavengeAirCooler(id).Name));
             Assert.Equal(70, pool.GetDataRepository<AuxiliaryBlowerRepository>().GetAuxiliaryBlower("GL-62XG", Specs, 6).Power);
 
-            var fields = pool.GetDataRepository<TurboChargerFieldRepository>().GetTurboChargerFields("GL-62XG", Specs, 6);
+            var fields = pool.GetDataRepository<TurboChargerFieldRepository>().GetTurboChargerFields("GL-62XG1", Specs, 6);
             Assert.Equal(new[] { 4, 3 }, fields.Select(f => f.TurboChargerId));
             Assert.All(fields, f => Assert.Same(cylinder, f.EngineCylinder));
 
             Assert.Equal(new[] { 3, 4 }, pool.GetDataRepository<TurboChargerRepository>().GetTurboChargersForEngineTypeAndCylinder(2, 6).Select(t => t.Id));
             Assert.Equal(new[] { 3, 4 }, pool.GetDataRepository<ScavengeAirCoolerRepository>().GetScavengingCoolersForEngineTypeAndCylinder(2, 6).Select(s => s.Id));
             Assert.Equal(5, pool.AllTurbochargers.Count());
-            Assert.Equal(20, pool.GetDataRepository<RestrictedAreaRepository>().GetRestrictedAreas("GL-62XG", Specs).Single().EngineId);
+            Assert.Equal(21, pool.GetDataRepository<RestrictedAreaRepository>().GetRestrictedAreas("GL-62XG", new List<EngineSpecification> { EngineSpecification.LowLoad, EngineSpecification.Tier2 }).Single().EngineId);
 
             var gas = new EngineModeItem { Name = EngineMode.Gas };
             var r1 = pool.GetDataRepository<R1PerformanceDataRepository>().GetR1PerformanceData("GL-62XG", Specs, gas);

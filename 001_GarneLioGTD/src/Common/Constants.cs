@@ -73,6 +73,9 @@ namespace GarneLio.GTD.Common.Constants
         public const double LhvMethanol = 19.9e06;
         public const double LhvLngEedi = 48.0e06;
 
+        // The engine series left out of the turbocharger field lookup by engine name; no shipped engine belongs to it.
+        public const string _500MC_S50_MC_C2_5Series = "GL-50C";
+
         public static class ExhaustGas
         {
             // Heat flow from enthalpy flow: J/s to kW

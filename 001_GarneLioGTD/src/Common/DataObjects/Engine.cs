@@ -122,6 +122,12 @@ namespace GarneLio.GTD.Common.DataObjects
         public string Name { get; set; }
 
         /// <summary>
+        /// The series of the engine: the name of its engine type.
+        /// </summary>
+        [XmlIgnore]
+        public string Series => EngineType?.Name;
+
+        /// <summary>
         /// The fuel type of the engine's modes (of the first mode); MissingType without modes.
         /// </summary>
         [XmlIgnore]

@@ -35,9 +35,9 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
             // The name and specifications must resolve to an engine, because the engine is
             // dereferenced on the next line.
             var engine = engineRepository.GetEngine(engineName, engineSpecifications);
-            // An area of the engine is kept when it shares at least one specification with the
-            // engine. It does not need to share all of them.
-            return GetAll().Where(restrictedArea => restrictedArea.EngineId == engine.Id && restrictedArea.EngineSpecificationIDs.Intersect(engine.GetEngineSpecificationAsArray()).Any()).ToList();
+            // An area is kept when it shares at least one specification with the engine. It does
+            // not need to share all of them.
+            return GetAll().Where(restrictedArea => restrictedArea.EngineSpecificationIDs.Intersect(engine.GetEngineSpecificationAsArray()).Any()).ToList();
         }
 
         /// <summary>

@@ -35,10 +35,10 @@ namespace GarneLio.GTD.DataAccessLayer.Repositories
         public List<Common.DataObjects.TurboChargerField> GetTurboChargerFields(string name, List<EngineSpecification> specification, int cylinder)
         {
             // Zugehörigen EngineId-Wert(e) für den angegebenen Name und die angegebe EngineSpecification ermitteln
-            var engines = RawDataCacheManager.Instance.RawDataObjects.Engines.Where(item => { return item.EngineType?.Name == name && !specification.Except(item.Specification).Any(); });
+            var engines = RawDataCacheManager.Instance.RawDataObjects.Engines.Where(item => { return item.Name == name && specification.Contains(item.Specification) && item.Series != Common.Constants.Constants._500MC_S50_MC_C2_5Series; });
 
-            // When several engines share the name and hold the listed specifications, only the first
-            // match is used.
+            // When several engines share the name and a listed specification, only the first match
+            // is used.
             var engine = engines.FirstOrDefault();
 
             var turboCharerFields = new List<Common.DataObjects.TurboChargerField>();

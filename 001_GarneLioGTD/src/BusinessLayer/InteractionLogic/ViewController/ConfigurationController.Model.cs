@@ -138,7 +138,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         {
             var coolers = this.scavengeAirCoolerRepository.GetScavengingCoolersForEngineTypeAndCylinder(this.engineType.Key, cylinderNumber).ToList();
             var engine = this.InputSelection.Engine ?? this.engines.First();
-            var fields = this.RepositoryPool.GetDataRepository<TurboChargerFieldRepository>().GetTurboChargerFields(this.engineType.EngineType.Name, engine.Specification, cylinderNumber);
+            var fields = this.RepositoryPool.GetDataRepository<TurboChargerFieldRepository>().GetTurboChargerFields(engine.Name, engine.Specification, cylinderNumber);
             return this.turboChargerRepository.GetTurboChargersForEngineTypeAndCylinder(this.engineType.Key, cylinderNumber).Select(item => new TurboChargerItem
             {
                 TurboCharger = item,
