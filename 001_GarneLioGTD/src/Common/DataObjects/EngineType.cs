@@ -210,6 +210,11 @@ namespace GarneLio.GTD.Common.DataObjects
         public override int GetHashCode() => Name?.GetHashCode() ?? 0;
 
         /// <summary>
+        /// The name, as lists show the engine type.
+        /// </summary>
+        public override string ToString() => Name;
+
+        /// <summary>
         /// The piston rod combinations a cylinder of this type can have; not part of the engine data.
         /// </summary>
         [XmlIgnore]

@@ -67,7 +67,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             // The filler header to the right of the last column has no Column and is ignored.
             if (source == null || source.Column == null)
                 return;
-            // Assumes every column uses a Binding. Its path, for example "MinPower", becomes the
+            // Assumes every column uses a Binding. Its path, for example "Bore", becomes the
             // sort key.
             string binding = ((Binding)source.Column.DisplayMemberBinding).Path.Path;
             // A new header starts ascending and repeated clicks toggle the direction. For example,
