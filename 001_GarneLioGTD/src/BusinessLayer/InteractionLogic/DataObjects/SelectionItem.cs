@@ -88,7 +88,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         public double Stroke => EngineType.TypeSpecification.Stroke;
 
         /// <summary>
-        /// The turbocharger families offered for the engine type, e.g. "RB/TX"; set by the controller.
+        /// The turbocharger families offered for the engine type, e.g. "TX/RB"; set by the controller.
         /// </summary>
         public string TCType { get; set; }
 

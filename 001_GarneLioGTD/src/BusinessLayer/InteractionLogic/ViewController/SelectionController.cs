@@ -49,7 +49,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             for (int i = 0; i < _ALLENGINES.Count; i++)
             {
                 _ALLENGINES[i].Id = i + 1;
-                _ALLENGINES[i].TCType = string.Join("/", _ALLENGINES[i].Cylinder.SelectMany(cylinder => turboChargers.GetTurboChargersForEngineTypeAndCylinder(_ALLENGINES[i].EngineType.Id, cylinder)).Select(tc => tc.Family).Distinct().OrderBy(family => family));
+                _ALLENGINES[i].TCType = string.Join("/", _ALLENGINES[i].Cylinder.SelectMany(cylinder => turboChargers.GetTurboChargersForEngineTypeAndCylinder(_ALLENGINES[i].EngineType.Id, cylinder)).Select(tc => tc.Family).Distinct());
             }
 
             _FuelTypes = new List<FuelType>();
