@@ -482,6 +482,23 @@ namespace GarneLio.GTD.BusinessLayer.Common
         #endregion
 
         /// <summary>
+        /// The project that holds this selection; set by its engine manager.
+        /// </summary>
+        [XmlIgnore]
+        public GarneLio.GTD.BusinessLayer.InteractionLogic.ProjectManager Project { get; set; }
+
+        /// <summary>
+        /// Takes the engine with its engine type and tells the listeners of the engine.
+        /// </summary>
+        public void SetEngine(Engine engine)
+        {
+            this.EngineType = engine.EngineType;
+            this.Engine = engine;
+            this.OnEngineChanged(EventArgs.Empty);
+            this.RaiseEngineChangedEvent();
+        }
+
+        /// <summary>
         /// Constructor of InputSelection
         /// </summary>
         public InputSelection()

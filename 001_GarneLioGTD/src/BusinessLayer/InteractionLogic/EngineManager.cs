@@ -36,6 +36,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         {
             _projectManager = projectManager;
             InputSelection = inputSelection;
+            InputSelection.Project = projectManager;
             InputSelection.Changed += (sender, args) => RunSimulationCompleted = false;
             // The conditions controller gives the project its standard conditions and part loads.
             _conditionsController = new ConditionsController(InputSelection, _repositoryPool);

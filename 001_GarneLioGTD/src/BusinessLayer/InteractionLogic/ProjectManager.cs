@@ -190,6 +190,15 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         }
 
         /// <summary>
+        /// The engine application the project holds for an engine type: the first of its input
+        /// selections with an engine of that type; null when there is none.
+        /// </summary>
+        public InputSelection GetApplication(int engineTypeId)
+        {
+            return InputSelections.FirstOrDefault(inputSelection => inputSelection.Engine != null && inputSelection.EngineType?.Id == engineTypeId);
+        }
+
+        /// <summary>
         /// The project as it is now, in the form XmlDocument holds it.
         /// </summary>
         public XElement XmlDocumentCompare()

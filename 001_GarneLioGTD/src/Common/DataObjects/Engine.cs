@@ -128,6 +128,12 @@ namespace GarneLio.GTD.Common.DataObjects
         public string Series => EngineType?.Name;
 
         /// <summary>
+        /// The rating of the engine: Derated when its specification holds Derate, else Basic.
+        /// </summary>
+        [XmlIgnore]
+        public EngineMode EngineMode => Specification?.Contains(EngineSpecification.Derate) == true ? EngineMode.Derated : EngineMode.Basic;
+
+        /// <summary>
         /// The fuel type of the engine's modes (of the first mode); MissingType without modes.
         /// </summary>
         [XmlIgnore]

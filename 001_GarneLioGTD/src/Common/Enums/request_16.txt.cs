@@ -108,5 +108,16 @@ namespace GarneLio.GTD.Common.Enums
 
         [XmlEnum("TcAuxPtoMax")]
         TcAuxPtoMax,
+
+        // The rating of an engine in the selection: as designed, derated or upgraded.
+
+        [XmlEnum("Basic")]
+        Basic,
+
+        [XmlEnum("Derated")]
+        Derated,
+
+        [XmlEnum("Upgraded")]
+        Upgraded,
     }
 }

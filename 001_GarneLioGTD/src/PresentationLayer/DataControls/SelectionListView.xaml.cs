@@ -37,6 +37,15 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
         public SelectionItem SelectedItem { get; private set; }
 
+        /// <summary>
+        /// The engine selected in the list box itself; setting it selects the item there.
+        /// </summary>
+        public SelectionItem SelectedEngine
+        {
+            get => (SelectionItem)this.ItemsListView.SelectedItem;
+            set => this.ItemsListView.SelectedItem = value;
+        }
+
         public SelectionListView()
         {
             InitializeComponent();

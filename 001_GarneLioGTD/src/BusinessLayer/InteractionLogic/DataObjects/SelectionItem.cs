@@ -104,6 +104,16 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects
         public int Id { get; set; }
 
         /// <summary>
+        /// Id of the engine type in the engine data.
+        /// </summary>
+        public int DataId => EngineType.Id;
+
+        /// <summary>
+        /// The rating the item is chosen with; its engine variant of that rating is taken when it has one.
+        /// </summary>
+        public EngineMode EngineMode { get; set; } = EngineMode.Basic;
+
+        /// <summary>
         /// engines must hold at least one engine; an empty list throws at engines[0].
         /// </summary>
         public SelectionItem(EngineType engineType, List<Engine> engines)

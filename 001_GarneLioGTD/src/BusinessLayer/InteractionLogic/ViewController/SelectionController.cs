@@ -109,10 +109,10 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             if (CurrentSelectedEngine == null || !CurrentSelectedEngine.Equals(selectionItem))
             {
                 CurrentSelectedEngine = selectionItem;
-                // The project takes the engine type with its first engine variant and cylinder
-                // number; the configuration changes them later.
+                // The project takes the engine type with its first engine variant of the item's
+                // rating (else its first) and first cylinder number; the configuration changes them later.
                 InputSelection.EngineType = selectionItem.EngineType;
-                InputSelection.Engine = selectionItem.Engines.FirstOrDefault();
+                InputSelection.Engine = selectionItem.Engines.FirstOrDefault(engine => engine.EngineMode == selectionItem.EngineMode) ?? selectionItem.Engines.FirstOrDefault();
                 InputSelection.Cylinder = selectionItem.EngineType.Cylinders?.FirstOrDefault();
                 InputSelection.FuelType = selectionItem.FuelType;
                 InputSelection.RaiseEngineChangedEvent();

@@ -1,7 +1,6 @@
 using GarneLio.GTD.PresentationLayer.Views;
 using System.Windows.Controls;
 using System.Windows;
-using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.PresentationLayer.Views.DialogViews;
@@ -59,6 +58,11 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             //Register it self as the View in the 
             selectionController.RegisterForDisplayChange(this);
 
+            //Register events for the resolution problem with 125%
+            GTDMainWindow.MainWindow.DpiChanged += DpiChanged;
+            // Detached again in Dispose.
+            Loaded += RegisterType;
+
             // Show the engines that match the filters.
             EngineListView.ListViewItems = ViewController.Engines;
 
@@ -77,6 +81,12 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         /// </summary>
         public void Dispose()
         {
+            //Deregister the events used for the 125% size resolution problem
+            GTDMainWindow.MainWindow.DpiChanged -= DpiChanged;
+            // Dispose has to be called: the main window's DpiChanged holds a reference to this
+            // view until the handler is removed.
+            Loaded -= RegisterType;
+
             // Unregister for input change
             ViewController.InputSelection.EngineChanged -= SelectionPropertyChanged;
             EngineListView.Dispose();
@@ -224,18 +234,53 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         /// </summary>
         private void ApplyEngine()
         {
-            // The list's own SelectedItem still holds the previous item while the selection
-            // changes, so the list box is asked.
-            var selectedEngine = (SelectionItem)EngineListView.ItemsListView.SelectedItem;
+            // Basic is used when no engine was selected before.
+            EngineMode currentEngineMode = EngineMode.Basic;
 
             // A null selection, for example while the list is cleared, leaves the current engine
-            // and systems as they are.
-            if (selectedEngine == null)
+            // and systems as they are. The list's own SelectedItem still holds the previous item
+            // while the selection changes, so SelectedEngine asks the list box.
+            if (EngineListView.SelectedEngine == null)
             {
                 return;
             }
 
-            ViewController.ChangeSelectedItem(selectedEngine);
+            // When the project already holds an application for this engine type, its stored
+            // engine and systems are restored instead of taking the current ones.
+            var engineApplication = ViewController.InputSelection.Project?.GetApplication(EngineListView.SelectedEngine.DataId);
+
+            if (ViewController.InputSelection.SelectedEngine != null)
+            {
+                currentEngineMode = ViewController.InputSelection.SelectedEngine.EngineMode;
+            }
+
+            if (engineApplication == null)
+            {
+                // A new engine takes over the previous engine's mode unless it is Derated or
+                // Upgraded itself. Example: previous engine Derated, new engine Basic, so the new
+                // engine becomes Derated.
+                if (EngineListView.SelectedEngine.EngineMode != EngineMode.Derated && EngineListView.SelectedEngine.EngineMode != EngineMode.Upgraded)
+                {
+                    EngineListView.SelectedEngine.EngineMode = currentEngineMode;
+                }
+
+                // The engine is taken with the systems currently held in InputSelection.
+                ViewController.ChangeSelectedItem(EngineListView.SelectedEngine);
+            }
+            else
+            {
+                // Detached so the assignments below don't reach SelectionPropertyChanged; it is
+                // attached again once all are set.
+                ViewController.InputSelection.EngineChanged -= SelectionPropertyChanged;
+
+                // InputSelection points to the stored engine object; the list keeps the item of
+                // its engine type.
+                ViewController.InputSelection.SetEngine(engineApplication.Engine);
+                ViewController.InputSelection.SystemOil = engineApplication.LubricatingOilSystem;
+                ViewController.InputSelection.ExhaustGasInfo = engineApplication.ExhaustGasInfo;
+
+                ViewController.InputSelection.EngineChanged += SelectionPropertyChanged;
+            }
         }
 
         /// <summary>
@@ -272,6 +317,37 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         private void EngineListOrderRequested(object sender, OrderEngineListRequestedEventArgs e)
         {
             EngineListView.ListViewItems = e.Descending ? ViewController.OrderDescending(e.PropertyName) : ViewController.OrderAscending(e.PropertyName);
+        }
+
+        /// <summary>
+        /// Once loaded, the view takes the scale of its display (e.g. 125 %): the engine list's
+        /// columns are fitted to it.
+        /// </summary>
+        private void RegisterType(object sender, RoutedEventArgs e)
+        {
+            FitEngineListColumns();
+        }
+
+        /// <summary>
+        /// The main window moved to a display of another scale: the engine list's columns are
+        /// fitted anew.
+        /// </summary>
+        private void DpiChanged(object sender, DpiChangedEventArgs e)
+        {
+            FitEngineListColumns();
+        }
+
+        /// <summary>
+        /// Auto-sized columns keep the width of their first layout; setting it to NaN again
+        /// measures them anew.
+        /// </summary>
+        private void FitEngineListColumns()
+        {
+            foreach (var column in ((GridView)EngineListView.ItemsListView.View).Columns)
+            {
+                column.Width = column.ActualWidth;
+                column.Width = double.NaN;
+            }
         }
         #endregion
     }
