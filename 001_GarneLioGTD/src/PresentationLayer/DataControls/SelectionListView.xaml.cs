@@ -37,6 +37,15 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
 
         public SelectionItem SelectedItem { get; private set; }
 
+        /// <summary>
+        /// The engine selected in the list box itself; setting it selects the item there.
+        /// </summary>
+        public SelectionItem SelectedEngine
+        {
+            get => (SelectionItem)this.ItemsListView.SelectedItem;
+            set => this.ItemsListView.SelectedItem = value;
+        }
+
         public SelectionListView()
         {
             InitializeComponent();
@@ -67,7 +76,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             // The filler header to the right of the last column has no Column and is ignored.
             if (source == null || source.Column == null)
                 return;
-            // Assumes every column uses a Binding. Its path, for example "MinPower", becomes the
+            // Assumes every column uses a Binding. Its path, for example "Bore", becomes the
             // sort key.
             string binding = ((Binding)source.Column.DisplayMemberBinding).Path.Path;
             // A new header starts ascending and repeated clicks toggle the direction. For example,
