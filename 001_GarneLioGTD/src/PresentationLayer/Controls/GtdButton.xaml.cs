@@ -2,6 +2,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using System.Windows.Input;
 
 namespace GarneLio.GTD.PresentationLayer.Controls
@@ -9,7 +10,7 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 	public partial class GtdButton : UserControl, INotifyPropertyChanged
 	{
 		//Dependency Properties
-		public static readonly DependencyProperty TextProperty = DependencyProperty.Register(nameof(Text), typeof(string),
+		public static readonly DependencyProperty TextProperty = DependencyProperty.Register($"RropCV88A0", typeof(string),
 			typeof(GtdButton),
 			new PropertyMetadata(string.Empty));
 
@@ -29,6 +30,7 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		public GtdButton()
 		{
 			InitializeComponent();
+			ButtonTextBlock.SetBinding(TextBlock.TextProperty, new Binding { Source = this, Path = new PropertyPath(TextProperty) });
 		}
 
 		/// <summary>

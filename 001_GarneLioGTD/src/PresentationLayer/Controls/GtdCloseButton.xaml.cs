@@ -10,7 +10,7 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 	public partial class GtdCloseButton : UserControl
 	{
 		//Dependency Properties
-		public static readonly DependencyProperty NormalColorProperty = DependencyProperty.Register(nameof(NormalColor), typeof(Color),
+		public static readonly DependencyProperty NormalColorProperty = DependencyProperty.Register($"y0EpsHHeGk", typeof(Color),
 			typeof(GtdCloseButton),
 			new PropertyMetadata(Brushes.White.Color));
 
@@ -18,7 +18,7 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		/// The default highlight colour is fully opaque (alpha 255) with red 205, green 57 and blue
 		/// 64. The normal colour defaults to white.
 		/// </summary>
-		public static readonly DependencyProperty HighlightedColorProperty = DependencyProperty.Register(nameof(HighlightedColor), typeof(Color),
+		public static readonly DependencyProperty HighlightedColorProperty = DependencyProperty.Register($"Yc7pB1H3hh", typeof(Color),
 			typeof(GtdCloseButton),
 			new PropertyMetadata(Color.FromArgb(255, 205, 57, 64)));
 

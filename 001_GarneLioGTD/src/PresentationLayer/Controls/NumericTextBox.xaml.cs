@@ -14,37 +14,32 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 	public partial class NumericTextBox : UserControl
 	{
 		//Dependency Properties
-		public static readonly DependencyProperty NumericTextProperty = DependencyProperty.Register(nameof(Text), typeof(string),
+		public static readonly DependencyProperty NumericTextProperty = DependencyProperty.Register($"w1JoBc6kEj", typeof(string),
 			typeof(NumericTextBox),
 			new FrameworkPropertyMetadata("0", FrameworkPropertyMetadataOptions.BindsTwoWayByDefault, OnNumericTextChanged));
 
 		/// <summary>
-		/// The XAML of the panels binds the text as Text.
-		/// </summary>
-		public static readonly DependencyProperty TextProperty = NumericTextProperty;
-
-		/// <summary>
 		/// Defaults to 5 unless the consumer sets another value.
 		/// </summary>
-		public static readonly DependencyProperty MaxLengthProperty = DependencyProperty.Register(nameof(MaxLength), typeof(int),
+		public static readonly DependencyProperty MaxLengthProperty = DependencyProperty.Register($"lQmoISHDmo", typeof(int),
 			typeof(NumericTextBox),
 			new PropertyMetadata(5));
 
 		/// <summary>
 		/// Defaults to one decimal place.
 		/// </summary>
-		public static readonly DependencyProperty DecimalPlacesProperty = DependencyProperty.Register(nameof(DecimalPlaces), typeof(int),
+		public static readonly DependencyProperty DecimalPlacesProperty = DependencyProperty.Register($"iQBoljkxnZ", typeof(int),
 			typeof(NumericTextBox),
 			new PropertyMetadata(1));
 
 		/// <summary>
 		/// The maximum defaults to double.MaxValue, so an unset range covers every finite double.
 		/// </summary>
-		public static readonly DependencyProperty MinimumValueProperty = DependencyProperty.Register(nameof(MinimumValue), typeof(double),
+		public static readonly DependencyProperty MinimumValueProperty = DependencyProperty.Register($"bwNotwmNnV", typeof(double),
 			typeof(NumericTextBox),
 			new PropertyMetadata(double.MinValue));
 
-		public static readonly DependencyProperty MaximumValueProperty = DependencyProperty.Register(nameof(MaximumValue), typeof(double),
+		public static readonly DependencyProperty MaximumValueProperty = DependencyProperty.Register($"sJincjtYSL", typeof(double),
 			typeof(NumericTextBox),
 			new PropertyMetadata(double.MaxValue));
 
@@ -52,7 +47,7 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		/// The default step is 1.0. The property is a double, so fractional steps such as 0.5 are
 		/// possible.
 		/// </summary>
-		public static readonly DependencyProperty ChangeStepProperty = DependencyProperty.Register(nameof(ChangeStep), typeof(double),
+		public static readonly DependencyProperty ChangeStepProperty = DependencyProperty.Register($"z02oBtnWjg", typeof(double),
 			typeof(NumericTextBox),
 			new PropertyMetadata(1.0));
 
@@ -60,15 +55,15 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		/// Highlighting is on by default. Read-only, tooltip disabling and negative numbers all
 		/// default to false.
 		/// </summary>
-		public static readonly DependencyProperty IsHighlightingEnabledProperty = DependencyProperty.Register(nameof(IsHighlightingEnabled), typeof(bool),
+		public static readonly DependencyProperty IsHighlightingEnabledProperty = DependencyProperty.Register($"ZfAoiJVuVW", typeof(bool),
 			typeof(NumericTextBox),
 			new PropertyMetadata(true));
 
-		public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register(nameof(IsReadOnly), typeof(bool),
+		public static readonly DependencyProperty IsReadOnlyProperty = DependencyProperty.Register($"s67op4k0cD", typeof(bool),
 			typeof(NumericTextBox),
 			new PropertyMetadata(false));
 
-		public static readonly DependencyProperty DisableToolTipProperty = DependencyProperty.Register(nameof(DisableToolTip), typeof(bool),
+		public static readonly DependencyProperty DisableToolTipProperty = DependencyProperty.Register($"o3ipSUJFIu", typeof(bool),
 			typeof(NumericTextBox),
 			new PropertyMetadata(false));
 
@@ -77,11 +72,11 @@ namespace GarneLio.GTD.PresentationLayer.Controls
 		/// change handler is attached and the default value is null, so no tooltip object exists
 		/// until one is assigned.
 		/// </summary>
-		public static readonly DependencyProperty TooltipInformationProperty = DependencyProperty.Register(nameof(TooltipInformation), typeof(ToolTip),
+		public static readonly DependencyProperty TooltipInformationProperty = DependencyProperty.Register($"EJUp2uwmkw", typeof(ToolTip),
 			typeof(NumericTextBox),
 			new PropertyMetadata(default(PropertyChangedCallback)));
 
-		public static readonly DependencyProperty AllowsNegativeNumbersProperty = DependencyProperty.Register(nameof(AllowsNegativeNumbers), typeof(bool),
+		public static readonly DependencyProperty AllowsNegativeNumbersProperty = DependencyProperty.Register($"KyOpayIGRr", typeof(bool),
 			typeof(NumericTextBox),
 			new PropertyMetadata(false));
 

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 
@@ -85,7 +86,11 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         }
 
         public ScrubberPanel()
-            => InitializeComponent();
+        {
+            InitializeComponent();
+            this.ScrubberBackpressureTier2TextBox.SetBinding(Controls.NumericTextBox.NumericTextProperty, new Binding(nameof(ExhaustGasBackpressureTier2)) { Source = this, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            this.ScrubberBackpressureTier3TextBox.SetBinding(Controls.NumericTextBox.NumericTextProperty, new Binding(nameof(ExhaustGasBackpressureTier3)) { Source = this, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+        }
 
         /// <summary>
         /// Resets the panel to all tiers and empties both backpressure boxes.

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 
@@ -88,7 +89,12 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             }
         }
 
-        public StartingAirPanel() => InitializeComponent();
+        public StartingAirPanel()
+        {
+            InitializeComponent();
+            this.NumberOfStartsBox.SetBinding(Controls.NumericTextBox.NumericTextProperty, new Binding(nameof(NumberOfStarts)) { Source = this, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+            this.TotalInertiaBox.SetBinding(Controls.NumericTextBox.NumericTextProperty, new Binding(nameof(TotalInertia)) { Source = this, UpdateSourceTrigger = UpdateSourceTrigger.PropertyChanged });
+        }
 
         private AuxiliaryController panelController;
 

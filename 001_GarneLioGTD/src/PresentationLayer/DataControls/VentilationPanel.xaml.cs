@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Data;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using GarneLio.GTD.Common.Utils;
@@ -66,6 +67,8 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         public VentilationPanel()
         {
             InitializeComponent();
+            BoilerPowerBox.SetBinding(Controls.NumericTextBox.NumericTextProperty, new Binding(nameof(BoilerPower)) { Source = this });
+            AuxPowerBox.SetBinding(Controls.NumericTextBox.NumericTextProperty, new Binding(nameof(AuxPower)) { Source = this });
         }
 
         /// <summary>
