@@ -206,7 +206,7 @@ namespace GarneLio.GTD.PresentationLayer
 		}
 
 		private EspmOutputWindow(EngineManager engineManager)
-			: this(engineManager.EngineType, engineManager.ResultsController.GetModes(),
+			: this(engineManager.InputSelection.EngineType, engineManager.ResultsController.GetModes(),
 				   engineManager.ResultsController.GetConditionTypes().Select(condition => condition.ConditionType).ToList(),
 				   engineManager.ResultsController.GetTuning(), engineManager.InputSelection.Power.ValueInUnit, engineManager.InputSelection.Speed.ValueInUnit)
 		{

@@ -25,6 +25,7 @@ namespace GarneLio.GTD.PresentationLayer
 {
     #region Explicit references
     using ViewContainerType = TabViewContainer<IInterpreter>;
+    using EngineType = GarneLio.GTD.BusinessLayer.InteractionLogic.ProjectEngineType;
     #endregion
 
     /// <summary>
@@ -108,10 +109,8 @@ namespace GarneLio.GTD.PresentationLayer
         #region CanExecute
 
         /// <summary>
-        /// Every command but those acting on the selected project reports CanExecute true
-        /// unconditionally, so its Executed handler runs whenever it is invoked; those (print,
-        /// preferences, project preferences, turbocharger overview, ESPM and special output) wait
-        /// for a selected project.
+        /// Every command reports CanExecute true unconditionally, so each Executed handler runs
+        /// whenever its command is invoked.
         /// </summary>
         private void NewCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
@@ -149,7 +148,7 @@ namespace GarneLio.GTD.PresentationLayer
 
         private void PrintCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = applicationView.SelectedProjectView != null;
+            e.CanExecute = true;
         }
 
         private void ExitCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -159,12 +158,12 @@ namespace GarneLio.GTD.PresentationLayer
 
         private void PreferencesCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = applicationView.SelectedProjectView != null;
+            e.CanExecute = true;
         }
 
         private void ShowHintsCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
         {
-            e.CanExecute = applicationView.SelectedProjectView != null;
+            e.CanExecute = true;
         }
 
         private void AboutCommand_CanExecute(object sender, CanExecuteRoutedEventArgs e)
@@ -230,7 +229,7 @@ namespace GarneLio.GTD.PresentationLayer
                 // since file copy and read process takes only a short time, BackgroundWorker is not required 
                 // --> no freeze -> currently no progress bar for EXCEL export!
 
-                if (applicationManager.Projects[i].Template.EngineType != null)
+                if (applicationManager.Projects[i].Template.EngineType == EngineType.CE)
                 {
                     // ESPM Test Data
                     if (applicationManager.Projects[i].Template.IsScavengeAirCoolerInstalled && applicationManager.Projects[i].Template.GTDPhase == "Acceptance")
@@ -756,7 +755,7 @@ namespace GarneLio.GTD.PresentationLayer
                 // Each restored project takes four '|'-separated fields. Record k reads the
                 // component from field k*4+1 and the type from field k*4+3, so fields 0 and 2 of
                 // each record are skipped.
-                int divisions = compAndType.Count / 4;
+                int divisions = (compAndType.Count - 1) / 4;
                 for (int k = 0; k < divisions; k++)
                 {
                     string comp;
@@ -812,8 +811,11 @@ namespace GarneLio.GTD.PresentationLayer
 
             // Each project with a file is stored as four fields: its id, folder, name and file
             // name (read back by OnMainLoaded through PathTools.GetPathToXmlCertificateByMsn).
+            // An empty record of four fields closes the list, as OnMainLoaded reads one record
+            // fewer than the list holds.
             Settings.Default.ListProject = string.Join("|", applicationManager.Projects.Where(project => project.FilePath != null)
-                .Select(project => string.Join("|", project.ProjectId, Path.GetDirectoryName(project.FilePath), project.ShortendProjectName, Path.GetFileName(project.FilePath))));
+                .Select(project => string.Join("|", project.ProjectId, Path.GetDirectoryName(project.FilePath), project.ShortendProjectName, Path.GetFileName(project.FilePath)))
+                .Concat(new[] { "|||" }));
             Settings.Default.LastProject = applicationView.SelectedIndex;
 
 

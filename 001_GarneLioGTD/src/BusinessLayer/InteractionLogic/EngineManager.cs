@@ -80,7 +80,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 
         public string ProjectName => InputSelection.ProjectName;
 
-        public EngineType EngineType => InputSelection.EngineType;
+        /// <summary>The kind of engine of the project: always a combustion engine.</summary>
+        public ProjectEngineType EngineType => ProjectEngineType.CE;
 
         public bool IsScavengeAirCoolerInstalled => InputSelection.ScavengeAirCooler != null;
 

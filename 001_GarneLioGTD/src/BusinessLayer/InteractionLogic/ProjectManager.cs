@@ -148,7 +148,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 
         /// <summary>The engine type of the project, with the cylinders, piston rods and bores it offers.</summary>
         [XmlIgnore]
-        public EngineType Engine => Template?.EngineType;
+        public EngineType Engine => Template?.InputSelection.EngineType;
 
         /// <summary>True while any engine has not been computed since its last change.</summary>
         [XmlIgnore]
