@@ -231,6 +231,8 @@ namespace GarneLio.GTD.PresentationLayer
 
                 if (applicationManager.Projects[i].Template.EngineType == EngineType.CE)
                 {
+                    // Each project writes its workbooks to its own folder under the output location.
+                    string targetDirectory = Directory.CreateDirectory(Path.Combine(outputLocation, applicationManager.Projects[i].ShortendProjectName + "_" + applicationManager.Projects[i].ProjectId)).FullName;
                     // ESPM Test Data
                     if (applicationManager.Projects[i].Template.IsScavengeAirCoolerInstalled && applicationManager.Projects[i].Template.GTDPhase == "Acceptance")
                     {
@@ -239,7 +241,7 @@ namespace GarneLio.GTD.PresentationLayer
                             AppDomain.CurrentDomain.BaseDirectory,
                             AppConfig.General.ProjectTemplateFolderName,
                             "ESPM_Test_Data", ".xlsx");
-                        string sOutputFilename = applicationManager.Projects[i].Template.TargetDirectory + @"\ESPM_Test_Data.xlsx";
+                        string sOutputFilename = targetDirectory + @"\ESPM_Test_Data.xlsx";
                         Stream FileStream;
                         FileStream = File.Create(sOutputFilename);
                         FileStream file = File.OpenRead(sPath);
@@ -255,7 +257,7 @@ namespace GarneLio.GTD.PresentationLayer
                             AppDomain.CurrentDomain.BaseDirectory,
                             AppConfig.General.ProjectTemplateFolderName,
                             AppConfig.VirtualExport.TemplateFilename, AppConfig.General.ExcelExtensionName);
-                    string vsOutputFilename = applicationManager.Projects[i].Template.TargetDirectory + @"\" + AppConfig.VirtualExport.TemplateFilename + AppConfig.General.ExcelExtensionName;
+                    string vsOutputFilename = targetDirectory + @"\" + AppConfig.VirtualExport.TemplateFilename + AppConfig.General.ExcelExtensionName;
                     Stream vsOutputStream;
                     Stream vsFileStream;
                     vsOutputStream = File.Create(vsOutputFilename);
