@@ -660,6 +660,19 @@ namespace GarneLio.GTD.PresentationLayer.Views
         }
         #endregion
 
+        #region OnCloseButtonMouseDown
+
+        /// <summary>
+        /// The close control of a tab hands the tab to OnControlUnloaded, which removes it unless
+        /// the user cancels. It listens to the preview, as the tab itself handles the mouse down
+        /// that selects it.
+        /// </summary>
+        private void OnCloseButtonMouseDown(object sender, System.Windows.Input.MouseButtonEventArgs e)
+        {
+            OnControlUnloaded(sender, new CloseViewEventArgs(ContainerFromElement((DependencyObject)sender)));
+        }
+        #endregion
+
         #region OnControlUnselected
 
         /// <summary>
