@@ -282,7 +282,6 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
 
                                 ws.GetCell(row, 60).SetValueSafe(
                                     conversionService.ConvertDouble(OV.ScrShaftLoad, null));
-                                row++;
                             }
                         }
                     }
