@@ -127,6 +127,15 @@ namespace GarneLio.GTD.BusinessLayer.Common
         public EngineBestMatch EngineBestMatch => new EngineBestMatch(this);
 
         /// <summary>
+        /// Exhaust gas of the full-load references R1 and R3, filled by the computation
+        /// </summary>
+        [XmlIgnore]
+        public ReferenceExhaustGasData R1ExhaustGasData { get; set; }
+
+        [XmlIgnore]
+        public ReferenceExhaustGasData R3ExhaustGasData { get; set; }
+
+        /// <summary>
         /// Resulted engine power
         /// </summary>
         [XmlElement("Power")]

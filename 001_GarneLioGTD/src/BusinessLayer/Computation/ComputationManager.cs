@@ -30,13 +30,20 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		public Results Compute(IInputSelection inputSelection, RepositoryPool dataRepositoryPool)
 		{
-			// Reference performance data of every engine mode, at the loads of the shipped data.
+			// Reference performance data of every engine mode: the full-load references R1, R2 and
+			// R3 (none when R1 or R3 is missing), and the mode's data at the loads of the shipped
+			// data, moved to the selected rating by R1 and R3.
 			var referencePerformanceData = new Dictionary<EngineModeItem, List<PerformanceData>>();
 			foreach (EngineModeItem engineModeItem in inputSelection.Engine.ModeItems)
 			{
+				List<PerformanceData> references = ReferenceReader.GetReferencePerformanceData(inputSelection, dataRepositoryPool, engineModeItem, false);
+				if (references.Count == 0)
+					continue;
+				if (engineModeItem.Name == inputSelection.Engine.DimensioningMode)
+					ReferenceReader.SetReferenceExhaustGasData(inputSelection, references);
 				List<PerformanceData> loadData = ReferenceReader.GetPartLoadPerformanceData(inputSelection, dataRepositoryPool, engineModeItem);
 				if (loadData.Count > 0)
-					referencePerformanceData.Add(engineModeItem, loadData);
+					referencePerformanceData.Add(engineModeItem, ReferenceReader.ShiftToRating(loadData, references, inputSelection));
 			}
 			if (referencePerformanceData.Count == 0)
 				return null;

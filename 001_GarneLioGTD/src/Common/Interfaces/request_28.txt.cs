@@ -78,6 +78,13 @@ namespace GarneLio.GTD.Common.Interfaces
         EngineBestMatch EngineBestMatch { get; }
 
         /// <summary>
+        /// Exhaust gas of the full-load references R1 and R3, filled by the computation.
+        /// </summary>
+        ReferenceExhaustGasData R1ExhaustGasData { get; set; }
+
+        ReferenceExhaustGasData R3ExhaustGasData { get; set; }
+
+        /// <summary>
         /// Selected cylinder for the calculation.
         /// <para>In AmbientLimited: singleselction only possible, selected cylinder is fixed to current engine</para>
         /// <para>In AmbientFull: multiselection possible</para>

@@ -334,17 +334,17 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
         private List<double> CalculateTempLossBeforeBoiler(IInputSelection inputSelection, double admissionRate)
         {
             List<double> tempsAndEnthalpyAvail = new List<double>(2);
-            double r3ExGasTemp = ExhaustBeforeLp.Temperature - Constants.T0C;
+            double r3ExGasTemp = inputSelection.R3ExhaustGasData.ExhaustGasTemperature;
             double r3ExGasTempBoiler = StaticDataHandler.GetExhaustGasTemperature(inputSelection, Constants.BoilerExhaustTemperatureExtraCoords.Y, Constants.BoilerExhaustTemperatureExtraCoords.X);
             // Stores the same value the helper computes on the next line, in the public property.
-            EnthalpyAvail = ((ExhaustBeforeLp.SpecEnthalpy - Before.exhaustOut.SpecEnthalpy) * volumeGasBeforeBoiler * 0.000001) * admissionRate;
-            double enthalpyAvail = CalculateEnthalpyAvailable(ExhaustBeforeLp.SpecEnthalpy - Before.exhaustOut.SpecEnthalpy, admissionRate);
+            EnthalpyAvail = ((inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyExTCOutlet - inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyBoilerInlet) * volumeGasBeforeBoiler * 0.000001) * admissionRate;
+            double enthalpyAvail = CalculateEnthalpyAvailable(inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyExTCOutlet - inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyBoilerInlet, admissionRate);
             double effHeatExchBoiler = CalculateBoilerEfficiency(0.97, enthalpyAvail);
             // The divisor uses load, gas volume, heat capacity, efficiency and heatTransferFactor,
             // so any zero among them gives infinity or NaN.
-            double tempBeforeBoiler = (HeatExchangedLp + HeatExchangedHp) / (load * volumeGasBeforeBoiler * Before.exhaustOut.HeatCapacity * effHeatExchBoiler * heatTransferFactor);
-            // The loss is the temperature at the boiler point minus the exhaust temperature before
-            // the LP stage, plus the temperature from the heat balance.
+            double tempBeforeBoiler = (HeatExchangedLp + HeatExchangedHp) / (load * volumeGasBeforeBoiler * inputSelection.R1ExhaustGasData.ExhaustGasSpecificHeatCapacityEmulated * effHeatExchBoiler * heatTransferFactor);
+            // The loss is the R3 temperature at the boiler point minus the R3 exhaust temperature,
+            // plus the temperature from the heat balance.
             tempLossBeforeBoiler = (r3ExGasTempBoiler - r3ExGasTemp) + tempBeforeBoiler;
             double convEnthAvailToKw = enthalpyAvail / (load * volumeGasBeforeBoiler) / 1000;
             // The result order is fixed: the temperature loss first, then the available enthalpy
