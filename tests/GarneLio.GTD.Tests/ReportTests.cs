@@ -26,7 +26,8 @@ namespace GarneLio.GTD.Tests
     {
         private static readonly string Folder = Path.Combine(Path.GetTempPath(), "gtd_reports");
 
-        /// <summary>Results computed for the 6 cylinder engine 10 of the shipped data at 50, 75 and 100 % load.</summary>
+        /// <summary>Results computed for the 6 cylinder engine 10 of the shipped data at 50, 75 and 100 % load,
+        /// built by a yard, with its service point at 90 % and the oil at 45 degC before the engine.</summary>
         private static Results Compute()
         {
             var pool = RepositoryPool.Instance;
@@ -34,6 +35,9 @@ namespace GarneLio.GTD.Tests
             var selection = ComputationTests.Selection(pool);
             selection.Conditions.RemoveAt(1);
             selection.PartLoadCurve[1] = 75;
+            selection.Yard = "Harbour Yard 7";
+            selection.CsrValue = 90;
+            selection.LubricatingOilSystem.OilTemperatureBeforeEngine = 45;
             return new ComputationManager().Compute(selection, pool);
         }
 
@@ -74,11 +78,21 @@ namespace GarneLio.GTD.Tests
             Assert.Contains("(Engine data) Tj", pdfText);
             Assert.Contains(results.InputSelection.EngineName, pdfText);
             Assert.Contains(results.GeneralInformation.MepAtHundred.ToString(), pdfText);
+            // The load points' figures, the yard, the service point (90 % of 9900 kW) and the fuel tolerance.
+            var load100 = results.GetModeResult(EngineMode.Diesel, EngineMode.Diesel).ConditionResults[0].LoadResults.Single(load => load.Load == 100);
+            Assert.Contains("(" + load100.Power + ") Tj", pdfText);
+            Assert.Contains("(" + load100.BsfcTot + ") Tj", pdfText);
+            Assert.Contains("(Harbour Yard 7) Tj", pdfText);
+            Assert.Contains("(8910 kw) Tj", pdfText);
+            Assert.Contains("(+5.0 %) Tj", pdfText);
 
             var xml = Path.Combine(Folder, "Report.xml");
             creator.CreateXml(xml);
             var read = creator.Deserialize(xml);
             Assert.Equal(results.GeneralInformation.Bore.Value, read.GeneralInformation.Bore.Value, 9);
+            var readLoad100 = read.ThermoDynamicResults.RealEpd[0].PerfData4EngineMode[0].PerfData4AgeCondition[0].PerformanceData.Last();
+            Assert.Equal(load100.Power.Value, readLoad100.Power.Value, 6);
+            Assert.Equal(load100.BsfcTot.Value, readLoad100.Bsfc.Value, 15);
 
             var xlsx = Path.Combine(Folder, "Report.xlsx");
             creator.CreateXlsx(xlsx, false);
@@ -105,6 +119,9 @@ namespace GarneLio.GTD.Tests
             Assert.Contains(" Load 75 %", lines);
             Assert.Contains(lines, line => line.StartsWith("Power") && line.Contains("\t" + load75.Power.DisplayValue + "\t"));
             Assert.Equal("Espm Factory Settings", lines.Last());
+            Assert.Contains(lines, line => line.StartsWith("Power ") && line.EndsWith(" 8910kW"));
+            Assert.Contains(lines, line => line.StartsWith("Lube Oil Temperature ") && line.EndsWith(" 45.0°C"));
+            Assert.Contains(lines, line => line.StartsWith("Tolerances ") && line.EndsWith("SFOC 5.0%"));
         }
 
         [Fact]

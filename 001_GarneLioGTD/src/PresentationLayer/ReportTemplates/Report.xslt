@@ -31,15 +31,39 @@
             <fo:table-column column-width="110mm"/>
             <fo:table-body>
               <xsl:call-template name="row"><xsl:with-param name="label" select="'Project'"/><xsl:with-param name="value" select="$input/Project"/></xsl:call-template>
-              <xsl:call-template name="row"><xsl:with-param name="label" select="'Plant'"/><xsl:with-param name="value" select="$input/Plant"/></xsl:call-template>
+              <xsl:call-template name="row"><xsl:with-param name="label" select="'Yard'"/><xsl:with-param name="value" select="$input/Plant"/></xsl:call-template>
               <xsl:call-template name="row"><xsl:with-param name="label" select="'Owner'"/><xsl:with-param name="value" select="$input/Owner"/></xsl:call-template>
               <xsl:call-template name="row"><xsl:with-param name="label" select="'Engine'"/><xsl:with-param name="value" select="$input/EngineName"/></xsl:call-template>
               <xsl:call-template name="row"><xsl:with-param name="label" select="'Engine type'"/><xsl:with-param name="value" select="$input/EngineType"/></xsl:call-template>
               <xsl:call-template name="row"><xsl:with-param name="label" select="'Cylinders'"/><xsl:with-param name="value" select="$input/Cylinder"/></xsl:call-template>
               <xsl:call-template name="row"><xsl:with-param name="label" select="'Tuning'"/><xsl:with-param name="value" select="$input/TuningString"/></xsl:call-template>
               <xsl:call-template name="row"><xsl:with-param name="label" select="'Options'"/><xsl:with-param name="value" select="$input/OptionsString"/></xsl:call-template>
+              <xsl:call-template name="row"><xsl:with-param name="label" select="'Service power'"/><xsl:with-param name="value" select="$input/CsrPower"/></xsl:call-template>
+              <xsl:call-template name="row"><xsl:with-param name="label" select="'Service speed'"/><xsl:with-param name="value" select="$input/CsrSpeed"/></xsl:call-template>
+              <xsl:call-template name="row"><xsl:with-param name="label" select="'Lubricating oil temperature'"/><xsl:with-param name="value" select="$input/LubOilInletTempUpper"/></xsl:call-template>
+              <xsl:call-template name="row"><xsl:with-param name="label" select="'Cooling water temperature, low/high'"/><xsl:with-param name="value" select="concat($input/SWTemperatureLow, ' / ', $input/SWTemperatureUpper)"/></xsl:call-template>
+              <xsl:for-each select="$results/ThermoDynamicResults/Tolerances/Tolerance/Item">
+                <xsl:call-template name="row"><xsl:with-param name="label" select="concat('Tolerance ', @Range)"/><xsl:with-param name="value" select="concat(@Sign, .)"/></xsl:call-template>
+              </xsl:for-each>
             </fo:table-body>
           </fo:table>
+          <!-- The load points of each condition and mode, a column for each. -->
+          <xsl:for-each select="$results/ThermoDynamicResults/RealEpd/RealEpd/PerfData4EngineMode">
+            <xsl:variable name="loads" select="PerfData4AgeCondition/PerformanceData"/>
+            <fo:block font-weight="bold" space-after="2mm"><xsl:value-of select="concat(@Name, ' mode, ', ../@Condition, ' condition')"/></fo:block>
+            <fo:table space-after="4mm">
+              <fo:table-column column-width="50mm"/>
+              <xsl:for-each select="$loads"><fo:table-column column-width="25mm"/></xsl:for-each>
+              <fo:table-body>
+                <xsl:call-template name="figures"><xsl:with-param name="label" select="'Power'"/><xsl:with-param name="values" select="$loads/Power"/></xsl:call-template>
+                <xsl:call-template name="figures"><xsl:with-param name="label" select="'Speed'"/><xsl:with-param name="values" select="$loads/Speed"/></xsl:call-template>
+                <xsl:call-template name="figures"><xsl:with-param name="label" select="'Mean effective pressure'"/><xsl:with-param name="values" select="$loads/Bmep"/></xsl:call-template>
+                <xsl:call-template name="figures"><xsl:with-param name="label" select="'SFOC'"/><xsl:with-param name="values" select="$loads/Bsfc"/></xsl:call-template>
+                <xsl:call-template name="figures"><xsl:with-param name="label" select="'Exhaust gas flow'"/><xsl:with-param name="values" select="$loads/TurbFlow"/></xsl:call-template>
+                <xsl:call-template name="figures"><xsl:with-param name="label" select="'Exhaust gas temperature after turbine'"/><xsl:with-param name="values" select="$loads/Teat"/></xsl:call-template>
+              </fo:table-body>
+            </fo:table>
+          </xsl:for-each>
         </xsl:if>
         <xsl:variable name="values" select="$results/*[local-name() = current()/@Section]//*[@Value]"/>
         <xsl:if test="$values">
@@ -63,6 +87,17 @@
         </xsl:for-each>
       </fo:flow>
     </fo:page-sequence>
+  </xsl:template>
+
+  <xsl:template name="figures">
+    <xsl:param name="label"/>
+    <xsl:param name="values"/>
+    <fo:table-row>
+      <fo:table-cell padding="1pt"><fo:block><xsl:value-of select="$label"/></fo:block></fo:table-cell>
+      <xsl:for-each select="$values">
+        <fo:table-cell padding="1pt"><fo:block><xsl:value-of select="."/></fo:block></fo:table-cell>
+      </xsl:for-each>
+    </fo:table-row>
   </xsl:template>
 
   <xsl:template name="row">

@@ -158,7 +158,8 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 		#region Values of the text reports (TxtCreator)
 
 		// Heat loads and design temperatures of the coolers that the ESPM text report prints;
-		// unset they are 0, and the report leaves out the heat lines that are 0.
+		// unset they are 0, and the report leaves out the heat lines that are 0. The cooling water
+		// and lubricating oil temperatures are written to XML too, for the PDF report.
 
 		/// <summary>
 		/// The mode the engine is laid out in (DimensioningMode).
@@ -198,13 +199,9 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 		public ValueWithUnit JackCoolWater_LT_FW_Cooler { get; set; } = new ValueWithUnit();
 		[XmlIgnore]
 		public ValueWithUnit JackCoolWater_LT_FW_CoolerUpper { get; set; } = new ValueWithUnit();
-		[XmlIgnore]
 		public ValueWithUnit SWTemperatureLow { get; set; } = new ValueWithUnit();
-		[XmlIgnore]
 		public ValueWithUnit SWTemperatureUpper { get; set; } = new ValueWithUnit();
-		[XmlIgnore]
 		public ValueWithUnit LubOilInletTempLow { get; set; } = new ValueWithUnit();
-		[XmlIgnore]
 		public ValueWithUnit LubOilInletTempUpper { get; set; } = new ValueWithUnit();
 
 		[XmlIgnore]

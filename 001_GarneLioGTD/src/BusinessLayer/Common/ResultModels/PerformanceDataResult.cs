@@ -106,242 +106,242 @@ namespace GarneLio.GTD.BusinessLayer.Common.ResultModels
 
         public ValueWithUnitWithDisclaimer Power
         {
-            get => null;
-            set { }
+            get => _power;
+            set => _power = value;
         }
 
         public ValueWithUnitWithDisclaimer PowerKw
         {
-            get => null;
-            set { }
+            get => _powerKw;
+            set => _powerKw = value;
         }
 
         public ValueWithUnitWithDisclaimer Speed
         {
-            get => null;
-            set { }
+            get => _speed;
+            set => _speed = value;
         }
 
         public ValueWithUnitWithDisclaimer Bmep
         {
-            get => null;
-            set { }
+            get => _bmep;
+            set => _bmep = value;
         }
 
         public ValueWithUnitWithDisclaimer Mps
         {
-            get => null;
-            set { }
+            get => _mps;
+            set => _mps = value;
         }
 
         public ValueWithUnitWithDisclaimer Byp
         {
-            get => null;
-            set { }
+            get => _byp;
+            set => _byp = value;
         }
 
         public ValueWithUnitWithDisclaimer Bsfc
         {
-            get => null;
-            set { }
+            get => _bsfc;
+            set => _bsfc = value;
         }
 
         public ValueWithUnitWithDisclaimer Bspc
         {
-            get => null;
-            set { }
+            get => _bspc;
+            set => _bspc = value;
         }
 
         public ValueWithUnitWithDisclaimer BsfcP
         {
-            get => null;
-            set { }
+            get => _bsfcP;
+            set => _bsfcP = value;
         }
 
         public ValueWithUnitWithDisclaimer Bsgc
         {
-            get => null;
-            set { }
+            get => _bsgc;
+            set => _bsgc = value;
         }
 
         public ValueWithUnitWithDisclaimer Pexh
         {
-            get => null;
-            set { }
+            get => _pexh;
+            set => _pexh = value;
         }
 
         public ValueWithUnitWithDisclaimer PexhRel
         {
-            get => null;
-            set { }
+            get => _pexhRel;
+            set => _pexhRel = value;
         }
 
         public ValueWithUnitWithDisclaimer Bsef
         {
-            get => null;
-            set { }
+            get => _bsef;
+            set => _bsef = value;
         }
 
         public ValueWithUnitWithDisclaimer Teat
         {
-            get => null;
-            set { }
+            get => _teat;
+            set => _teat = value;
         }
 
         public ValueWithUnitWithDisclaimer Teatm
         {
-            get => null;
-            set { }
+            get => _teatm;
+            set => _teatm = value;
         }
 
         public ValueWithUnitWithDisclaimer BsecP
         {
-            get => null;
-            set { }
+            get => _bsecP;
+            set => _bsecP = value;
         }
 
         public ValueWithUnitWithDisclaimer TurbFlow
         {
-            get => null;
-            set { }
+            get => _turbFlow;
+            set => _turbFlow = value;
         }
 
         public ValueWithUnitWithDisclaimer EtaTc
         {
-            get => null;
-            set { }
+            get => _etaTc;
+            set => _etaTc = value;
         }
 
         public ValueWithUnitWithDisclaimer Tebb
         {
-            get => null;
-            set { }
+            get => _tebb;
+            set => _tebb = value;
         }
 
         public ValueWithUnitWithDisclaimer PowerTurbinePower
         {
-            get => null;
-            set { }
+            get => _powerTurbinePower;
+            set => _powerTurbinePower = value;
         }
 
         public ValueWithUnitWithDisclaimer SteamTurbinePower
         {
-            get => null;
-            set { }
+            get => _steamTurbinePower;
+            set => _steamTurbinePower = value;
         }
 
         public ValueWithUnitWithDisclaimer RecovKwe
         {
-            get => null;
-            set { }
+            get => _recovKwe;
+            set => _recovKwe = value;
         }
 
         public ValueWithUnitWithDisclaimer Recov
         {
-            get => null;
-            set { }
+            get => _recov;
+            set => _recov = value;
         }
 
         public ValueWithUnitWithDisclaimer Bsac
         {
-            get => null;
-            set { }
+            get => _bsac;
+            set => _bsac = value;
         }
 
         public ValueWithUnitWithDisclaimer Tebt
         {
-            get => null;
-            set { }
+            get => _tebt;
+            set => _tebt = value;
         }
 
         public ValueWithUnitWithDisclaimer Pscav
         {
-            get => null;
-            set { }
+            get => _pscav;
+            set => _pscav = value;
         }
 
         public ValueWithUnitWithDisclaimer SacLt
         {
-            get => null;
-            set { }
+            get => _sacLt;
+            set => _sacLt = value;
         }
 
         public ValueWithUnitWithDisclaimer Cylinder
         {
-            get => null;
-            set { }
+            get => _cylinder;
+            set => _cylinder = value;
         }
 
         public ValueWithUnitWithDisclaimer LubOil
         {
-            get => null;
-            set { }
+            get => _lubOil;
+            set => _lubOil = value;
         }
 
         public ValueWithUnitWithDisclaimer Radiation
         {
-            get => null;
-            set { }
+            get => _radiation;
+            set => _radiation = value;
         }
 
         public ValueWithUnitWithDisclaimer Spp
         {
-            get => null;
-            set { }
+            get => _spp;
+            set => _spp = value;
         }
 
         public ValueWithUnitWithDisclaimer Taac
         {
-            get => null;
-            set { }
+            get => _taac;
+            set => _taac = value;
         }
 
         public ValueWithUnitWithDisclaimer Tscav
         {
-            get => null;
-            set { }
+            get => _tscav;
+            set => _tscav = value;
         }
 
         public ValueWithUnitWithDisclaimer CompFlow
         {
-            get => null;
-            set { }
+            get => _compFlow;
+            set => _compFlow = value;
         }
 
         public ValueWithUnitWithDisclaimer EngAirFlow
         {
-            get => null;
-            set { }
+            get => _engAirFlow;
+            set => _engAirFlow = value;
         }
 
         public ValueWithUnitWithDisclaimer PscavRel
         {
-            get => null;
-            set { }
+            get => _pscavRel;
+            set => _pscavRel = value;
         }
 
         public ValueWithUnitWithDisclaimer CondWater
         {
-            get => null;
-            set { }
+            get => _condWater;
+            set => _condWater = value;
         }
 
         public ValueWithUnitWithDisclaimer Teae
         {
-            get => null;
-            set { }
+            get => _teae;
+            set => _teae = value;
         }
 
         public ValueWithUnitWithDisclaimer Steam
         {
-            get => null;
-            set { }
+            get => _steam;
+            set => _steam = value;
         }
 
         public ValueWithUnitWithDisclaimer Urea
         {
-            get => null;
-            set { }
+            get => _urea;
+            set => _urea = value;
         }
 
         public void Init4IsoPerformanceData()

@@ -156,12 +156,9 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
             List<ConditionResult> conditionResult = results.ModeResults.SelectMany(item => item.ConditionResults).Where(item => item.ConditionType.GetDescription() == condition).ToList();
             if (conditionResult.Count > 0)
             {
-                var loadResults = conditionResult[0].LoadResults;
-                foreach (var item in loadResults.Select(loadResult => RetrieveXValues(axis, loadResult)))
-                {
-                    foreach (var line in item)
-                        CheckY(line, axis);
-                }
+                // The axis is widened by the loads' values of its performance data.
+                foreach (LoadResult loadResult in conditionResult[0].LoadResults)
+                    CheckY(loadResult.GetValueInUnitByName(axis.PerformanceDataName), axis);
             }
         }
 
@@ -196,12 +193,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                 List<ConditionResult> conditionResult = modeResult[0].ConditionResults.Where(item => item.ConditionType.GetDescription() == condition).ToList();
                 if (conditionResult.Count > 0)
                 {
-                    var loadResults = conditionResult[0].LoadResults;
-                    foreach (var item in loadResults.Select(loadResult => RetrieveXValues(xAxis, loadResult)))
-                    {
-                        foreach (var line in item)
-                            CheckValue(line, LoadResult.GetPerformanceDataByName(xAxisScalingPerformanceDataName), ageCondition, xAxis);
-                    }
+                    foreach (LoadResult loadResult in conditionResult[0].LoadResults)
+                        CheckValue(loadResult.GetValueInUnitByName(xAxis.PerformanceDataName), LoadResult.GetPerformanceDataByName(xAxisScalingPerformanceDataName), ageCondition, xAxis);
                 }
             }
             else

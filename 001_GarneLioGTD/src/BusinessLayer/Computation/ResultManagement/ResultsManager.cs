@@ -1,11 +1,15 @@
+using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
+using GarneLio.GTD.BusinessLayer.Common.ResultModels.Display;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels.SimpleEntities;
 using GarneLio.GTD.Common.Constants;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Extensions;
 using GarneLio.GTD.Common.Interfaces;
 using GarneLio.GTD.Common.Units;
 using GarneLio.GTD.BusinessLayer.Computation.AncillarySystems;
@@ -47,6 +51,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
             Results.InputSelection = new InputSelection
             {
                 Project = inputSelection.ProjectName,
+                Plant = inputSelection.Yard,
                 Owner = inputSelection.Owner,
                 GtdVersion = inputSelection.ApplicationRelease,
                 EngineType = inputSelection.EngineType.Name,
@@ -57,13 +62,61 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                 DimensioningMode = inputSelection.Engine.DimensioningMode,
                 Options = inputSelection.Engine.Specification.ToList(),
                 OptionsString = string.Join(", ", inputSelection.Engine.Specification),
-                LhvMdo = Value(Constants.LhvMdo / 1000, UnitsOfMeasure.KjPerKg)
+                LhvMdo = Value(Constants.LhvMdo / 1000, UnitsOfMeasure.KjPerKg),
+                // The lubricating oil cooler is laid out for the coldest and the hottest cooling
+                // water of the conditions and the oil temperature before the engine.
+                SWTemperatureLow = new ValueWithUnit(inputSelection.Conditions.Min(condition => condition.WaterTempBeforeSac), UnitsOfMeasure.DegCelsius, 1),
+                SWTemperatureUpper = new ValueWithUnit(inputSelection.Conditions.Max(condition => condition.WaterTempBeforeSac), UnitsOfMeasure.DegCelsius, 1),
+                LubOilInletTempLow = new ValueWithUnit(Converter.ConvertToSi(UnitsOfMeasure.DegCelsius, inputSelection.LubricatingOilSystem.OilTemperatureBeforeEngine), UnitsOfMeasure.DegCelsius, 1),
+                LubOilInletTempUpper = new ValueWithUnit(Converter.ConvertToSi(UnitsOfMeasure.DegCelsius, inputSelection.LubricatingOilSystem.OilTemperatureBeforeEngine), UnitsOfMeasure.DegCelsius, 1)
             };
+            // The service point: the CSR [% of the selected rating] on the propeller curve
+            // (speed by the cube root of the load).
+            double csr = inputSelection.CsrValue / 100;
+            Results.ServiceConstraint.ServicePower = new ValueWithUnit(inputSelection.Power.Value * csr, UnitsOfMeasure.Kilowatt);
+            Results.ServiceConstraint.ServiceSpeed = new ValueWithUnit(inputSelection.Speed.Value * Math.Pow(csr, 1.0 / 3.0), UnitsOfMeasure.Rpm);
+            Results.InputSelection.CsrPower = new List<ValueWithUnit> { Results.ServiceConstraint.ServicePower };
+            Results.InputSelection.CsrSpeed = new List<ValueWithUnit> { Results.ServiceConstraint.ServiceSpeed };
         }
 
+        /// <summary>
+        /// The operating line of every mode for the result diagrams: the load points' fuel
+        /// consumption and exhaust gas temperature after the turbine over the engine power, in the
+        /// first condition. SetDisplayData fills in its curves and axes.
+        /// </summary>
         public void SetOperatingLines(IInputSelection inputSelection)
         {
-
+            Results.DisplayData = new DisplayData
+            {
+                CreateDate = DateTime.Now,
+                CreateDateStr = DateTime.Now.ToString("s"),
+                UserName = Environment.UserName,
+                Graphs = new Graphs
+                {
+                    Graphs4EngineMode = Results.ModeResults.Select(modeResult => new Graphs4EngineMode
+                    {
+                        ModeName = modeResult.ModeName,
+                        ModeBase = modeResult.ModeBase,
+                        ModeText = modeResult.ModeText,
+                        MultiXyDiagram = new MultiXyDiagram
+                        {
+                            EngineMode = modeResult.ModeName,
+                            ModeResults = Results.ModeResults,
+                            CurrentCondition = inputSelection.Conditions.First().ConditionType.GetDescription(),
+                            FirstXAxisPerformanceDataName = "Power",
+                            SecondXAxisPerformanceDataName = "Power",
+                            FirstYAxisPerformanceDataName = "BsfcTot",
+                            SecondYAxisPerformanceDataName = "Teat",
+                            TotalElements = inputSelection.PartLoadCurve.Count,
+                            DiagramParts = new List<DiagramPart>
+                            {
+                                new DiagramPart { AxisPerformanceName = "BsfcTot", Curve = new List<string> { "BsfcTot" }, AbsolutElements = inputSelection.PartLoadCurve.Count },
+                                new DiagramPart { AxisPerformanceName = "Teat", Curve = new List<string> { "Teat" }, AbsolutElements = inputSelection.PartLoadCurve.Count }
+                            }
+                        }
+                    }).ToList()
+                }
+            };
         }
 
         public void SetGeneralInformation(IInputSelection inputSelection, EngineSystem engineSystem)
@@ -189,10 +242,61 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
             loadResult.CondenseRatio = Result(engineSystem.CondenseRatio, UnitsOfMeasure.Ratio);
         }
 
+        /// <summary>
+        /// The diagrams' curves and axes (DisplayDataManager), the axes kept for the reports, and
+        /// the load points' figures of every condition and mode as the reports show them.
+        /// </summary>
         public void SetDisplayData()
         {
-            if (Results.DisplayData != null)
-                DisplayDataManager.SetDisplayData(Results);
+            if (Results.DisplayData == null)
+                return;
+            DisplayDataManager.SetDisplayData(Results);
+            foreach (Graphs4EngineMode graphs4EngineMode in Results.DisplayData)
+            {
+                MultiXyDiagram diagram = graphs4EngineMode.MultiXyDiagram;
+                diagram.AssignedAxes.ForEach(axis => { axis.Condition = diagram.CurrentCondition; axis.Elements = diagram.TotalElements; });
+                graphs4EngineMode.Graphs4AgeCondition = new List<Graphs4AgeCondition> { new Graphs4AgeCondition { Name = AgeCondition.None, Axis = diagram.AssignedAxes } };
+            }
+            ModeResult firstMode = Results.ModeResults.First();
+            Results.ThermoDynamicResults = new ThermoDynamicResults
+            {
+                Tolerances = firstMode.Tolerances,
+                RealEpd = firstMode.ConditionResults.Select(conditionResult => new RealEpd
+                {
+                    Condition = conditionResult.ConditionType,
+                    PerfData4EngineMode = Results.ModeResults.Select(modeResult => new PerfData4EngineMode
+                    {
+                        Name = modeResult.ModeName,
+                        IsRelevant = true,
+                        PerfData4AgeCondition = new List<PerfData4AgeCondition>
+                        {
+                            new PerfData4AgeCondition
+                            {
+                                Name = AgeCondition.None,
+                                Disclaimer = modeResult.Disclaimer,
+                                PerformanceData = modeResult.GetConditionResult(conditionResult.ConditionType).LoadResults.Where(load => load.Visible).Select(PerformanceDataOf).ToList()
+                            }
+                        }
+                    }).ToList()
+                }).ToList()
+            };
+        }
+
+        /// <summary>
+        /// The figures of a load point under the names of the reports' performance data; these
+        /// three figures are named otherwise in the load result.
+        /// </summary>
+        private static readonly Dictionary<string, string> LoadResultNames = new Dictionary<string, string>
+        {
+            { "Bsfc", "BsfcTot" }, { "Mps", "SpeedMeanPiston" }, { "PowerTurbinePower", "PowerPowerturbine" }
+        };
+
+        private static PerformanceDataResult PerformanceDataOf(LoadResult loadResult)
+        {
+            var performanceData = new PerformanceDataResult();
+            foreach (PropertyInfo property in typeof(PerformanceDataResult).GetProperties().Where(item => item.PropertyType == typeof(ValueWithUnitWithDisclaimer)))
+                property.SetValue(performanceData, loadResult.GetValueWithUnitByName(LoadResultNames.TryGetValue(property.Name, out string name) ? name : property.Name));
+            return performanceData;
         }
 
         public void SetDualFuelPowerLimitCharts(EngineSystem engineSystem)
@@ -221,6 +325,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                     }
                 }
             };
+            // The service point's tolerance is that of the fuel consumption.
+            Results.ServiceConstraint.TolerancePower = Results.GetModeResult(engineModeItem).Tolerances.ToleranceGroups[0].Items[0];
         }
 
         public void SetSacLayoutCriterias(IInputSelection inputSelection, EngineSystem engineSystem, string rating, bool show)
@@ -285,6 +391,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
             LoadResult load75 = conditionResult.LoadResults.FirstOrDefault(item => item.Load == 75 && item.Power != null);
             if (cmcr == null)
                 return;
+            ToleranceItem sfocTolerance = modeResult.Tolerances.ToleranceGroups[0].Items.First(item => item.Range == "BsfcTot");
             Results.EediCalculation = new EediCalculation
             {
                 Cmcrp = WithText(cmcr.Power.ValueInUnit, UnitsOfMeasure.Kilowatt, "CMCR power"),
@@ -292,7 +399,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                 PrimFuLhvRef = WithText(Constants.LhvMdo / 1000, UnitsOfMeasure.KjPerKg, "Lower heating value"),
                 BsfcCmcr = WithText(cmcr.BsfcTot.ValueInUnit, UnitsOfMeasure.GramPerKwH, "SFC at CMCR"),
                 Bsfc75Load = load75 == null ? null : WithText(load75.BsfcTot.ValueInUnit, UnitsOfMeasure.GramPerKwH, "SFC at 75 % load"),
-                Bsfc75LoadTol = load75 == null ? null : WithText(load75.BsfcTot.ValueInUnit * 1.05, UnitsOfMeasure.GramPerKwH, "SFC at 75 % load with tolerance")
+                Bsfc75LoadTol = load75 == null ? null : WithText(load75.BsfcTot.ValueInUnit * (1 + sfocTolerance.Value), UnitsOfMeasure.GramPerKwH, "SFC at 75 % load with tolerance")
             };
         }
 
