@@ -71,6 +71,21 @@ namespace GarneLio.GTD.Tests
             Assert.InRange(results.ExhaustGasSystem.PipeDiamA.ValueInUnit, 0.5, 2.0);
         }
 
+        [Fact]
+        public void ReferencesR1AndR3MoveTheLoadDataToTheSelectedRating()
+        {
+            var pool = RepositoryPool.Instance;
+            pool.LoadEngineDesignData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
+            InputSelection selection = Selection(pool);
+            // Rated at R3 (925 kW/cyl, 95 rpm): the full-load SFOC is R3's, 1.68 g/kWh below R1's, at every load.
+            selection.Power = new ValueWithUnit(6 * 925e3, UnitsOfMeasure.Kilowatt);
+            selection.Speed = new ValueWithUnit(95 / 60.0, UnitsOfMeasure.Rpm);
+            var results = new ComputationManager().Compute(selection, pool);
+
+            Assert.Equal(166.32, results.GetLoadResult(100, ConditionType.Iso, EngineMode.Diesel, EngineMode.Diesel).BsfcTot.ValueInUnit, 6);
+            Assert.Equal(167.2 - 1.68, results.GetLoadResult(50, ConditionType.Iso, EngineMode.Diesel, EngineMode.Diesel).BsfcTot.ValueInUnit, 6);
+        }
+
         private static PerformanceData Load(double load, double bsfc) =>
             new PerformanceData { Mode = EngineMode.Diesel, LoadPercentage = load, Bsfc = bsfc, Paac = load / 25, Power = load * 100 };
 

@@ -85,6 +85,8 @@ namespace GarneLio.GTD.Tests
             Assert.Contains("(Harbour Yard 7) Tj", pdfText);
             Assert.Contains("(8910 kw) Tj", pdfText);
             Assert.Contains("(+5.0 %) Tj", pdfText);
+            // The shop test diagrams number their axes by the display data: power up to 9900 kW.
+            Assert.Contains("(9900) Tj", pdfText);
 
             var xml = Path.Combine(Folder, "Report.xml");
             creator.CreateXml(xml);

@@ -2,13 +2,17 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.Globalization;
 using System.Linq;
+using System.Xml.Linq;
 using System.Xml.Serialization;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
+using GarneLio.GTD.BusinessLayer.Common.ResultModels.Display;
 using GarneLio.GTD.BusinessLayer.Reports.Xlsx;
 using GarneLio.GTD.Common.Constants;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.DataObjects.PropulsionPlant;
+using GarneLio.GTD.Common.Extensions;
 using GarneLio.GTD.Setting;
 
 using GarneLio.GTD.BusinessLayer.Common.DataModels.ResultModels;
@@ -213,6 +217,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports
             var creator = new PdfCreator(templates);
             // The pages show the values of the results, as the XML report holds them.
             creator.ResultsXml = Serialize(_results);
+            WriteShopTestPlots();
 
             #region Page 1
 
@@ -383,6 +388,37 @@ namespace GarneLio.GTD.BusinessLayer.Reports
 
             // Returns the requested path, not the value the export returned.
             return filePath;
+        }
+
+        /// <summary>
+        /// The data of the shop test diagrams (Diag1 power, Diag2 fuel consumption, Diag5 exhaust
+        /// gas temperature after the turbine, over the load) from the display data of the first
+        /// mode: its load points in the condition of its axes as a line, and the axes' ranges as
+        /// the numbers at the ends of the Y axis.
+        /// </summary>
+        private void WriteShopTestPlots()
+        {
+            Graphs4EngineMode graphs = _results.DisplayData?.Graphs?.Graphs4EngineMode?.FirstOrDefault();
+            if (graphs?.Graphs4AgeCondition == null)
+                return;
+            List<Axis> axes = graphs.Graphs4AgeCondition[0].Axis;
+            ConditionResult conditionResult = _results.GetModeResult(graphs.ModeName, graphs.ModeBase).ConditionResults.First(item => item.ConditionType.GetDescription() == axes[0].Condition);
+            List<LoadResult> loads = conditionResult.LoadResults.Where(item => item.Visible).OrderBy(item => item.Load).ToList();
+            foreach (var (diagram, name, unit) in new[] { ("Diag1", "Power", "kW"), ("Diag2", "BsfcTot", "g/kWh"), ("Diag5", "Teat", "K") })
+            {
+                Axis axis = axes.First(item => item.PerformanceName == name);
+                Func<double, string> y = value => (85 - (value - axis.Min) / (axis.Max - axis.Min) * 70).ToString("0.##", CultureInfo.InvariantCulture);
+                Func<double, double, string, XElement> text = (x, yPosition, value) => new XElement("text", new XAttribute("x", x), new XAttribute("y", yPosition), new XAttribute("text-anchor", "end"), value);
+                new XElement("data",
+                    new XElement("line", new XAttribute("x1", 20), new XAttribute("y1", 85), new XAttribute("x2", 150), new XAttribute("y2", 85), new XAttribute("stroke", "#000"), new XAttribute("stroke-width", 0.4)),
+                    new XElement("line", new XAttribute("x1", 20), new XAttribute("y1", 85), new XAttribute("x2", 20), new XAttribute("y2", 15), new XAttribute("stroke", "#000"), new XAttribute("stroke-width", 0.4)),
+                    new XElement("polyline", new XAttribute("fill", "none"), new XAttribute("stroke", "#036"), new XAttribute("stroke-width", 0.6),
+                        new XAttribute("points", string.Join(" ", loads.Select(load => (20 + load.Load * 1.3).ToString(CultureInfo.InvariantCulture) + "," + y(load.GetValueInUnitByName(name)))))),
+                    text(20, 89, "0"), text(150, 89, "100"), text(18, 86, axis.Min.ToString("0.#", CultureInfo.InvariantCulture)), text(18, 16, axis.Max.ToString("0.#", CultureInfo.InvariantCulture)),
+                    new XElement("text", new XAttribute("x", 85), new XAttribute("y", 94), new XAttribute("text-anchor", "middle"), "Engine load [%]"),
+                    new XElement("text", new XAttribute("x", 22), new XAttribute("y", 13), name + " [" + unit + "]"))
+                    .Save(GetSvgTemplatesPath() + Settings.Current.Path_Output_Report_Plots_Root + diagram + XMLConstants.XML_EXTENTION);
+            }
         }
 
         public void SetResults(Results res)
