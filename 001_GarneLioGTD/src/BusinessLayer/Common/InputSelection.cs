@@ -136,6 +136,12 @@ namespace GarneLio.GTD.BusinessLayer.Common
         public ReferenceExhaustGasData R3ExhaustGasData { get; set; }
 
         /// <summary>
+        /// The load point the computation is at, as a fraction of MDorMCR
+        /// </summary>
+        [XmlIgnore]
+        public MDorMCRLoad MDorMCRLoad { get; } = new MDorMCRLoad();
+
+        /// <summary>
         /// Resulted engine power
         /// </summary>
         [XmlElement("Power")]

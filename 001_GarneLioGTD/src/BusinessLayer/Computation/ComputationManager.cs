@@ -111,6 +111,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation
 		private static EngineSystem ComputeEngineSystem(IInputSelection inputSelection, EngineModeItem engineModeItem, List<PerformanceData> referenceData, AmbientCondition condition, double load)
 		{
 			PerformanceData performanceData = ReferenceReader.InterpolatePerformanceData(referenceData, load);
+			inputSelection.MDorMCRLoad.Load = load / 100;
 			var engineSystem = new EngineSystem(performanceData, inputSelection);
 			engineSystem.InitMode(performanceData, inputSelection, engineModeItem);
 			engineSystem.InitLoad(performanceData, inputSelection);

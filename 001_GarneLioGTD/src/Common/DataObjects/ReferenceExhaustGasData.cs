@@ -15,4 +15,12 @@ namespace GarneLio.GTD.Common.DataObjects
 
         public double ExhaustGasSpecificHeatCapacityEmulated { get; set; }
     }
+
+    /// <summary>
+    /// The load point the computation is at, as a fraction of MDorMCR (the selected rating).
+    /// </summary>
+    public class MDorMCRLoad
+    {
+        public double Load { get; set; }
+    }
 }

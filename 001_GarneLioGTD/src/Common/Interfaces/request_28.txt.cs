@@ -85,6 +85,11 @@ namespace GarneLio.GTD.Common.Interfaces
         ReferenceExhaustGasData R3ExhaustGasData { get; set; }
 
         /// <summary>
+        /// The load point the computation is at, as a fraction of MDorMCR.
+        /// </summary>
+        MDorMCRLoad MDorMCRLoad { get; }
+
+        /// <summary>
         /// Selected cylinder for the calculation.
         /// <para>In AmbientLimited: singleselction only possible, selected cylinder is fixed to current engine</para>
         /// <para>In AmbientFull: multiselection possible</para>

@@ -50,10 +50,6 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
         double heatTransferFactor;
         double sppCheck;
         bool lpIterationRequired;
-        /// <summary>
-        /// Load of the current load point as a fraction of MDorMCR, set by InitLoad.
-        /// </summary>
-        private double load;
         #endregion
         #region properties
         public StateGasLiquid Before { get { return before; } set { before = value; } }
@@ -159,7 +155,6 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             // InitLoad must run before Compute, which writes into After.
             Before = new StateGasLiquid(inputSelection, referencePerformanceData);
             Before2S = new StateGasLiquidLiquid(inputSelection, referencePerformanceData);
-            load = referencePerformanceData.LoadPercentage / 100.0;
 
             After = new StateGasGas(Before);
             After2S = new StateGasGasGas(Before2S);
@@ -342,11 +337,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             double effHeatExchBoiler = CalculateBoilerEfficiency(0.97, enthalpyAvail);
             // The divisor uses load, gas volume, heat capacity, efficiency and heatTransferFactor,
             // so any zero among them gives infinity or NaN.
-            double tempBeforeBoiler = (HeatExchangedLp + HeatExchangedHp) / (load * volumeGasBeforeBoiler * inputSelection.R1ExhaustGasData.ExhaustGasSpecificHeatCapacityEmulated * effHeatExchBoiler * heatTransferFactor);
+            double tempBeforeBoiler = (HeatExchangedLp + HeatExchangedHp) / (inputSelection.MDorMCRLoad.Load * volumeGasBeforeBoiler * inputSelection.R1ExhaustGasData.ExhaustGasSpecificHeatCapacityEmulated * effHeatExchBoiler * heatTransferFactor);
             // The loss is the R3 temperature at the boiler point minus the R3 exhaust temperature,
             // plus the temperature from the heat balance.
             tempLossBeforeBoiler = (r3ExGasTempBoiler - r3ExGasTemp) + tempBeforeBoiler;
-            double convEnthAvailToKw = enthalpyAvail / (load * volumeGasBeforeBoiler) / 1000;
+            double convEnthAvailToKw = enthalpyAvail / (inputSelection.MDorMCRLoad.Load * volumeGasBeforeBoiler) / 1000;
             // The result order is fixed: the temperature loss first, then the available enthalpy
             // converted to kW.
             tempsAndEnthalpyAvail.Add(tempLossBeforeBoiler);
