@@ -127,6 +127,21 @@ namespace GarneLio.GTD.BusinessLayer.Common
         public EngineBestMatch EngineBestMatch => new EngineBestMatch(this);
 
         /// <summary>
+        /// Exhaust gas of the full-load references R1 and R3, filled by the computation
+        /// </summary>
+        [XmlIgnore]
+        public ReferenceExhaustGasData R1ExhaustGasData { get; set; }
+
+        [XmlIgnore]
+        public ReferenceExhaustGasData R3ExhaustGasData { get; set; }
+
+        /// <summary>
+        /// The load point the computation is at, as a fraction of MDorMCR
+        /// </summary>
+        [XmlIgnore]
+        public MDorMCRLoad MDorMCRLoad { get; } = new MDorMCRLoad();
+
+        /// <summary>
         /// Resulted engine power
         /// </summary>
         [XmlElement("Power")]

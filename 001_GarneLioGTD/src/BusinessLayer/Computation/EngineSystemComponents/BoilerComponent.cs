@@ -50,10 +50,6 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
         double heatTransferFactor;
         double sppCheck;
         bool lpIterationRequired;
-        /// <summary>
-        /// Load of the current load point as a fraction of MDorMCR, set by InitLoad.
-        /// </summary>
-        private double load;
         #endregion
         #region properties
         public StateGasLiquid Before { get { return before; } set { before = value; } }
@@ -159,7 +155,6 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
             // InitLoad must run before Compute, which writes into After.
             Before = new StateGasLiquid(inputSelection, referencePerformanceData);
             Before2S = new StateGasLiquidLiquid(inputSelection, referencePerformanceData);
-            load = referencePerformanceData.LoadPercentage / 100.0;
 
             After = new StateGasGas(Before);
             After2S = new StateGasGasGas(Before2S);
@@ -334,19 +329,19 @@ namespace GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents
         private List<double> CalculateTempLossBeforeBoiler(IInputSelection inputSelection, double admissionRate)
         {
             List<double> tempsAndEnthalpyAvail = new List<double>(2);
-            double r3ExGasTemp = ExhaustBeforeLp.Temperature - Constants.T0C;
+            double r3ExGasTemp = inputSelection.R3ExhaustGasData.ExhaustGasTemperature;
             double r3ExGasTempBoiler = StaticDataHandler.GetExhaustGasTemperature(inputSelection, Constants.BoilerExhaustTemperatureExtraCoords.Y, Constants.BoilerExhaustTemperatureExtraCoords.X);
             // Stores the same value the helper computes on the next line, in the public property.
-            EnthalpyAvail = ((ExhaustBeforeLp.SpecEnthalpy - Before.exhaustOut.SpecEnthalpy) * volumeGasBeforeBoiler * 0.000001) * admissionRate;
-            double enthalpyAvail = CalculateEnthalpyAvailable(ExhaustBeforeLp.SpecEnthalpy - Before.exhaustOut.SpecEnthalpy, admissionRate);
+            EnthalpyAvail = ((inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyExTCOutlet - inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyBoilerInlet) * volumeGasBeforeBoiler * 0.000001) * admissionRate;
+            double enthalpyAvail = CalculateEnthalpyAvailable(inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyExTCOutlet - inputSelection.R1ExhaustGasData.ExhaustGasEnthalpyBoilerInlet, admissionRate);
             double effHeatExchBoiler = CalculateBoilerEfficiency(0.97, enthalpyAvail);
             // The divisor uses load, gas volume, heat capacity, efficiency and heatTransferFactor,
             // so any zero among them gives infinity or NaN.
-            double tempBeforeBoiler = (HeatExchangedLp + HeatExchangedHp) / (load * volumeGasBeforeBoiler * Before.exhaustOut.HeatCapacity * effHeatExchBoiler * heatTransferFactor);
-            // The loss is the temperature at the boiler point minus the exhaust temperature before
-            // the LP stage, plus the temperature from the heat balance.
+            double tempBeforeBoiler = (HeatExchangedLp + HeatExchangedHp) / (inputSelection.MDorMCRLoad.Load * volumeGasBeforeBoiler * inputSelection.R1ExhaustGasData.ExhaustGasSpecificHeatCapacityEmulated * effHeatExchBoiler * heatTransferFactor);
+            // The loss is the R3 temperature at the boiler point minus the R3 exhaust temperature,
+            // plus the temperature from the heat balance.
             tempLossBeforeBoiler = (r3ExGasTempBoiler - r3ExGasTemp) + tempBeforeBoiler;
-            double convEnthAvailToKw = enthalpyAvail / (load * volumeGasBeforeBoiler) / 1000;
+            double convEnthAvailToKw = enthalpyAvail / (inputSelection.MDorMCRLoad.Load * volumeGasBeforeBoiler) / 1000;
             // The result order is fixed: the temperature loss first, then the available enthalpy
             // converted to kW.
             tempsAndEnthalpyAvail.Add(tempLossBeforeBoiler);
