@@ -24,7 +24,7 @@ namespace GarneLio.GTD.Tests
     [Collection("Workbooks")]
     public class ReportTests
     {
-        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "gtd_reports");
+        private static readonly string Folder = Path.Combine(Path.GetTempPath(), "gtd_reports_" + Guid.NewGuid().ToString("N"));
 
         /// <summary>Results computed for the 6 cylinder engine 10 of the shipped data at 50, 75 and 100 % load,
         /// built by a yard, with its service point at 90 % and the oil at 45 degC before the engine.</summary>

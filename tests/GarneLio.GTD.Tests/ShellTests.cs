@@ -60,7 +60,7 @@ namespace GarneLio.GTD.Tests
             template.ConfigurationController.ChangeRatingPoint(120, 1400, true);
 
             // The steps of MainWindow.ExportAllToExcelCommand_Executed for one project.
-            var path = Path.Combine(Path.GetTempPath(), "gtd_virtual_sensors.xlsx");
+            var path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".xlsx");
             File.Copy(PathTools.BuildPath(AppDomain.CurrentDomain.BaseDirectory, AppConfig.General.ProjectTemplateFolderName,
                 AppConfig.VirtualExport.TemplateFilename, AppConfig.General.ExcelExtensionName), path, true);
             new XlsxHandler().ReadXlsxData(path, true);
