@@ -1,7 +1,6 @@
 namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
 {
     using GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents;
-    using GarneLio.GTD.Common.Enums;
     using GarneLio.GTD.Common.Interfaces;
 
     /// <summary>
@@ -15,7 +14,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
 
         public StartingAirSystem(IInputSelection inputSelection)
         {
-            NumberOfStarts = inputSelection.Engine.Specification.Contains(EngineSpecification.Cpp) ? Default.StartsNumberCpp : Default.StartsNumberStandard;
+            NumberOfStarts = inputSelection.StartingAirInfo.NumberOfStarts;
             Receiver = new Receiver(inputSelection);
             Compressor = new Compressor(inputSelection, Receiver);
         }

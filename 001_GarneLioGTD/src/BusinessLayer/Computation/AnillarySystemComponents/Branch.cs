@@ -1,6 +1,7 @@
 namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
 {
     using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTypes;
+    using GarneLio.GTD.Common.DataObjects;
     using GarneLio.GTD.Common.Enums;
 
     public class Receiver : System.ICloneable
@@ -12,15 +13,22 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
         /// </summary>
         protected Receiver() { }
         /// <summary>
-        /// Receiver volume [m3] for the number of starts, shared by the receivers.
+        /// Receiver volume [m3] for the project's starting air entries (number of starts, air
+        /// pressure, total inertia), shared by the receivers.
         /// </summary>
         public Receiver(GarneLio.GTD.Common.Interfaces.IInputSelection inputSelection)
         {
             Number = Default.StartingAirReceiverNumber;
-            double starts = inputSelection.Engine.Specification.Contains(EngineSpecification.Cpp) ? Default.StartsNumberCpp : Default.StartsNumberStandard;
-            Capacity = inputSelection.Cylinder.StartingAir.Volume30Bar * starts / Default.StartsNumberStandard / Number;
+            Capacity = Figures(inputSelection).AirReceiverCapacity / Number;
         }
-        public object Clone() => null;
+        public object Clone() => MemberwiseClone();
+
+        /// <summary>
+        /// The starting air figures of the project's entries on the starting air data of its
+        /// cylinder number.
+        /// </summary>
+        internal static StartingAirInfo Figures(GarneLio.GTD.Common.Interfaces.IInputSelection inputSelection) =>
+            new StartingAirInfo(inputSelection.Cylinder.StartingAir.WithEntries(inputSelection.StartingAirInfo), inputSelection.Engine.Specification);
     }
 
     public class SteamTurbine : System.ICloneable

@@ -29,10 +29,10 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
 
         public Compressor(IInputSelection inputSelection, Receiver airReceiver) 
         {
-            // The compressors fill the receivers from atmospheric to starting air pressure within
-            // one hour; capacity in free air [m3/h] per compressor.
+            // One compressor a receiver; capacity in free air [m3/h] per compressor, for the
+            // project's starting air entries.
             Number = airReceiver.Number;
-            Capacity = airReceiver.Capacity * airReceiver.Number * (Default.StartingAirPressure - 1) / Number;
+            Capacity = Receiver.Figures(inputSelection).AirCompressorCapacity / Number;
         }
         #endregion Constructor
 

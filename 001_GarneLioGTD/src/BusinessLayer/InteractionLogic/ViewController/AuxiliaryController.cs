@@ -24,6 +24,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         #region Field Definitions
 
         public readonly double BoilerAuxPowerFractionCmcr;
+        private StartingAir _startingAir;
         private readonly int _powerIndex;
         private double _shaftPower;
         private double _gasShaftPower;
@@ -403,17 +404,31 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
-        private StartingAirInfo CalculateStartingAirInfo(double maximumAirPressure, int numberOfStarts)
+        private StartingAirInfo CalculateStartingAirInfo()
         {
-            var startingAirInfo = InputSelection.StartingAirInfo;
-            // Any failure, including no cylinder or engine selected yet, is logged, and the caller
-            // then gets the current StartingAirInfo back.
+            var startingAirInfo = new StartingAirInfo(_startingAir, InputSelection.Engine.Specification);
+            // Any failure of the valve check below is logged. The caller then gets a
+            // StartingAirInfo whose PisMaxAirPressure and Result keep whatever the StartingAirInfo
+            // constructor set.
             try
             {
-                // The starting air data of the selected cylinder number, with the engine's
-                // specifications.
-                startingAirInfo = new StartingAirInfo(InputSelection.Cylinder.StartingAir, InputSelection.Engine.Specification, maximumAirPressure, numberOfStarts);
-                startingAirInfo.TotalInertia = InputSelection.StartingAirInfo.TotalInertia;
+                // Valves without a PIS maximum pressure count as 0, and 1.0 is added to the list
+                // so Max() never throws on an empty valve list. For example, valves of 25, null
+                // and 30 give 30, and no valves give 1.0, so the result is never below 1.0.
+                var maximumAirPressure = (from sav in _startingAir.StartingAirValvesEntity
+                                          let p = sav.PISMaxPressureValue?.Value ?? 0
+                                          select p).Concat(new[] { 1.0 }).Max();
+
+                var result = PowerCalculator.CalculateStartingAirTotalInertia(_startingAir.StartingAirValvesEntity,
+                    _startingAir.ReceiverVolume.Value,
+                    _startingAir.OutSidePressure.Value,
+                    _startingAir.OutSideTemperature.Value,
+                    maximumAirPressure);
+
+                // Both values are assigned only after the inertia calculation succeeds, so a
+                // failure never leaves one set without the other.
+                startingAirInfo.PisMaxAirPressure = maximumAirPressure;
+                startingAirInfo.Result = result;
             }
             catch (Exception exception)
             {
@@ -788,7 +803,12 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StartingAirTotalInertiaChanged(double totalInertia)
         {
-            InputSelection.StartingAirInfo.TotalInertia = (int)totalInertia;
+            // _startingAir is the starting air of the project's cylinder number with the project's
+            // entries so far. It is set outside any try, so without a cylinder this throws to the
+            // caller here.
+            _startingAir = InputSelection.Cylinder.StartingAir.WithEntries(InputSelection.StartingAirInfo);
+            _startingAir.TotalInertia.Value = totalInertia;
+            InputSelection.StartingAirInfo = CalculateStartingAirInfo();
             // Turbocharger, starting air and cooling views are refreshed in this order after every
             // starting-air input change.
             RefreshTurboCharger();
@@ -798,8 +818,10 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StartingAirMaximumAirPressureChanged(double maximumAirPressure)
         {
-            // This has the same refresh order as StartingAirTotalInertiaChanged.
-            InputSelection.StartingAirInfo = CalculateStartingAirInfo(maximumAirPressure, InputSelection.StartingAirInfo.NumberOfStarts);
+            // This has the same precondition and refresh order as StartingAirTotalInertiaChanged.
+            _startingAir = InputSelection.Cylinder.StartingAir.WithEntries(InputSelection.StartingAirInfo);
+            _startingAir.MaximumAirPressure.Value = maximumAirPressure;
+            InputSelection.StartingAirInfo = CalculateStartingAirInfo();
             RefreshTurboCharger();
             RefreshStartingAir();
             RefreshCoolingSystem();
@@ -807,8 +829,10 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StartingAirNumberOfStartsChanged(double numberOfStarts)
         {
-            // This has the same refresh order as StartingAirTotalInertiaChanged.
-            InputSelection.StartingAirInfo = CalculateStartingAirInfo(InputSelection.StartingAirInfo.MaxAirPressure, (int)numberOfStarts);
+            // This has the same precondition and refresh order as StartingAirTotalInertiaChanged.
+            _startingAir = InputSelection.Cylinder.StartingAir.WithEntries(InputSelection.StartingAirInfo);
+            _startingAir.NumberOfStarts.Value = numberOfStarts;
+            InputSelection.StartingAirInfo = CalculateStartingAirInfo();
             RefreshTurboCharger();
             RefreshStartingAir();
             RefreshCoolingSystem();

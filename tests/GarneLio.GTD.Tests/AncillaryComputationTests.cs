@@ -1,0 +1,49 @@
+using System;
+using System.IO;
+using System.Linq;
+using GarneLio.GTD.BusinessLayer.InteractionLogic;
+using GarneLio.GTD.Common.DataObjects;
+using GarneLio.GTD.Common.Enums;
+using Xunit;
+
+namespace GarneLio.GTD.Tests
+{
+    [Collection("EngineData")]
+    public class AncillaryComputationTests
+    {
+        /// <summary>A new project with the GL-48X, the engine type of at most 1700 kW/cyl, rated at 110 rpm and 1200 kW/cyl.</summary>
+        private static ProjectManager NewProject()
+        {
+            var applicationManager = new ApplicationManager();
+            applicationManager.LoadData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
+            var project = applicationManager.AddNewProject();
+            var selection = project.Template.SelectionController;
+            Assert.True(selection.ChangeSelectedItem(selection.ChangePowerFilter(1700).Single()));
+            project.Template.ConfigurationController.ChangeRatingPoint(110, 1200, true);
+            return project;
+        }
+
+        [Fact]
+        public void StartsAirPressureAndInertiaEnteredInTheAuxiliaryViewSizeReceiversAndCompressors()
+        {
+            var project = NewProject();
+            StartingAir data = project.Template.InputSelection.Cylinder.StartingAir;
+            var auxiliary = project.Template.AuxiliaryController;
+            auxiliary.StartingAirNumberOfStartsChanged(14);
+            auxiliary.StartingAirMaximumAirPressureChanged(25);
+            var startingAir = project.Template.ComputeAll().StartingAirSystem;
+            // Two receivers and compressors share the data's 25 bar figures for 12 starts.
+            Assert.Equal(14, startingAir.Nos.ValueInUnit, 9);
+            Assert.Equal(data.Volume25Bar * 14 / 12 / 2, startingAir.Ar.ValueInUnit, 6);
+            Assert.Equal(data.CompressurePower25Bar * 14 / 12 / 2, startingAir.Ac.ValueInUnit, 6);
+
+            // Twice the data's reference inertia (engine and shafting) needs twice the air.
+            auxiliary.StartingAirTotalInertiaChanged(2 * data.EngineInertia * (1 + data.RelativeShaftInertia));
+            Assert.Equal(data.Volume25Bar * 14 / 12, project.Template.ComputeAll().StartingAirSystem.Ar.ValueInUnit, 6);
+            // The starting valves take 30 bar at most; the receivers hold the air of 14 starts.
+            StartingAirInfo info = auxiliary.GetStartingAirInfo();
+            Assert.Equal(30, info.PisMaxAirPressure);
+            Assert.InRange(info.Result / (14 * info.TotalInertia), 1.0, 1.3);
+        }
+    }
+}
