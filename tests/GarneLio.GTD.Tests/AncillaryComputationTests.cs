@@ -4,6 +4,8 @@ using System.Linq;
 using GarneLio.GTD.BusinessLayer.InteractionLogic;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.DataAccessLayer;
+using GarneLio.GTD.DataAccessLayer.Repositories;
 using Xunit;
 
 namespace GarneLio.GTD.Tests
@@ -44,6 +46,29 @@ namespace GarneLio.GTD.Tests
             StartingAirInfo info = auxiliary.GetStartingAirInfo();
             Assert.Equal(30, info.PisMaxAirPressure);
             Assert.InRange(info.Result / (14 * info.TotalInertia), 1.0, 1.3);
+        }
+
+        [Fact]
+        public void SteamTurbinePowerOfAWhrEngineFollowsTheTurbineEfficiencies()
+        {
+            // The GL-48X2 has waste heat recovery; its project takes a steam turbine of the data, as a
+            // project file carries them.
+            var project = NewProject();
+            var input = project.Template.InputSelection;
+            input.Engine = RepositoryPool.Instance.GetDataRepository<EngineRepository>().GetAll().Single(engine => engine.Name == "GL-48X2");
+            SteamTurbine turbine = RepositoryPool.Instance.GetDataRepository<SteamTurbineRepository>().GetSteamTurbines(input.Engine.Name, input.Engine.Specification, input.Cylinder.Number).First();
+            input.WasteHeatRecoveryInfo.SteamTurbine = turbine;
+            double Power() => project.Template.ComputeAll().GetLoadResult(75, ConditionType.Iso, EngineMode.Diesel, EngineMode.Diesel).PowerPowerturbine.ValueInUnit;
+            double power = Power();
+            Assert.InRange(power, 10, 2000);
+
+            // Isentropic efficiencies 10 % lower at 50 % and 100 % load give 10 % less power at 75 %.
+            input.WasteHeatRecoveryInfo.SteamTurbine = new SteamTurbine
+            {
+                IsentropicEfficiencyLoad50 = turbine.IsentropicEfficiencyLoad50 * 0.9, IsentropicEfficiencyLoad100 = turbine.IsentropicEfficiencyLoad100 * 0.9,
+                MechanicalEfficiencyLoad50 = turbine.MechanicalEfficiencyLoad50, MechanicalEfficiencyLoad100 = turbine.MechanicalEfficiencyLoad100
+            };
+            Assert.Equal(0.9 * power, Power(), 6);
         }
     }
 }

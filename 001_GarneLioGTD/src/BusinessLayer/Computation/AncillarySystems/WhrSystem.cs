@@ -4,6 +4,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
     using GarneLio.GTD.BusinessLayer.Computation.EngineSystemComponents.StateTypes;
     using GarneLio.GTD.BusinessLayer.Common;
     using GarneLio.GTD.Common.Constants;
+    using GarneLio.GTD.Common.Enums;
     using GarneLio.GTD.Common.Interfaces;
 
     /// <summary>
@@ -26,11 +27,12 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
 
         private readonly GarneLio.GTD.Common.DataObjects.PowerTurbine powerTurbineData;
         private readonly AnillarySystemComponents.PowerTurbine powerTurbine;
-        private readonly bool steamTurbineIncluded;
+        private readonly AnillarySystemComponents.SteamTurbine steamTurbine;
 
         public WhrSystem(IInputSelection inputSelection)
         {
-            steamTurbineIncluded = inputSelection.WasteHeatRecoveryInfo.SteamTurbineIncluded && inputSelection.WasteHeatRecoveryInfo.SteamTurbine != null;
+            if (inputSelection.WasteHeatRecoveryInfo.SteamTurbineIncluded && inputSelection.WasteHeatRecoveryInfo.SteamTurbine != null)
+                steamTurbine = new AnillarySystemComponents.SteamTurbine(SteamTurbineType.LowPressure, inputSelection);
             if (inputSelection.WasteHeatRecoveryInfo.PowerTurbineIncluded && inputSelection.WasteHeatRecoveryInfo.PowerTurbine != null)
             {
                 powerTurbineData = inputSelection.WasteHeatRecoveryInfo.PowerTurbine;
@@ -60,8 +62,14 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AncillarySystems
                 PowerTurbineStackLoss = engineSystem.Byp.MassFlow * Constants.CpExh1 * (powerTurbine.After.Gas.Temperature - engineSystem.CurrentCondition.AirTemperatureBeforeBlower) / 1000.0;
                 PowerTurbineEfficiency = powerTurbine.IsentropicEfficiency * powerTurbine.MechanicalEfficiency * GlobalConstants.MePowerTurbineGearboxEfficiency;
             }
-            if (steamTurbineIncluded)
-                SteamTurbinePower = engineSystem.Boiler.SteamProduction * Default.SteamTurbineSpecificWork;
+            if (steamTurbine != null)
+            {
+                // The boiler's low pressure steam, at its production [kg/s], drives the turbine.
+                var steam = (Gas)engineSystem.Boiler.SteamAfterEvaporatorLp.Clone();
+                steam.ChangeMassFlow(engineSystem.Boiler.SteamProduction);
+                steamTurbine.Compute(steam, engineSystem.PartLoad);
+                SteamTurbinePower = steamTurbine.EffectivePower;
+            }
         }
     }
 }

@@ -42,10 +42,55 @@ namespace GarneLio.GTD.BusinessLayer.Computation.AnillarySystemComponents
         /// Private, so code outside the class can neither read nor change the turbine type.
         /// </summary>
         private SteamTurbineType Type { get; set; }
-        public SteamTurbine(GarneLio.GTD.Common.Enums.SteamTurbineType steamTurbineType) { }
-        public SteamTurbine(GarneLio.GTD.Common.Enums.SteamTurbineType steamTurbineType, GarneLio.GTD.Common.Interfaces.IInputSelection inputSelection) { }
-        public void Compute(GarneLio.GTD.BusinessLayer.Common.Gas inletGas, double load) { }
-        public object Clone() => null;
+        /// <summary>
+        /// The turbine data of the project; null leaves the efficiencies as they are set.
+        /// </summary>
+        private GarneLio.GTD.Common.DataObjects.SteamTurbine data;
+        /// <summary>Outlet pressure [Pa] of a low pressure turbine: the condenser's.</summary>
+        public const double CondenserPressure = 6500;
+        /// <summary>
+        /// A high pressure turbine expands to the boiler's low pressure steam, a low pressure
+        /// turbine to the condenser.
+        /// </summary>
+        public SteamTurbine(GarneLio.GTD.Common.Enums.SteamTurbineType steamTurbineType)
+        {
+            Type = steamTurbineType;
+            After = new StateGas(GasType.WetSteam);
+            After.Gas.ChangePressure(Type == SteamTurbineType.HighPressure ? EngineSystemComponents.BoilerComponent.SteamPressureLp : CondenserPressure);
+        }
+        public SteamTurbine(GarneLio.GTD.Common.Enums.SteamTurbineType steamTurbineType, GarneLio.GTD.Common.Interfaces.IInputSelection inputSelection) : this(steamTurbineType)
+        {
+            data = inputSelection.WasteHeatRecoveryInfo.SteamTurbine;
+            IsentropicEfficiency = data.IsentropicEfficiencyLoad100;
+            MechanicalEfficiency = data.MechanicalEfficiencyLoad100;
+        }
+        /// <summary>
+        /// The inlet steam (its mass flow [kg/s]) expands isentropically to the pressure of After,
+        /// less the isentropic efficiency, which with the mechanical efficiency the turbine data
+        /// give at 50 % and 100 % load (linear in the load [%] between and beyond); EffectivePower
+        /// [kW] is the shaft power after the mechanical losses.
+        /// </summary>
+        public void Compute(GarneLio.GTD.BusinessLayer.Common.Gas inletGas, double load)
+        {
+            if (data != null)
+            {
+                IsentropicEfficiency = data.IsentropicEfficiencyLoad50 + (data.IsentropicEfficiencyLoad100 - data.IsentropicEfficiencyLoad50) * (load - 50) / 50;
+                MechanicalEfficiency = data.MechanicalEfficiencyLoad50 + (data.MechanicalEfficiencyLoad100 - data.MechanicalEfficiencyLoad50) * (load - 50) / 50;
+            }
+            Before = new StateGas((GarneLio.GTD.BusinessLayer.Common.Gas)inletGas.Clone());
+            double kappa = inletGas.IsentropicCoefficient;
+            double isentropic = inletGas.Temperature * System.Math.Pow(After.Gas.Pressure / inletGas.Pressure, (kappa - 1) / kappa);
+            After.Gas.ChangeMassFlow(inletGas.MassFlow);
+            After.Gas.ChangeTemperature(inletGas.Temperature - IsentropicEfficiency * (inletGas.Temperature - isentropic));
+            EffectivePower = inletGas.MassFlow * (inletGas.SpecEnthalpy - After.Gas.SpecEnthalpy) / 1000.0 * MechanicalEfficiency;
+        }
+        public object Clone()
+        {
+            SteamTurbine steamTurbine = (SteamTurbine)MemberwiseClone();
+            steamTurbine.Before = (StateGas)Before?.Clone();
+            steamTurbine.After = (StateGas)After.Clone();
+            return steamTurbine;
+        }
     }
 
     public class Bypass : System.ICloneable
