@@ -35,7 +35,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         public AuxiliaryController(InputSelection inputSelection, RepositoryPool dataRepositoryPool)
             : base(inputSelection, dataRepositoryPool)
         {
-            // The boiler's auxiliary power is taken as 1 % of the CMCR power.
+            // The boiler's auxiliary power is taken as 1 % of the CMCR power: the value is in
+            // percent (the ventilation panel takes 0.01 of it and stores it as a percentage).
             BoilerAuxPowerFractionCmcr = 1.0;
         }
 
