@@ -1,7 +1,10 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using GarneLio.GTD.BusinessLayer.InteractionLogic;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 using Xunit;
@@ -11,16 +14,48 @@ namespace GarneLio.GTD.Tests
     [Collection("EngineData")]
     public class InteractionTests
     {
-        /// <summary>A new project with the GL-48X chosen from the engines of at most 1700 kW/cyl.</summary>
+        /// <summary>A new project, its controllers built as its tab builds them, with the GL-48X chosen from the engines of at most 1700 kW/cyl.</summary>
         private static ProjectManager NewProjectWithEngine(ApplicationManager applicationManager)
         {
             applicationManager.LoadData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
             var project = applicationManager.AddNewProject();
+            BuildTabControllers(project.Template);
             var selection = project.Template.SelectionController;
             var engines = selection.ChangePowerFilter(1700);
             Assert.Equal(new[] { "GL-48X" }, engines.Select(item => item.Name));
             Assert.True(selection.ChangeSelectedItem(engines[0]));
             return project;
+        }
+
+        /// <summary>The controllers in the order ProjectView builds them for a project's tab.</summary>
+        private static void BuildTabControllers(EngineManager engineManager)
+        {
+            Assert.NotNull(engineManager.SelectionController);
+            Assert.NotNull(engineManager.ConditionsController);
+            Assert.NotNull(engineManager.ConfigurationController);
+            Assert.NotNull(engineManager.AuxiliaryController);
+            Assert.NotNull(engineManager.ResultsController);
+        }
+
+        /// <summary>The Results step as ProjectView shows it: it computes when the controller needs it, here waited for.</summary>
+        private static void ShowResultsStep(ResultsController results)
+        {
+            if (!results.ComputationNeeded)
+                return;
+            using (var finished = new ManualResetEventSlim())
+            {
+                EventHandler<RunWorkerCompletedEventArgs> onFinished = (sender, args) => finished.Set();
+                results.ComputationFinished += onFinished;
+                results.StartComputationAsync();
+                Assert.True(finished.Wait(TimeSpan.FromMinutes(2)));
+                results.ComputationFinished -= onFinished;
+            }
+        }
+
+        /// <summary>The engine power [kW] at 100 % load in ISO conditions of the results.</summary>
+        private static double FullLoadPower(ResultsController results)
+        {
+            return results.Results.GetLoadResult(100, ConditionType.Iso, EngineMode.Diesel, EngineMode.Diesel).Power.ValueInUnit;
         }
 
         [Fact]
@@ -88,8 +123,16 @@ namespace GarneLio.GTD.Tests
             var opened = applicationManager.AddOpenedProject(project.FilePath);
             Assert.False(applicationManager.HasProjectLoadingError);
             Assert.Same(opened, applicationManager.Projects.Single());
+            // Its tab's controllers keep the saved configuration.
+            BuildTabControllers(opened.Template);
+            var configuration = opened.Template.ConfigurationController;
+            Assert.Equal(120, configuration.CurrentConfiguration.RatingPoint.Speed);
+            Assert.Equal(1400, configuration.CurrentConfiguration.RatingPoint.Power);
+            Assert.Equal(project.Template.ConfigurationController.GetCsr(), configuration.GetCsr(), 6);
             var input = opened.Template.InputSelection;
             Assert.Equal("GL-48X", input.EngineType.Name);
+            Assert.Equal(project.Template.InputSelection.CsrValue, input.CsrValue, 6);
+            Assert.Equal(project.Template.InputSelection.TurboCharger.Id, input.TurboCharger.Id);
             Assert.Equal(project.Template.InputSelection.Power.Value, input.Power.Value);
             Assert.Equal(project.Template.InputSelection.PartLoadCurve, input.PartLoadCurve);
             Assert.Equal(project.Template.InputSelection.Conditions.Count, input.Conditions.Count);
@@ -98,6 +141,37 @@ namespace GarneLio.GTD.Tests
 
             Assert.Null(applicationManager.AddOpenedProject(project.FilePath + ".missing"));
             Assert.True(applicationManager.HasProjectLoadingError);
+        }
+
+        [Fact]
+        public void RatingPointChangeMakesTheNextResultsStepComputeTheNewPower()
+        {
+            var project = NewProjectWithEngine(new ApplicationManager());
+            var results = project.Template.ResultsController;
+            ShowResultsStep(results);
+            Assert.Equal(5 * 1235, FullLoadPower(results), 6);
+
+            project.Template.ConfigurationController.ChangeRatingPoint(110, 1250, true);
+            ShowResultsStep(results);
+            Assert.Equal(5 * 1250, FullLoadPower(results), 6);
+        }
+
+        [Fact]
+        public void CalculateAllLeavesTheResultsWhereTheResultsStepReadsThem()
+        {
+            var applicationManager = new ApplicationManager();
+            var project = NewProjectWithEngine(applicationManager);
+            var results = project.Template.ResultsController;
+            var finished = false;
+            results.ComputationFinished += (sender, args) => finished = true;
+
+            // Calculate all (MainWindow) computes every project's engine.
+            foreach (var each in applicationManager.Projects)
+                each.Template.ComputeAll();
+            Assert.True(finished);
+            Assert.Equal(5 * 1235, FullLoadPower(results), 6);
+            Assert.False(results.ComputationNeeded);
+            Assert.Same(results.Results, project.Template.Results);
         }
     }
 }

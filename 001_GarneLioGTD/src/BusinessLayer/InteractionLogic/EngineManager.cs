@@ -50,7 +50,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         /// <summary>True once the engine is computed, until its input changes.</summary>
         public bool RunSimulationCompleted { get; private set; }
 
-        public Results Results { get; private set; }
+        /// <summary>The results of the last computation, kept by the results controller.</summary>
+        public Results Results => ResultsController.Results;
 
         public SelectionController SelectionController => _selectionController ?? (_selectionController = new SelectionController(InputSelection, _repositoryPool));
 
@@ -67,7 +68,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
                 if (_resultsController == null)
                 {
                     _resultsController = new ResultsController(InputSelection, _repositoryPool);
-                    _resultsController.ComputationFinished += (sender, args) => SetResults(_resultsController.Results);
+                    _resultsController.ComputationFinished += (sender, args) => RunSimulationCompleted = args.Error == null && args.Result != null;
                 }
 
                 return _resultsController;
@@ -109,12 +110,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         }
 
         /// <summary>
-        /// Computes the engine and keeps its results.
+        /// Computes the engine; its results controller keeps the results and tells its views.
         /// </summary>
         public Results ComputeAll()
         {
-            SetResults(ResultsController.StartComputation(InputSelection));
-            return Results;
+            return ResultsController.ComputeAndKeepResults();
         }
 
         /// <summary>
@@ -150,12 +150,6 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         private Results ComputedResults()
         {
             return RunSimulationCompleted ? Results : ComputeAll();
-        }
-
-        private void SetResults(Results results)
-        {
-            Results = results;
-            RunSimulationCompleted = results != null;
         }
 
         private ReportCreator CreateReportCreator()

@@ -54,13 +54,14 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
         public double ConstantSpeedRating { get; set; }
 
         /// <summary>
-        /// The standard part loads; setting them passes them on to every engine's input selection.
+        /// The part loads: the list of the project's engine (its input selection's, which the
+        /// conditions controller changes); setting them passes them on to every engine's input selection.
         /// </summary>
         [XmlArray("Partloads")]
         [XmlArrayItem("Partload")]
         public List<double> Partloads
         {
-            get { return _partloads; }
+            get { return Template?.InputSelection.PartLoadCurve ?? _partloads; }
             set
             {
                 _partloads = value;

@@ -339,6 +339,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             }
 
             InputSelection.PartLoadCurve.Sort();
+            InputSelection.RaiseEngineChangedEvent();
             return InputSelection.PartLoadCurve;
         }
 
@@ -356,6 +357,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             InputSelection.PartLoadCurve.Add(value);
             InputSelection.PartLoadCurve.Sort();
             OnCsrAdded(new PartloadChangedEventArgs(value));
+            InputSelection.RaiseEngineChangedEvent();
             return true;
         }
 
@@ -363,6 +365,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             List<double> partloads)
         {
             InputSelection.PartLoadCurve = partloads.Distinct().OrderBy(item => item).ToList();
+            // The same input change a condition change raises, so the results are computed anew.
+            InputSelection.RaiseEngineChangedEvent();
         }
 
         public void ChangeStandardPartloads(

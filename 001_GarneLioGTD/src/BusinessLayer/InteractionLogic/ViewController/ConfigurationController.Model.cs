@@ -28,13 +28,13 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 
         #region Constructors
 
-        /// <summary>Builds the configuration of the selected engine; without one, ResetToDefaultConfiguration builds it later</summary>
+        /// <summary>Builds the configuration of the selected engine, an opened project's from its input selection; without one, ResetToDefaultConfiguration builds it later</summary>
         public ConfigurationController(InputSelection inputSelection, RepositoryPool dataRepositoryPool)
             : base(inputSelection, dataRepositoryPool)
         {
             if (this.InputSelection.EngineType != null)
             {
-                this.ResetToDefaultConfiguration();
+                this.ResetToDefaultConfiguration(this.InputSelection.Power != null);
             }
 
             this.InputSelection.Changed += this.OnInputSelectionChanged;
@@ -60,8 +60,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 
         #region Functions
 
-        /// <summary>Builds the configuration of the selected engine type anew: tunings and options of its engines, a configuration for every cylinder number, cooling and lubricating oil systems</summary>
-        public void ResetToDefaultConfiguration()
+        /// <summary>Builds the configuration of the selected engine type anew: tunings and options of its engines, a configuration for every cylinder number, cooling and lubricating oil systems; with fromInputSelection, the rating point, CSR, turbocharger, cooler and systems the input selection holds</summary>
+        public void ResetToDefaultConfiguration(bool fromInputSelection = false)
         {
             this.engineType = new EngineTypeItem(this.InputSelection.EngineType);
             this.turboChargerRepository = this.RepositoryPool.GetDataRepository<TurboChargerRepository>();
@@ -88,7 +88,27 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             var cylinderNumber = cylinderNumbers.Contains(this.InputSelection.Cylinder?.Number ?? 0) ? this.InputSelection.Cylinder.Number : cylinderNumbers.First();
             this.currentConfiguration = this.tuningConfigurations[cylinderNumber];
             this.turboChargerItems = this.CreateTurboChargerItems(cylinderNumber);
+            if (fromInputSelection)
+            {
+                this.TakeInputSelection();
+            }
+
             this.ReinitializeCurrentConfiguration();
+        }
+
+        /// <summary>Takes the rating point, CSR, turbocharger, cooler and systems of the input selection (an opened project) into the current configuration; those the engine data no longer offers stay the default ones</summary>
+        private void TakeInputSelection()
+        {
+            var configuration = this.currentConfiguration;
+            configuration.RatingPoint = new RatingFieldPoint { Speed = this.InputSelection.Speed.ValueInUnit, Power = this.InputSelection.Power.ValueInUnit / configuration.Cylinders.First().Key };
+            configuration.Csr = this.InputSelection.CsrValue / 100;
+            var turboChargerItem = this.turboChargerItems.FirstOrDefault(item => item.Id == this.InputSelection.TurboCharger?.Id);
+            configuration[ConfigurationOption.TurboCharger] = turboChargerItem?.Configuration;
+            configuration[ConfigurationOption.ScavengeAirCooler] = turboChargerItem?.AvailableScavengeOptions.FirstOrDefault(item => item.Id == this.InputSelection.ScavengeAirCooler?.Id)?.Configuration;
+            var coolingSystem = this.liveCoolingSystemItems.FirstOrDefault(item => item.Id == this.InputSelection.CoolingSystem?.Id);
+            configuration[ConfigurationOption.CoolingSystem] = coolingSystem != null ? new OptionConfiguration(coolingSystem.Id, coolingSystem) : configuration[ConfigurationOption.CoolingSystem];
+            var lubricatingOilSystem = this.liveLosItems.FirstOrDefault(item => item.LubricatingOilSystem.Id == this.InputSelection.LubricatingOilSystem?.Id)?.LubricatingOilSystem;
+            configuration[ConfigurationOption.LubricatingOilSystem] = lubricatingOilSystem != null ? new OptionConfiguration(lubricatingOilSystem.Id, lubricatingOilSystem) : configuration[ConfigurationOption.LubricatingOilSystem];
         }
 
         /// <summary>Builds the configuration anew when another engine type was selected</summary>
@@ -151,7 +171,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             }).ToList();
         }
 
-        /// <summary>Writes the current configuration into the project's input selection: cylinder, engine variant, rating point, CSR, turbocharger, cooler and systems</summary>
+        /// <summary>Writes the current configuration into the project's input selection: cylinder, engine variant, rating point, CSR, turbocharger, cooler and systems; raises its Changed</summary>
         private void UpdateInputSelection()
         {
             var cylinderNumber = this.currentConfiguration.Cylinders.First().Key;
@@ -179,6 +199,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             this.InputSelection.ScavengeAirCooler = this.currentConfiguration[ConfigurationOption.ScavengeAirCooler]?.Item as ScavengeAirCooler ?? this.InputSelection.ScavengeAirCooler;
             this.InputSelection.CoolingSystem = this.currentConfiguration[ConfigurationOption.CoolingSystem]?.Item as CoolingSystem ?? this.InputSelection.CoolingSystem;
             this.InputSelection.LubricatingOilSystem = this.currentConfiguration[ConfigurationOption.LubricatingOilSystem]?.Item as LubricatingOilSystem ?? this.InputSelection.LubricatingOilSystem;
+            // The same input change a condition change raises, so the results are computed anew.
+            this.InputSelection.RaiseEngineChangedEvent();
         }
 
         /// <summary>The rating field of a configuration: the engine's points as the power curve of the CSR 1 line</summary>

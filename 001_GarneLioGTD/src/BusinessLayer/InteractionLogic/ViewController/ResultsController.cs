@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
+using System.Threading;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.Common.ResultModels;
 using GarneLio.GTD.BusinessLayer.Computation;
@@ -29,6 +30,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         /// Runs the asynchronous computation.
         /// </summary>
         private readonly BackgroundWorker _calculationExecutor;
+
+        /// <summary>
+        /// The context of the thread that built the controller; without one, the calling thread.
+        /// </summary>
+        private readonly SynchronizationContext _viewContext = SynchronizationContext.Current ?? new SynchronizationContext();
 
         public ResultsController(InputSelection inputSelection, RepositoryPool dataRepositoryPool)
             : base(inputSelection, dataRepositoryPool)
@@ -122,6 +128,18 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             // The input selection is handed to the worker as its argument; the result is stored in
             // the completed handler, not here.
             _calculationExecutor.RunWorkerAsync(InputSelection);
+        }
+
+        /// <summary>
+        /// Computes synchronously and finishes as the asynchronous computation does (Calculate all):
+        /// the results are kept and ComputationFinished is raised on the thread that built the
+        /// controller, the views' thread.
+        /// </summary>
+        public Results ComputeAndKeepResults()
+        {
+            var results = StartComputation();
+            _viewContext.Send(state => CalculationExecutorOnRunWorkerCompleted(this, new RunWorkerCompletedEventArgs(results, null, false)), null);
+            return results;
         }
 
         /// <summary>
