@@ -29,6 +29,11 @@ namespace GarneLio.GTD.BusinessLayer.Common
         private AmbientCondition iso25Condition;
 
         /// <summary>
+        /// Backing fields of the project preferences ProjectName, Owner and Yard
+        /// </summary>
+        private string projectName, owner, yard;
+
+        /// <summary>
         /// ApplicationRelease used for the project
         /// </summary>
         [XmlAttribute("ApplicationRelease")]
@@ -41,20 +46,32 @@ namespace GarneLio.GTD.BusinessLayer.Common
         public string ApplicationReleaseDate { get; set; }
 
         /// <summary>
-        /// Value about the name of the Project
+        /// Value about the name of the Project; setting it raises ProjectPreferencesChanged
         /// </summary>
         [XmlAttribute("ProjectName")]
-        public string ProjectName { get; set; }
+        public string ProjectName
+        {
+            get { return this.projectName; }
+            set { this.projectName = value; this.OnProjectPreferencesChanged(EventArgs.Empty); }
+        }
 
         /// <summary>
-        /// Value about the name of the Owner
+        /// Value about the name of the Owner; setting it raises ProjectPreferencesChanged
         /// </summary>
-        public string Owner { get; set; }
+        public string Owner
+        {
+            get { return this.owner; }
+            set { this.owner = value; this.OnProjectPreferencesChanged(EventArgs.Empty); }
+        }
 
         /// <summary>
-        /// Value about the name of the Yard
+        /// Value about the name of the Yard; setting it raises ProjectPreferencesChanged
         /// </summary>
-        public string Yard { get; set; }
+        public string Yard
+        {
+            get { return this.yard; }
+            set { this.yard = value; this.OnProjectPreferencesChanged(EventArgs.Empty); }
+        }
 
         /// <summary>
         /// Catch all string to add extra info to ouput docs as required by customer

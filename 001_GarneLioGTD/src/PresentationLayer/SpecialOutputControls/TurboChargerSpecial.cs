@@ -44,9 +44,12 @@ namespace GarneLio.GTD.PresentationLayer.SpecialOutputControls
         /// </summary>
         private void TurboChargerSelectionBox_SelectionChanged(object sender, SelectionChangedEventArgs e)
         {
-            // The chosen turbocharger becomes the project's.
-            if (InputSelection != null && ComboBoxInputBox.SelectedItem is TurboCharger turboCharger && TcIdIsValid(turboCharger))
+            // Another turbocharger chosen becomes the project's, an input change as a condition's.
+            if (InputSelection != null && ComboBoxInputBox.SelectedItem is TurboCharger turboCharger && TcIdIsValid(turboCharger) && turboCharger != InputSelection.TurboCharger)
+            {
                 InputSelection.TurboCharger = turboCharger;
+                InputSelection.RaiseEngineChangedEvent();
+            }
         }
 
         private void ScavengeAirCoolerSelectionBox_SelectionChanged(object sender, SelectionChangedEventArgs e)

@@ -25,10 +25,18 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         }
 
         /// <summary>
-        /// Recomputes the display data (diagrams) of results already computed.
+        /// Takes the project's current names into results already computed and recomputes their
+        /// display data (diagrams); without results there is nothing to display.
         /// </summary>
         public Results StartDisplayResultCalculation(Results results)
         {
+            if (results == null)
+            {
+                return null;
+            }
+
+            results.InputSelection.Project = this.inputSelection.ProjectName;
+            results.InputSelection.Owner = this.inputSelection.Owner;
             new Computation.ResultManagement.ResultsManager(results).SetDisplayData();
             return results;
         }
