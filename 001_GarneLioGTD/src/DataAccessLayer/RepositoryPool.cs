@@ -63,39 +63,67 @@ namespace GarneLio.GTD.DataAccessLayer
     }
 
     /// <summary>
-    /// Loads all repositories.
+    /// Loads all repositories, reporting the progress after each (LoadDataProgressChanged).
     /// </summary>
     /// <param name="xmlDirectoryPath"></param>
     public void LoadRepositories(string xmlDirectoryPath = null)
     {
       var engineTypeRepository = GetEngineTypeRepository(xmlDirectoryPath);
+      ReportLoadProgress();
       var engineRepository = GetEngineRepository(engineTypeRepository, xmlDirectoryPath);
+      ReportLoadProgress();
 
       LoadTestBedConfigurationData(engineRepository, xmlDirectoryPath);
+      ReportLoadProgress();
       LoadFuelValvesTestData(engineRepository, xmlDirectoryPath);
+      ReportLoadProgress();
 
       LoadIndividualDataRepositories(xmlDirectoryPath);
+      ReportLoadProgress();
 
       var engineCylinderRepository = GetEngineCylinderRepository(engineRepository, xmlDirectoryPath);
+      ReportLoadProgress();
       LoadCylinderDataRepositories(engineCylinderRepository, xmlDirectoryPath);
+      ReportLoadProgress();
       LoadMainBearingTemperatureMeasurementRepository(engineRepository, xmlDirectoryPath);
+      ReportLoadProgress();
       LoadReactionRodTemperatureMeasurementRepository(engineRepository, xmlDirectoryPath);
+      ReportLoadProgress();
 
       LoadScavengeAirCoolerDesignSelectionData(engineCylinderRepository, xmlDirectoryPath);
+      ReportLoadProgress();
       LoadTurboChargerDesignSelectionData(engineCylinderRepository, xmlDirectoryPath);
+      ReportLoadProgress();
       LoadAuxiliaryBlowerDesignSelectionData(engineCylinderRepository, xmlDirectoryPath);
+      ReportLoadProgress();
 
       LoadDesignData<TurboChargerRepository>(xmlDirectoryPath);
+      ReportLoadProgress();
       LoadDesignData<ScavengeAirCoolerRepository>(xmlDirectoryPath);
+      ReportLoadProgress();
       GetDataRepository<TurboChargerFieldRepository>().LoadData(engineCylinderRepository, xmlDirectoryPath);
+      ReportLoadProgress();
       LoadDesignData<RestrictedAreaRepository>(xmlDirectoryPath);
+      ReportLoadProgress();
       LoadDesignData<R1PerformanceDataRepository>(xmlDirectoryPath);
+      ReportLoadProgress();
       LoadDesignData<SteamTurbineRepository>(xmlDirectoryPath);
+      ReportLoadProgress();
       LoadDesignData<PowerTurbineRepository>(xmlDirectoryPath);
+      ReportLoadProgress();
       LoadDesignData<LoadReferencesRepository>(xmlDirectoryPath);
+      ReportLoadProgress();
 
       RepositoriesSuccessfullyLoaded = _repositories.Any()
           && _repositories.Values.All(repository => repository.DataSuccessfullyLoaded);
+    }
+
+    /// <summary>
+    /// Reports the share of the repositories loaded so far [%] through LoadDataProgressChanged.
+    /// </summary>
+    private void ReportLoadProgress()
+    {
+      OnLoadDataProgressChanged(new ProgressChangedEventArgs(100 * _repositories.Values.Count(repository => repository.DataSuccessfullyLoaded) / _repositories.Count, null));
     }
 
     /// <summary>

@@ -169,9 +169,12 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
             worker.WorkerReportsProgress = true;
             worker.DoWork += (sender, args) =>
             {
-                // args is passed through so the loader can report progress and a result through
-                // this worker.
+                // args is passed through so the loader can report a result through this worker;
+                // the progress the pool reports for each repository goes through it too.
+                EventHandler<ProgressChangedEventArgs> reportProgress = (pool, progress) => worker.ReportProgress(progress.ProgressPercentage);
+                _repositoryPool.LoadDataProgressChanged += reportProgress;
                 _repositoryPool.LoadEngineDesignData(args);
+                _repositoryPool.LoadDataProgressChanged -= reportProgress;
             };
 
             worker.RunWorkerCompleted += Loaded;
