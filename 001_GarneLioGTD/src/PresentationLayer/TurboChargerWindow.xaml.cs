@@ -2,10 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows;
 using GarneLio.GTD.BusinessLayer.Common;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.DataObjects;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
+using GarneLio.GTD.Common.DataObjects;
 
 namespace GarneLio.GTD.PresentationLayer
 {
@@ -38,11 +40,16 @@ namespace GarneLio.GTD.PresentationLayer
 
         /// <summary>
         /// Shows the turbocharger fields of the configuration. Their points, in percent, are drawn
-        /// on the 400 x 400 canvas with the y axis pointing up.
+        /// on the 400 x 400 canvas with the y axis pointing up; behind them the configuration's
+        /// rating field, in percent of the fields' greatest speed and (engine) power alike.
         /// </summary>
         public TurboChargerWindow(ConfigurationController configurationController) : this()
         {
-            UpdateTurboChargerFields(configurationController.TurboChargerItems, new System.Windows.Media.PathGeometry(), 0, 400, 400, -400);
+            var field = configurationController.TurboChargerItems.Select(item => item.TurboChargerField).OfType<TurboChargerField>().First();
+            var cylinders = configurationController.CurrentConfiguration.Cylinders.First().Key;
+            var corners = configurationController.GetRatingField(configurationController.CurrentConfiguration).Select(item => new Point(item.Speed / field.MaxSpeed * 400, 400 - (item.Power * cylinders / field.MaxPower * 400))).ToList();
+            var ratingField = new System.Windows.Media.PathGeometry(new[] { new System.Windows.Media.PathFigure(corners.First(), corners.Skip(1).Select(corner => new System.Windows.Media.LineSegment(corner, true)), true) });
+            UpdateTurboChargerFields(configurationController.TurboChargerItems, ratingField, 0, 400, 400, -400);
         }
 
         /// <summary>

@@ -203,8 +203,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             this.InputSelection.RaiseEngineChangedEvent();
         }
 
-        /// <summary>The rating field of a configuration: the engine's points as the power curve of the CSR 1 line</summary>
-        private List<IRatingFieldPoint> GetRatingField(ConfigurationItem configuration)
+        /// <summary>The rating field of a configuration: the engine's points as the power curve of the CSR 1 line (the views draw it)</summary>
+        public List<IRatingFieldPoint> GetRatingField(ConfigurationItem configuration)
         {
             return configuration.Engine.Point.Select(this.ToRatingFieldPoint).Select(item =>
             {

@@ -1,9 +1,14 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
 using System.Windows.Controls;
+using System.Windows.Media;
+using System.Windows.Shapes;
 using GarneLio.GTD.PresentationLayer.DataControls;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Common.Interfaces;
 using ColumnDefinition = System.Windows.Controls.ColumnDefinition;
 using UserControl = System.Windows.Controls.UserControl;
 
@@ -32,7 +37,9 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             _configurationController = configurationController;
 
             _configurationController.CylinderChanged += (sender, e) => CylinderPanel.ChangeCylinderItems(e.CylidnerItems);
-            _configurationController.RatingFieldChanged += (sender, e) => RatingField.DataContext = e.RatingField;
+            // The controller names the rating field it changed to; the view draws the configuration's.
+            _configurationController.RatingFieldChanged += (sender, e) => RatingField.DataContext = e.RatingField ?? _configurationController.GetRatingField(_configurationController.CurrentConfiguration);
+            _configurationController.ShowRestrictedAreas += (sender, e) => ShowRestrictedAreas(e.RestrictedAreas);
             CmcrInputBoxControl.CmcrChanged += (sender, e) => _configurationController.ChangeRatingPoint(e.RatingPoint.X, e.RatingPoint.Y, true);
             CsrInputBoxControl.CsrChanged += (sender, e) => _configurationController.ChangeCsr(CsrInputBoxControl.CsrValue);
             _configurationController.TuningsChanged += (sender, e) => TuningPanel.ChangeTunings(e.SpecificationItems);
@@ -113,6 +120,21 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         {
             LubricatingOilSystemPanel.ItemsSource = e.LubricatingOilSystems;
             LubricatingOilSystemPanel.SelectedItem = e.SelectedLubricatingOilSystems;
+        }
+
+        /// <summary>
+        /// Draws the restricted areas over the rating field, scaled as the rating field scales the
+        /// configuration's points (speed across, power upwards); the areas drawn before go.
+        /// </summary>
+        private void ShowRestrictedAreas(List<List<IRatingFieldPoint>> restrictedAreas)
+        {
+            var canvas = (Canvas)RatingField.Outline.Parent;
+            canvas.Children.RemoveRange(1, canvas.Children.Count - 1);
+            var points = _configurationController.GetRatingField(_configurationController.CurrentConfiguration);
+            double minSpeed = points.Min(item => item.Speed), speedRange = points.Max(item => item.Speed) - minSpeed;
+            double minPower = points.Min(item => item.Power), powerRange = points.Max(item => item.Power) - minPower;
+            foreach (var area in restrictedAreas)
+                canvas.Children.Add(new Polygon { Fill = Brushes.LightGray, Points = new PointCollection(area.Select(item => new Point((item.Speed - minSpeed) / speedRange * RatingField.Width, RatingField.Height - (item.Power - minPower) / powerRange * RatingField.Height))) });
         }
 
         /// <summary>
