@@ -7,6 +7,7 @@ using GarneLio.GTD.BusinessLayer.InteractionLogic;
 using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Tools.PathHandling;
 using Xunit;
 
 namespace GarneLio.GTD.Tests
@@ -120,7 +121,8 @@ namespace GarneLio.GTD.Tests
             Assert.True(applicationManager.RemoveProject(0));
             Assert.Empty(applicationManager.Projects);
 
-            var opened = applicationManager.AddOpenedProject(project.FilePath);
+            // Opened as the menu Open does: the chosen file's certificate, then the project.
+            var opened = applicationManager.AddOpenedProject(PathTools.GetXmlCertificate(project.FilePath));
             Assert.False(applicationManager.HasProjectLoadingError);
             Assert.Same(opened, applicationManager.Projects.Single());
             // Its tab's controllers keep the saved configuration.
