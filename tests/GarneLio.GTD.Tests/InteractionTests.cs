@@ -111,7 +111,8 @@ namespace GarneLio.GTD.Tests
         {
             var applicationManager = new ApplicationManager();
             var project = NewProjectWithEngine(applicationManager);
-            project.Template.ConfigurationController.ChangeRatingPoint(120, 1400, true);
+            // 124 rpm does not come back exactly from its SI value (1/60 rps).
+            project.Template.ConfigurationController.ChangeRatingPoint(124, 1400, true);
             project.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".gtd");
             Assert.True(applicationManager.HasUnsavedChanges(project.ProjectId));
             applicationManager.SaveProject(project, true);
@@ -128,7 +129,7 @@ namespace GarneLio.GTD.Tests
             // Its tab's controllers keep the saved configuration.
             BuildTabControllers(opened.Template);
             var configuration = opened.Template.ConfigurationController;
-            Assert.Equal(120, configuration.CurrentConfiguration.RatingPoint.Speed);
+            Assert.Equal(124, configuration.CurrentConfiguration.RatingPoint.Speed);
             Assert.Equal(1400, configuration.CurrentConfiguration.RatingPoint.Power);
             Assert.Equal(project.Template.ConfigurationController.GetCsr(), configuration.GetCsr(), 6);
             var input = opened.Template.InputSelection;

@@ -100,7 +100,8 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         private void TakeInputSelection()
         {
             var configuration = this.currentConfiguration;
-            configuration.RatingPoint = new RatingFieldPoint { Speed = this.InputSelection.Speed.ValueInUnit, Power = this.InputSelection.Power.ValueInUnit / configuration.Cylinders.First().Key };
+            // Rounded, as the point was before its conversion to SI units and back (123 rpm reads 123.00000000000001).
+            configuration.RatingPoint = new RatingFieldPoint { Speed = Math.Round(this.InputSelection.Speed.ValueInUnit, 6), Power = Math.Round(this.InputSelection.Power.ValueInUnit / configuration.Cylinders.First().Key, 6) };
             configuration.Csr = this.InputSelection.CsrValue / 100;
             var turboChargerItem = this.turboChargerItems.FirstOrDefault(item => item.Id == this.InputSelection.TurboCharger?.Id);
             configuration[ConfigurationOption.TurboCharger] = turboChargerItem?.Configuration;
