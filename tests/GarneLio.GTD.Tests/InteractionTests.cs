@@ -1,9 +1,13 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using GarneLio.GTD.BusinessLayer.InteractionLogic;
+using GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
+using GarneLio.GTD.Tools.PathHandling;
 using Xunit;
 
 namespace GarneLio.GTD.Tests
@@ -11,16 +15,48 @@ namespace GarneLio.GTD.Tests
     [Collection("EngineData")]
     public class InteractionTests
     {
-        /// <summary>A new project with the GL-48X chosen from the engines of at most 1700 kW/cyl.</summary>
+        /// <summary>A new project, its controllers built as its tab builds them, with the GL-48X chosen from the engines of at most 1700 kW/cyl.</summary>
         private static ProjectManager NewProjectWithEngine(ApplicationManager applicationManager)
         {
             applicationManager.LoadData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
             var project = applicationManager.AddNewProject();
+            BuildTabControllers(project.Template);
             var selection = project.Template.SelectionController;
             var engines = selection.ChangePowerFilter(1700);
             Assert.Equal(new[] { "GL-48X" }, engines.Select(item => item.Name));
             Assert.True(selection.ChangeSelectedItem(engines[0]));
             return project;
+        }
+
+        /// <summary>The controllers in the order ProjectView builds them for a project's tab.</summary>
+        private static void BuildTabControllers(EngineManager engineManager)
+        {
+            Assert.NotNull(engineManager.SelectionController);
+            Assert.NotNull(engineManager.ConditionsController);
+            Assert.NotNull(engineManager.ConfigurationController);
+            Assert.NotNull(engineManager.AuxiliaryController);
+            Assert.NotNull(engineManager.ResultsController);
+        }
+
+        /// <summary>The Results step as ProjectView shows it: it computes when the controller needs it, here waited for.</summary>
+        private static void ShowResultsStep(ResultsController results)
+        {
+            if (!results.ComputationNeeded)
+                return;
+            using (var finished = new ManualResetEventSlim())
+            {
+                EventHandler<RunWorkerCompletedEventArgs> onFinished = (sender, args) => finished.Set();
+                results.ComputationFinished += onFinished;
+                results.StartComputationAsync();
+                Assert.True(finished.Wait(TimeSpan.FromMinutes(2)));
+                results.ComputationFinished -= onFinished;
+            }
+        }
+
+        /// <summary>The engine power [kW] at 100 % load in ISO conditions of the results.</summary>
+        private static double FullLoadPower(ResultsController results)
+        {
+            return results.Results.GetLoadResult(100, ConditionType.Iso, EngineMode.Diesel, EngineMode.Diesel).Power.ValueInUnit;
         }
 
         [Fact]
@@ -75,7 +111,8 @@ namespace GarneLio.GTD.Tests
         {
             var applicationManager = new ApplicationManager();
             var project = NewProjectWithEngine(applicationManager);
-            project.Template.ConfigurationController.ChangeRatingPoint(120, 1400, true);
+            // 124 rpm does not come back exactly from its SI value (1/60 rps).
+            project.Template.ConfigurationController.ChangeRatingPoint(124, 1400, true);
             project.FilePath = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".gtd");
             Assert.True(applicationManager.HasUnsavedChanges(project.ProjectId));
             applicationManager.SaveProject(project, true);
@@ -85,11 +122,20 @@ namespace GarneLio.GTD.Tests
             Assert.True(applicationManager.RemoveProject(0));
             Assert.Empty(applicationManager.Projects);
 
-            var opened = applicationManager.AddOpenedProject(project.FilePath);
+            // Opened as the menu Open does: the chosen file's certificate, then the project.
+            var opened = applicationManager.AddOpenedProject(PathTools.GetXmlCertificate(project.FilePath));
             Assert.False(applicationManager.HasProjectLoadingError);
             Assert.Same(opened, applicationManager.Projects.Single());
+            // Its tab's controllers keep the saved configuration.
+            BuildTabControllers(opened.Template);
+            var configuration = opened.Template.ConfigurationController;
+            Assert.Equal(124, configuration.CurrentConfiguration.RatingPoint.Speed);
+            Assert.Equal(1400, configuration.CurrentConfiguration.RatingPoint.Power);
+            Assert.Equal(project.Template.ConfigurationController.GetCsr(), configuration.GetCsr(), 6);
             var input = opened.Template.InputSelection;
             Assert.Equal("GL-48X", input.EngineType.Name);
+            Assert.Equal(project.Template.InputSelection.CsrValue, input.CsrValue, 6);
+            Assert.Equal(project.Template.InputSelection.TurboCharger.Id, input.TurboCharger.Id);
             Assert.Equal(project.Template.InputSelection.Power.Value, input.Power.Value);
             Assert.Equal(project.Template.InputSelection.PartLoadCurve, input.PartLoadCurve);
             Assert.Equal(project.Template.InputSelection.Conditions.Count, input.Conditions.Count);
@@ -98,6 +144,37 @@ namespace GarneLio.GTD.Tests
 
             Assert.Null(applicationManager.AddOpenedProject(project.FilePath + ".missing"));
             Assert.True(applicationManager.HasProjectLoadingError);
+        }
+
+        [Fact]
+        public void RatingPointChangeMakesTheNextResultsStepComputeTheNewPower()
+        {
+            var project = NewProjectWithEngine(new ApplicationManager());
+            var results = project.Template.ResultsController;
+            ShowResultsStep(results);
+            Assert.Equal(5 * 1235, FullLoadPower(results), 6);
+
+            project.Template.ConfigurationController.ChangeRatingPoint(110, 1250, true);
+            ShowResultsStep(results);
+            Assert.Equal(5 * 1250, FullLoadPower(results), 6);
+        }
+
+        [Fact]
+        public void CalculateAllLeavesTheResultsWhereTheResultsStepReadsThem()
+        {
+            var applicationManager = new ApplicationManager();
+            var project = NewProjectWithEngine(applicationManager);
+            var results = project.Template.ResultsController;
+            var finished = false;
+            results.ComputationFinished += (sender, args) => finished = true;
+
+            // Calculate all (MainWindow) computes every project's engine.
+            foreach (var each in applicationManager.Projects)
+                each.Template.ComputeAll();
+            Assert.True(finished);
+            Assert.Equal(5 * 1235, FullLoadPower(results), 6);
+            Assert.False(results.ComputationNeeded);
+            Assert.Same(results.Results, project.Template.Results);
         }
     }
 }
