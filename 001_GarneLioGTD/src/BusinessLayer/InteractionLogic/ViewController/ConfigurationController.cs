@@ -560,6 +560,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             this.UpdateInputSelection();
             this.ChangeLubricatingOilSystem(this.LosItems.FirstOrDefault(item => item.LubricatingOilSystem.Id == cfg[ConfigurationOption.LubricatingOilSystem].Id).LubricatingOilSystem);
             this.OnLubOilSystemAvailabilityChange(new LubOilSystemsChangedEventArgs(this.LosItems.Select(item => item.LubricatingOilSystem).ToList(), this.InputSelection.LubricatingOilSystem));
+            this.OnCoolingSystemAvailabilityChange(new CoolingSystemChangedEventArgs(this.liveCoolingSystemItems, this.InputSelection.CoolingSystem));
             this.OnRatingPointChanged(new RatingPointChangedEventArgs(speed, power, lastTcs, this.turboChargerItems, lastTc, lastScav, new IAuxiliarySystem[] { this.LosItems.First(item => item.LubricatingOilSystem.Id == cfg[ConfigurationOption.LubricatingOilSystem].Id).LubricatingOilSystem, this.liveCoolingSystemItems.First(item => item.Id == cfg[ConfigurationOption.CoolingSystem].Id) }, this.engineType.AllowedCylinders));
             // The rating field for views: VariFuel selects Varylogic. Otherwise the first ICS
             // variant option found in this order wins, and the default field's flag is set for
