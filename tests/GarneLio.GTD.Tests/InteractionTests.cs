@@ -176,5 +176,22 @@ namespace GarneLio.GTD.Tests
             Assert.False(results.ComputationNeeded);
             Assert.Same(results.Results, project.Template.Results);
         }
+
+        [Fact]
+        public void TuningChangeSwitchesToTheEngineOfThatTuning()
+        {
+            var project = NewProjectWithEngine(new ApplicationManager());
+            var input = project.Template.InputSelection;
+            var configuration = project.Template.ConfigurationController;
+            configuration.ChangeRatingPoint(110, 1200, true);
+            // The Delta tuning is the GL-48X2's; the cylinder number and rating point stay.
+            configuration.ChangeTuning(EngineSpecification.Delta);
+            Assert.Equal("GL-48X2", input.Engine.Name);
+            Assert.Equal(5, input.Cylinder.Number);
+            Assert.Equal(5 * 1200, input.Power.ValueInUnit, 6);
+            configuration.ChangeTuning(EngineSpecification.Standard);
+            Assert.Equal("GL-48X1", input.Engine.Name);
+            Assert.Equal(5, input.Cylinder.Number);
+        }
     }
 }

@@ -80,10 +80,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             this.RatingField = new List<List<RatingFieldPoint>> { this.engineType.Point.Select(this.ToRatingFieldPoint).ToList() };
 
             // Both lists are read with the cylinder number as index, so they hold an entry at
-            // every index up to the highest cylinder number.
+            // every index up to the highest cylinder number. The option configurations hold every tuning of the
+            // type, as ChangeTuning and ChangeOptions look them up by any of them.
             var maxCylinder = cylinderNumbers.DefaultIfEmpty(0).Max();
             this.tuningConfigurations = Enumerable.Range(0, maxCylinder + 1).Select(number => this.CreateConfiguration(number, engine.Specification.Intersect(tunings))).ToList();
-            this.optionConfigurations = Enumerable.Range(0, maxCylinder + 1).Select(number => this.CreateConfiguration(number, engine.Specification.Intersect(tunings))).ToList();
+            this.optionConfigurations = Enumerable.Range(0, maxCylinder + 1).Select(number => this.CreateConfiguration(number, tunings)).ToList();
             this.configurationCache = new Dictionary<string, List<ConfigurationItem>>();
             var cylinderNumber = cylinderNumbers.Contains(this.InputSelection.Cylinder?.Number ?? 0) ? this.InputSelection.Cylinder.Number : cylinderNumbers.First();
             this.currentConfiguration = this.tuningConfigurations[cylinderNumber];

@@ -367,7 +367,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             Debug.WriteLine("\r\n");
             Debug.WriteLine($"ChangeTuning({(int)tuning},manual...) - !inProcess:{!this.inProcessPreventFlagging}");
             Debug.WriteLine("---------------------------------------------------------------");
-            var actualConfiguration = this.tuningConfigurations.Last(item => item.Engine.Tunings.Contains(tuning));
+            // The tuning is chosen for the current cylinder number: its cached configuration takes it in place of the
+            // tuning it held (a lookup by tuning would find another cylinder number's or, for another engine's tuning, none).
+            var actualConfiguration = this.tuningConfigurations[this.currentConfiguration.Cylinders.First().Key];
+            actualConfiguration.Engine.Tunings.Clear();
+            actualConfiguration.Engine.Tunings.Add(tuning);
             // Reference options come from the first option configuration holding this tuning. They
             // are appended when counts match and the list is not empty, and replace the options
             // otherwise.
