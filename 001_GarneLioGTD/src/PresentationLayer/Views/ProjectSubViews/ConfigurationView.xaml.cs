@@ -62,6 +62,16 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
 
             // Sets the selected item from the current configuration's lubricating oil system.
             LubricatingOilSystemPanel.SelectedItem = _configurationController.InputSelection.LubricatingOilSystem;
+
+            // A configuration built before this view (an opened project's, or one whose engine was chosen first) is
+            // shown now: choosing the current cylinder number again raises the panels' events, and the tunings and
+            // options, raised only when they change, come from the controller's getters.
+            if (_configurationController.CurrentConfiguration != null)
+            {
+                _configurationController.ChangeCylinder(_configurationController.CurrentConfiguration.Cylinders.First().Key);
+                TuningPanel.ChangeTunings(_configurationController.GetTuningItems());
+                OptionPanel.DataContext = _configurationController.GetOptionItems();
+            }
         }
         #endregion
         #region IDisposable Members
