@@ -367,7 +367,11 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             Debug.WriteLine("\r\n");
             Debug.WriteLine($"ChangeTuning({(int)tuning},manual...) - !inProcess:{!this.inProcessPreventFlagging}");
             Debug.WriteLine("---------------------------------------------------------------");
-            var actualConfiguration = this.tuningConfigurations.Last(item => item.Engine.Tunings.Contains(tuning));
+            // The tuning is chosen for the current cylinder number: its cached configuration takes it in place of the
+            // tuning it held (a lookup by tuning would find another cylinder number's or, for another engine's tuning, none).
+            var actualConfiguration = this.tuningConfigurations[this.currentConfiguration.Cylinders.First().Key];
+            actualConfiguration.Engine.Tunings.Clear();
+            actualConfiguration.Engine.Tunings.Add(tuning);
             // Reference options come from the first option configuration holding this tuning. They
             // are appended when counts match and the list is not empty, and replace the options
             // otherwise.
@@ -560,6 +564,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             this.UpdateInputSelection();
             this.ChangeLubricatingOilSystem(this.LosItems.FirstOrDefault(item => item.LubricatingOilSystem.Id == cfg[ConfigurationOption.LubricatingOilSystem].Id).LubricatingOilSystem);
             this.OnLubOilSystemAvailabilityChange(new LubOilSystemsChangedEventArgs(this.LosItems.Select(item => item.LubricatingOilSystem).ToList(), this.InputSelection.LubricatingOilSystem));
+            this.OnCoolingSystemAvailabilityChange(new CoolingSystemChangedEventArgs(this.liveCoolingSystemItems, this.InputSelection.CoolingSystem));
             this.OnRatingPointChanged(new RatingPointChangedEventArgs(speed, power, lastTcs, this.turboChargerItems, lastTc, lastScav, new IAuxiliarySystem[] { this.LosItems.First(item => item.LubricatingOilSystem.Id == cfg[ConfigurationOption.LubricatingOilSystem].Id).LubricatingOilSystem, this.liveCoolingSystemItems.First(item => item.Id == cfg[ConfigurationOption.CoolingSystem].Id) }, this.engineType.AllowedCylinders));
             // The rating field for views: VariFuel selects Varylogic. Otherwise the first ICS
             // variant option found in this order wins, and the default field's flag is set for
