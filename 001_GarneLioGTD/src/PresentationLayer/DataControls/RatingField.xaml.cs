@@ -31,10 +31,19 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             var points = (DataContext as IEnumerable<IRatingFieldPoint>)?.ToList();
             if (points == null || points.Count == 0)
                 return;
-            double minSpeed = points.Min(item => item.Speed), speedRange = points.Max(item => item.Speed) - minSpeed;
-            double minPower = points.Min(item => item.Power), powerRange = points.Max(item => item.Power) - minPower;
-            foreach (IRatingFieldPoint point in points)
-                Outline.Points.Add(new Point(speedRange > 0 ? (point.Speed - minSpeed) / speedRange * Width : 0, powerRange > 0 ? Height - (point.Power - minPower) / powerRange * Height : Height));
+            foreach (Point point in Scale(points, points))
+                Outline.Points.Add(point);
+        }
+
+        /// <summary>
+        /// The points on the control at the scale of the given rating field: speed across and power
+        /// upwards, from the field's least to its greatest.
+        /// </summary>
+        public IEnumerable<Point> Scale(IEnumerable<IRatingFieldPoint> points, List<IRatingFieldPoint> field)
+        {
+            double minSpeed = field.Min(item => item.Speed), speedRange = field.Max(item => item.Speed) - minSpeed;
+            double minPower = field.Min(item => item.Power), powerRange = field.Max(item => item.Power) - minPower;
+            return points.Select(point => new Point(speedRange > 0 ? (point.Speed - minSpeed) / speedRange * Width : 0, powerRange > 0 ? Height - (point.Power - minPower) / powerRange * Height : Height));
         }
     }
 }

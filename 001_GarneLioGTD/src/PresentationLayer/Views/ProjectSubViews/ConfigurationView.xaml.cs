@@ -140,11 +140,9 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
         {
             var canvas = (Canvas)RatingField.Outline.Parent;
             canvas.Children.RemoveRange(1, canvas.Children.Count - 1);
-            var points = _configurationController.GetRatingField(_configurationController.CurrentConfiguration);
-            double minSpeed = points.Min(item => item.Speed), speedRange = points.Max(item => item.Speed) - minSpeed;
-            double minPower = points.Min(item => item.Power), powerRange = points.Max(item => item.Power) - minPower;
+            var field = _configurationController.GetRatingField(_configurationController.CurrentConfiguration);
             foreach (var area in restrictedAreas)
-                canvas.Children.Add(new Polygon { Fill = Brushes.LightGray, Points = new PointCollection(area.Select(item => new Point((item.Speed - minSpeed) / speedRange * RatingField.Width, RatingField.Height - (item.Power - minPower) / powerRange * RatingField.Height))) });
+                canvas.Children.Add(new Polygon { Fill = Brushes.LightGray, Points = new PointCollection(RatingField.Scale(area, field)) });
         }
 
         /// <summary>
