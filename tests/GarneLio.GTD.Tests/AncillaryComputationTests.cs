@@ -51,24 +51,28 @@ namespace GarneLio.GTD.Tests
         [Fact]
         public void SteamTurbinePowerOfAWhrEngineFollowsTheTurbineEfficiencies()
         {
-            // The GL-48X2 has waste heat recovery; its project takes a steam turbine of the data, as a
-            // project file carries them.
+            // The Delta tuning switches the project to the GL-48X2, which has waste heat recovery; the
+            // configuration hands the project the turbines of the data's system.
             var project = NewProject();
             var input = project.Template.InputSelection;
-            input.Engine = RepositoryPool.Instance.GetDataRepository<EngineRepository>().GetAll().Single(engine => engine.Name == "GL-48X2");
-            SteamTurbine turbine = RepositoryPool.Instance.GetDataRepository<SteamTurbineRepository>().GetSteamTurbines(input.Engine.Name, input.Engine.Specification, input.Cylinder.Number).First();
-            input.WasteHeatRecoveryInfo.SteamTurbine = turbine;
+            project.Template.ConfigurationController.ChangeTuning(EngineSpecification.Delta);
+            Assert.Equal("GL-48X2", input.Engine.Name);
             double Power() => project.Template.ComputeAll().GetLoadResult(75, ConditionType.Iso, EngineMode.Diesel, EngineMode.Diesel).PowerPowerturbine.ValueInUnit;
             double power = Power();
             Assert.InRange(power, 10, 2000);
 
-            // Isentropic efficiencies 10 % lower at 50 % and 100 % load give 10 % less power at 75 %.
+            // Isentropic efficiencies 10 % lower at 50 % and 100 % load give 10 % less steam turbine power at 75 %.
+            SteamTurbine turbine = input.WasteHeatRecoveryInfo.SteamTurbine;
             input.WasteHeatRecoveryInfo.SteamTurbine = new SteamTurbine
             {
                 IsentropicEfficiencyLoad50 = turbine.IsentropicEfficiencyLoad50 * 0.9, IsentropicEfficiencyLoad100 = turbine.IsentropicEfficiencyLoad100 * 0.9,
                 MechanicalEfficiencyLoad50 = turbine.MechanicalEfficiencyLoad50, MechanicalEfficiencyLoad100 = turbine.MechanicalEfficiencyLoad100
             };
-            Assert.Equal(0.9 * power, Power(), 6);
+            double lowerEfficiency = Power();
+            input.WasteHeatRecoveryInfo.SteamTurbineIncluded = false;
+            double withoutSteamTurbine = Power();
+            Assert.InRange(withoutSteamTurbine, 0, power - 1);
+            Assert.Equal(0.9 * (power - withoutSteamTurbine), lowerEfficiency - withoutSteamTurbine, 6);
         }
     }
 }

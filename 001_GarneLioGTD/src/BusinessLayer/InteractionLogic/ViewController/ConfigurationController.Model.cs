@@ -180,6 +180,16 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             this.InputSelection.Cylinder = this.engineType.AllowedCylinders.FirstOrDefault(item => item.Number == cylinderNumber) ?? this.InputSelection.Cylinder;
             var tuning = this.currentConfiguration.Engine.Tunings.FirstOrDefault();
             this.InputSelection.Engine = this.engines.FirstOrDefault(item => item.Specification.Contains(tuning)) ?? this.InputSelection.Engine;
+            // The cylinder holds the waste heat recovery systems the data offers for its engine and cylinder number; the
+            // project takes the turbines of the first (its check boxes and entries stay the user's).
+            var cylinder = this.currentConfiguration.Cylinders.First().Value;
+            cylinder.WhrSystems = this.GetWhrSystems(this.InputSelection.Engine, cylinderNumber);
+            if (this.InputSelection.WasteHeatRecoveryInfo != null)
+            {
+                this.InputSelection.WasteHeatRecoveryInfo.PowerTurbine = cylinder.WhrSystems.FirstOrDefault()?.PowerTurbine;
+                this.InputSelection.WasteHeatRecoveryInfo.SteamTurbine = cylinder.WhrSystems.FirstOrDefault()?.SteamTurbine;
+            }
+
             var ratingPoint = this.currentConfiguration.RatingPointOrSmcr;
             if (ratingPoint != null)
             {
@@ -203,6 +213,18 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             this.InputSelection.LubricatingOilSystem = this.currentConfiguration[ConfigurationOption.LubricatingOilSystem]?.Item as LubricatingOilSystem ?? this.InputSelection.LubricatingOilSystem;
             // The same input change a condition change raises, so the results are computed anew.
             this.InputSelection.RaiseEngineChangedEvent();
+        }
+
+        /// <summary>The available waste heat recovery systems of the engine data for the engine and cylinder number, each with its power and steam turbine and its HP service steam</summary>
+        private List<WasteHeatRecoveryInfo> GetWhrSystems(GarneLio.GTD.Common.DataObjects.Engine engine, int cylinderNumber)
+        {
+            var engineCylinder = this.RepositoryPool.GetDataRepository<EngineCylinderRepository>().GetAll().FirstOrDefault(item => item.EngineId == engine.Id && item.Cylinder == cylinderNumber);
+            return (engineCylinder?.WasteHeatRecoverySystems ?? Enumerable.Empty<GarneLio.GTD.DataAccessLayer.DataObjects.WasteHeatRecoverySystem>()).Where(item => item.Available).Select(item => new WasteHeatRecoveryInfo
+            {
+                PowerTurbine = this.RepositoryPool.GetDataRepository<PowerTurbineRepository>().GetPowerTurbine(item.PowerTurbineId),
+                SteamTurbine = this.RepositoryPool.GetDataRepository<SteamTurbineRepository>().GetSteamTurbine(item.SteamTurbineId),
+                HpServiceSteam = item.HpserStream
+            }).ToList();
         }
 
         /// <summary>The rating field of a configuration: the engine's points as the power curve of the CSR 1 line (the views draw it)</summary>
