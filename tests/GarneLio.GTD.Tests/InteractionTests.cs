@@ -193,5 +193,23 @@ namespace GarneLio.GTD.Tests
             Assert.Equal("GL-48X1", input.Engine.Name);
             Assert.Equal(5, input.Cylinder.Number);
         }
+
+        [Fact]
+        public void ProjectPreferencesReachTheComputedResultsWithoutComputingAgain()
+        {
+            var project = NewProjectWithEngine(new ApplicationManager());
+            var results = project.Template.ResultsController;
+            ShowResultsStep(results);
+            var computed = results.Results;
+
+            // As ProjectPreferencesCommand_Executed sets them from the Project preferences view.
+            var input = project.Template.InputSelection;
+            input.ProjectName = "Harness A renamed";
+            input.Owner = "Owner B";
+            input.Yard = "Yard B";
+            Assert.Same(computed, results.Results);
+            Assert.False(results.ComputationNeeded);
+            Assert.Equal(new[] { "Harness A renamed", "Owner B", "Yard B" }, new[] { computed.InputSelection.Project, computed.InputSelection.Owner, computed.InputSelection.Plant });
+        }
     }
 }

@@ -25,7 +25,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         }
 
         /// <summary>
-        /// Takes the project's current names into results already computed and recomputes their
+        /// Takes the project's current name, owner and yard into results already computed and recomputes their
         /// display data (diagrams); without results there is nothing to display.
         /// </summary>
         public Results StartDisplayResultCalculation(Results results)
@@ -37,6 +37,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 
             results.InputSelection.Project = this.inputSelection.ProjectName;
             results.InputSelection.Owner = this.inputSelection.Owner;
+            results.InputSelection.Plant = this.inputSelection.Yard;
             new Computation.ResultManagement.ResultsManager(results).SetDisplayData();
             return results;
         }
