@@ -20,29 +20,30 @@ namespace GarneLio.GTD.Tests
         [Fact]
         public void ProjectFileOpensThroughTheCallsOfOpenAndTheCommandLine()
         {
-            // A saved project file, read as App reads the one named on the command line (its
-            // lines through MainViewModel), and opened as MainWindow.OpenProject does for the Open dialog.
-            var path = Path.Combine(Path.GetTempPath(), "ShellTestProject.xml");
-            var project = new ApplicationManager().AddNewProject();
-            project.FilePath = path;
-            project.Save();
-
+            // The sample project shipped beside the program, read as App reads the one named on the command
+            // line (its lines through MainViewModel), and opened as MainWindow.OpenProject does for the Open dialog.
+            var sample = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Samples", "SampleProject.xml");
             var applicationManager = new ApplicationManager();
-            var lines = File.ReadAllLines(path).ToList();
+            applicationManager.LoadData(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "XMLFiles"));
+            var lines = File.ReadAllLines(sample).ToList();
             var mainViewModel = new MainViewModel(new InputHandler(applicationManager, PresentationLayer.Version.GetLatestVersion), null);
             Assert.Equal(PresentationLayer.Version.GetLatestVersion(), mainViewModel.LoadInputSelection(lines).ApplicationRelease);
             var imported = mainViewModel.LoadChosenDesigns(lines);
             Assert.Same(imported, applicationManager.Projects.Single());
+            Assert.Equal(6 * 1400, imported.Template.InputSelection.Power.ValueInUnit, 6);
             Assert.True(applicationManager.RemoveProject(imported));
 
-            var opened = applicationManager.AddOpenedProject(PathTools.GetXmlCertificate(path));
+            var opened = applicationManager.AddOpenedProject(PathTools.GetXmlCertificate(sample));
 
             Assert.Same(opened, applicationManager.Projects.Single());
-            Assert.Equal("ShellTestProject", opened.ShortendProjectName);
+            Assert.Equal("SampleProject", opened.ShortendProjectName);
             Assert.False(applicationManager.HasProjectLoadingError);
+            var configuration = opened.Template.ConfigurationController.CurrentConfiguration;
+            Assert.Equal(new[] { 6, 120, 1400.0 }, new[] { configuration.Cylinders.First().Key, configuration.RatingPoint.Speed, configuration.RatingPoint.Power });
 
             // An XML file that holds no project is refused before it is opened; a stored project
             // that no longer exists is not reopened.
+            var path = Path.Combine(Path.GetTempPath(), "ShellTestProject.xml");
             new XDocument(new XElement("Other")).Save(path);
             Assert.Null(PathTools.GetXmlCertificate(path));
             Assert.Equal(path, PathTools.GetPathToXmlCertificateByMsn(Path.GetDirectoryName(path), "ShellTestProject.xml"));
