@@ -173,7 +173,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             }).ToList();
         }
 
-        /// <summary>Writes the current configuration into the project's input selection: cylinder, engine variant, rating point, CSR, turbocharger, cooler and systems; raises its Changed</summary>
+        /// <summary>Writes the current configuration into the project's input selection: cylinder, engine variant, waste heat recovery turbines, rating point, CSR, turbocharger, cooler and systems; raises its Changed</summary>
         private void UpdateInputSelection()
         {
             var cylinderNumber = this.currentConfiguration.Cylinders.First().Key;
