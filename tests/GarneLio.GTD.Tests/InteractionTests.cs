@@ -211,5 +211,20 @@ namespace GarneLio.GTD.Tests
             Assert.False(results.ComputationNeeded);
             Assert.Equal(new[] { "Harness A renamed", "Owner B", "Yard B" }, new[] { computed.InputSelection.Project, computed.InputSelection.Owner, computed.InputSelection.Plant });
         }
+
+        [Fact]
+        public void AnAuxiliaryChangeAfterTheResultsWereShownIsComputedAtTheNextResultsStep()
+        {
+            var project = NewProjectWithEngine(new ApplicationManager());
+            var results = project.Template.ResultsController;
+            ShowResultsStep(results);
+            Assert.NotEqual(10, results.Results.StartingAirSystem.Nos.ValueInUnit);
+
+            // As the starting air panel reports its number of starts.
+            project.Template.AuxiliaryController.StartingAirNumberOfStartsChanged(10);
+            Assert.True(results.ComputationNeeded);
+            ShowResultsStep(results);
+            Assert.Equal(10, results.Results.StartingAirSystem.Nos.ValueInUnit);
+        }
     }
 }

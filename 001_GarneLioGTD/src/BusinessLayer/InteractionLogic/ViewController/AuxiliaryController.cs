@@ -360,6 +360,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
         private void RefreshCoolingSystem()
         {
             OnCoolingSystemChanged(EventArgs.Empty);
+            InputSelection.RaiseEngineChangedEvent();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -683,30 +684,36 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
 
         /// <summary>
         /// The Inform methods let other parts of the program raise the same events that this class
-        /// raises internally.
+        /// raises internally. Every change the panels report marks the results for recomputing
+        /// (Changed of the input selection), once per change: the Validate and starting air
+        /// methods through RefreshCoolingSystem.
         /// </summary>
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InformCoolingSystemChanged()
         {
             CoolingSystemChanged?.Invoke(this, EventArgs.Empty);
+            InputSelection.RaiseEngineChangedEvent();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InformLubOilSystemChanged()
         {
             LubricatingOilSystemChanged?.Invoke(this, EventArgs.Empty);
+            InputSelection.RaiseEngineChangedEvent();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InformFuelOilInfoChanged()
         {
             FuelOilChanged?.Invoke(this, EventArgs.Empty);
+            InputSelection.RaiseEngineChangedEvent();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InformWasteHeatRecoveryInfoChanged()
         {
             WhrSystemChanged?.Invoke(this, EventArgs.Empty);
+            InputSelection.RaiseEngineChangedEvent();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -717,18 +724,21 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             GasFuelInfo gasFuelInfo = InputSelection.GasFuelInfo;
             LoggerHandler.SaveVirtualLog("GasFuelInfo Changed GasFeedPressure = " + gasFuelInfo.GasFeedPressure + " and " + "MethaneNumber = " + gasFuelInfo.MethaneNumber + ",");
             base.InformGasFuelInfoChanged();
+            InputSelection.RaiseEngineChangedEvent();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InformVentilationChanged()
         {
             VentilationChanged?.Invoke(this, EventArgs.Empty);
+            InputSelection.RaiseEngineChangedEvent();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void InformIcerChanged()
         {
             IcerChanged?.Invoke(this, EventArgs.Empty);
+            InputSelection.RaiseEngineChangedEvent();
         }
 
         #endregion
@@ -800,6 +810,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             ScrubberInfo scrubberInfo = InputSelection.ScrubberInfo;
             // This overload raises ScrubberChanged only. It does not refresh the cooling system.
             SetScrubberInfo(scrubberInfo);
+            InputSelection.RaiseEngineChangedEvent();
         }
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void StartingAirTotalInertiaChanged(double totalInertia)
