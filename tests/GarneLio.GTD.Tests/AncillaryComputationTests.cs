@@ -71,8 +71,11 @@ namespace GarneLio.GTD.Tests
             double lowerEfficiency = Power();
             input.WasteHeatRecoveryInfo.SteamTurbineIncluded = false;
             double withoutSteamTurbine = Power();
-            Assert.InRange(withoutSteamTurbine, 0, power - 1);
+            Assert.InRange(withoutSteamTurbine, 1, power - 1);
             Assert.Equal(0.9 * (power - withoutSteamTurbine), lowerEfficiency - withoutSteamTurbine, 6);
+            // The power turbine runs on the exhaust gas bypass of the GL-48X2.
+            input.WasteHeatRecoveryInfo.PowerTurbineIncluded = false;
+            Assert.Equal(0, Power());
         }
     }
 }
