@@ -26,8 +26,8 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             set
             {
                 _panelController = value;
-                _panelController.WhrSystemChanged += (sender, e) => DataContext = _panelController.GetWasteHeatRecoveryInfo()?.WhrSteamInfo;
-                DataContext = _panelController.GetWasteHeatRecoveryInfo()?.WhrSteamInfo;
+                _panelController.WhrSystemChanged += (sender, e) => DataContext = _panelController.GetWasteHeatRecoveryInfo()?.WhrSteamInfo ?? new WasteHeatRecoverySteamInfo { BoilerInfoSteam = new ExhaustGasInfo() };
+                DataContext = _panelController.GetWasteHeatRecoveryInfo()?.WhrSteamInfo ?? new WasteHeatRecoverySteamInfo { BoilerInfoSteam = new ExhaustGasInfo() };
             }
         }
 
