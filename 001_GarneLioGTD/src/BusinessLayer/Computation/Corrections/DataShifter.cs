@@ -123,7 +123,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                                 // other result keeps the reference or base value as is.
                                 default:
                                     // Reset value to base.
-                                    value = dictCopy[resultValue];
+                                    value = (ValueWithUnit)dictCopy[resultValue].Clone();
 
                                     // Overwrite with ref where available.
                                     if (loadDataRef.DataSetList[j].Data.TryGet(resultValue, out ValueWithUnit refValue))
@@ -147,6 +147,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                             innerDict.Data[resultValue] = value;
                         }
                     }
+                    loadData.DataSetList[j] = innerDict;
                 }
             }
         }
@@ -284,6 +285,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                                 }
                             }
                         }
+                        loadData.DataSetList[k] = shiftedResult;
                     }
                 }
 
