@@ -271,7 +271,10 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 
             worker.RunWorkerCompleted += (sender, args) =>
             {
-                OnProjectAdded(new ProjectAddedEventArgs(_currentProjectManager));
+                if (args.Error == null)
+                {
+                    OnProjectAdded(new ProjectAddedEventArgs(_currentProjectManager));
+                }
             };
 
             worker.RunWorkerAsync();
@@ -613,9 +616,9 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic
 
         private void Loaded(object sender, RunWorkerCompletedEventArgs e)
         {
-            // RunWorkerCompleted is also raised when DoWork threw. The flag is set either way, and
-            // the exception is in e.Error.
-            _dataSuccessfullyLoaded = true;
+            // RunWorkerCompleted is also raised when DoWork threw. The flag is set only when no
+            // exception occurred; otherwise the exception is in e.Error.
+            _dataSuccessfullyLoaded = e.Error == null && !e.Cancelled;
             OnLoadDataIntoDataPoolCompleted(e);
         }
 
