@@ -422,7 +422,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
                 var engineSpecification = this.currentConfiguration.Engine.Tunings.Intersect(option.AvailableFor()).First();
                 var configuration = this.optionConfigurations.Last(item => item.Engine.Tunings.Contains(engineSpecification));
                 configuration.Engine.ToggleOption(option, engineSpecification);
-                foreach (var tuning in this.currentConfiguration.Engine.Tunings.Where(item => !item.Equals(engineSpecification)))
+                foreach (var tuning in this.currentConfiguration.Engine.Tunings.Where(item => !item.Equals(engineSpecification)).ToList())
                 {
                     this.tuningConfigurations.Last(item => item.Engine.Tunings.Contains(tuning)).Engine.RemoveTuning(tuning);
                     this.currentConfiguration.Engine.Tunings.Remove(tuning);
@@ -569,7 +569,7 @@ namespace GarneLio.GTD.BusinessLayer.InteractionLogic.ViewController
             // The rating field for views: VariFuel selects Varylogic. Otherwise the first ICS
             // variant option found in this order wins, and the default field's flag is set for
             // StandardCsr models or a first tuning key of 26.
-            if (cfg.Engine.Equals(EngineTypeItem.VariFuelOpportunityLoadSpecification))
+            if (cfg.Engine.Options.Contains(EngineTypeItem.VariFuelOpportunityLoadSpecification))
             {
                 this.OnRatingFieldChanged(new RatingFieldChangedEventArgs(RatingFieldName.RatingField_Varylogic, true));
             }
