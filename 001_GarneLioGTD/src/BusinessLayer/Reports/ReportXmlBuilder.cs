@@ -42,15 +42,13 @@ namespace GarneLio.GTD.BusinessLayer.Reports
         {
             StreamReader streamReader = new StreamReader(stream);
             var doc = XDocument.Load(streamReader);
-            // The target node and the declaration are taken before Load, because Load discards the
-            // document's current content.
+            // The incoming XML is loaded into its own document, so the report keeps its content.
             XmlNode nodeReplaced = _document.SelectSingleNode(replaceXpath);
-            XmlDeclaration xmldecl = _document.FirstChild as XmlDeclaration;
             using (XmlReader reader = doc.Root.CreateReader()) // if doc.Root is null the xml is misconfigured
             {
-                _document.Load(reader);
-                _document.InsertBefore(xmldecl, _document.FirstChild);
-                var obj = _document.FirstChild;
+                var incoming = new XmlDocument();
+                incoming.Load(reader);
+                var obj = incoming.DocumentElement;
                 XmlNode importNode = _document.ImportNode(obj, true);
                 nodeReplaced.InnerXml = "";
                 nodeReplaced.AppendChild(importNode);
@@ -61,9 +59,10 @@ namespace GarneLio.GTD.BusinessLayer.Reports
         {
             var addXml = new XmlDocument();
             addXml.LoadXml(File.ReadAllText(aditionalXmlPath));
-            // Drops the first child, expected to be the XML declaration, so that FirstChild is the
+            // Drops the XML declaration, if present, so that FirstChild is the
             // root element.
-            addXml.RemoveChild(addXml.FirstChild);
+            if (addXml.FirstChild is XmlDeclaration)
+                addXml.RemoveChild(addXml.FirstChild);
             var obj = addXml.FirstChild;
 
             // ImportNode is needed because a node from another XmlDocument cannot be appended
