@@ -223,7 +223,7 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                         var SumUTILITY_BLOWER_INLET_AIR_PRESSURE_SAC_INLET_FLANGE = 0.101325;
 
                         //DisplayTSFOC+0Unit
-                        excelRow.ElementAt(7).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+0Unit") == 2
+                        excelRow.ElementAt(8).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+0Unit") == 2
                             ? conversionService.ConvertDouble(OV.TsfocPlusTolDCustom,
                                 Load.TsfocPlusTolMaximumAdvantageous)
                             : Load.TsfocPlusTolMaximumAdvantageous) + " " +
@@ -231,32 +231,32 @@ namespace GarneLio.GTD.BusinessLayer.Reports.Xlsx
                         // When a checkbox reads 2, the tolerance constant is converted with
                         // OV.TsfocPlusTolDCustom. Otherwise the raw constant is printed. The unit
                         // text is the converted unit in both cases.
-                        excelRow.ElementAt(8).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+3Unit") == 2
+                        excelRow.ElementAt(9).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+3Unit") == 2
                             ? conversionService.ConvertDouble(OV.TsfocPlusTolDCustom,
                                 Load.TsfocPlusTolMaximumAdvantageous)
                             : Load.TsfocPlusTolMaximumAdvantageous) + " " +
                                             conversionService.GetUnitAsString(OV.TsfocPlusTolDCustom));
-                        excelRow.ElementAt(9).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+6Unit") == 2
+                        excelRow.ElementAt(10).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+6Unit") == 2
                             ? conversionService.ConvertDouble(OV.TsfocPlusTolDCustom,
                                 Load.TsfocPlusTolMaximumAdvantageous)
                             : Load.TsfocPlusTolMaximumAdvantageous) + " " +
                                             conversionService.GetUnitAsString(OV.TsfocPlusTolDCustom));
-                        excelRow.ElementAt(10).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+10Unit") == 2
+                        excelRow.ElementAt(11).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+10Unit") == 2
                             ? conversionService.ConvertDouble(OV.TsfocPlusTolDCustom,
                                 Load.TsfocPlusTolMaximumAdvantageous)
                             : Load.TsfocPlusTolMaximumAdvantageous) + " " +
                                             conversionService.GetUnitAsString(OV.TsfocPlusTolDCustom));
-                        excelRow.ElementAt(11).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+15Unit") == 2
+                        excelRow.ElementAt(12).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+15Unit") == 2
                             ? conversionService.ConvertDouble(OV.TsfocPlusTolDCustom,
                                 Load.TsfocPlusTolMaximumAdvantageous)
                             : Load.TsfocPlusTolMaximumAdvantageous) + " " +
                                             conversionService.GetUnitAsString(OV.TsfocPlusTolDCustom));
-                        excelRow.ElementAt(12).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+20Unit") == 2
+                        excelRow.ElementAt(13).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+20Unit") == 2
                             ? conversionService.ConvertDouble(OV.TsfocPlusTolDCustom,
                                 Load.TsfocPlusTolMaximumAdvantageous)
                             : Load.TsfocPlusTolMaximumAdvantageous) + " " +
                                             conversionService.GetUnitAsString(OV.TsfocPlusTolDCustom));
-                        excelRow.ElementAt(13).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+CustomUnit") == 2
+                        excelRow.ElementAt(14).SetValueSafe("Minus " + (Row.checkbox("DisplayTSFOC+CustomUnit") == 2
                             ? conversionService.ConvertDouble(OV.TsfocPlusTolDCustom,
                                 Load.TsfocPlusTolMaximumAdvantageous)
                             : Load.TsfocPlusTolMaximumAdvantageous) + " " +
