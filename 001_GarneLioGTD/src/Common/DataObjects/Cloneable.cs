@@ -79,9 +79,8 @@ namespace GarneLio.GTD.Common.DataObjects
 
             foreach (var item in properties)
             {
-                // Only the getter's visibility is tested. A copied property must also have a
-                // public setter, or SetValue throws.
-                if (item.GetGetMethod().IsPublic)
+                // Only properties with a public getter and a setter are copied.
+                if (item.GetGetMethod() != null && item.CanWrite)
                     item.SetValue(clone, item.GetValue(this));
             }
 
@@ -117,7 +116,7 @@ namespace GarneLio.GTD.Common.DataObjects
 
             foreach (var item in properties)
             {
-                if (item.GetGetMethod().IsPublic)
+                if (item.GetGetMethod() != null && item.CanWrite)
                     item.SetValue(clone, item.GetValue(this));
             }
 
