@@ -184,7 +184,7 @@ namespace GarneLio.GTD.Common.DataObjects
         /// <inheritdoc />
         public override int GetHashCode()
         {
-            return $"{SystemDiagramName}{CylinderWaterOutletTemperature}".GetHashCode();
+            return Id.GetHashCode();
         }
 
         #endregion
