@@ -105,7 +105,7 @@ namespace GarneLio.GTD.Common.Units
             conversionList.Add(new UnitOfMeasureGroup(new[]
             {
                 new SiUnitConverter(UnitsOfMeasure.CubicMeterPerWattSecond, 1, 0),
-                new SiUnitConverter(UnitsOfMeasure.LiterPerMwHour, 1.0 / (1000.0 * 3600000.0), 0),
+                new SiUnitConverter(UnitsOfMeasure.LiterPerMwHour, 1.0 / (1000.0 * 1000000.0 * 3600.0), 0),
             }));
 
             //massflow rate
