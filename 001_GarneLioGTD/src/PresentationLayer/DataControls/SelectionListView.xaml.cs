@@ -91,10 +91,13 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             // Id is treated as a 1-based list position, so Id 3 must match listViewItems[2].Name.
             // Because && binds tighter than ||, the bracketed checks apply only once SelectedItem
             // is set.
-            if (this.listViewItems == null || this.itemToSelect == null || this.SelectedItem != null && (this.itemToSelect.Id == this.SelectedItem.Id || this.itemToSelect.Id < 1 || this.listViewItems.Count < this.itemToSelect.Id || this.itemToSelect.Name != this.listViewItems[(int)this.itemToSelect.Id - 1].Name))
+            SelectionItem requested = this.itemToSelect;
+            if (this.listViewItems != null)
+                this.itemToSelect = null;
+            if (this.listViewItems == null || requested == null || this.SelectedItem != null && (requested.Id == this.SelectedItem.Id || requested.Id < 1 || this.listViewItems.Count < requested.Id || requested.Name != this.listViewItems[(int)requested.Id - 1].Name))
                 return;
             this.ItemsListView.SelectedItems.Clear();
-            this.ItemsListView.SelectedItem = this.listViewItems.FirstOrDefault(item => item.Id == this.itemToSelect.Id);
+            this.ItemsListView.SelectedItem = this.listViewItems.FirstOrDefault(item => item.Id == requested.Id);
             this.SelectedItem = (SelectionItem)this.ItemsListView.SelectedItem;
             this.OnItemSelected(new EventArgs());
         }
