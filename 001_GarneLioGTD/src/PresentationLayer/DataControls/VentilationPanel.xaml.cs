@@ -109,6 +109,9 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
                 // Each notification also re-parses the bound string and writes it back to
                 // VentilationInfo when it is within range. This runs before UpdateMaxima, so the
                 // check uses the maxima from before this call.
+                BoilerPower = VentilationInfo.BoilerPower.ToString();
+                AuxPower = VentilationInfo.AuxiliaryEnginePower.ToString();
+                DeltaT = VentilationInfo.DeltaT.ToString();
                 OnPropertyChanged(nameof(BoilerPower));
                 OnPropertyChanged(nameof(AuxPower));
                 OnPropertyChanged(nameof(DeltaT));
