@@ -220,6 +220,7 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
                                         else
                                             item.ArrowBackground = oldItem.ItemBackground;
                                         item.ItemArrowVisibility = false;
+                                        timer5.Stop();
                                         timer4.Stop();
                                         timer3.Stop();
                                         timer2.Stop();
