@@ -118,6 +118,7 @@ namespace GarneLio.GTD.PresentationLayer.Navigation
             try
             {
                 _footerInfoItems.Clear();
+                _numberOfMessages = 0;
             }
             // ReSharper disable once EmptyGeneralCatchClause
             catch
