@@ -42,8 +42,8 @@ namespace GarneLio.GTD.PresentationLayer.ResultTables
       // The parity is restored afterwards, so a header row does not shift the shading of the data
       // rows around it.
       bool evenRow = _evenRow;
-      // Header cells start at column 2, so columns 0 and 1 get no cell in a header row.
-      AddCells(FontWeights.Bold, evenRow, 2, columnValues);
+      // Header cells start at column 0, so every column gets a cell in a header row.
+      AddCells(FontWeights.Bold, evenRow, 0, columnValues);
       _evenRow = evenRow;
     }
 
