@@ -256,6 +256,7 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
             if(!(e is RunWorkerCompletedEventArgs completed) || completed.Error != null || completed.Result == null) return;
 
             CalculationFailedBorder.Visibility = Visibility.Hidden;
+            ContentGrid.Visibility = Visibility.Visible;
             EngineModeBox.Visibility = Visibility.Visible;
 
             OutputBox.Visibility = Visibility.Visible;
