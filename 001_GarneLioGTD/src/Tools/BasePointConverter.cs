@@ -30,10 +30,7 @@ namespace GarneLio.GTD.Tools
       {
         var pointInfo = TryConvertToPoint(point);
 
-        if (pointInfo != new Point(0, 0))
-        {
-          pointsAsList.Add(pointInfo);
-        }
+        pointsAsList.Add(pointInfo);
       }
 
       return pointsAsList;
