@@ -102,7 +102,7 @@ namespace GarneLio.GTD.Tools
     /// <returns>The index of the specification bit.</returns>
     public static int GetBitNumber(string specification)
     {
-      return System.Convert.ToString(System.Convert.ToInt32(specification, 2), 10).Length;
+      return System.Convert.ToString(System.Convert.ToInt32(specification, 2), 2).Length - 1;
     }
 
     /// <summary>
