@@ -130,6 +130,7 @@ namespace GarneLio.GTD.Common.DataObjects
                 this.PinchPointTempDiffInlet.Equals(exhaustGasInfo.PinchPointTempDiffInlet) &&
                 this.PinchPointTempDiffOutlet.Equals(exhaustGasInfo.PinchPointTempDiffOutlet) &&
                 this.SteamMassFlowReq.Equals(exhaustGasInfo.SteamMassFlowReq) &&
+                this.SuperHeaterAvailable == exhaustGasInfo.SuperHeaterAvailable &&
                 this.SuperHeaterPressLoss.Equals(exhaustGasInfo.SuperHeaterPressLoss);
         }
 
