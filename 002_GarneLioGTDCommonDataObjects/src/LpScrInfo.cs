@@ -70,7 +70,7 @@ namespace GarneLio.GTD.Common.DataObjects
         }
 
         /// <summary>
-        /// Only the three double values are compared. double.Equals treats NaN as equal to NaN, so
+        /// The three double values and both selection flags are compared. double.Equals treats NaN as equal to NaN, so
         /// two unset NaN values still compare equal.
         /// </summary>
         public bool Equals(LpScrInfo lpScrInfo)
@@ -78,7 +78,9 @@ namespace GarneLio.GTD.Common.DataObjects
             if (ReferenceEquals(null, lpScrInfo)) return false;
             return this.ExhaustGasTemperatureAfterBypass.Equals(lpScrInfo.ExhaustGasTemperatureAfterBypass) &&
                 this.ScrExhaustGasBackpressure.Equals(lpScrInfo.ScrExhaustGasBackpressure) &&
-                this.FixedBypassRate.Equals(lpScrInfo.FixedBypassRate);
+                this.FixedBypassRate.Equals(lpScrInfo.FixedBypassRate) &&
+                this.FixedBypassRateIsSelected == lpScrInfo.FixedBypassRateIsSelected &&
+                this.TemperatureControlIsSelected == lpScrInfo.TemperatureControlIsSelected;
         }
 
         public override int GetHashCode()
