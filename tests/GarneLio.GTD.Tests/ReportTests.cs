@@ -113,6 +113,9 @@ namespace GarneLio.GTD.Tests
             Assert.Equal(Math.Round(first.Bmep.ValueInUnit, 2), filled.GetCellValueAsDouble(7, 4));
             Assert.True(filled.SelectWorksheet("Summary"));
             Assert.Equal(first.Speed.ValueInUnit, filled.GetCellValueAsDouble(11, 3), 9);
+            // Row 22 holds the seven TSFOC tolerance figures from column L, then their seven texts.
+            Assert.DoesNotContain("Minus", filled.GetCellValueAsString(22, 18));
+            Assert.StartsWith("Minus", filled.GetCellValueAsString(22, 25));
 
             var txt = Path.Combine(Folder, "Espm.txt");
             TxtCreator.WriteEspmInTxt(new List<Results> { results }, EngineMode.ProjectGuideMethod, ConditionType.NormalAmbientCondition, txt);
