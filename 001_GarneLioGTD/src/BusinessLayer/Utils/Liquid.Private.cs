@@ -7,9 +7,9 @@ namespace GarneLio.GTD.BusinessLayer.Common
 	/// </summary>
 	public partial class Liquid
 	{
-		private NISTAgent.LiquidState igjStHqA7;
+		private NISTAgent.LiquidState agentState;
 
-		private NISTAgent.LiquidState Bgf7poen4Y()
+		private NISTAgent.LiquidState CreateLiquidState()
 		{
 			return new NISTAgent.LiquidState();
 		}
@@ -17,29 +17,29 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		/// <summary>
 		/// The state at the given temperature and pressure.
 		/// </summary>
-		private NISTAgent.LiquidState E2j7tqmO2T(double temperature, double pressure)
+		private NISTAgent.LiquidState StateAtTemperatureAndPressure(double temperature, double pressure)
 		{
 			this.EnsureLiquidState();
-			this.igjStHqA7.Temperature = temperature;
-			this.igjStHqA7.Pressure = pressure;
-			return this.igjStHqA7;
+			this.agentState.Temperature = temperature;
+			this.agentState.Pressure = pressure;
+			return this.agentState;
 		}
 
 		/// <summary>
 		/// The state at the given specific enthalpy and pressure.
 		/// </summary>
-		private NISTAgent.LiquidState M6g7NbMvw3(double specEnthalpy, double pressure)
+		private NISTAgent.LiquidState StateAtEnthalpyAndPressure(double specEnthalpy, double pressure)
 		{
 			this.EnsureLiquidState();
-			this.igjStHqA7.Pressure = pressure;
-			this.igjStHqA7.SpecEnthalpy = specEnthalpy;
-			return this.igjStHqA7;
+			this.agentState.Pressure = pressure;
+			this.agentState.SpecEnthalpy = specEnthalpy;
+			return this.agentState;
 		}
 
 		/// <summary>
 		/// Takes temperature, pressure, density, specific enthalpy and heat capacity from the state.
 		/// </summary>
-		private void MuA7ISFTW0(NISTAgent.LiquidState state)
+		private void TakeOverState(NISTAgent.LiquidState state)
 		{
 			this.Temperature = state.Temperature;
 			this.Pressure = state.Pressure;

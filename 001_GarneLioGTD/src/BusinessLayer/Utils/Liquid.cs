@@ -60,14 +60,14 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		/// </summary>
 		public void ChangePressure(double value)
 		{
-			NISTAgent.LiquidState state = this.E2j7tqmO2T(this.Temperature, value);
-			this.MuA7ISFTW0(state);
+			NISTAgent.LiquidState state = this.StateAtTemperatureAndPressure(this.Temperature, value);
+			this.TakeOverState(state);
 		}
 
 		public void ChangeSpecEnthalpy(double value)
 		{
-			NISTAgent.LiquidState state = this.M6g7NbMvw3(value, this.Pressure);
-			this.MuA7ISFTW0(state);
+			NISTAgent.LiquidState state = this.StateAtEnthalpyAndPressure(value, this.Pressure);
+			this.TakeOverState(state);
 		}
 
 		public object Clone()
@@ -91,9 +91,9 @@ namespace GarneLio.GTD.BusinessLayer.Common
 
 		private void EnsureLiquidState()
 		{
-			if (this.igjStHqA7 == null)
+			if (this.agentState == null)
 			{
-				this.igjStHqA7 = this.Bgf7poen4Y();
+				this.agentState = this.CreateLiquidState();
 			}
 		}
 

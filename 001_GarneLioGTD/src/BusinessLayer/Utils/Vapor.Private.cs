@@ -10,17 +10,17 @@ namespace GarneLio.GTD.BusinessLayer.Common
 	/// </summary>
 	public partial class Vapor
 	{
-		private NISTAgent.GasState igjStHqA7;
+		private NISTAgent.GasState agentState;
 
 		private double GasPressure
 		{
-			get { return this.igjStHqA7 != null ? this.igjStHqA7.Pressure : Constants.Pamb; }
+			get { return this.agentState != null ? this.agentState.Pressure : Constants.Pamb; }
 		}
 
 		/// <summary>
 		/// Ratio humidity (kg water/kg dry air) of a relative humidity.
 		/// </summary>
-		private double og3hhEfU6W(double relativeHumidity)
+		private double RatioHumidityOf(double relativeHumidity)
 		{
 			double partialPressure = relativeHumidity * this.SaturationPressure;
 			return this.molarMassRatio * partialPressure / (this.GasPressure - partialPressure);
@@ -29,7 +29,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		/// <summary>
 		/// Relative humidity of a ratio humidity.
 		/// </summary>
-		private double b3s3FxRnEy(double ratioHumidity)
+		private double RelativeHumidityOf(double ratioHumidity)
 		{
 			return ratioHumidity * this.GasPressure / ((this.molarMassRatio + ratioHumidity) * this.SaturationPressure);
 		}
@@ -37,7 +37,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		/// <summary>
 		/// Partial pressure of the water vapour.
 		/// </summary>
-		private double ZIdhZA8QDY()
+		private double ComputePartialPressure()
 		{
 			return this.RelativeHumidity * this.SaturationPressure;
 		}
@@ -46,9 +46,9 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		/// Saturation pressure (Pa) at the gas state's temperature from the five coefficients,
 		/// ln(ps / 1 MPa) = c1 / T + c2 + c3 * T + c4 * T^2 + c5 * T^3; 0 while there is no temperature.
 		/// </summary>
-		private double MtghY796PB()
+		private double ComputeSaturationPressure()
 		{
-			double t = this.igjStHqA7 != null ? this.igjStHqA7.Temperature : 0.0;
+			double t = this.agentState != null ? this.agentState.Temperature : 0.0;
 			if (t <= 0.0)
 			{
 				return 0.0;

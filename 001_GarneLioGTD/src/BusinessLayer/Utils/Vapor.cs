@@ -29,8 +29,8 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		public Vapor(double relativeHumidity)
 		{
 			this.RelativeHumidity = relativeHumidity;
-			this.RatioHumidity = this.og3hhEfU6W(relativeHumidity);
-			this.SaturationPressure = this.MtghY796PB();
+			this.RatioHumidity = this.RatioHumidityOf(relativeHumidity);
+			this.SaturationPressure = this.ComputeSaturationPressure();
 		}
 
 		/// <summary>
@@ -40,15 +40,15 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		public void ChangeRelativeHumidity(double value)
 		{
 			this.RelativeHumidity = value;
-			this.RatioHumidity = this.og3hhEfU6W(value);
-			this.PartialPressure = this.ZIdhZA8QDY();
+			this.RatioHumidity = this.RatioHumidityOf(value);
+			this.PartialPressure = this.ComputePartialPressure();
 		}
 
 		public void ChangeRatioHumidity(double value)
 		{
 			this.RatioHumidity = value;
-			this.RelativeHumidity = this.b3s3FxRnEy(value);
-			this.PartialPressure = this.ZIdhZA8QDY();
+			this.RelativeHumidity = this.RelativeHumidityOf(value);
+			this.PartialPressure = this.ComputePartialPressure();
 		}
 
 		/// <summary>
@@ -61,7 +61,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 			this.ResetGasConstant();
 			this.EnsureGasState();
 			this.MassFlow = gasMass;
-			NISTAgent.GasState nistGasState = this.igjStHqA7;
+			NISTAgent.GasState nistGasState = this.agentState;
 			nistGasState.Temperature = gasTemp;
 			nistGasState.Pressure = gasPres;
 			NISTAgent.PropertyValue errorFreeProperty = nistGasState.GetErrorFreeProperty(FunctionReturnFilter.Saturated, FunctionReturnProperty.Pressure);
@@ -93,9 +93,9 @@ namespace GarneLio.GTD.BusinessLayer.Common
 
 		private void EnsureGasState()
 		{
-			if (this.igjStHqA7 == null)
+			if (this.agentState == null)
 			{
-				this.igjStHqA7 = new NISTAgent.GasState();
+				this.agentState = new NISTAgent.GasState();
 			}
 		}
 
