@@ -99,7 +99,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 
 		private double stateValue1;
 
-		private double specificHeatCapacity = ConvertUnit.m4fmkIWMX3(4190, UnitsTable.CJ8ZdgNKc4("rwmpZ"));
+		private double specificHeatCapacity = ConvertUnit.ToSi(4190, UnitsTable.GetUnit("rwmpZ"));
 
 		private double stateValue2;
 

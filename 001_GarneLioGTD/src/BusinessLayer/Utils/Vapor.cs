@@ -101,16 +101,16 @@ namespace GarneLio.GTD.BusinessLayer.Common
 
 		private void ResetGasConstant()
 		{
-			this.gasConstant = ConvertUnit.m4fmkIWMX3(8.314462175, UnitsTable.CJ8ZdgNKc4("ae8fL"));
+			this.gasConstant = ConvertUnit.ToSi(8.314462175, UnitsTable.GetUnit("ae8fL"));
 		}
 
-		private double gasConstant = ConvertUnit.m4fmkIWMX3(8.314462175, UnitsTable.CJ8ZdgNKc4("ae8fL"));
+		private double gasConstant = ConvertUnit.ToSi(8.314462175, UnitsTable.GetUnit("ae8fL"));
 
 		private double molarMassRatio = 0.6219769;
 
 		private double molarMassDryAir = 28.9628;
 
-		private double saturationCoefficient1 = ConvertUnit.m4fmkIWMX3(-6096.9385, UnitsTable.CJ8ZdgNKc4("rwmpZ"));
+		private double saturationCoefficient1 = ConvertUnit.ToSi(-6096.9385, UnitsTable.GetUnit("rwmpZ"));
 
 		private double saturationCoefficient2 = 21.2409624;
 

@@ -6,7 +6,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.Units
     /// </summary>
     public static class ConvertUnit
     {
-        public static double m4fmkIWMX3(double value, string unit)
+        public static double ToSi(double value, string unit)
         {
             return value;
         }

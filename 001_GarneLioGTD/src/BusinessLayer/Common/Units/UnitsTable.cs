@@ -5,7 +5,7 @@ namespace GarneLio.GTD.BusinessLayer.Common.Units
     /// </summary>
     public static class UnitsTable
     {
-        public static string CJ8ZdgNKc4(string key)
+        public static string GetUnit(string key)
         {
             return key;
         }
