@@ -1,6 +1,7 @@
 using System;
 using GarneLio.GTD.BusinessLayer.Common.Units;
 using GarneLio.GTD.Common;
+using GarneLio.GTD.Common.Constants;
 using GarneLio.GTD.Common.DataObjects;
 using GarneLio.GTD.Common.Enums;
 
@@ -39,20 +40,20 @@ namespace GarneLio.GTD.BusinessLayer.Common
 		}
 
 		/// <summary>
-		/// Pressure starts at 100000.0, while the protected constructor leaves it at 0.
+		/// Pressure starts at the ambient pressure Pamb, while the protected constructor leaves it at 0.
 		/// </summary>
 		public Liquid(LiquidType liquidType)
 		{
 			this.LiquidType = liquidType;
-			this.Pressure = 100000.0;
+			this.Pressure = Constants.Pamb;
 		}
 
 		public void ChangeTemperature(double value)
 		{
 			this.Temperature = value;
-			// Enthalpy is counted from 273.15, so a value of 283.15 gives 10 times
+			// Enthalpy is counted from T0C (273.15 K), so a value of 283.15 gives 10 times
 			// specificHeatCapacity.
-			this.sensibleEnthalpy = this.specificHeatCapacity * (value - 273.15);
+			this.sensibleEnthalpy = this.specificHeatCapacity * (value - Constants.T0C);
 		}
 
 		/// <summary>
