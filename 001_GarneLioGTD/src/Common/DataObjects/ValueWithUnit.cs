@@ -125,7 +125,7 @@ namespace GarneLio.GTD.Common.DataObjects
         {
             // This is a shallow copy. Every field is a value type or a string, so the copy shares
             // nothing mutable with the original.
-            return (object)this.MemberwiseClone();
+            return this.MemberwiseClone();
         }
 
         public string GetFormatPattern()

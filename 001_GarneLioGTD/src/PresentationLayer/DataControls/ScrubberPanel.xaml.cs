@@ -105,12 +105,12 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         public event EventHandler Changed;
 
         private void OnChanged(EventArgs e)
-            => this.Changed?.Invoke((object)this, e);
+            => this.Changed?.Invoke(this, e);
 
         public event PropertyChangedEventHandler PropertyChanged;
 
         private void OnPropertyChanged(string propertyName)
-            => this.PropertyChanged?.Invoke((object)this, new PropertyChangedEventArgs(propertyName));
+            => this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
         /// <summary>
         /// Raised for either tier button without a value. Listeners read ForAllTierIsSelected,
@@ -120,7 +120,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         {
             if (this.Changed == null)
                 return;
-            this.Changed((object)this, new EventArgs());
+            this.Changed(this, new EventArgs());
         }
     }
 }

@@ -119,7 +119,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         public event PropertyChangedEventHandler PropertyChanged;
 
         private void OnPropertyChanged(string propertyName)
-            => this.PropertyChanged?.Invoke((object)this, new PropertyChangedEventArgs(propertyName));
+            => this.PropertyChanged?.Invoke(this, new PropertyChangedEventArgs(propertyName));
 
         public event EventHandler<SelectionChangedEventArgs> ItemSelectionChanged;
 
@@ -127,7 +127,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         {
             if (this.ItemSelectionChanged == null)
                 return;
-            this.ItemSelectionChanged((object)this, e);
+            this.ItemSelectionChanged(this, e);
         }
 
         public event EventHandler ItemSelected;
@@ -136,7 +136,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         {
             if (this.ItemSelected == null)
                 return;
-            this.ItemSelected((object)this, e);
+            this.ItemSelected(this, e);
         }
 
         public event EventHandler<OrderEngineListRequestedEventArgs> OrderEngineListRequested;
@@ -145,7 +145,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         {
             if (this.OrderEngineListRequested == null)
                 return;
-            this.OrderEngineListRequested((object)this, e);
+            this.OrderEngineListRequested(this, e);
         }
     }
 }

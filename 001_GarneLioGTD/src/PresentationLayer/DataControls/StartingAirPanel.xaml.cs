@@ -163,7 +163,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             {
                 return;
             }
-            this.MaxAirPressureChanged((object)this, e);
+            this.MaxAirPressureChanged(this, e);
         }
 
         public event EventHandler<NumericValueChangedEventArgs> NumberOfStartsChanged;
@@ -174,7 +174,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             {
                 return;
             }
-            this.NumberOfStartsChanged((object)this, e);
+            this.NumberOfStartsChanged(this, e);
         }
 
         public event EventHandler<NumericValueChangedEventArgs> TotalInertiaChanged;
@@ -185,7 +185,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             {
                 return;
             }
-            this.TotalInertiaChanged((object)this, e);
+            this.TotalInertiaChanged(this, e);
         }
 
         /// <summary>
@@ -225,7 +225,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             {
                 return;
             }
-            this.PropertyChanged((object)this, new PropertyChangedEventArgs(propertyName));
+            this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
     }
 }

@@ -47,7 +47,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
         {
             if (this.PropertyChanged == null)
                 return;
-            this.PropertyChanged((object)this, new PropertyChangedEventArgs(propertyName));
+            this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
         private void ShowSvg()
@@ -79,7 +79,7 @@ namespace GarneLio.GTD.PresentationLayer.DataControls
             // The image uses the unrounded size. For example, 412.6 becomes "width:412.6px", so it
             // can differ slightly from the browser size. The drawing is put into the page itself,
             // and the page asks for the browser's newest mode, which shows SVG.
-            this.Browser.NavigateToString("<!DOCTYPE html>\r\n<html>\r\n<head><meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge\"></head>\r\n<body>\r\n<div style=\"height:" + (object)this.SvgViewerRoot.ActualHeight + "px;width:" + (object)this.SvgViewerRoot.ActualWidth + "px\">" + str2 + "</div>\r\n</body>\r\n</html>");
+            this.Browser.NavigateToString("<!DOCTYPE html>\r\n<html>\r\n<head><meta http-equiv=\"X-UA-Compatible\" content=\"IE=edge\"></head>\r\n<body>\r\n<div style=\"height:" + this.SvgViewerRoot.ActualHeight + "px;width:" + this.SvgViewerRoot.ActualWidth + "px\">" + str2 + "</div>\r\n</body>\r\n</html>");
             GTDLogger.Instance.LogInformation(nameof(SvgViewer), OperationType.Void, GTDSource.BusinessLayer, GTDGeneratedFileChecker.GetSvgInformation(this.Source), (string)null, 0.0M, (byte[])null, (string[])null);
         }
     }
