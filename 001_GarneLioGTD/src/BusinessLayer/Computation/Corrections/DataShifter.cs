@@ -54,11 +54,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                 // Copy dictionary for new, shifted entries.
                 for (int j = 0; j < loadData.DataSetList.Count; j++)
                 {
-                    // dictCopy refers to the source data set's values, which serve as the base for
+                    // baseData refers to the source data set's values, which serve as the base for
                     // every reset below.
                     ResultSet innerDict = new ResultSet(loadData.DataSetList[j]);
 
-                    var dictCopy = loadData.DataSetList[j].Data;
+                    var baseData = loadData.DataSetList[j].Data;
 
                     // Create copy the data for every .5% load.
                     for (double k = 0.5; k <= 9; k += 0.5)
@@ -95,11 +95,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                                     if (turboSensorpressureVar <= auxBlowSwitch && value.Value > double.MinValue)
                                     {
                                         // Reset value to base.
-                                        value = dictCopy[resultValue];
+                                        value = baseData[resultValue];
 
                                         // Compute adjusted ItScavAirCoolerWaterOut by linear interpolation.
                                         double x0 = turboSensorpressure;
-                                        double y0 = dictCopy[resultValue].Value;
+                                        double y0 = baseData[resultValue].Value;
                                         double x1 = auxBlowSwitch;
                                         double y1 = loadDataRef.FindValue(resultValue);
                                         // Straight line from (reference pressure, base value) to
@@ -110,7 +110,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                                         // The interpolated value never drops below the base value
                                         // y0.
                                         result = (result >= y0) ? result : y0;
-                                        value = new ValueWithUnit(result, dictCopy[resultValue].Unit);
+                                        value = new ValueWithUnit(result, baseData[resultValue].Unit);
 
                                         // Compute corrected new value.
                                         value.Value -= innerCounter * value.Value * decrement;
@@ -123,7 +123,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                                 // other result keeps the reference or base value as is.
                                 default:
                                     // Reset value to base.
-                                    value = (ValueWithUnit)dictCopy[resultValue].Clone();
+                                    value = (ValueWithUnit)baseData[resultValue].Clone();
 
                                     // Overwrite with ref where available.
                                     if (loadDataRef.DataSetList[j].Data.TryGet(resultValue, out ValueWithUnit refValue))
@@ -139,7 +139,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                                     else if (GlobalConstants.LoadDependentResultsInIncrement.Contains(resultValue))
                                         value.Value -= innerCounter * value.Value * decrement;
                                     else if (GlobalConstants.LoadDependentResultsWithoutChange.Contains(resultValue))
-                                        value = dictCopy[resultValue];
+                                        value = baseData[resultValue];
                                     break;
                             }
 
@@ -230,7 +230,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                     {
                         ResultSet shiftedResult = new ResultSet(loadData.DataSetList[k]);
 
-                        var dictCopy = loadData.DataSetList[k].Data;
+                        var baseData = loadData.DataSetList[k].Data;
 
                         // One shift step per full 5 of speed difference. A difference of 12 gives
                         // steps 5 and 10, so counter reaches 2. A difference under 5 shifts
@@ -257,30 +257,30 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
                                 // Only results listed in CpsCoeffs whose base value exceeds the
                                 // listed threshold are shifted.
                                 if (GlobalConstants.CpsCoeffs.TryGetValue(resultValue, out valueToCompare) &&
-                                    dictCopy[resultValue].Value > valueToCompare)
+                                    baseData[resultValue].Value > valueToCompare)
                                 {
                                     // Above rated speed the base value is lowered by counter·0.5
                                     // %, so a base of 200 at counter 2 becomes 198. Below rated
                                     // speed it is raised by the same share.
                                     if (turbineSpeed > turbineRpm)
                                     {
-                                        double decrementValue = (counter * dictCopy[resultValue].Value * 0.005);
-                                        double newValue = ((dictCopy[resultValue].Value - decrementValue).Equals(0) ? 0
-                                                          : dictCopy[resultValue].Value) - decrementValue;
+                                        double decrementValue = (counter * baseData[resultValue].Value * 0.005);
+                                        double newValue = ((baseData[resultValue].Value - decrementValue).Equals(0) ? 0
+                                                          : baseData[resultValue].Value) - decrementValue;
 
-                                        shiftedResult.Data[resultValue] = new ValueWithUnit(newValue, dictCopy[resultValue].Unit);
+                                        shiftedResult.Data[resultValue] = new ValueWithUnit(newValue, baseData[resultValue].Unit);
                                     }
                                     else if (turbineSpeed < turbineRpm)
                                     {
-                                        double incrementValue = (counter * dictCopy[resultValue].Value * 0.005);
-                                        shiftedResult.Data[resultValue] = new ValueWithUnit((dictCopy[resultValue].Value + incrementValue), dictCopy[resultValue].Unit);
+                                        double incrementValue = (counter * baseData[resultValue].Value * 0.005);
+                                        shiftedResult.Data[resultValue] = new ValueWithUnit((baseData[resultValue].Value + incrementValue), baseData[resultValue].Unit);
                                     }
 
                                     if ((resultValue == ResultValue.ScavAirCoolerAirIn || resultValue == ResultValue.ScavAirCoolerAirOut) &&
                                         turbineSpeed < turbineRpm)
                                     {
-                                        double incrementValue = (counter * dictCopy[resultValue].Value * 0.005);
-                                        shiftedResult.Data[resultValue] = new ValueWithUnit((dictCopy[resultValue].Value + incrementValue), dictCopy[resultValue].Unit);
+                                        double incrementValue = (counter * baseData[resultValue].Value * 0.005);
+                                        shiftedResult.Data[resultValue] = new ValueWithUnit((baseData[resultValue].Value + incrementValue), baseData[resultValue].Unit);
                                     }
                                 }
                             }
