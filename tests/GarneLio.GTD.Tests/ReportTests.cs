@@ -126,7 +126,7 @@ namespace GarneLio.GTD.Tests
             Assert.Equal("Espm Factory Settings", lines.Last());
             Assert.Contains(lines, line => line.StartsWith("Power ") && line.EndsWith(" 8910kW"));
             Assert.Contains(lines, line => line.StartsWith("Lube Oil Temperature ") && line.EndsWith(" 45.0°C"));
-            Assert.Contains(lines, line => line.StartsWith("Tolerances ") && line.EndsWith("SFOC 5.0%"));
+            Assert.Contains(lines, line => line.StartsWith("Tolerances ") && line.EndsWith(" Power 0.0%, SFOC 5.0%"));
         }
 
         [Fact]

@@ -468,7 +468,7 @@ namespace GarneLio.GTD.BusinessLayer.Common
 					" Service Point",
 					StringUtils.NewStringWithSpaces("Power", 45, "") + serviceConstraint.ServicePower.ToDisplayString() + "kW",
 					StringUtils.NewStringWithSpaces("Speed", 45, "") + serviceConstraint.ServiceSpeed.ToDisplayString() + "rpm",
-					StringUtils.NewStringWithSpaces("Tolerances", 45, "") + string.Format("Power {0}%, SFOC {1}%", serviceConstraint.TolerancePower.ToDisplayString(), serviceConstraint.TolerancePower.ToDisplayString())
+					StringUtils.NewStringWithSpaces("Tolerances", 45, "") + string.Format("Power {0}%, SFOC {1}%", serviceConstraint.TolerancePower.ToDisplayString(), serviceConstraint.ToleranceSfoc.ToDisplayString())
 				};
 				break;
 			case ConditionType.UpperAmbientCondition:

@@ -325,8 +325,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.ResultManagement
                     }
                 }
             };
-            // The service point's tolerance is that of the fuel consumption.
-            Results.ServiceConstraint.TolerancePower = Results.GetModeResult(engineModeItem).Tolerances.ToleranceGroups[0].Items[0];
+            // The service point's fuel consumption tolerance; the data hold no power tolerance.
+            Results.ServiceConstraint.ToleranceSfoc = Results.GetModeResult(engineModeItem).Tolerances.ToleranceGroups[0].Items[0];
         }
 
         public void SetSacLayoutCriterias(IInputSelection inputSelection, EngineSystem engineSystem, string rating, bool show)
