@@ -61,7 +61,8 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
         /// </summary>
         /// <param name="engineType">Engine type.</param>
         /// <param name="cmcrSpeed">CMCR speed.</param>
-        public static double CppLowerLoadLimit(EngineType engineType, ValueWithUnit cmcrSpeed)
+        /// <param name="cmcrPower">CMCR power.</param>
+        public static double CppLowerLoadLimit(EngineType engineType, ValueWithUnit cmcrSpeed, ValueWithUnit cmcrPower)
         {
             // Uses the HFO CPP shaft-power rating field.
             RatingFieldModel ratingFieldModel = new RatingFieldModel(engineType, FuelType.HFO, ResultValue.ShaftPowerCorr, EngineMode.Cpp);
@@ -75,21 +76,21 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
             var maxPointCoefficient = ratingFieldPointList.OrderByDescending(item => item.X).Single(item => item.Y == 100 && item.Limit == 0).X;
             var minPointCoefficient = ratingFieldPointList.OrderByDescending(item => item.X).Single(item => item.Y == 0 && item.Limit == 0).X;
 
-            // The limit is read at the CMCR speed on the line scaled by the Y=100 coefficient,
-            // then divided by that coefficient.
+            // The limit is read at the CMCR speed on the line of the CMCR power scaled by the
+            // Y=100 coefficient, then divided by that coefficient.
             double loadLimit = Interpolator.GetY(
                 ratingFieldPointList,
                 ResultValue.RpmR1Corr,
                 new ValueWithUnit(cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Rpm), UnitsOfMeasure.Rpm),
                 ResultValue.PowerZ6r1Corr,
-                maxPointCoefficient * cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Kilowatt),
+                maxPointCoefficient * cmcrPower.ConvertToUnit(UnitsOfMeasure.Kilowatt),
                 ResultValue.ShaftPowerCorr,
-                new ValueWithUnit(cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Kilowatt), UnitsOfMeasure.Kilowatt),
+                new ValueWithUnit(cmcrPower.ConvertToUnit(UnitsOfMeasure.Kilowatt), UnitsOfMeasure.Kilowatt),
                 out _,
                 out _);
 
             loadLimit /= maxPointCoefficient;
-            double minValue = Interpolator.GetY(ratingFieldPointList, ResultValue.RpmR1Corr, new ValueWithUnit(cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Rpm), UnitsOfMeasure.Rpm), ResultValue.PowerZ6r1Corr, minPointCoefficient * cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Kilowatt), ResultValue.ShaftPowerCorr);
+            double minValue = Interpolator.GetY(ratingFieldPointList, ResultValue.RpmR1Corr, new ValueWithUnit(cmcrSpeed.ConvertToUnit(UnitsOfMeasure.Rpm), UnitsOfMeasure.Rpm), ResultValue.PowerZ6r1Corr, minPointCoefficient * cmcrPower.ConvertToUnit(UnitsOfMeasure.Kilowatt), ResultValue.ShaftPowerCorr);
             minValue /= maxPointCoefficient;
             // The result is never below the Y=0 value, which is also divided by the Y=100
             // coefficient. With a limit of 0.3 and a minimum of 0.4, the result is 0.4.
