@@ -260,12 +260,16 @@ namespace GarneLio.GTD.PresentationLayer.Views
         /// <param name="saveView">Should the document be saved before closing</param>
         public void RemoveProjectView(ProjectView projectView, bool saveView)
         {
-            // The view leaves the local list and the tab items first, and the application manager
-            // is told last. This path shows no prompt and raises no event when the last view goes.
+            // With saveView, a project with a file that differs from that file is saved first. The
+            // view leaves the local list and the tab items, the application manager is told, and
+            // AllRrojectViewsRemoved is raised when the last view goes. This path shows no prompt.
+            if (saveView && projectView.ProjectManager.FilePath != null && _applicationManager.HasUnsavedChanges(projectView.ProjectManager.ProjectId))
+                _applicationManager.SaveProject(projectView.ProjectManager, true);
             _projectViews.Remove(projectView);
             Items.Remove(projectView);
             projectView.Dispose();
             _applicationManager.RemoveProject(projectView.ProjectManager);
+            CheckAllProjectViewsRemoved();
         }
         #endregion
 
