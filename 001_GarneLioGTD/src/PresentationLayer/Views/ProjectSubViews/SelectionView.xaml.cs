@@ -111,9 +111,6 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
                 // chosen. Only then is the user asked.
                 if (ViewController.InputSelection.Engine != null || ViewController.InputSelection.LubricatingOilSystem != null || ViewController.InputSelection.TurboCharger != null)
                 {
-                    ViewController.InputSelection.LubricatingOilSystem = null;
-                    ViewController.InputSelection.TurboCharger = null;
-                    ViewController.InputSelection.Engine = null;
                     result = GTDMessageBox.Show(GTDLanguage.Resource.Messages.SelectionChange, GTDMessageBox.GTDMessageBoxButtons.YesNo, GTDMessageBox.GTDMessageBoxIcon.Warning);
                 }
                 else
@@ -124,6 +121,9 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
 
                 if (result == GTDMessageBox.GTDMessageBoxResult.Yes)
                 {
+                    ViewController.InputSelection.LubricatingOilSystem = null;
+                    ViewController.InputSelection.TurboCharger = null;
+                    ViewController.InputSelection.Engine = null;
                     // Handler is called directly, with null sender and args.
                     ClearFuelType(null,null);
                     ApplyFuelType(sender);
@@ -194,7 +194,6 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
                 // Same test for existing results as in FilterButtonChecked.
                 if (ViewController.InputSelection.Engine != null || ViewController.InputSelection.LubricatingOilSystem != null || ViewController.InputSelection.TurboCharger != null)
                 {
-                    ViewController.InputSelection.LubricatingOilSystem = null;
                     result = GTDMessageBox.Show(GTDLanguage.Resource.Messages.SelectionChange, GTDMessageBox.GTDMessageBoxButtons.YesNo, GTDMessageBox.GTDMessageBoxIcon.Warning);
                 }
                 else
@@ -204,6 +203,7 @@ namespace GarneLio.GTD.PresentationLayer.Views.ProjectSubViews
 
                 if (result == GTDMessageBox.GTDMessageBoxResult.Yes)
                 {
+                    ViewController.InputSelection.LubricatingOilSystem = null;
                     // The parent clears whatever this view put in the right-hand part of the
                     // overview.
                     ClearConfigurationOverviewRightControl(null);
