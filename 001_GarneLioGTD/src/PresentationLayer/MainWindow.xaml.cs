@@ -331,7 +331,7 @@ namespace GarneLio.GTD.PresentationLayer
 
             backgroundWorker.RunWorkerCompleted += (backgroundSender, args) =>
             {
-                this.messageBoxManager.Compose(AppConfig.Validation.AllProjectsCalculationFinished, AppConfig.General.ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Information, true);
+                this.messageBoxManager.Compose(args.Error?.Message ?? AppConfig.Validation.AllProjectsCalculationFinished, AppConfig.General.ApplicationTitle, MessageBoxButton.OK, args.Error == null ? MessageBoxImage.Information : MessageBoxImage.Error, true);
                 this.ContentGrid.IsEnabled = true;
                 this.LoadingProjectBorder.Visibility = Visibility.Collapsed;
                 this.MenuItemCalculateAll.IsEnabled = true;
@@ -396,7 +396,7 @@ namespace GarneLio.GTD.PresentationLayer
 
             backgroundWorker.RunWorkerCompleted += (backgroundSender, args) =>
             {
-                this.messageBoxManager.Compose(AppConfig.Validation.AllShapOpsCreationFinished, AppConfig.General.ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Information, true);
+                this.messageBoxManager.Compose(args.Error?.Message ?? AppConfig.Validation.AllShapOpsCreationFinished, AppConfig.General.ApplicationTitle, MessageBoxButton.OK, args.Error == null ? MessageBoxImage.Information : MessageBoxImage.Error, true);
                 this.ContentGrid.IsEnabled = true;
                 this.LoadingProjectBorder.Visibility = Visibility.Collapsed;
                 this.MenuItemCalculateAll.IsEnabled = true;
@@ -454,7 +454,7 @@ namespace GarneLio.GTD.PresentationLayer
 
             backgroundWorker.RunWorkerCompleted += (backgroundSender, args) =>
             {
-                this.messageBoxManager.Compose(AppConfig.Validation.AllProjectsPdfExportFinished, AppConfig.General.ApplicationTitle, MessageBoxButton.OK, MessageBoxImage.Information, true);
+                this.messageBoxManager.Compose(args.Error?.Message ?? AppConfig.Validation.AllProjectsPdfExportFinished, AppConfig.General.ApplicationTitle, MessageBoxButton.OK, args.Error == null ? MessageBoxImage.Information : MessageBoxImage.Error, true);
                 this.ContentGrid.IsEnabled = true;
                 this.CreatePdfBorder.Visibility = Visibility.Collapsed;
             };
