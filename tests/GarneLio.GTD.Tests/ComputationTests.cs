@@ -99,6 +99,20 @@ namespace GarneLio.GTD.Tests
         }
 
         [Fact]
+        public void ScrDataShiftTakesTheHfoLoadAsReferenceWhereSeveralFuelsShareThePower()
+        {
+            var hfo = Load(100, 166);
+            hfo.FuelType = FuelType.HFO;
+            var mgo = Load(100, 180);
+            mgo.FuelType = FuelType.MGO;
+            var half = Load(50, 170);
+            var data = new Dictionary<EngineModeItem, List<PerformanceData>> { { new EngineModeItem(EngineMode.Scr, FuelType.MissingType), new List<PerformanceData> { hfo, mgo, half } } };
+            DataShifter.ShiftDataScr(data, 100 * 100e3, 0);
+            // The half load, 2 bar below the reference's scavenge air pressure, ends at the reference's SFOC raised by 18 steps of 0.5 %.
+            Assert.Equal(166 * 1.09, half.FindValue(ResultValue.Bsfc).ConvertToUnit(UnitsOfMeasure.GramPerKwH), 9);
+        }
+
+        [Fact]
         public void InterpolationAboveTheHighestLoadExtendsTheTwoHighestLoads()
         {
             var data = new List<PerformanceData> { Load(25, 175), Load(50, 170), Load(100, 166) };

@@ -25,11 +25,11 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
             EngineModeItem engineModeScr = performanceDataDict.Keys.Single(item => item.EngineMode == EngineMode.Scr && item.FuelType == FuelType.MissingType);
             List<PerformanceData> loadDataScr = performanceDataDict[engineModeScr];
 
-            // Keeping load data at the given power as reference - if not present, take HFO load data at that power.
-            PerformanceData loadDataRef = loadDataScr.SingleOrDefault(loadData => loadData.FindValue(ResultValue.Power) == power);
-            // The lookup above throws if several entries match the power. When none matches,
-            // exactly one HFO entry must have that exact power, compared as a double, or Single
-            // throws.
+            // Keeping load data at the given power as reference - if several fuels have load data at that power, take HFO load data at that power.
+            List<PerformanceData> loadDataAtPower = loadDataScr.Where(loadData => loadData.FindValue(ResultValue.Power) == power).ToList();
+            PerformanceData loadDataRef = loadDataAtPower.Count == 1 ? loadDataAtPower[0] : null;
+            // Otherwise exactly one HFO entry must have that exact power, compared as a double, or
+            // Single throws.
             if (loadDataRef == null)
             {
                 loadDataRef = loadDataScr.Where(loadData => loadData.FuelType == FuelType.HFO).Single(loadData => loadData.FindValue(ResultValue.Power) == power);
