@@ -32,7 +32,7 @@ namespace GarneLio.GTD.BusinessLayer.Computation.Corrections
             // Single throws.
             if (loadDataRef == null)
             {
-                loadDataRef = loadDataScr.Where(loadData => loadData.FuelType == FuelType.HFO).Single(loadData => loadData.FindValue(ResultValue.Power) == power);
+                loadDataRef = loadDataAtPower.Single(loadData => loadData.FuelType == FuelType.HFO);
             }
 
             // Reference scavenge pressure in bar. Each entry's difference from it decides whether
